@@ -1,0 +1,10 @@
+using ParkingModel;
+using ParkingSqlHelper;
+
+namespace ParkingBll
+{
+    public partial class enterCarBll
+    {
+
+    }
+}

@@ -1,0 +1,25 @@
+/// <summary>
+/// Values follow declaration order, so Error (2) comes before Warn (3).
+/// </summary>
+public enum LogLevel
+{
+    Debug,
+    Info,
+    Error,
+    Warn,
+    Fatal
+}
+
+/// <summary>
+/// Each kind names a separate logger target.
+/// </summary>
+public enum LoggerEnum
+{
+    MainInfoLog,
+    MainErrorLog,
+    MainDebugLog,
+    MainWarnLog,
+    MainFatalLog,
+    WorkLog,
+    HeartLog
+}
