@@ -391,7 +391,7 @@ namespace NetworkIntercomApp
 
                 ProcessStartInfo info = new ProcessStartInfo();
 
-                info.FileName = Process.GetCurrentProcess().MainModule.FileName;
+                info.FileName = Application.ExecutablePath;
 
                 // Argument order is IP, user, password, port, video flag, then the encoded
                 // connection string. They are joined with single spaces and no quoting.

@@ -4,6 +4,7 @@ using System.Linq;
 using Model;
 using System.Data.SqlClient;
 using SQLDAL.db;
+using SYBEVAN;
 using System.Data;
 
 namespace SQLDAL

@@ -571,14 +571,5 @@ namespace SQLDAL
         {
             return dbsql.ExecuteSql("delete from mycaozuoyuan where CardNO = '" + EscapeSql(sCardNO) + "'");
         }
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            // Doubling single quotes keeps a value inside its T-SQL string literal. A null input
-            // gives null, which adds an empty string when concatenated.
-            return value == null ? null : value.Replace("'", "''");
-        }
 	}
 }

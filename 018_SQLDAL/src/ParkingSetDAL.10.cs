@@ -11,9 +11,8 @@ namespace SQLDAL
     /// <summary>
     /// 数据访问类:系统参数设置管理
     /// </summary>
-    public class ParkingSetDAL
+    public partial class ParkingSetDAL
     {
-        private SQLHelper dbsql;
 
         /// <summary>
         /// Returns 30 figures for one operator's shift. Callers read them by position, so the order

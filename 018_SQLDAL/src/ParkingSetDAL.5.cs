@@ -8,10 +8,9 @@ using Model;
 
 namespace SQLDAL
 {
-    public class ParkingSetDAL
+    public partial class ParkingSetDAL
     {
         #region 变量
-        private SQLHelper dbsql;
         #endregion
 
         #region SQL文本转义

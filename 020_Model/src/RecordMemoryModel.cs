@@ -1,0 +1,38 @@
+using System;
+
+namespace Model
+{
+    public class RecordMemoryModel
+    {
+        public decimal Balance { get; set; }
+        public int BigSmall { get; set; }
+        public string CPH { get; set; } = "";
+        public string CardNO { get; set; } = "";
+        public string CardType { get; set; } = "";
+        public int CarparkNO { get; set; }
+        public string FreeReason { get; set; } = "";
+        public string InGateName { get; set; } = "";
+        public string InOperator { get; set; } = "";
+        public string InOperatorCard { get; set; } = "";
+        public string InPic { get; set; } = "";
+        public DateTime InTime { get; set; }
+        public string InUser { get; set; } = "";
+        public string OutGateName { get; set; } = "";
+        public string OutOperator { get; set; } = "";
+        public string OutOperatorCard { get; set; } = "";
+        public string OutPic { get; set; } = "";
+        public DateTime OutTime { get; set; }
+        public string OutUser { get; set; } = "";
+        public decimal OvertimeSFJE { get; set; }
+        public DateTime OvertimeSFTime { get; set; }
+        public string OvertimeSymbol { get; set; } = "";
+        public string SFGate { get; set; } = "";
+        public decimal SFJE { get; set; }
+        public string SFOperator { get; set; } = "";
+        public string SFOperatorCard { get; set; } = "";
+        public DateTime SFTime { get; set; }
+        public string Temp4 { get; set; } = "";
+        public decimal YSJE { get; set; }
+        public string ZJPic { get; set; } = "";
+    }
+}
