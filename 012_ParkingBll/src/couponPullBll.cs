@@ -1,6 +1,6 @@
 using ParkingData;
 using ParkingModel;
-using ParkingModel.getCarPriceModel;
+using static ParkingModel.getCarPriceModel;
 using ParkingSqlHelper;
 using System;
 using System.Data;

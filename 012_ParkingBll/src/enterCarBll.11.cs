@@ -6,9 +6,8 @@ using Newtonsoft.Json;
 using ParkingSqlHelper;
 using System.Security.Cryptography;
 using System.Threading;
-using VerifySign;
+using VerifySignTool;
 using Newtonsoft.Json.Linq;
-using ParkingBll.Keymanagement;
 
 namespace ParkingBll
 {

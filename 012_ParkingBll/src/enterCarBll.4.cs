@@ -6,12 +6,8 @@ using System.Data;
 
 namespace ParkingBll
 {
-    /// <summary>
-    /// dal is never assigned in this class, so it must be set before UpdateCar or OutCar is called.
-    /// </summary>
-    public class enterCarBll
+    public partial class enterCarBll
     {
-        ParkingData.enterCarDal dal;
 
         /// <summary>
         /// 更新车辆入场信息

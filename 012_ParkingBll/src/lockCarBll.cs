@@ -5,7 +5,6 @@ using ParkingModel;
 using ParkingData;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
-using Checked;
 
 namespace ParkingBll
 {

@@ -6,7 +6,6 @@ using ParkingModel;
 using ParkingData;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
-using Checked;
 
 namespace ParkingBll
 {

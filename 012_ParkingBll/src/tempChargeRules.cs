@@ -1,7 +1,7 @@
 using ParkingData;
 using ParkingModel;
 using Newtonsoft.Json;
-using ParkingModel.lockCarModel;
+using static ParkingModel.lockCarModel;
 using ParkingSqlHelper;
 using System;
 

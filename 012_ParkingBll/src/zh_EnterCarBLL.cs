@@ -118,7 +118,7 @@ namespace ParkingBll
                     if (VerifySignTool.VerifySign.GetCertSign(Path.Combine(ParkingModel.SuTongConfig.merchantCertPath, ParkingModel.SuTongConfig.Config.merchantId + ".p12"),
                        ParkingModel.SuTongConfig.Config.merchantCertPass,
                         dicParam
-                        , out reqStr))
+                        , ref reqStr))
                     {
                         Console.WriteLine("完整请求报文：" + reqStr);
 

@@ -7,7 +7,16 @@ public enum LogLevel
     Info,
     Error,
     Warn,
-    Fatal
+    Fatal,
+    DEBUG,
+    INFO,
+    ERROR,
+    WARN,
+    FATAL,
+    Exception,
+    ALL,
+    LogToDbAndFile,
+    系统错误
 }
 
 /// <summary>
@@ -21,5 +30,10 @@ public enum LoggerEnum
     MainWarnLog,
     MainFatalLog,
     WorkLog,
-    HeartLog
+    HeartLog,
+    WebApi,
+    OnlieServer,
+    Start,
+    COILRECEIVE,
+    GENERAL_LOGGER
 }

@@ -1,0 +1,10 @@
+using System;
+
+namespace ParkingModel
+{
+    [Serializable]
+    public class MYWORKSTATIONSET
+    {
+        public int ID { get; set; }
+    }
+}
