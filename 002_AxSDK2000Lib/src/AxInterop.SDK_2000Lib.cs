@@ -10,7 +10,7 @@ namespace AxSDK_2000Lib
   /// DefaultEventAttribute makes CaptureError the event the designer wires up by default.
   /// </summary>
   [System.Windows.Forms.AxHost.ClsidAttribute("{f4c784ef-de00-4722-a953-8e252d83e5ba}")][DefaultEventAttribute("CaptureError")][DesignTimeVisible(true)]
-  public class AxSDK_2000 : System.Windows.Forms.AxHost
+  public partial class AxSDK_2000 : System.Windows.Forms.AxHost
   {
     #region 构造函数
     /// <summary>

@@ -1,4 +1,4 @@
-namespace CardReader
+namespace znykt
 {
     using System;
     using System.Runtime.InteropServices;
@@ -11,7 +11,7 @@ namespace CardReader
     /// registered, or the cast from the control object fails with an invalid-cast error.
     /// </summary>
     [ComImport, Guid("1C28137F-6D0C-464B-B45D-1593DB98B2F2"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
-    public interface ICardTerminal
+    public partial interface _znykt_
     {
         /// <summary>
         /// Each DispId must match the type library entry, because late-bound callers dispatch by
@@ -110,7 +110,7 @@ namespace CardReader
         string LoadLs2010znykt_([In, Out] ref short MachNo, [In, Out] ref short Cmd, [In, Out] ref short Cmd1, [In] short iLen, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [DispId(0x60030027)]
         [return: MarshalAs(UnmanagedType.BStr)]
-        string LoadListNoX([In, Out] ref short MachNo, [In, Out] ref short Cmd, [In, Out] ref short Cmd1, [In] short iLen, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
+        string LoadLsNoX2010znykt_([In, Out] ref short MachNo, [In, Out] ref short Cmd, [In, Out] ref short Cmd1, [In] short iLen, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [return: MarshalAs(UnmanagedType.BStr)]
         [DispId(0x60030028)]
         string LoadLed2010znykt_([In, Out] ref short MachNo, [In, Out] ref short Cmd, [In] short iLen, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
@@ -362,7 +362,7 @@ namespace CardReader
         string LskIn2002SE_([In, Out] ref short MachNo, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [DispId(0x60030077)]
         [return: MarshalAs(UnmanagedType.BStr)]
-        string LskInV2010([In, Out] ref short MachNo, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
+        string LskIn2010znykt_([In, Out] ref short MachNo, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [DispId(0x60030078)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string LskOut_([In, Out] ref short MachNo, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
@@ -380,7 +380,7 @@ namespace CardReader
         string YkIn2002SE_([In] short MachNo, [In, MarshalAs(UnmanagedType.BStr)] string DataStr, [In] short zhiling, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [DispId(0x6003007d)]
         [return: MarshalAs(UnmanagedType.BStr)]
-        string YkInExt([In] short MachNo, [In, MarshalAs(UnmanagedType.BStr)] string DataStr, [In] short zhiling, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
+        string YkIn2010znykt_([In] short MachNo, [In, MarshalAs(UnmanagedType.BStr)] string DataStr, [In] short zhiling, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [DispId(0x6003007e)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string YkOut_([In, Out] ref short MachNo, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
@@ -389,7 +389,7 @@ namespace CardReader
         string YkOut2002SE_([In, Out] ref short MachNo, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In] short zhiling, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [return: MarshalAs(UnmanagedType.BStr)]
         [DispId(0x60030080)]
-        string YkOutExt([In, Out] ref short MachNo, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In] short zhiling, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
+        string YkOut2010znykt_([In, Out] ref short MachNo, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In] short zhiling, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [DispId(0x60030081)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string CzkIn_([In, Out] ref short MachNo, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
@@ -398,7 +398,7 @@ namespace CardReader
         string CzkIn2002SE_([In] short MachNo, [In, MarshalAs(UnmanagedType.BStr)] string DataStr, [In] byte Myfistrd, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [return: MarshalAs(UnmanagedType.BStr)]
         [DispId(0x60030083)]
-        string CzkInExt([In] short MachNo, [In, MarshalAs(UnmanagedType.BStr)] string DataStr, [In] byte Myfistrd, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
+        string CzkIn2010znykt_([In] short MachNo, [In, MarshalAs(UnmanagedType.BStr)] string DataStr, [In] byte Myfistrd, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [DispId(0x60030084)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string CzkInOut_([In, Out] ref short MachNo, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
@@ -416,7 +416,7 @@ namespace CardReader
         string CzkOut2002SE_([In, Out] ref short MachNo, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [DispId(0x60030089)]
         [return: MarshalAs(UnmanagedType.BStr)]
-        string CzkOutExt([In, Out] ref short MachNo, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
+        string CzkOut2010znykt_([In, Out] ref short MachNo, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [DispId(0x6003008a)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string NoMoneyIn_([In, Out] ref short MachNo, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
@@ -449,7 +449,7 @@ namespace CardReader
         string NoIn2002SE_([In, Out] ref short MachNo, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [return: MarshalAs(UnmanagedType.BStr)]
         [DispId(0x60030094)]
-        string NoInExt([In, Out] ref short MachNo, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
+        string NoIn2010znykt_([In, Out] ref short MachNo, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
         [DispId(0x60030095)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string NoOut_([In, Out] ref short MachNo, [In, Out, Optional, DefaultParameterValue((byte)5)] ref byte tryCount);
@@ -672,13 +672,13 @@ namespace CardReader
         string LoadLsNoX2010znyktNoRet_([In, Out] ref short MachNo, [In, Out] ref short Cmd, [In, Out] ref short Cmd1, [In] short iLen, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)1)] ref byte tryCount);
         [return: MarshalAs(UnmanagedType.BStr)]
         [DispId(0x600300ed)]
-        string LskInNoRet([In, Out] ref short MachNo, [In, Out, Optional, DefaultParameterValue((byte)1)] ref byte tryCount);
+        string LskIn2010znyktNoRet_([In, Out] ref short MachNo, [In, Out, Optional, DefaultParameterValue((byte)1)] ref byte tryCount);
         [DispId(0x600300ee)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string LskOut2010znyktNoRet_([In, Out] ref short MachNo, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In, Out, Optional, DefaultParameterValue((byte)1)] ref byte tryCount);
         [DispId(0x600300ef)]
         [return: MarshalAs(UnmanagedType.BStr)]
-        string YkInNoRet([In] short MachNo, [In, MarshalAs(UnmanagedType.BStr)] string DataStr, [In] short zhiling, [In, Out, Optional, DefaultParameterValue((byte)1)] ref byte tryCount);
+        string YkIn2010znyktNoRet_([In] short MachNo, [In, MarshalAs(UnmanagedType.BStr)] string DataStr, [In] short zhiling, [In, Out, Optional, DefaultParameterValue((byte)1)] ref byte tryCount);
         [DispId(0x600300f0)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string YkOut2010znyktNoRet_([In, Out] ref short MachNo, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In] short zhiling, [In, Out, Optional, DefaultParameterValue((byte)1)] ref byte tryCount);

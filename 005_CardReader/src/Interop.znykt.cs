@@ -1,4 +1,4 @@
-namespace CardReader {
+namespace znykt {
 
     using System;
     using System.Runtime.InteropServices;
@@ -6,7 +6,7 @@ namespace CardReader {
 
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FHidden)]
-    public sealed class __znykt__SinkHelper : ComEventSinkBase
+    public sealed class __znykt__SinkHelper : __znykt_
     {
         /// <summary>
         /// Holds the cookie from IConnectionPoint.Advise, which Unadvise needs to release this

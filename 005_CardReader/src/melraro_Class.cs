@@ -1,4 +1,4 @@
-namespace CardReader
+namespace znykt
 {
     using System;
     using System.Runtime.CompilerServices;
@@ -11,11 +11,11 @@ namespace CardReader
     /// Guid, DispId or parameter list here breaks the binding at run time, not at compile time.
     /// </summary>
     [Guid("66BE2C43-28B2-47AD-BF13-65EC223970BB")]
-    [ComSourceInterfaces("CardReader.__melraro_\0\0")]
+    [ComSourceInterfaces("znykt.__znykt_\0\0")]
     [TypeLibType(((short)(32)))]
     [ClassInterface(((short)(0)))]
     [ComImport()]
-    public class melraro_Class : ICardTerminal, IReaderControl, __melraro__Event
+    public partial class znykt_Class : _znykt_, znykt_, __znykt__Event
     {
         /// <summary>
         /// MSec is passed by reference and may be changed by the call.
@@ -233,7 +233,7 @@ namespace CardReader
         [return: MarshalAs(UnmanagedType.BStr)]
         [DispId(1610809383)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern string LoadListNoX([In()] [Out()] ref short MachNo, [In()] [Out()] ref short Cmd, [In()] [Out()] ref short Cmd1, [In()] short iLen, [In()] [Out()] [MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
+        public virtual extern string LoadLsNoX2010znykt_([In()] [Out()] ref short MachNo, [In()] [Out()] ref short Cmd, [In()] [Out()] ref short Cmd1, [In()] short iLen, [In()] [Out()] [MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809384)]
@@ -698,7 +698,7 @@ namespace CardReader
         [DispId(1610809463)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string LskInV2010([In()] [Out()] ref short MachNo, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
+        public virtual extern string LskIn2010znykt_([In()] [Out()] ref short MachNo, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
         
         [return: MarshalAs(UnmanagedType.BStr)]
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -735,7 +735,7 @@ namespace CardReader
         [DispId(1610809469)]
         [return: MarshalAs(UnmanagedType.BStr)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern string YkInExt([In()] short MachNo, [In()] [MarshalAs(UnmanagedType.BStr)] string DataStr, [In()] short zhiling, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
+        public virtual extern string YkIn2010znykt_([In()] short MachNo, [In()] [MarshalAs(UnmanagedType.BStr)] string DataStr, [In()] short zhiling, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809470)]
@@ -753,7 +753,7 @@ namespace CardReader
         [DispId(1610809472)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string YkOutExt([In()] [Out()] ref short MachNo, [In()] [Out()] [MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In()] short zhiling, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
+        public virtual extern string YkOut2010znykt_([In()] [Out()] ref short MachNo, [In()] [Out()] [MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In()] short zhiling, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809473)]
@@ -774,7 +774,7 @@ namespace CardReader
         [return: MarshalAs(UnmanagedType.BStr)]
         [DispId(1610809475)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern string CzkInExt([In()] short MachNo, [In()] [MarshalAs(UnmanagedType.BStr)] string DataStr, [In()] byte Myfistrd, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
+        public virtual extern string CzkIn2010znykt_([In()] short MachNo, [In()] [MarshalAs(UnmanagedType.BStr)] string DataStr, [In()] byte Myfistrd, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
         
         [DispId(1610809476)]
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -804,7 +804,7 @@ namespace CardReader
         [DispId(1610809481)]
         [return: MarshalAs(UnmanagedType.BStr)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern string CzkOutExt([In()] [Out()] ref short MachNo, [In()] [Out()] [MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
+        public virtual extern string CzkOut2010znykt_([In()] [Out()] ref short MachNo, [In()] [Out()] [MarshalAs(UnmanagedType.BStr)] ref string DataStr, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
         
         [return: MarshalAs(UnmanagedType.BStr)]
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -859,7 +859,7 @@ namespace CardReader
         [return: MarshalAs(UnmanagedType.BStr)]
         [DispId(1610809492)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern string NoInExt([In()] [Out()] ref short MachNo, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
+        public virtual extern string NoIn2010znykt_([In()] [Out()] ref short MachNo, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(5)))] ref byte tryCount);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809493)]
@@ -1260,7 +1260,7 @@ namespace CardReader
         [return: MarshalAs(UnmanagedType.BStr)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809581)]
-        public virtual extern string LskInNoRet([In()] [Out()] ref short MachNo, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(1)))] ref byte tryCount);
+        public virtual extern string LskIn2010znyktNoRet_([In()] [Out()] ref short MachNo, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(1)))] ref byte tryCount);
         
         [return: MarshalAs(UnmanagedType.BStr)]
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -1273,7 +1273,7 @@ namespace CardReader
         [return: MarshalAs(UnmanagedType.BStr)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809583)]
-        public virtual extern string YkInNoRet([In()] short MachNo, [In()] [MarshalAs(UnmanagedType.BStr)] string DataStr, [In()] short zhiling, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(1)))] ref byte tryCount);
+        public virtual extern string YkIn2010znyktNoRet_([In()] short MachNo, [In()] [MarshalAs(UnmanagedType.BStr)] string DataStr, [In()] short zhiling, [In()] [Out()] [Optional()] [DefaultParameterValue(((byte)(1)))] ref byte tryCount);
         
         [return: MarshalAs(UnmanagedType.BStr)]
         [DispId(1610809584)]

@@ -15,7 +15,7 @@ namespace SDK_2000Lib
     [Guid("A554A530-4EF2-4165-9EE4-B0452016D698")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
-    public interface _DSDK_2000
+    public partial interface _DSDK_2000
     {
         
         /// <summary>

@@ -13,7 +13,7 @@ namespace SDK_2000Lib {
     [TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
     [Guid("F4C784EF-DE00-4722-A953-8E252D83E5BA")]
     [ComImport()]
-    public class SDK_2000Class : _DSDK_2000, SDK_2000, _DSDK_2000Events_Event {
+    public partial class SDK_2000Class : _DSDK_2000, SDK_2000, _DSDK_2000Events_Event {
         
         /// <summary>
         /// DispIds must match the control's dispatch table; renumbering them sends calls to the

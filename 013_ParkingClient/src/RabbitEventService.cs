@@ -76,7 +76,7 @@ namespace ParkingClient
                         {
                             try
                             {
-                                string message = Encoding.UTF8.GetString(ea.Body);
+                                string message = Encoding.UTF8.GetString(ea.Body.ToArray());
                                 method(message);
                                 result = ProcessingResultsEnum.Accept;
                             }

@@ -32,7 +32,7 @@ namespace ParkingClient.HandleDatas
             string orderNo = objRtn["orderNo"].ToString();
             reserveParkSpaceBll rpsBll = new reserveParkSpaceBll();
             // The reservation is found by orderNo alone, so the car number is not needed here.
-            _87_cancelCarResVModel modle = rpsBll.canelResParkSpace(key, orderNo);
+            var modle = rpsBll.canelResParkSpace(key, orderNo);
             sendModel.sessionMsg = modle;
         }
     }

@@ -38,7 +38,7 @@ namespace ParkingClient.HandleDatas
             mthCarIssuePushBll mthCarIssuePush = new mthCarIssuePushBll();
 
             // The visitor type is always stored as the fixed text "访客车辆".
-            _107_VisitorCarPushModel modle = mthCarIssuePush.AddVisitorVehicle(key, carNo, beginTime, endTime, time, "访客车辆", status, businessName);
+            var modle = mthCarIssuePush.AddVisitorVehicle(key, carNo, beginTime, endTime, time, "访客车辆", status, businessName);
             sendModel.sessionMsg = modle;
 
         }

@@ -46,7 +46,7 @@ namespace ParkingClient.HandleDatas
 
             // invalidTime is normalised to "yyyy-MM-dd HH:mm:ss"; text that Convert.ToDateTime
             // cannot parse throws here.
-            couponPullVModel modle = picp.couponPull(key, orderNo, couponType, couponValue, Convert.ToDateTime(invalidTime).ToString("yyyy-MM-dd HH:mm:ss"), couponKey, merchantId, merchantName, couponStatus);
+            var modle = picp.couponPull(key, orderNo, couponType, couponValue, Convert.ToDateTime(invalidTime).ToString("yyyy-MM-dd HH:mm:ss"), couponKey, merchantId, merchantName, couponStatus);
             sendModel.sessionMsg = modle;
         }
     }

@@ -41,7 +41,7 @@ namespace ParkingClient.HandleDatas
                 parkOrderNo = (objRtn["parkOrderNo"] ?? "").ToString();
             }
             EstCarOutBll estCarOut = new EstCarOutBll();
-            CarOutGateOrderVModel vmodel = estCarOut.SelectEstCarOutOrder(key, ctrlNo, parkOrderNo);
+            var vmodel = estCarOut.SelectEstCarOutOrder(key, ctrlNo, parkOrderNo);
             sendModel.sessionMsg = vmodel;
         }
     }

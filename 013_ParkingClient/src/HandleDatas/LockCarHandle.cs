@@ -31,7 +31,7 @@ namespace ParkingClient.HandleDatas
             string orderNo = objRtn["orderNo"].ToString();
             lockCarBll lc = new lockCarBll();
             // The lock result model is passed back as the command result.
-            lockCarModel.relustmode modle = lc.lockCar(key, orderNo);
+            var modle = lc.lockCar(key, orderNo);
             sendModel.sessionMsg = modle;
         }
     }

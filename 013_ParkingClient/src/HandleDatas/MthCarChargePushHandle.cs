@@ -49,7 +49,7 @@ namespace ParkingClient.HandleDatas
             mthCarIssuePushBll mcip = new mthCarIssuePushBll();
             // Argument order must match the business method: beginTime, endTime, chargeTime, paid
             // amount, then space number.
-            _99_carToatPayTependQkVModel modle= mcip.mthCarChargePush(key, carNo, beginTime, endTime,chargeTime,chargePayedMoney,carSpaceNo);
+            var modle= mcip.mthCarChargePush(key, carNo, beginTime, endTime,chargeTime,chargePayedMoney,carSpaceNo);
             sendModel.sessionMsg = modle;
         }
     }

@@ -29,7 +29,7 @@ namespace ParkingClient.HandleDatas
             string carNo = objRtn["carNo"].ToString();
             mthCarIssuePushBll mcip = new mthCarIssuePushBll();
             // The result model is returned unchanged to the platform.
-            _101_MthCarFailPushVModel modle = mcip.mthCarFailPush(key, carNo);
+            var modle = mcip.mthCarFailPush(key, carNo);
             sendModel.sessionMsg = modle;
         }
     }

@@ -84,7 +84,7 @@ namespace ParkingClient.HandleDatas
             }
             mthCarIssuePushBll mcip = new mthCarIssuePushBll();
             // The last argument is always passed as an empty string from this command.
-            _97_carAuthPushQkVModel modle = mcip.mthCarIssuePush(key, carNo, cartype, userNo, beginTime, endTime, issueTime,"");
+            var modle = mcip.mthCarIssuePush(key, carNo, cartype, userNo, beginTime, endTime, issueTime,"");
             sendModel.sessionMsg = modle;
         }
     }

@@ -33,7 +33,7 @@ namespace ParkingClient.HandleDatas
             string pointD = objRtn["pointD"].ToString();
             openGateBll ogBll = new openGateBll();
             // The result model from the business call is returned unchanged.
-            _81_onlineReconginAreaVModel modle = ogBll.onlineRecognArea(key, vlvideoIp, pointA, pointB, pointC, pointD);
+            var modle = ogBll.onlineRecognArea(key, vlvideoIp, pointA, pointB, pointC, pointD);
             sendModel.sessionMsg = modle;
         }
     }

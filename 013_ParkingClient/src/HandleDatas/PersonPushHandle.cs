@@ -145,7 +145,7 @@ namespace ParkingClient.HandleDatas
             mthCarIssuePushBll mcip = new mthCarIssuePushBll();
             // The staff record is saved straight away, whether or not the lane permission update
             // has finished.
-            _91_PersonMgrV2VModel modle = mcip.personPush(key, userNo, userName, sex, homeAddress, mobNumber, carSpalcesNum);
+            var modle = mcip.personPush(key, userNo, userName, sex, homeAddress, mobNumber, carSpalcesNum);
             sendModel.sessionMsg = modle;
         }
     }

@@ -36,7 +36,7 @@ namespace ParkingClient.HandleDatas
             enterCarBll eC = new enterCarBll();
 
             // Uses a separate App entry method, so App and regular entries are handled apart.
-            _71_appVehEnterVModel modle = eC.pullAppEnterCar(key, carNo, orderNo, enterTime, carType, gateName, operatorName);
+            var modle = eC.pullAppEnterCar(key, carNo, orderNo, enterTime, carType, gateName, operatorName);
             sendModel.sessionMsg = modle;
         }
     }

@@ -38,7 +38,7 @@ namespace ParkingClient.HandleDatas
             enterCarBll eC = new enterCarBll();
 
             // Unlike PullOutCar, no extra flag is passed to the App exit method.
-            _55_appVehiTempPayVModel modle = eC.pullAppOutCar(key, carNo, orderNo, outTime, carType, gateName, operatorName, totalAmount, payType);
+            var modle = eC.pullAppOutCar(key, carNo, orderNo, outTime, carType, gateName, operatorName, totalAmount, payType);
             sendModel.sessionMsg = modle;
         }
 

@@ -29,7 +29,7 @@ namespace ParkingClient.HandleDatas
             string orderNo = objRtn["orderNo"].ToString();
             enterCarBll eC = new enterCarBll();
             // Both key and orderNo are required; a missing one throws before the delete.
-            _59_deleteVehiOrderVModel modle = eC.pullDeleteOrder(key, orderNo);
+            var modle = eC.pullDeleteOrder(key, orderNo);
             sendModel.sessionMsg = modle;
         }
     }

@@ -37,7 +37,7 @@ namespace ParkingClient.HandleDatas
             enterCarBll eC = new enterCarBll();
 
             // All fields are required strings; enterTime is passed on without being parsed here.
-            _71_vehEnterVModel modle = eC.pullEnterCar(key, carNo, orderNo, enterTime, carType, gateName, operatorName);
+            var modle = eC.pullEnterCar(key, carNo, orderNo, enterTime, carType, gateName, operatorName);
             sendModel.sessionMsg = modle;
         }
     }

@@ -29,7 +29,7 @@ namespace ParkingClient.HandleDatas
             string orderNo = objRtn["orderNo"].ToString();
             enterCarBll eC = new enterCarBll();
             // The result model is returned unchanged to the platform.
-            _67_vehiEstEnterVModel modle = eC.pullEstEnterCar(key, orderNo);
+            var modle = eC.pullEstEnterCar(key, orderNo);
             sendModel.sessionMsg = modle;
         }
     }

@@ -30,7 +30,7 @@ namespace ParkingClient.HandleDatas
             // payMoney is passed as text; it is not parsed or checked here.
             string payMoney = objRtn["payMoney"].ToString();
             enterCarBll eC = new enterCarBll();
-            _65_vehiTempPayVModel modle = eC.pullEstOutCar(key, orderNo, estOrderNo, payMoney);
+            var modle = eC.pullEstOutCar(key, orderNo, estOrderNo, payMoney);
             sendModel.sessionMsg = modle;
         }
     }

@@ -39,7 +39,7 @@ namespace ParkingClient.HandleDatas
 
             // The last argument is always true for this command; the App exit command calls a
             // separate method without it.
-            _55_vehiTempPayVModel modle = eC.pullOutCar(key, carNo, orderNo, outTime, carType, gateName, operatorName, totalAmount, payType, true);
+            var modle = eC.pullOutCar(key, carNo, orderNo, outTime, carType, gateName, operatorName, totalAmount, payType, true);
             sendModel.sessionMsg = modle;
         }
 

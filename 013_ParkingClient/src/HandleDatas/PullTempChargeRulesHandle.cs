@@ -32,7 +32,7 @@ namespace ParkingClient.HandleDatas
             tempChargeRules eC = new tempChargeRules();
 
             // The rule body is passed as text without being parsed here.
-            _07_vehiTempFeeRuleVModel modle = eC.pullTempChargeRules(key, carType, feeRule, chargeRules);
+            var modle = eC.pullTempChargeRules(key, carType, feeRule, chargeRules);
             sendModel.sessionMsg = modle;
         }
     }

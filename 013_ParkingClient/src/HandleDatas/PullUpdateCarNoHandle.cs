@@ -36,7 +36,7 @@ namespace ParkingClient.HandleDatas
             string carTypeNo = objRtn["carTypeNo"].ToString();
             enterCarBll eC = new enterCarBll();
             // The record is found by orderNo, so the old plate is not needed.
-            _91_updCarNoVModel modle = eC.pullUpdateCarNo(key, orderNo, newcarNo, carTypeNo);
+            var modle = eC.pullUpdateCarNo(key, orderNo, newcarNo, carTypeNo);
             sendModel.sessionMsg = modle;
 
         }

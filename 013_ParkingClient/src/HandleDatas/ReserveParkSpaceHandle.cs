@@ -38,7 +38,7 @@ namespace ParkingClient.HandleDatas
             string arriveEndTime =  Convert.ToString(objRtn["arriveEndTime"]);//到达结束时间
             reserveParkSpaceBll rpsBll = new reserveParkSpaceBll();
             // The returned model is sent back unchanged as the command result.
-            _87_carResVModel modle = rpsBll.reserveParkSpace(key, carNo, arriveTime, orderNo, arriveEndTime);
+            var modle = rpsBll.reserveParkSpace(key, carNo, arriveTime, orderNo, arriveEndTime);
             sendModel.sessionMsg = modle;
         }
     }

@@ -31,7 +31,7 @@ namespace ParkingClient.HandleDatas
             enterCarBll eC = new enterCarBll();
 
             // The result model is returned unchanged.
-            _39_sysnParkDataVModel modle = eC.pullSystemParamerSetting(key, reserveStatus);
+            var modle = eC.pullSystemParamerSetting(key, reserveStatus);
             sendModel.sessionMsg = modle;
         }
     }

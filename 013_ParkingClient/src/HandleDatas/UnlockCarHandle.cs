@@ -31,7 +31,7 @@ namespace ParkingClient.HandleDatas
             lockCarBll lc = new lockCarBll();
             // Uses the same business class as LockCar, so both commands return the same result
             // shape.
-            lockCarModel.relustmode modle = lc.unlockCar(key, orderNo);
+            var modle = lc.unlockCar(key, orderNo);
             sendModel.sessionMsg = modle;
         }
     }

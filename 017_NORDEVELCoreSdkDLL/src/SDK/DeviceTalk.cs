@@ -1,0 +1,38 @@
+namespace NORDEVEL.Core.SdkDLL.SDK
+{
+    /// <summary>
+    /// 旧设备通讯对象: 旧设备不回传识别结果和图片, 只有 DeviceBase 的功能 (IO 模块开闸).
+    /// </summary>
+    public class DeviceTalk : DeviceBase, IDeviceTalk
+    {
+        public event ResultDelegate EventResult_0;
+        public event ResultDelegate2 EventResult2_0;
+        public event ResultDelegate EventResult_1;
+        public event ResultDelegate2 EventResult2_1;
+        public event ResultInfoDelegate EventResultInfo;
+
+        // 视频叠加文字和字号, 旧设备只保存.
+        private string videoText = "";
+        private int videoTextFontSize = 0;
+
+        public string GetImageFile(int videoIndex)
+        {
+            return "";
+        }
+
+        public void SetVideoText(string videoTxt, int VideoTextFontSize)
+        {
+            videoText = videoTxt;
+            videoTextFontSize = VideoTextFontSize;
+        }
+    }
+
+    /// <summary>
+    /// 抓图线程参数
+    /// </summary>
+    public class ThreadParamter
+    {
+        public int IndexVideo;
+        public string FileName;
+    }
+}

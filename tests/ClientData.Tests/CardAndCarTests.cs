@@ -1,0 +1,72 @@
+using System;
+using System.Data;
+using BLL;
+using Model;
+using Xunit;
+
+namespace ClientData.Tests
+{
+    [Collection("db")]
+    public class CardAndCarTests
+    {
+        public CardAndCarTests() { Db.Init(); }
+
+        static DataRow Card(string no) { return new IssueCardBLL().GetFaXing(no).Tables[0].Rows[0]; }
+
+        static IssueCardModel NewCard(string no, string type, decimal balance)
+        {
+            return new IssueCardModel
+            {
+                CardNO = no, UserNO = "U" + no, CardState = "0", SubSystem = "10000", CarCardType = type, Balance = balance,
+                CarIssueDate = DateTime.Now, IssueDate = DateTime.Now, CarValidStartDate = DateTime.Today, CarValidEndDate = DateTime.Today.AddYears(1),
+                CarWithdrawCardDate = DateTime.Now, MJIssueDate = DateTime.Now, MJBeginDate = DateTime.Now, MJEndDate = DateTime.Now, MJWithdrawCardDate = DateTime.Now,
+                WithdrawDate = DateTime.Now, LossregDate = DateTime.Now, CPH = "粤B" + no, DownloadSignal = new string('0', 100)
+            };
+        }
+
+        [Fact]
+        public void Personnel_AddedThenFound_RepeatRefused()
+        {
+            var bll = new PersonnelBLL();
+            var p = new PersonnelModel { UserNO = "P001", UserName = "张三", DeptName = "保安部", BirthDate = new DateTime(1990, 1, 1), WorkTime = DateTime.Today };
+            Assert.True(bll.PersonnelAdd(p) > 0);
+            Assert.Equal(3, bll.PersonnelAdd(p));
+            Assert.Equal("张三", bll.GetPersonnel("UserNO='P001'").Tables[0].Rows[0]["UserName"]);
+        }
+
+        [Fact]
+        public void Card_IssuedLostResumedCancelled()
+        {
+            var bll = new IssueCardBLL();
+            Assert.True(bll.ICAdd(NewCard("C100", "MthA", 80)) > 0);
+            DataRow r = Card("C100");
+            Assert.Equal(0m, Convert.ToDecimal(r["Balance"]));              // only stored-value cards keep a balance
+            Assert.Equal(2, Convert.ToInt32(bll.CardLost("C100", "", "", 0, 1, 1)));
+            Assert.Equal(2, Convert.ToInt32(Card("C100")["CardState"]));
+            bll.UpdateICLost("C100", 1);
+            Assert.Equal(0, Convert.ToInt32(Card("C100")["CardState"]));
+            bll.UpdateIDLost("C100", 0);
+            Assert.Equal(5, Convert.ToInt32(Card("C100")["CardState"]));
+        }
+
+        [Fact]
+        public void Car_EntersAndLeavesWithChargeFromRules()
+        {
+            var ps = new ParkingSetBLL();
+            for (int h = 1; h <= 3; h++)                                        // amount for a stay of up to h hours
+                ps.AddStant(new SFStand { CardType = "TmpA", FreeMinute = 15, TopSF = 50, Hours = h, JE = 5 * h });
+            DateTime tin = DateTime.Today.AddHours(8), tout = tin.AddHours(2).AddMinutes(10);
+            var adm = new AdmissionModel { CardNO = "T200", CPH = "粤B T200", CardType = "TmpA", InTime = tin, InGateName = "入口1", InOperatorCard = "000001", InOperator = "tester", OutTime = tin };
+            Assert.Equal(1, ps.AddAdmission(adm, 0));
+            Assert.Equal(1, ps.SelectCome("T200", 1, 0).Rows.Count);
+            decimal fee = ps.GetMONE(0, "TmpA", tin, tout, 0);
+            Assert.Equal(15m, fee);
+            var outModel = new OutNameModel { CardNO = "T200", CPH = "粤B T200", CardType = "TmpA", InTime = tin, OutTime = tout, SFJE = fee, YSJE = fee, OutGateName = "出口1", OutOperatorCard = "000001", OutOperator = "tester" };
+            Assert.Equal(1, ps.AddOutName(outModel, 0));
+            Assert.Equal(0, ps.SelectCome("T200", 1, 0).Rows.Count);
+            var shift = ps.GetLoadCar("000001", tin.AddMinutes(-1));          // JJCCOMERECORD: the operator's exits since the shift start
+            Assert.Equal(1, Convert.ToInt32(shift[4].Value));                  // ITEMP
+            Assert.Equal(fee, Convert.ToDecimal(shift[8].Value));              // MMONEY
+        }
+    }
+}

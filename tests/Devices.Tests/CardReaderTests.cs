@@ -1,0 +1,58 @@
+using System.Windows.Forms;
+using Axznykt;
+using Xunit;
+
+namespace Devices.Tests
+{
+    // The controls need an X display (xvfb-run); off Windows CreateControl hosts the stand-in.
+    public class CardReaderTests
+    {
+        static Axznykt_ Reader()
+        {
+            var reader = new Axznykt_();
+            reader.CreateControl();
+            return reader;
+        }
+
+        [Fact]
+        public void WrittenCardReadsBack()
+        {
+            Axznykt_ reader = Reader();
+            short machNo = 1;
+            byte block = 4;
+            string card = "0A1B2C3D4E5F";
+            Assert.Equal("0", reader.WriteCard2010znykt_(ref machNo, ref block, ref card));
+            Assert.Equal(card, reader.ReadCard2010znykt_(ref machNo, ref block));
+        }
+
+        [Fact]
+        public void ClockReadsUnsetUntilLoaded()
+        {
+            Axznykt_ reader = Reader();
+            short machNo = 2;
+            Assert.Equal("00000000000000", reader.ReadTime2010znykt_(ref machNo));
+            string time = "20260101083000";
+            Assert.Equal("0", reader.LoadTime2010znykt_(ref machNo, ref time));
+            Assert.Equal(time, reader.ReadTime2010znykt_(ref machNo));
+        }
+
+        [Fact]
+        public void ReflectiveOverloadCopiesDataBack()
+        {
+            Axznykt_ reader = Reader();
+            short machNo = 3;
+            string times = "0800120013001800";
+            reader.LoadDinnerTime2010znykt_(ref machNo, ref times);
+            string read = "";
+            reader.ReadDinnerTime2010znykt_(ref machNo, ref read);
+            Assert.Equal(times, read);
+        }
+
+        [Fact]
+        public void CallBeforeControlExistsThrows()
+        {
+            short machNo = 1;
+            Assert.Throws<AxHost.InvalidActiveXStateException>(() => new Axznykt_().ReadTime2010znykt_(ref machNo));
+        }
+    }
+}

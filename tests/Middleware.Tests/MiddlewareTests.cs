@@ -1,0 +1,95 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using ParkingBll;
+using ParkingSqlHelper;
+using Xunit;
+
+// Goes through ParkingBll the way the ParkingClient service does, against the SQL Server stand-in.
+public class MiddlewareTests
+{
+    const string Key = "PK000001";
+    static readonly object started = Start();
+
+    static object Start()
+    {
+        string root = AppDomain.CurrentDomain.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root);
+        var p = Process.Start(new ProcessStartInfo("bash", "stubs/SqlServer/run.sh") { WorkingDirectory = root, UseShellExecute = false });
+        p.WaitForExit();
+        Parkpubvarable.sPubServer = "127.0.0.1";
+        Parkpubvarable.sPubDatabase = "middleware" + DateTime.Now.ToString("yyyyMMddHHmmss"); // a new database gets Database/*.sql
+        Parkpubvarable.parkKey = Key;
+        return root;
+    }
+
+    static JObject J(string json) { return JObject.Parse(json); }
+
+    static DataTable Rows(string sql, string no) { return DbHelper.GetTable(sql, new[] { new SqlParameter("@no", no) }); }
+
+    static string Now(int minutesAgo) { return DateTime.Now.AddMinutes(-minutesAgo).ToString("yyyy-MM-dd HH:mm:ss"); }
+
+    [Fact]
+    public void CloudEntryAndExitRecordsMoveTheCarOutOfThePark()
+    {
+        var bll = new enterCarBll();
+        Assert.Equal(1, (int)J(bll.pullEnterCar(Key, "云A10001", "ORD-IO-1", Now(30), "TmpA", "入口1", "张三"))["result"]);
+        Assert.Equal("云A10001", Rows("select CPH from MYCARCOMERECORD where CardNO=@no", "ORD-IO-1").Rows[0]["CPH"]);
+
+        Assert.Equal(1, (int)J(bll.pullOutCar(Key, "云A10001", "ORD-IO-1", Now(0), "TmpA", "出口1", "李四", "5", "79001"))["result"]);
+        Assert.Empty(Rows("select CPH from MYCARCOMERECORD where CardNO=@no", "ORD-IO-1").Rows.Cast<DataRow>());
+        DataRow o = Rows("select * from MYCARGOOUTRECORD where CardNO=@no", "ORD-IO-1").Rows[0];
+        Assert.Equal(5m, Convert.ToDecimal(o["SFJE"]));
+        Assert.Equal("出口1", o["OutGateName"]);
+    }
+
+    // TmpA: 15 free minutes, 2 per started hour, at most 20 a day.
+    static string PushRules()
+    {
+        string rules = "{\"freeMinute\":\"15\",\"maxCost\":\"20\",\"calFree\":\"0\"," +
+            string.Join(",", Enumerable.Range(1, 24).Select(h => "\"h" + h + "\":\"" + Math.Min(h * 2, 20) + "\"")) + "}";
+        return new tempChargeRules().pullTempChargeRules(Key, "3651", "5701", rules);
+    }
+
+    [Fact]
+    public void TemporaryCarPaysTheHourAmountOfThePushedChargeRules()
+    {
+        Assert.Equal(1, (int)J(PushRules())["result"]);
+        new enterCarBll().pullEnterCar(Key, "云A10002", "ORD-FEE-1", Now(150), "TmpA", "入口1", "");
+
+        JObject price = J(new getCarPriceBll().orderToGetprice(Key, "ORD-FEE-1"));
+        Assert.Equal(1, (int)price["result"]);
+        Assert.Equal("6.00", (string)price["data"]["total_value"]); // 2 h 30 min: third hour's amount
+
+        new enterCarBll().pullEnterCar(Key, "云A10003", "ORD-FEE-2", Now(10), "TmpA", "入口1", "");
+        Assert.Equal("0.00", (string)J(new getCarPriceBll().orderToGetprice(Key, "ORD-FEE-2"))["data"]["total_value"]); // within free minutes
+    }
+
+    [Fact]
+    public void MonthCarPaysNothingWhileValidAndIsChargedAfterExpiry()
+    {
+        PushRules();
+        var push = new mthCarIssuePushBll();
+        Assert.Equal(1, (int)J(push.mthCarIssuePush(Key, "云M20001", "MthA", "王五", Now(60 * 24 * 10), DateTime.Now.AddDays(20).ToString("yyyy-MM-dd"), Now(60 * 24 * 10)))["result"]);
+        Assert.Equal(1, (int)J(push.mthCarIssuePush(Key, "云M20002", "MthA", "赵六", Now(60 * 24 * 40), DateTime.Now.AddDays(-5).ToString("yyyy-MM-dd"), Now(60 * 24 * 40)))["result"]);
+        var bll = new enterCarBll();
+        bll.pullEnterCar(Key, "云M20001", "ORD-MTH-1", Now(180), "MthA", "入口1", "");
+        bll.pullEnterCar(Key, "云M20002", "ORD-MTH-2", Now(180), "MthA", "入口1", "");
+
+        Assert.Equal(0m, (decimal)J(new getCarPriceBll().orderToGetprice(Key, "ORD-MTH-1"))["data"]["total_value"]);
+        Assert.True((decimal)J(new getCarPriceBll().orderToGetprice(Key, "ORD-MTH-2"))["data"]["total_value"] > 0);
+    }
+
+    [Fact]
+    public void PushWithAnotherParksKeyIsRefusedAndWritesNothing()
+    {
+        JObject r = J(new enterCarBll().pullEnterCar("PK999999", "云A10009", "ORD-KEY-1", Now(5), "TmpA", "入口1", ""));
+        Assert.Equal(0, (int)r["result"]);
+        Assert.Equal("车场parkKey错误！", (string)r["msg"]);
+        Assert.Empty(Rows("select CPH from MYCARCOMERECORD where CardNO=@no", "ORD-KEY-1").Rows.Cast<DataRow>());
+    }
+}

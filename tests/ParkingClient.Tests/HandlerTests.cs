@@ -1,0 +1,111 @@
+using System;
+using Xunit;
+using static ParkingClient.Tests.Service;
+
+namespace ParkingClient.Tests
+{
+    public class HandlerTests
+    {
+        public HandlerTests() { Start(); }
+
+        static string Order() { return "T" + DateTime.Now.Ticks; }
+        static string Time() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }
+
+        [Fact]
+        public void PulledOrdersEnterChangePlateAndLeave()
+        {
+            string o = Order();
+            Publish(new { actionName = "PullEnterCar", key = Key, carNo = "粤A12345", orderNo = o, enterTime = Time(), carType = "3651", gateName = "入口1", operatorName = "云平台" });
+            Assert.True(Until(() => Query("select * from MYCARCOMERECORD where CardNO=@p0", o).Rows.Count == 1));
+            Publish(new { actionName = "PullUpdateCarNo", key = Key, orderNo = o, newCarNo = "粤B54321", carTypeNo = "" });
+            Assert.True(Until(() => Query("select CPH from MYCARCOMERECORD where CardNO=@p0", o).Rows[0]["CPH"].ToString() == "粤B54321"));
+            Publish(new { actionName = "PullOutCar", key = Key, carNo = "粤B54321", orderNo = o, outTime = Time(), carType = "3651", gateName = "出口1", operatorName = "云平台", totalAmount = "5", payType = "1" });
+            Assert.True(Until(() => Query("select * from zh_OutCar where orderNo=@p0", o).Rows.Count == 1));
+            Assert.Equal(0, Query("select * from MYCARCOMERECORD where CardNO=@p0", o).Rows.Count);
+        }
+
+        [Fact]
+        public void NewEntryIsUploadedToTheCloud()
+        {
+            string o = Order();
+            Query("insert into zh_EnterCar(orderNo,carNo,carType,enterTime,gateName,operatorName,synflag,imgflag) values(@p0,'粤U1','3651',@p1,'入口1','值班',0,0); select 1", o, DateTime.Now);
+            Assert.True(Until(() => Cloud("EnterCar").Contains(o), 30));
+            Assert.True(Until(() => Query("select synflag from zh_EnterCar where orderNo=@p0", o).Rows[0][0].ToString() == "1"));
+        }
+
+        [Fact]
+        public void LockAndUnlockMarkTheEntry()
+        {
+            string o = Order();
+            Publish(new { actionName = "PullEnterCar", key = Key, carNo = "粤A7", orderNo = o, enterTime = Time(), carType = "3651", gateName = "入口1", operatorName = "云平台" });
+            Publish(new { actionName = "LockCar", key = Key, orderNo = o });
+            Assert.True(Until(() => Query("select lockstuat from zh_EnterCar where orderNo=@p0", o).Rows[0][0].ToString() == "1"));
+            Publish(new { actionName = "UnlockCar", key = Key, orderNo = o });
+            Assert.True(Until(() => Query("select lockstuat from zh_EnterCar where orderNo=@p0", o).Rows[0][0].ToString() == "0"));
+        }
+
+        [Fact]
+        public void CouponIsKeptForTheParkedCar()
+        {
+            string o = Order();
+            Publish(new { actionName = "PullEnterCar", key = Key, carNo = "粤A8", orderNo = o, enterTime = Time(), carType = "3651", gateName = "入口1", operatorName = "云平台" });
+            Publish(new { actionName = "CouponPull", key = Key, orderNo = o, couponType = "1", couponValue = "3", invalidTime = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss"), couponKey = "C" + o, merchantId = "M1", merchantName = "商户", couponStatus = "1" });
+            Assert.True(Until(() => Query("select carNo from zh_Coupon where couponId=@p0", "C" + o).Rows[0][0].ToString() == "粤A8"));
+        }
+
+        [Fact]
+        public void MonthCarIssueWritesTheCard()
+        {
+            string car = "粤M" + DateTime.Now.Ticks % 100000;
+            Publish(new { actionName = "MthCarIssuePush", key = Key, carNo = car, carType = "3652", userNo = "", beginTime = Time(), endTime = DateTime.Now.AddMonths(1).ToString("yyyy-MM-dd HH:mm:ss"), iusseTime = Time() });
+            Assert.True(Until(() => Query("select CarCardType from MYFAXINGSSUE where CPH=@p0", car).Rows[0][0].ToString() == "MthA"));
+        }
+
+        [Fact]
+        public void GateCommandForUnknownLaneIsRefused()
+        {
+            var r = Command(new { actionName = "OpenGate", key = Key, ctrlNo = "99" });
+            Assert.Contains("机号不正确", (string)r["sessionMsg"]);
+        }
+
+        [Fact]
+        public void PlatformConfigIsSaved()
+        {
+            string name = "车场" + DateTime.Now.Ticks;
+            Publish(new { actionName = "PushOfflineMiddlwareSystemConfig", key = Key, ParkingName = name, wxAppID = "wx01", picUpload = "0", mqIp = "127.0.0.1", mqPort = "5672", parkUser = "guest", parkPassword = "guest", tcpIp = "127.0.0.1", tcpPort = "18081" });
+            Assert.True(Until(() => Query("select SetValue from zh_SystemParameter where SetName='sParkName'").Rows[0][0].ToString() == name));
+            Assert.Equal("wx01", Query("select WXAppID from MyScanCodePay").Rows[0][0].ToString());
+        }
+
+        [Fact]
+        public void AdvertIsStoredAndCached()
+        {
+            string text = "广告" + DateTime.Now.Ticks;
+            Publish(new { actionName = "PushAdvert", key = Key, laneCtrlNo = "7", advertStatus = "1", advertType = 1, content = text });
+            Assert.True(Until(() => Query("select * from zh_Advert where CtrlNo=7 and stringContent=@p0", text).Rows.Count == 1));
+            Assert.Contains(Advert.TimedTaskAdvert.AdvertModelCache, a => a.CtrlNo == 7 && a.stringContent == text);
+        }
+
+        [Fact]
+        public void CommandForAnotherParkIsRefused()
+        {
+            var r = Command(new { actionName = "PushAdvert", key = "XX000000", laneCtrlNo = "7", advertType = 1 });
+            Assert.Equal("停车场Key不存在", (string)r["sessionMsg"]["msg"]);
+        }
+
+        [Fact]
+        public void ParkSpaceIsAnswered()
+        {
+            var r = Command(new { actionName = "ParkSpace", key = Key });
+            Assert.Equal("s1", (string)r["sessionId"]);
+            Assert.Contains("\"result\":1", (string)r["sessionMsg"]);
+        }
+
+        [Fact]
+        public void UnknownCommandIsAnsweredAsUnknown()
+        {
+            var r = Command(new { actionName = "NoSuchCommand", key = Key });
+            Assert.Equal("未知命令", (string)r["sessionMsg"]);
+        }
+    }
+}
