@@ -8,7 +8,10 @@ for s in stubs/*/run.sh; do [ -f "$s" ] && { bash "$s" || { echo "0 passed, 1 fa
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 dlls=$(grep -o 'tests[\\/][^"]*\.csproj' Parking.sln | tr '\\' / | sed 's|/\([^/]*\)\.csproj$|/bin/Debug/\1.dll|')
 out=$(mktemp)
-timeout 2400 xvfb-run -a mono "$runner" $dlls -noshadow 2>&1 | tee "$out"
+for dll in $dlls; do  # one runner a test assembly, so that one that hangs is cut off alone
+  timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow 2>&1 | tee -a "$out"
+  [ "${PIPESTATUS[0]}" = 124 ] && echo "   $dll  Total: 1, Errors: 1, Failed: 0, Skipped: 0 (timed out)" | tee -a "$out"
+done
 read -r passed failed < <(awk -F'[:,]' '/Total: *[0-9]+, Errors/ {t+=$2; e+=$4; f+=$6; k+=$8} END {print t-e-f-k, e+f}' "$out")
 [ -n "$passed" ] || { passed=0; failed=1; }
 echo "$passed passed, $failed failed"

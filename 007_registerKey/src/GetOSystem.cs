@@ -20,6 +20,8 @@ namespace registerKey
         #region 判断Windows系统
         public static Systemos OS()
         {
+            // Mono on Linux reports the kernel version; it runs the .NET 4.x profile the middleware needs.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return new Systemos() { System = "Mono", isok = true };
             // The key is built as "Major.Minor" text, so build and service pack are ignored; 6.3
             // or any other unlisted pair falls through to the unsupported result.
             if (Environment.OSVersion.Version.Major + "." + Environment.OSVersion.Version.Minor == Windows2000)
@@ -86,6 +88,7 @@ namespace registerKey
         /// <returns></returns>
         public static bool Get45or451FromRegistry()
         {
+            if (Type.GetType("Mono.Runtime") != null) return true;//Mono 提供 .NET 4.5 以上的类库
             // A missing key or value yields null and the method returns false; a Release value
             // that is not a DWORD would make the int cast throw, since nothing here catches it.
             object value = Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full\\", "Release", null);

@@ -28,7 +28,8 @@ def answer(name, rec):
         park = parks.get(key) if not str(key).startswith("_") else None
         if park is None:
             return {"resultcode": 0, "resultmsg": "停车场不存在", "data": None}
-        return {"resultcode": 1, "resultmsg": "", "data": json.dumps(park, ensure_ascii=False)}
+        data = dict(park, dateTime=datetime.now().strftime("%Y-%m-%d %H:%M:%S"))  # the cloud's clock, for time sync
+        return {"resultcode": 1, "resultmsg": "", "data": json.dumps(data, ensure_ascii=False)}
     if name == "getServerTime":
         return {"relustcode": "1", "msg": "", "data": {"dateTime": datetime.now().strftime("%Y-%m-%d %H:%M:%S")}}
     if key is not None and key not in parks:
