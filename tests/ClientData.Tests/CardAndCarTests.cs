@@ -50,6 +50,21 @@ namespace ClientData.Tests
         }
 
         [Fact]
+        public void ParkSettings_SavedInOneTransactionReplaceTheOldRow()
+        {
+            var ps = new ParkingSetBLL();
+            PubVal.sIDCaptureCard = "0";
+            PubVal.sLocalPC = "PC-T1";                                          // the client saves its own PC's row
+            PubVal.iParkTotalSpaces = 100;
+            Assert.True(ps.SaveParkSysSet("PC-T1"));                            // delete + insert in one transaction
+            PubVal.iParkTotalSpaces = 250;
+            Assert.True(ps.SaveParkSysSet("PC-T1"));
+            DataTable t = ps.GetParkSysSet("PC-T1");
+            Assert.Single(t.Rows);
+            Assert.Equal(250, Convert.ToInt32(t.Rows[0]["TotalCarSpace"]));
+        }
+
+        [Fact]
         public void Car_EntersAndLeavesWithChargeFromRules()
         {
             var ps = new ParkingSetBLL();
