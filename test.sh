@@ -2,7 +2,7 @@
 # Builds every part in Parking.sln and runs all tests under Mono (Xvfb for the forms),
 # after starting the services the tests use. Ends with the line "N passed, N failed".
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
+export MONO_IOMAP=all MONO_BROWSER_ENGINE=webkit
 dotnet build Parking.sln -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
 for s in stubs/*/run.sh; do [ -f "$s" ] && { bash "$s" || { echo "0 passed, 1 failed"; exit 1; }; }; done
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)

@@ -120,7 +120,7 @@ namespace UI
                 {
                     txtUserNO.SetAttribute("value", CR.CR.GetAppConfig("LoginName"));
                 }
-                txtUserPassWord.Focus();
+                try { txtUserPassWord.Focus(); } catch (NotImplementedException) { }   // Mono 的 HtmlElement 未实现 Focus
             }
             catch (Exception msg)
             {
@@ -324,7 +324,7 @@ namespace UI
                                 log.Add("用户登录", "管理员密码清除成功");
                                 MessageBox.Show("管理员密码清除成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 txtUserPassWord.InnerText = "";
-                                txtUserPassWord.Focus();
+                                try { txtUserPassWord.Focus(); } catch (NotImplementedException) { }   // Mono 的 HtmlElement 未实现 Focus
                                 return;
                             }
                         }
@@ -352,7 +352,7 @@ namespace UI
                                 log.Add("用户登录", "操作员【" + sUserNO + "】密码清除成功");
                                 MessageBox.Show("操作员【" + sUserNO + "】密码清除成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 txtUserPassWord.InnerText = "";
-                                txtUserPassWord.Focus();
+                                try { txtUserPassWord.Focus(); } catch (NotImplementedException) { }   // Mono 的 HtmlElement 未实现 Focus
                                 return;
                             }
                         }
@@ -363,7 +363,7 @@ namespace UI
                     }
                     MessageBox.Show("用户名或者密码不正确！", Language.LanguageXML.GetName("CR/Prompt"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     txtUserPassWord.InnerText = "";
-                    txtUserPassWord.Focus();
+                    try { txtUserPassWord.Focus(); } catch (NotImplementedException) { }   // Mono 的 HtmlElement 未实现 Focus
                     return;
                 }
             }

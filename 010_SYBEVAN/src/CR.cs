@@ -18,5 +18,13 @@ namespace SYBEVAN
         {
             return string.Join(",", (sValidMark ?? "").Split(',').Where(s => s != sID));
         }
+
+        /// <summary>口令的 MD5（大写十六进制）；空口令仍为空</summary>
+        public static string UserMd5(string str)
+        {
+            if (string.IsNullOrEmpty(str)) return "";
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+                return System.BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(str))).Replace("-", "");
+        }
     }
 }

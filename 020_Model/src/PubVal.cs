@@ -5,7 +5,7 @@ namespace Model
     /// <summary>
     /// 全局公共变量（系统设置、当前操作员、数据库连接设置）
     /// </summary>
-    public class PubVal
+    public partial class PubVal
     {
         //数据库连接设置：服务器,端口,数据库,用户,密码
         public static string sPubServer = "127.0.0.1";

@@ -1,4 +1,3 @@
-using AppLibrary;
 using cpi;
 using DevComponents.DotNetBar;
 using IrisSkin4;
@@ -8,9 +7,7 @@ using LYUI;
 using Model;
 using System;
 using System.Collections.Generic;
-using UI.CR.Controls;
 using UI.Quene;
-using UI.CR.Forms;
 using System.Collections.Concurrent;
 using System.Drawing.Imaging;
 using System.Security.Cryptography.X509Certificates;
