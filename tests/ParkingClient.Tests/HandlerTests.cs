@@ -4,7 +4,13 @@ using static ParkingClient.Tests.Service;
 
 namespace ParkingClient.Tests
 {
-    public class HandlerTests
+    /// <summary>Stops the service the tests started, by its own OnStop, so that its threads end with the run.</summary>
+    public class StopService : IDisposable
+    {
+        public void Dispose() { typeof(ParkingClienting).GetMethod("OnStop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(ParkingClienting.Instance, null); }
+    }
+
+    public class HandlerTests : IClassFixture<StopService>
     {
         public HandlerTests() { Start(); }
 
