@@ -130,7 +130,7 @@ namespace Model
         public static bool isLaneMaintenance;
         public static string sCtrlVolume = "";
         public static string sID1In1OutCardType = "";
-        public static string sIDCaptureCard = "";
+        public static string sIDCaptureCard = "0";
         public static string sIDComfirmOpenCardType = "";
         public static string sImageSavePath = "";
         public static string sMonthOutChargeType = "";

@@ -19,8 +19,6 @@ namespace UIScreens.Tests
             Model.PubVal.sUserCard = "000001";
             Model.PubVal.sUserName = "tester";
             Model.PubVal.sLocalPC = "PC1";
-            // The issue screens list the enabled card types; the database ships none.
-            Sql("insert into MYCardType(CardType,Enabled,Identifying) values ('月租车A','1','MthA')");
         }
 
         public static void Init() { }

@@ -105,5 +105,49 @@ namespace UIScreens.Tests
             Assert.True(PubVal.IsMonitoringCenterMasterProgram);
             Assert.Equal(PubVal.sLocalPC, new ParkingSetBLL().GetExistMonitoringServiceName());
         }
+
+        [Fact]
+        public void CardTypesBackupAndArchive_SaveAndReload()
+        {
+            var types = new UI.Card.CardTypeSet().Loaded();
+            types.Data.Rows.Cast<System.Data.DataRow>().First(r => r["Identifying"].ToString() == "StrB")["Enabled"] = true;
+            types.Save();
+            Assert.Equal("保存成功！", types.LastMessage);
+            Assert.Contains(new CardTypeSetBLL().GetGetCardTypeToTrue().Rows.Cast<System.Data.DataRow>(), r => r["Identifying"].ToString() == "StrB");
+
+            var sys = new UI.MngCenter.SystemSet().Loaded();
+            sys.chkBak.Checked = true; sys.txtPath.Text = "bak"; sys.txtTime.Text = "03:30"; sys.numDays.Value = 7;
+            sys.Save();
+            var again = new UI.MngCenter.SystemSet().Loaded();
+            Assert.True(again.chkBak.Checked);
+            Assert.Equal("03:30", again.txtTime.Text);
+            Assert.Equal(7, again.numDays.Value);
+
+            var file = new UI.Parking.ParkingFile(0);
+            file.dtBefore.Value = new DateTime(2026, 1, 2);
+            file.Save();
+            Assert.Equal(new DateTime(2026, 1, 2), new CRBLL().GetFileDate());
+        }
+
+        [Fact]
+        public void IssuedCard_IsFoundByDeadlineSearchAndPostpone()
+        {
+            Db.Sql("insert into MYJIBENZILIAO(UserNO,UserName) values ('000001','tester')");
+            var issue = new UI.Card.CarChePIssue().Loaded();
+            issue.txtCPH.Text = "粤T40004";
+            issue.dtEnd.Value = DateTime.Today.AddDays(10);
+            issue.Save();
+            string card = issue.Data.Rows.Cast<System.Data.DataRow>().First(r => r["CPH"].ToString() == "粤T40004")["CardNO"].ToString();
+            Assert.Contains(new UI.Report.ReportDeadline().Loaded().Data.Rows.Cast<System.Data.DataRow>(), r => r["CardNO"].ToString() == card);
+            var search = new UI.Card.ICInitialize();
+            search.txtKey.Text = "40004";
+            Assert.Equal("停车场", search.Loaded().Data.Rows.Cast<System.Data.DataRow>().First(r => r["CardNO"].ToString() == card)["SubSystem"]);
+
+            var post = new UI.Card.IDPostpone().Loaded();
+            post.Pick("CardNO", card);
+            post.dtEnd.Value = DateTime.Today.AddMonths(2);
+            post.Save();
+            Assert.Equal("延期成功！", post.LastMessage);
+        }
     }
 }
