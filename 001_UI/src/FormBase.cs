@@ -8,7 +8,7 @@ namespace UI
     /// <summary>
     /// 窗体处理基本类
     /// </summary>
-    public class FormBase : System.Windows.Forms.Form
+    public partial class FormBase : System.Windows.Forms.Form
     {
         #region<变量>
 

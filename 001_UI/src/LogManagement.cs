@@ -4,7 +4,7 @@ using log4net;
 /// <summary>
 /// 程序日志（log4net）
 /// </summary>
-public static class LogManagement
+public static partial class LogManagement
 {
     private static readonly ILog log = LogManager.GetLogger(typeof(LogManagement));
 

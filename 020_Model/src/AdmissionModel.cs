@@ -2,10 +2,10 @@ using System;
 
 namespace Model
 {
-    public class AdmissionModel
+    public partial class AdmissionModel
     {
-        public decimal Balance { get; set; }
-        public int BigSmall { get; set; }
+        public decimal? Balance { get; set; }
+        public int? BigSmall { get; set; }
         public string CPH { get; set; } = "";
         public string CardNO { get; set; } = "";
         public string CardType { get; set; } = "";
@@ -21,7 +21,7 @@ namespace Model
         public string OutOperatorCard { get; set; } = "";
         public string OutPic { get; set; } = "";
         public DateTime OutTime { get; set; }
-        public decimal SFJE { get; set; }
-        public decimal YSJE { get; set; }
+        public decimal? SFJE { get; set; }
+        public decimal? YSJE { get; set; }
     }
 }

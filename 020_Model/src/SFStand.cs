@@ -7,7 +7,7 @@ namespace Model
     {
         public string CardType { get; set; } = "";
         public int FreeMinute { get; set; }
-        public int TopSF { get; set; }
+        public decimal TopSF { get; set; }
         public int? Hours { get; set; }
         public decimal? JE { get; set; }
     }

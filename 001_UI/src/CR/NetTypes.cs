@@ -29,7 +29,7 @@ namespace UI.CR
     /// <summary>
     /// 缴费机UDP收发
     /// </summary>
-    public class BUdp
+    public partial class BUdp
     {
         private readonly UdpClient client;
         public BUdp(int port) { client = new UdpClient(port); }
@@ -39,7 +39,7 @@ namespace UI.CR
     /// <summary>
     /// 渠道机TCP服务端
     /// </summary>
-    public class AsyncTCPServer
+    public partial class AsyncTCPServer
     {
         public AsyncTCPServer(int port) { Port = port; }
         public int Port { get; }
@@ -48,7 +48,7 @@ namespace UI.CR
     /// <summary>
     /// 渠道机TCP客户端连接
     /// </summary>
-    public class TCPClientState
+    public partial class TCPClientState
     {
         public TcpClient TcpClient { get; set; }
     }
@@ -56,7 +56,7 @@ namespace UI.CR
     /// <summary>
     /// 支付宝蓝盒TCP接口
     /// </summary>
-    public class RemoteTCPInterface
+    public partial class RemoteTCPInterface
     {
     }
 }

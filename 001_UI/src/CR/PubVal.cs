@@ -20,7 +20,7 @@ namespace UI.CR
     /// synchronization; only the Concurrent collections are built for use from several threads at
     /// once.
     /// </summary>
-    public class PubVal
+    public partial class PubVal
     {
         /// <summary>
         /// 传递获取到的员工基本信息

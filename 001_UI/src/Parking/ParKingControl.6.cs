@@ -6,6 +6,7 @@ using Model;
 using SYBEVAN;
 using BLL;
 using UI.CR;
+using PubVal = Model.PubVal;
 using System.Drawing;
 using System.IO.Ports;
 using System.Data;
@@ -16,7 +17,6 @@ using Newtonsoft.Json.Linq;
 using System.ServiceProcess;
 using System.Management;
 using System.Data.SqlClient;
-using UI.SC;
 using System.Diagnostics;
 using Microsoft.Win32;
 

@@ -6,8 +6,8 @@ using SYBEVAN;
 using System.Text.RegularExpressions;
 using Model;
 using UI.CR;
+using PubVal = Model.PubVal;
 using BLL;
-using ModMain;
 using System.Threading;
 
 namespace UI.Parking

@@ -18,10 +18,6 @@ namespace UI.Parking
 
         #region 定义委托
 
-        /// <summary>
-        /// Carries a progress position with its message to the screen.
-        /// </summary>
-        private delegate void SetPos(int ipos, string messge);
         #endregion
     }
 

@@ -1,4 +1,3 @@
-using AppLibrary;
 using Axznykt;
 using BLL;
 using SYBEVAN;

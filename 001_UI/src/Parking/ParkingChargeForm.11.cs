@@ -12,6 +12,7 @@ using Model;
 using BLL;
 using UI;
 using UI.CR;
+using PubVal = Model.PubVal;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Net;
@@ -23,26 +24,6 @@ namespace UI.Parking
     public partial class ParkingChargeForm : Form
     {
         #region 私有变量
-        private TempModel.TempModel Tmodel = new TempModel.TempModel();
-        private ParkingSetBLL bll = new ParkingSetBLL();
-        ControlDetails GetControlDetails;
-        /// <summary>
-        /// 缴费流水号
-        /// </summary>
-        string strPaymentOrder;
-
-        /// <summary>
-        /// 可用免费优惠券类
-        /// </summary>
-        private NDiscountInfo UseNDiscountInfo;
-
-        /// <summary>
-        /// 缴费记录是否上传成功
-        /// </summary>
-        int iUploadPayRecord;
-        ConcurrentDictionary<string, decimal> DicRobotCashPaymentCacheMoney;
-        List<decimal> listSFJERecords;
-        bool isUploadRedPacketNo = false;
         #endregion
 
 

@@ -1,6 +1,4 @@
 using BLL;
-using BLL.ThirdPlatformPayment.AliPay;
-using BLL.ThirdPlatformPayment.WxPay;
 using Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -11,15 +9,7 @@ using System.IO.Ports;
 using System.Timers;
 using System.Windows.Forms;
 using UI.CR;
-using UI.CR.LedScreenControl;
-using UI.CR.LedScreenControlII;
-using UI.CR.LedScreenControlIII;
-using UI.CR.SPPuDongLED;
-using UI.HardWare;
-using UI.Parking.NVR;
-using UI.Public;
 using WebSocketDotNet;
-using znkt_xing;
 
 namespace UI.Parking
 {

@@ -1,11 +1,8 @@
 using AopSdk;
-using GCRCP;
 using BLL;
 using IrisSkin4;
 using log4net.Plugin;
 using Model;
-using Model.Other;
-using Model.SdkModule;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Concurrent;
@@ -18,12 +15,7 @@ using System.Threading;
 using System.Web;
 using System.Windows.Forms;
 using UI.CR;
-using UI.CR.DelegateCollective;
-using UI.ExitCar;
-using UI.MonthCar;
 using UI.Personnel;
-using UI.ReportCenter;
-using UI.SystemSetting;
 using UI.TCPInterface;
 using UI.TempModel;
 

@@ -16,9 +16,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using UI.CR;
-using UI.errorpay;
 using UI.Properties;
-using UI.ServiceReference1;
 using UI.TCPInterface;
 
 namespace UI.Parking
@@ -92,7 +90,7 @@ namespace UI.Parking
 					{
 						new Thread((ThreadStart)delegate
 						{
-							JJcUpdateStore(Tmodel.modulus, "", "无入场记录", 0m, isupload: true);
+							JJcUpdateStore(Tmodel.modulus, "", "无入场记录", 0m, isAddTemporaryCarOutRecord: true);
 							// The backfilled entry time is five minutes before the recorded entry
 							// time, so the cloud sees an entry that comes before the exit. For
 							// example, an entry of 10:00:00 is uploaded as 09:55:00.
@@ -412,7 +410,7 @@ namespace UI.Parking
 					// runs on the calling thread.
 					if (num6 == 7)
 					{
-						LoadingAnimation("显示屏暂不支持招行二维码的显示...", isShow: true);
+						LoadingAnimation("显示屏暂不支持招行二维码的显示...", isWarning: true);
 						Thread.Sleep(2000);
 					}
 					if (text7 != "" && num6 != 7)

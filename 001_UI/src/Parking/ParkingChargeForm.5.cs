@@ -33,7 +33,6 @@ using BLL;
 
 using UI.CR;
 
-using UI.CR.DelegateCollective;
 
 using UI.TempModel;
 
@@ -1030,7 +1029,7 @@ namespace UI.Parking
 
                             UI.CR.PubVal.ChannelMachineTcpServer.Send(UI.CR.PubVal.ChannelMachineClients[Model.PubVal.Channels[Tmodel.modulus].AndroidIP], bs, null);
 
-                            UI.CR.LogManagement.WriteToFile(UI.CR.LoggerEnum.ChannelMachineLog, "纸票通道机关闭支付二维码并播报出场语音：" + json, UI.CR.LogLevel.Info);
+                            LogManagement.WriteToFile(LoggerEnum.ChannelMachineLog, "纸票通道机关闭支付二维码并播报出场语音：" + json, LogLevel.Info);
 
                         }
 

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BLL;
 using Model;
-using Model.UdpModel;
-using MODEL;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Newtonsoft.Json;
@@ -14,8 +12,6 @@ using System.Net.Sockets;
 using System.Xml.Serialization;
 using System.Media;
 using CCBRSA;
-using ZNYKZIYOU;
-using UI.Comm;
 
 namespace UI.Parking
 {

@@ -10,12 +10,9 @@ using BLL;
 using Model;
 using UI.CR;
 using System.Media;
-using UI.Net;
 using UI.TempModel;
 using Newtonsoft.Json;
-using UI.CR.DelegateCollective;
 
-using UI.Sound;
 using PubVal = Model.PubVal;
 
 namespace UI.Parking
@@ -214,7 +211,7 @@ namespace UI.Parking
                     //将收费信息写入出场记录表
                     for (int i = 0; i < 4; ++i)
                     {
-                        int iPar = bll.UpdateOutRecords(Tmodel.CardNo, cardType, Convert.ToDateTime(intime), decimalSFJE, Convert.ToDateTime(outTime), Gate, 2, ParkingMonitoring.File, decimalYSJE, Gate, strMsg, PayTypeUtil.GetEnumDescription(GetPayType), isDiscount, strDiscount, isCheckCentral, DicRobotCashPaymentCacheMoney.Values.Sum(), deciRedEnvelopeChangeAmount);
+                        int iPar = bll.UpdateOutRecords(Tmodel.CardNo, cardType, Convert.ToDateTime(intime), decimalSFJE, Convert.ToDateTime(outTime), Gate, 2, ParkingMonitoring.File, decimalYSJE, Gate, strMsg, PayTypeUtil.GetEnumDescription(GetPayType), isDiscount, strDiscount, isCheckCentral, DicRobotCashPaymentCacheMoney.Values.Sum(), deciRedEnvelopeChangeAmount, "");
                         string strParam = JsonConvert.SerializeObject(new { Tmodel.CardNo, cardType, InDateTime = Convert.ToDateTime(intime), MONEY = decimalSFJE, OutDateTime = Convert.ToDateTime(outTime), Gate, MONEYYS = decimalYSJE, MEMORY = strMsg, PaymentMethod = PayTypeUtil.GetEnumDescription(GetPayType), isDiscount, strDiscount, isCheckCentral, RobotCashPaymentCache = DicRobotCashPaymentCacheMoney.Values.Sum(), deciRedEnvelopeChangeAmount });
                         LogManagement.WriteToFile(string.Format("执行更新出场记录操作影响数据库行数：{0}，更新参数：{1}", iPar, strParam));
                         if (iPar > 0)

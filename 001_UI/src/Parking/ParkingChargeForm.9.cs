@@ -5,11 +5,10 @@ using IrisSkin4;
 using Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ReadCardDllInterface;
 using UI.CR;
+using PubVal = Model.PubVal;
 using UI.TCPInterface;
 using UI.TempModel;
-using Utils;
 using System;
 using System.Collections.Concurrent;
 using System.Data;
@@ -22,8 +21,6 @@ using System.Windows.Forms;
 using System.Runtime.Serialization.Json;
 using System.Resources;
 using System.Xml.Linq;
-using static ReadCardDllInterface.CardReader;
-using UI.ParkingQRCodePayment.CCBAgracittJsonParameter;
 using System.Dynamic;
 
 namespace UI.Parking

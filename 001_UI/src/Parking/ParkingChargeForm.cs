@@ -20,14 +20,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using UI.CR;
-using UI.CR.DelegateCollective;
-using UI.LPR;
-using UI.Model;
-using UI.ParkAPI.Common.HttpVPay;
-using UI.ParkAPI.Common.HttpVPayJSAPI;
-using UI.ParkAPI.ParkingCharge;
 using UI.Properties;
-using UI.Pribetra_Unit;
 using UI.TempModel;
 using PubVal = UI.CR.PubVal;
 
@@ -163,7 +156,6 @@ namespace UI.Parking
 
 		private bool isManualClose;
 
-		private IContainer components;
 
 		private TableLayoutPanel tlpnlMain;
 

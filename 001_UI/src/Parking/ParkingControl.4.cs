@@ -5,8 +5,6 @@ using Model;
 using System.Threading;
 using BLL;
 using SYBEVAN;
-using UI.F_Interface_Class;
-using UI.ReportForms;
 
 
 namespace UI.Parking

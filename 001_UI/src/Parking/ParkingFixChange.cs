@@ -616,7 +616,7 @@ namespace UI.Parking
 						}
 						else //参考停车时间来算
 						{
-							Money = bll.GetMONE(Type, Convert.ToDateTime(lblInDateTime.Text), Convert.ToDateTime(lblOutDateTime.Text)).ToString();
+							Money = bll.GetMONE(Model.PubVal.iChargeType, Type, Convert.ToDateTime(lblInDateTime.Text), Convert.ToDateTime(lblOutDateTime.Text), 0).ToString();
 						}
 						txtMoney.Text = Money;
 						lblSFJE.Text = Money;

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Data;
 using System.Linq;
-using AxznyktLibrary;
 using System.Text;
 using Model;
 using System.Drawing;

@@ -12,7 +12,6 @@ using System.Data.SqlClient;
 using UI.Quene;
 using Model;
 using Axznykt;
-using UI.Order;
 using System.Drawing.Imaging;
 
 namespace UI.Parking
@@ -20,68 +19,23 @@ namespace UI.Parking
     public partial class ParkingMonitoring : FormBase
     {
         #region 私有变量
-
-        private static int i = 0;
-        //------------------------
-        //加载车辆标志
-        public static int iLoadCarFlag = 0;
-        private static string FilesJpg = "";
-        private static DateTime Load_Time = DateTime.Now;
-        //显示标志
-        private static bool bDisplayDelay = false;
-        //显示计数
-        private static int iDisplayDelay = 0;
-
-        private static int iDzIndex;
         #endregion
 
         #region 定时器3,用于处理队列,加载车辆
-
-        private ToolStripStatusLabel LblDisplay;
-        public Axznykt_ axznykt_1;
-        private TabControl tabControl1;
-        private DataGridViewTextBoxColumn CPH;
-        private DataGridViewTextBoxColumn CardNO;
-        private TabPage tabPage5;
-        private Label lblUpdateTime;
-        private Label lblMiddlewareVersion;
-        private Label lblTcpConn;
-        private Label lblMQConn;
-        private Label lblHttpConn;
-        private UI.CR.RollingBoard rollingBoard1;
-        private DataGridView dgRobotDeviceInfo;
-        private DataGridViewTextBoxColumn RobotPrinterInfo;
-        private DataGridViewTextBoxColumn RmbMachineState;
-        private DataGridViewTextBoxColumn handle;
-        private DataGridViewTextBoxColumn InOut;
-        private DataGridViewTextBoxColumn iType;
-        private DataGridViewTextBoxColumn ID;
-
-        [DllImport("User32.dll", EntryPoint = "SendMessage")]
-        public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
-
-        [DllImport("User32.dll", EntryPoint = "SendMessage")]
-        public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, ref My_lParam lParam);
-
-        [DllImport("User32.dll", EntryPoint = "SendMessage")]
-        public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, ref COPYDATASTRUCT lParam);
 
         private SYBEVAN.Hid usbHid;
         private BLL.ParkingSetBLL bll;//读写数据库
         private BLL.OptLogBLL log;//日志
         private BLL.EventRecordBLL eventBLL;//读写数据库
         private bool bExit = false;//线程退出标志
-        private static int iCpiCount = 0;
         private bool bThreadReadTimer3ExitOK = false;//线程退出标志
         private int readkeyfailcount = 0;
-        private static int TimeCount = 0;
 
         private bool bAutoRestart = false;
         private int iAutoRestartDelay = 0;
         private bool bDBConnectError = false;
 
         private int[] iAutoColor;
-        private static int iCartCount = 0;
 
         private bool bVZTime = true;
         private int iDownloadTmp;
@@ -91,9 +45,6 @@ namespace UI.Parking
         private int iDeleteRecordCount = 0;
         private int iReadEventCount = 0;
         private BLL.IssueCardBLL Ibll;
-        private static string Files;
-        public static int[] m_hLPRClient;
-        public static int[] m_nSerialHandle;
         /// <summary>
         /// 车牌识别定时器2
         /// </summary>

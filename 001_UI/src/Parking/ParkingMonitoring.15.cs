@@ -123,7 +123,7 @@ namespace UI.Parking
                                     this.NetWorkVideo2.Image = img;
                                 // LocalIamgeIn is set only after a successful load, so it never
                                 // holds a path whose image failed.
-                                this.LocalIamgeIn = ImagePath;
+                                LocalIamgeIn = ImagePath;
                             }
                         }
                         else
@@ -273,7 +273,7 @@ namespace UI.Parking
                                 else
                                     this.NetWorkVideo3.Image = img;
                                 // Stored only after a successful load.
-                                this.LocalIamgeOut = ImagePath2;
+                                LocalIamgeOut = ImagePath2;
                             }
                         }
                         else

@@ -11,7 +11,6 @@ using System.Media;
 using System.Text;
 using UI.Report;
 using System.Linq;
-using UI.Parking.HttpNetwork;
 namespace UI.Parking
 {
     public partial class ParkingMonitoring : FormBase

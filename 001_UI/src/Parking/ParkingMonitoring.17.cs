@@ -1,4 +1,3 @@
-using AppLibrary;
 using System;
 using System.Drawing.Imaging;
 using System.IO;

@@ -15,7 +15,6 @@ using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using Newtonsoft.Json;
 using System.IO;
-using LogManagement;
 using UI.Language;
 using UI.CR;
 
@@ -24,7 +23,7 @@ namespace UI.Parking
     /// <summary>
     /// 在线监控
     /// </summary>
-    public partial class ParkingMonitoring : UI.Base.FormBase
+    public partial class ParkingMonitoring : FormBase
     {
         /// <summary>
         /// Load-time setup for the monitoring screen. The steps run in a fixed order: later steps
@@ -109,7 +108,7 @@ namespace UI.Parking
                 Model.PubVal.iLoadTimeType = 0;
                 // Set one day back so the first comparison against the current time treats the
                 // last load as old.
-                this.Load_Time = System.DateTime.Now.AddDays(-1);
+                Load_Time = System.DateTime.Now.AddDays(-1);
                 // The add order sets the lane mapping: index 0–3 in each list is lane panel 0–3.
                 // The skin code below and all lane handlers index these lists, so the lists must
                 // be filled first and keep four entries each.

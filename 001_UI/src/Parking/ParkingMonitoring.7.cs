@@ -1,4 +1,3 @@
-using AxZNYKTLib;
 using Model;
 using System;
 using System.Data;

@@ -1,10 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using AxInterop.znykt;
 using UI.CR;
-using UI.CR.Common;
-using UI.CR.DelegateCollective;
 using AopSdkDemo;
 namespace UI.Parking
 {

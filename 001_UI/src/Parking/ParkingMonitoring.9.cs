@@ -13,13 +13,9 @@ using System.ServiceProcess;
 using System.Diagnostics;
 using IrisSkin4;
 using SYBEVAN;
-using AppLibrary.Stepcom;
-using Aliyun.Api;
 using Aop.Api.Util;
 using System.Collections.Concurrent;
-using SYBEVAN.BC_Info;
 using Newtonsoft.Json;
-using Model.YoYo;
 
 namespace UI.Parking
 {

@@ -2,15 +2,7 @@ using CCBRSA;
 using DevComponents.DotNetBar.Controls;
 using SYBEVAN;
 using IrisSkin4;
-using MDSocket;
 using Model;
-using Model.Enum;
-using Model.Helper;
-using Model.UIM_Model.SendModel;
-using Model.UIM_Model.SendObjModel;
-using Model.UIM_Model.SendObjModel.Pub;
-using Model.UIM_Model.ServiceModel;
-using Model.UIM_Model.UIMRobotModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -27,12 +19,10 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using TCPInterface;
+using UI.TCPInterface;
 using UI.CR;
 using UI.Quene;
 using WxPayAPI;
-using ZN.Frame.Model;
-using ZN.Frame.UI;
 using PubVal = Model.PubVal;
 
 namespace UI.Parking
@@ -174,7 +164,7 @@ namespace UI.Parking
                 // machine reset is sent only for real plates on entry lanes.
                 if (str1.Length > 0 && str1 != "66666666")
                 {
-                    if (PubVal.Channels[idzIint].iInOut == (int)InOut.Enter)
+                    if (PubVal.Channels[idzIint].iInOut == (int)Model.InOut.Enter)
                     {
                         //向车道机发送复位指令
                         if (CR.PubVal.ChannelMachineTcpServer != null
@@ -231,7 +221,7 @@ namespace UI.Parking
                         {
                             // The watermark is added only when iCarPosLed is 0 and FilesJpg does
                             // not exist yet.
-                            if (!File.Exists(FilesJpg))
+                            if (!System.IO.File.Exists(FilesJpg))
                             {
                                 CR.CR.AddShuiYin(strReadPicFile[idzIint], strReadPicFileJpg[idzIint], PubVal.Channels[idzIint].sInOutName, txtCPHList[idzIint >= 4 ? idzIint - 4 : idzIint].Text, CardNoNo[idzIint], modulus);
                             }
@@ -433,7 +423,7 @@ namespace UI.Parking
                                         eventLaneNo = PubVal.Channels[idzIint].iCtrlID,
                                         eventLaneName = PubVal.Channels[idzIint].sInOutName,
                                         eventSource = PubVal.sLocalPC,
-                                        eventType = PubVal.Channels[idzIint].iInOut == (int)InOut.Enter ? EventType.StartAgain.ToString() : EventType.ExitAgain.ToString()
+                                        eventType = PubVal.Channels[idzIint].iInOut == (int)Model.InOut.Enter ? EventType.StartAgain.ToString() : EventType.ExitAgain.ToString()
                                     };
                                     eventBLL.AddEventRecord(record);
                                 }
@@ -442,7 +432,7 @@ namespace UI.Parking
                                 {
                                     var RobotData = new SendRobotData
                                     {
-                                        type = PubVal.Channels[idzIint].iInOut == (int)InOut.Enter ? RobotType.Enter.ToString() : RobotType.ExitEnd.ToString(),
+                                        type = PubVal.Channels[idzIint].iInOut == (int)Model.InOut.Enter ? RobotType.Enter.ToString() : RobotType.ExitEnd.ToString(),
                                         voiceType = (int)VoiceType.NoRemmber,
                                         msg = "非法车牌：车牌【" + str1 + "】不处理",
                                         data = new { },
@@ -468,7 +458,7 @@ namespace UI.Parking
                                         eventLaneNo = PubVal.Channels[idzIint].iCtrlID,
                                         eventLaneName = PubVal.Channels[idzIint].sInOutName,
                                         eventSource = PubVal.sLocalPC,
-                                        eventType = PubVal.Channels[idzIint].iInOut == (int)InOut.Enter ? EventType.StartAgain.ToString() : EventType.ExitAgain.ToString()
+                                        eventType = PubVal.Channels[idzIint].iInOut == (int)Model.InOut.Enter ? EventType.StartAgain.ToString() : EventType.ExitAgain.ToString()
                                     };
                                     eventBLL.AddEventRecord(record);
                                 }
@@ -477,7 +467,7 @@ namespace UI.Parking
                                 {
                                     var RobotData = new SendRobotData
                                     {
-                                        type = PubVal.Channels[idzIint].iInOut == (int)InOut.Enter ? RobotType.Enter.ToString() : RobotType.ExitEnd.ToString(),
+                                        type = PubVal.Channels[idzIint].iInOut == (int)Model.InOut.Enter ? RobotType.Enter.ToString() : RobotType.ExitEnd.ToString(),
                                         voiceType = (int)VoiceType.NoRemmber,
                                         msg = "非法车牌：车牌【" + str1 + "】不处理",
                                         data = new { },
@@ -542,7 +532,7 @@ namespace UI.Parking
                                 eventLaneNo = PubVal.Channels[idzIint].iCtrlID,
                                 eventLaneName = PubVal.Channels[idzIint].sInOutName,
                                 eventSource = PubVal.sLocalPC,
-                                eventType = PubVal.Channels[idzIint].iInOut == (int)InOut.Enter ? EventType.StartAgain.ToString() : EventType.ExitAgain.ToString()
+                                eventType = PubVal.Channels[idzIint].iInOut == (int)Model.InOut.Enter ? EventType.StartAgain.ToString() : EventType.ExitAgain.ToString()
                             };
                             eventBLL.AddEventRecord(record);
                         }
@@ -551,7 +541,7 @@ namespace UI.Parking
                         {
                             var RobotData = new SendRobotData
                             {
-                                type = PubVal.Channels[idzIint].iInOut == (int)InOut.Enter ? RobotType.Enter.ToString() : RobotType.ExitEnd.ToString(),
+                                type = PubVal.Channels[idzIint].iInOut == (int)Model.InOut.Enter ? RobotType.Enter.ToString() : RobotType.ExitEnd.ToString(),
                                 voiceType = (int)VoiceType.NoRemmber,
                                 data = new { },
                                 msg = "",
@@ -910,7 +900,7 @@ namespace UI.Parking
                             {
                                 var RobotData = new SendRobotData
                                 {
-                                    type = PubVal.Channels[idzIint].iInOut == (int)InOut.Enter ? RobotType.Enter.ToString() : RobotType.ExitEnd.ToString(),
+                                    type = PubVal.Channels[idzIint].iInOut == (int)Model.InOut.Enter ? RobotType.Enter.ToString() : RobotType.ExitEnd.ToString(),
                                     voiceType = (int)VoiceType.NoRemmber,
                                     data = new { },
                                     msg = "临时车确认不开闸",

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Web;
 using System.Windows.Forms;
-using System.Windows.Interop;
 
 using AopSdk;
 
@@ -22,7 +21,6 @@ using Model;
 using Model.Carpark;
 using Model.Member;
 
-using MonthCalendar;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -266,7 +266,7 @@ namespace UI.Report
                         }
                         else if (consoleCardNo == "临时")
                         {
-                            if (!PubVal.bFZDCW)
+                            if (!CR.PubVal.bFZDCW)
                             {
                                 DataTable dtMpt = bll.GetMtpOut(userNO, dtSartHF);
                                 var dtMptIn = bll.GetMtpIn(userNO, dtSartHF);

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using AppLibrary;
 using System.IO;
-using UI.BLL;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using UI.CR;
@@ -12,10 +11,8 @@ using System.Drawing.Printing;
 using GetCCBPOS;
 using UI.Language;
 
-using System.Windows.Controls;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using UI.Model;
 using Newtonsoft.Json;
 using System.Threading;
 

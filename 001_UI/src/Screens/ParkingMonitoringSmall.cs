@@ -17,9 +17,9 @@ namespace UI.Parking
         public static event SendFun SendToParent;
         public static int[] m_hLPRClient => ParkingMonitoring.m_hLPRClient;
         public static int[] m_nSerialHandle => ParkingMonitoring.m_nSerialHandle;
-        readonly MainForm main;
+        readonly Form main;
 
-        public ParkingMonitoringSmall(MainForm mainForm)
+        public ParkingMonitoringSmall(Form mainForm)
         {
             main = mainForm;
             Text = "在线监控";

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BLL;
 using Model;
 using System.Timers;
-using UI.Control;
 using UI.CR;
 using AppLibrary;
 using sipdotnet;
@@ -574,7 +573,7 @@ namespace UI.Parking.OnlineMonitoring
                 grpZBCarPlaceNum.Location = gRemainingParkingSpace.Location;
                 // Convert.ToInt32 rounds a fractional value to the nearest whole number, with
                 // halves rounding to even.
-                txtZengBuCarPalceNum.Text = Convert.ToInt32(PubVal.iZBParkingSpace).ToString();
+                txtZengBuCarPalceNum.Text = Convert.ToInt32(Model.PubVal.iZBParkingSpace).ToString();
                 grpZBCarPlaceNum.BringToFront();
             }           
         }

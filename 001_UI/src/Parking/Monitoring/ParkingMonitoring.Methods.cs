@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+using Model;
+using UI.CR;
+
+namespace UI.Parking
+{
+    /// <summary>The monitoring window's own steps: lanes, counts, reads, messages, gate, voice.</summary>
+    public partial class ParkingMonitoring
+    {
+        public ParkingMonitoring(Form main)
+        {
+            InitializeComponent();
+            bll = new BLL.ParkingSetBLL(); log = new BLL.OptLogBLL(); eventBLL = new BLL.EventRecordBLL(); Ibll = new BLL.IssueCardBLL();
+            iAutoColor = new int[L];
+            RollingList = new List<CR.Rolling>();
+            Load += ParkingMonitoring_Load;
+            FormClosing += ParkingMonitoring_FormClosing;
+        }
+
+        /// <summary>Lanes of this workstation from the lane table, the lane labels and the run flag.</summary>
+        private void Form4Init()
+        {
+            DataTable dt = bll.GetChannelSet(Model.PubVal.sLocalPC).Tables[0];
+            Model.PubVal.Channels = dt.Rows.Cast<DataRow>().Select(r => new ChannelModel
+            {
+                iCtrlID = Convert.ToInt32(r["CtrlNumber"]), iXieYi = r["XieYi"] is DBNull ? 1 : Convert.ToInt32(r["XieYi"]), iInOut = Convert.ToInt32(r["InOut"]),
+                iBigSmall = r["BigSmall"] is DBNull ? 0 : Convert.ToInt32(r["BigSmall"]), iOpenID = r["OpenID"] is DBNull ? 0 : Convert.ToInt32(r["OpenID"]),
+                iOpenType = r["OpenType"] is DBNull ? 0 : Convert.ToInt32(r["OpenType"]), sIP = r["IP"].ToString(), sInOutName = r["InOutName"].ToString(),
+                sSubJH = r["SubJH"].ToString(), AndroidIP = r["AndroidIP"].ToString(), DianZiJiaoFeiIP = r["DianZiJiaoFeiIP"].ToString(),
+                RobotIP = r["RobotIP"].ToString(), ThreePartyServerIP = r["ThreePartyServerIP"].ToString(), FixedQrCode = r["FixedQrCode"].ToString(),
+                sCarVideo = r["CarChannel"].ToString(), sPersonVideo = r["PersonVideo"].ToString()
+            }).ToArray();
+            for (int i = 0; i < Lbl_ChannelList.Count; i++)
+                Lbl_ChannelList[i].Text = i < Model.PubVal.Channels.Length ? Model.PubVal.Channels[i].sInOutName : "";
+            Model.PubVal.Quit_Flag = true;
+        }
+
+        /// <summary>Remaining spaces: total (with correction) less the cars in the park.</summary>
+        private void loadCar()
+        {
+            int inPark = bll.GetMyCarComeRecord(" 1=1").Rows.Count;
+            int remain = Model.PubVal.iParkTotalSpaces - inPark;
+            if (InvokeRequired) Invoke(new Action(() => lblRemainCar.Text = remain.ToString())); else lblRemainCar.Text = remain.ToString();
+        }
+
+        /// <summary>Binds the latest entry records to the grid.</summary>
+        private void GetBinInOut()
+        {
+            DataTable dt = bll.GetMyCarComeRecord(" 1=1 order by InTime desc");
+            Action a = () => dgvInCarRecords.DataSource = dt;
+            if (InvokeRequired) Invoke(a); else a();
+        }
+
+        private void RefreshInOut() { GetBinInOut(); loadCar(); }
+
+        /// <summary>Handles the read ReadCard took (cCardNO, lane in modulus, Flag 0 entry / 1 exit) on the window's thread:
+        /// entry writes the record and opens, exit charges.</summary>
+        private void GetReadCard()
+        {
+            Model.PubVal.OverCharge_Flag = true;
+            bDzBill[modulus] = false;   // the plate read is taken
+            try
+            {
+                if (!FillOutData()) return;
+                if (Flag == 0) { LoadCarGo(); JjcgetWriteStore(); EnterPat_Photo(modulus); }
+                else { LoadCarGoOut(); TempCarGo(); }
+                RefreshInOut();
+            }
+            finally { Model.PubVal.OverCharge_Flag = false; }
+        }
+
+        /// <summary>Opens the gate of a lane and keeps its picture.</summary>
+        private string EnterPat_Photo(int lane)
+        {
+            var ch = Model.PubVal.Channels[lane];
+            string r = SendVoice.SendOpen(axznykt_1, ch.iCtrlID, ch.sIP, 12, 5, m_hLPRClient[lane], ch.iXieYi);
+            DisplayInformation("[" + ch.sInOutName + "]开闸");
+            return r;
+        }
+
+        /// <summary>Opens a lane's gate without a plate read (operator button).</summary>
+        private void DZNOShiBie(int lane) => EnterPat_Photo(lane);
+
+        /// <summary>A car let in by the operator after a confirm (full park …): record and open.</summary>
+        private void updateCPH(List<string> d)
+        {
+            int lane = Convert.ToInt32(d[0]);
+            bll.AddAdmission(new AdmissionModel { CardNO = d[1], CPH = d[2], InTime = Convert.ToDateTime(d[4]), InPic = d[5], CardType = d[6], Temp4 = d[7],
+                InGateName = Model.PubVal.Channels[lane].sInOutName, InOperator = Model.PubVal.sUserName, InOperatorCard = Model.PubVal.sUserCard, BigSmall = Model.PubVal.Channels[lane].iBigSmall }, 1);
+            EnterPat_Photo(lane);
+            RefreshInOut();
+        }
+
+        /// <summary>Result handed back by the charge window: [card type, plate, fee, lane].</summary>
+        private void BinData(List<string> d)
+        {
+            Action a = () => { lblbuckleMoney.Text = d[2]; DisplayInformation("[" + d[1] + "]收费" + d[2] + "元"); RefreshInOut(); };
+            if (InvokeRequired) Invoke(a); else a();
+        }
+
+        private void CaptureIDCardPhoto() { }
+
+        /// <summary>Shows a line in the status bar and the operator log.</summary>
+        private void DisplayInformation(string info)
+        {
+            Action a = () => { LblDisplay.Text = info; bDisplayDelay = true; iDisplayDelay = 0; };
+            if (InvokeRequired) BeginInvoke(a); else a();
+            CR.CR.WriteToTxtFile(info);
+        }
+
+        /// <summary>Shows a notice over the window; size 0 keeps the default font.</summary>
+        private void ShowLoadAlert(string msg, float fontSize, int height)
+        {
+            Action a = () =>
+            {
+                LblDisplay.Text = msg;
+                m_AlertOnLoad?.Close();
+                m_AlertOnLoad = new Form { Text = "提示", TopMost = true, ShowInTaskbar = false, Width = 420, Height = height > 0 ? height + 60 : 160, StartPosition = FormStartPosition.CenterScreen };
+                var l = new Label { Dock = DockStyle.Fill, Text = msg, TextAlign = ContentAlignment.MiddleCenter };
+                if (fontSize > 0) l.Font = new Font(l.Font.FontFamily, fontSize);
+                m_AlertOnLoad.Controls.Add(l);
+                m_AlertOnLoad.Show(this);
+            };
+            if (InvokeRequired) BeginInvoke(a); else a();
+        }
+
+        private void PlayVoice(string voice, bool wait)
+        {
+            var ch = Model.PubVal.Channels[modulus];
+            SendVoice.VoiceLoad(axznykt_1, ch.iCtrlID, ch.sIP, voice, m_nSerialHandle[modulus], ch.iXieYi);
+        }
+
+        /// <summary>Speaks a sentence on a lane's board (text in GB2312 hex).</summary>
+        private void SendCustomVoice(string text, int lane) => SendVioce(CR.CR.GetStrTo16(text), lane);
+
+        private static string ConvertToBin(char c) => CR.CR.ConvertToBin(c);
+        private static string UserMd5(string s) => SYBEVAN.CR.UserMd5(s);
+        private static void storePic(byte[] data, string file) => System.IO.File.WriteAllBytes(file, data);
+        private void serialRECV(int nSerialHandle, IntPtr pRecvData, int uRecvSize, IntPtr pUserData) { }
+
+        private void unlockcar(string cph, int lane)
+        {
+            unlockcarlt.Add(cph);
+            DisplayInformation("[" + cph + "]已解锁");
+        }
+
+        /// <summary>True when a no-passing rule (card types, controllers, weekdays, hours) covers this card type here now.</summary>
+        private bool IsForbidden(string ctrlId, string cardType, DateTime now)
+        {
+            return new BLL.InOutPermitionBLL().GetModel("").Any(p => (p.CardTypes ?? "").Split(',').Contains(cardType) && (p.CtrlNumbers ?? "").Split(',').Contains(ctrlId)
+                && (p.WeekDays ?? "").Contains(((int)now.DayOfWeek).ToString()) && now.TimeOfDay >= p.TimeBegin.TimeOfDay && now.TimeOfDay <= p.TimeEnd.TimeOfDay);
+        }
+
+        /// <summary>True when the same card was read in the last seconds (no second voice).</summary>
+        private bool IdCardMemory(string card)
+        {
+            string key = "ID" + card;
+            bool seen = dicRepeatData.TryGetValue(key, out var t) && (DateTime.Now - t).TotalSeconds < 10;
+            dicRepeatData[key] = DateTime.Now;
+            return seen;
+        }
+
+        private void Get_MonthCardChargeTime(string card, string cardType, ref DateTime start, ref DateTime end)
+            => CR.CR.Get_MonthCardChargeTime(card, start.ToString(), end.ToString(), ref start, ref end);
+
+        private AdmissionModel GetModel(int lane, string cph, string reason) => new AdmissionModel
+        {
+            CPH = cph, CardNO = cph, InTime = DateTime.Now, InGateName = Model.PubVal.Channels[lane].sInOutName, FreeReason = reason,
+            InOperator = Model.PubVal.sUserName, InOperatorCard = Model.PubVal.sUserCard, BigSmall = Model.PubVal.Channels[lane].iBigSmall
+        };
+
+        /// <summary>The shift hand-over sums as one row for the hand-over print.</summary>
+        private DataTable DataModel(List<decimal> sums, string user, string person, string from, string to)
+        {
+            var dt = new DataTable();
+            foreach (var c in new[] { "UserName", "PersonName", "StartTime", "EndTime" }) dt.Columns.Add(c);
+            for (int i = 0; i < sums.Count; i++) dt.Columns.Add("Sum" + i, typeof(decimal));
+            dt.Rows.Add(new object[] { user, person, from, to }.Concat(sums.Cast<object>()).ToArray());
+            return dt;
+        }
+
+        private void GetPrint(RichTextBox box, PrintPageEventArgs e) => e.Graphics.DrawString(box.Text, box.Font, Brushes.Black, e.MarginBounds);
+
+        private void Myinitcaptrure() { }
+        private void AutoModiPingJH() { }
+        /// <summary>The offline card-reader link is not polled here.</summary>
+        private bool ReadCardsRecord() => false;
+        /// <summary>Temporary plates, deleted and failed plates are synced by the card-controller link, which is not attached.</summary>
+        private void TempDownLoad() { }
+        private void FindDeleCPHCard() { }
+        private void ErrorCPH() { }
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace SYBEVAN
+{
+    /// <summary>
+    /// Commands to a lane controller over the network (UDP, controller port 1007, local port 1005):
+    /// gate, voice, LED, card download, time. Frame: 0x55 0xAA id cmd len data xor.
+    /// Each call returns the controller's answer in hex, or "2" when it does not answer.
+    /// </summary>
+    public class SedBll
+    {
+        readonly string ip;
+        readonly int remotePort, localPort;
+        static readonly Encoding GB = Encoding.GetEncoding("GB2312");
+
+        public SedBll(string ip, int remotePort, int localPort) { this.ip = ip; this.remotePort = remotePort; this.localPort = localPort; }
+
+        internal static byte[] Hex(string s)
+        {
+            s = (s ?? "").Replace(" ", "");
+            if (s.Length % 2 == 1) s += "0";
+            return Enumerable.Range(0, s.Length / 2).Select(i => Convert.ToByte(s.Substring(i * 2, 2), 16)).ToArray();
+        }
+        public static byte[] Frame(int id, int cmd, byte[] data)
+        {
+            var b = new List<byte> { 0x55, 0xAA, (byte)id, (byte)cmd, (byte)data.Length };
+            b.AddRange(data);
+            b.Add(b.Aggregate((byte)0, (x, y) => (byte)(x ^ y)));
+            return b.ToArray();
+        }
+        string Send(string toIp, int id, int cmd, byte[] data)
+        {
+            if (string.IsNullOrEmpty(toIp)) return "2";
+            string r = UDPSend.DtSend(Frame(id, cmd, data), toIp, localPort, remotePort, 1000);
+            return string.IsNullOrEmpty(r) ? "2" : r;
+        }
+        string Send(int id, int cmd, byte[] data) => Send(ip, id, cmd, data);
+        /// <summary>The data of an answer frame in hex ("" when it carries none or there is no answer).</summary>
+        static string Data(string answer) => answer.Length >= 12 ? answer.Substring(10, Math.Min(Convert.ToInt32(answer.Substring(8, 2), 16) * 2, answer.Length - 10)) : "";
+
+        /// <summary>The board is reached over USB (protocol 0/3) or the network; only the network is served here.</summary>
+        public void SetUsbType(ref Hid usbHid, int xieYi) { if (usbHid == null) usbHid = new Hid(); }
+        public string SendCommand(int id, int cmd, int param, int xieYi) => Send(id, cmd, new[] { (byte)param });
+        public string VoiceLoad(int id, string voice, int xieYi) => Send(id, 0x46, Hex(voice));
+        public string ShowLed(int id, string data, int xieYi) => Send(id, 0x53, Hex(data));
+        public string ShowLed(int id, string data, int cmd, int xieYi) => Send(id, cmd, Hex(data));
+        public string ShowLed55(int id, string mode, int xieYi) => Send(id, 0x55, Hex(mode));
+        public string HeightCutoff(int id, string data, int xieYi) => Send(id, 0x48, Hex(data));
+        /// <summary>Reads the controller's clock (answer hex).</summary>
+        public string ReadTime(int id, int xieYi) => Data(Send(id, 0x32, new byte[0]));
+        public string LoadTime(int id, DateTime t, int xieYi) => Send(id, 0x31, Hex(AllCommand.strDates(t)));
+        public string CtrlLedShow(byte id, byte cmd, byte sub, string text, int xieYi) => Send(id, cmd, new[] { sub }.Concat(GB.GetBytes(text ?? "")).ToArray());
+        public string SurplusCtrlLedShow(byte id, string data, int xieYi, int cmd = 100) => Send(id, cmd, Hex(data));
+        public string LoadLsNoX2010znykt(byte id, byte cmd, byte sub, string data, int xieYi, int flag = 0) => Send(id, cmd, new[] { sub }.Concat(Hex(data)).ToArray());
+        public string LoadLsNoX2010znyktXor(byte id, int cmd, int sub, string data, int xieYi) => Send(id, cmd, new[] { (byte)sub }.Concat(Hex(data)).ToArray());
+        public string LoadLsNoX2010znyktSM(byte id, byte cmd, byte sub, string data, string url, int xieYi) => Send(id, cmd, new[] { sub }.Concat(Hex(data)).Concat(GB.GetBytes(url ?? "")).ToArray());
+        public string LoadLsNoX2010znyktInOutSM(byte id, byte cmd, byte sub, string url, int xieYi) => Send(id, cmd, new[] { sub }.Concat(GB.GetBytes(url ?? "")).ToArray());
+        public string LoadReadByteNoX2010znykt_(byte id, int cmd, string data, int xieYi) => Send(id, cmd, Hex(data));
+        public string LoadSound(int id, string data, int xieYi) => Send(id, 0x47, Hex(data));
+        public string LoadShow(string toIp, int id, byte len, byte[] text, string tail, int xieYi) => Send(toIp, id, 0x62, new[] { len }.Concat(text).Concat(Hex(tail)).ToArray());
+        public string InitControl(string toIp, int id, int xieYi) => Send(string.IsNullOrEmpty(toIp) ? ip : toIp, id, 0x20, new byte[0]);
+        public string LoadCharge(int id, string kind, string data, int xieYi) => Send(id, 0x21, Hex(kind + data));
+        public string ReadCharge(int id, string kind, int xieYi) => Send(id, 0x22, Hex(kind));
+        public string PrecutcardType(int id, string data, int xieYi) => Send(id, 0x23, Hex(data));
+        public string DownloadCard(string toIp, int id, string card, int xieYi) => Send(toIp, id, 0x24, Hex(card));
+        public string DownLossloadCard(string toIp, int id, string card, int xieYi) => Send(toIp, id, 0x25, Hex(card));
+        /// <summary>The controller's record of a car that passed while the PC was off line (hex), "" when none.</summary>
+        public string ReadRecordOffLine(string toIp, int id, int xieYi) => Data(Send(toIp, id, 0x30, new[] { (byte)xieYi }));
+        /// <summary>Tells a lane's QR-code board where to send scans (this PC's address and port).</summary>
+        public string LoadQRcodeSet(int flag, string pcIp, int port, int isIn, int id, string subJH)
+            => Send(id, 0x63, GB.GetBytes($"{pcIp}:{port}:{isIn}:{subJH}"));
+    }
+
+    /// <summary>Frames of controller commands, for sending through a camera's RS485 link.</summary>
+    public static class AllCommand
+    {
+        public static string strDates(DateTime t) => t.ToString("yyMMddHHmmss");
+        public static byte[] LoadTime(int id, DateTime t) => SedBll.Frame(id, 0x31, SedBll.Hex(strDates(t)));
+    }
+}
+
+namespace UI.CR
+{
+    /// <summary>The controller frames SedBll sends, built for a camera's RS485 link.</summary>
+    public static class VzSendPort
+    {
+        static readonly Encoding GB = Encoding.GetEncoding("GB2312");
+        public static byte[] SendFullCW(int id, int param, int cmd, int xieYi) => SYBEVAN.SedBll.Frame(id, cmd, new[] { (byte)param });
+        public static byte[] VoiceLoad(int id, string voice, int xieYi) => SYBEVAN.SedBll.Frame(id, 0x46, SYBEVAN.SedBll.Hex(voice));
+        public static byte[] ShowLed(int id, string data, int xieYi) => SYBEVAN.SedBll.Frame(id, 0x53, SYBEVAN.SedBll.Hex(data));
+        public static byte[] ShowLed(int id, string data, int cmd, int xieYi) => SYBEVAN.SedBll.Frame(id, cmd, SYBEVAN.SedBll.Hex(data));
+        public static byte[] ShowLed55(int id, string mode, int xieYi) => SYBEVAN.SedBll.Frame(id, 0x55, SYBEVAN.SedBll.Hex(mode));
+        public static byte[] CtrlLedShow(byte id, byte cmd, byte sub, string text, int xieYi) => SYBEVAN.SedBll.Frame(id, cmd, new[] { sub }.Concat(GB.GetBytes(text ?? "")).ToArray());
+        public static byte[] LoadLsNoX2010znykt(byte id, byte cmd, byte sub, string data, int xieYi) => SYBEVAN.SedBll.Frame(id, cmd, new[] { sub }.Concat(SYBEVAN.SedBll.Hex(data)).ToArray());
+    }
+}

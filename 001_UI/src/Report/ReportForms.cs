@@ -1,0 +1,103 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using CrystalDecisions.Windows.Forms;
+
+namespace UI.Report
+{
+    /// <summary>收费汇总表格的一行：两组“名称：数值”。</summary>
+    public class PayTypeSumData
+    {
+        public string PayType1 { get; set; }
+        public decimal Sum1 { get; set; }
+        public string PayType2 { get; set; }
+        public decimal Sum2 { get; set; }
+    }
+
+    /// <summary>把表格导出为 Excel 可打开的文本表（制表符分隔，表头为列标题）。</summary>
+    public class ExportExcel : Form
+    {
+        readonly DataGridView grid;
+        public ExportExcel(DataGridView grid) { this.grid = grid; Text = "导出Excel"; }
+
+        public void Export(string file)
+        {
+            var cols = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList();
+            var sb = new StringBuilder(string.Join("\t", cols.Select(c => c.HeaderText)) + "\r\n");
+            foreach (DataGridViewRow r in grid.Rows)
+                if (!r.IsNewRow) sb.Append(string.Join("\t", cols.Select(c => Convert.ToString(r.Cells[c.Index].Value))) + "\r\n");
+            File.WriteAllText(file, sb.ToString(), Encoding.Unicode);
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            using (var dlg = new SaveFileDialog { Filter = "Excel|*.xls", FileName = "Report.xls" })
+                if (dlg.ShowDialog(this) == DialogResult.OK) Export(dlg.FileName);
+            Close();
+        }
+    }
+}
+
+namespace UI.PrintReport
+{
+    /// <summary>车辆收费明细的打印预览：报表查看器显示给定的数据。</summary>
+    public class CarChargeReport : Form
+    {
+        public CrystalReportViewer Viewer { get; } = new CrystalReportViewer { Dock = DockStyle.Fill };
+        public CarChargeReport(DataSet ds) { Text = "车辆收费报表"; Viewer.ReportSource = ds.Tables[0]; Controls.Add(Viewer); }
+    }
+}
+
+namespace UI.CrystalReport
+{
+    /// <summary>车辆收费统计报表：查询条件与统计值（按参数顺序）显示在报表查看器中。</summary>
+    public class CarCharge : Form
+    {
+        public CrystalReportViewer Viewer { get; } = new CrystalReportViewer { Dock = DockStyle.Fill };
+        public CarCharge(string strWhere, SqlParameter[] parameters)
+        {
+            Text = "车辆收费统计";
+            var dt = new DataTable();
+            dt.Columns.Add("Name"); dt.Columns.Add("Value");
+            foreach (SqlParameter p in parameters) dt.Rows.Add(p.ParameterName, Convert.ToString(p.Value));
+            Viewer.ReportSource = dt;
+            Controls.Add(Viewer);
+        }
+    }
+}
+
+namespace UI.Report
+{
+    public partial class ReportCarCharge
+    {
+        private void InitializeComponent()
+        {
+            FormDesign.Build(this);
+            Text = "车辆收费报表";
+            dgvQuery.Columns.AddRange(Selected, ShowField, RealField, OP, SearchValue, DataType);
+            dgvPayTypeSum.Columns.AddRange(PayType1, Sum1, PayType2, Sum2);
+            dgvCar.Columns.AddRange(CardNO, CPH, CardType, InTime, OutTime, SFJE, YSJE, BanknotePaymentAmount, RedEnvelopeChangeAmount, StayTime, Temp5, strDZ,
+                FreeReason, InGateName, OutGateName, UserNO, UserName, HomeAddress, Balance, SFTime, SFOperator, SFOperatorCard, SFGate, OvertimeSymbol,
+                OvertimeSFTime, OvertimeSFJE, CarparkNO, BigSmall, InUser, OutUser, InPic, OutPic, DeptName, ZJPic, InOperatorCard, OutOperatorCard, InOperator, OutOperator);
+            dgvCar.AutoGenerateColumns = false;
+            dgvCar.AllowUserToAddRows = dgvPayTypeSum.AllowUserToAddRows = false;
+            dgvCar.ReadOnly = dgvPayTypeSum.ReadOnly = true;
+            try
+            {
+                chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea());
+                chart1.Series.Add(UI.Language.LanguageXML.GetName("DoorReportSet/str187"));
+            }
+            catch (NotImplementedException) { }   // Mono's chart has no series: the chart page stays empty
+            backgroundWorker1.WorkerReportsProgress = true;
+            // Load sets the charge start through Text in the culture's general date form.
+            var dtf = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+            dtpChargeStart.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            dtpChargeStart.CustomFormat = dtf.ShortDatePattern + " " + dtf.LongTimePattern;
+        }
+    }
+}

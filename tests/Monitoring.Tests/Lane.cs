@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Monitoring.Tests
+{
+    /// <summary>The monitoring window on a park with an entry lane (controller 1) and an exit lane (2), both at 127.0.0.1.
+    /// A lane controller stand-in answers the window's UDP commands and keeps them.</summary>
+    public static class Lane
+    {
+        public static readonly List<byte[]> Frames = new List<byte[]>();
+        static UdpClient ctrl;
+
+        static Lane()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (root != null && !File.Exists(Path.Combine(root, "stubs", "SqlServer", "run.sh"))) root = Path.GetDirectoryName(root);
+            Process.Start(new ProcessStartInfo("bash", "stubs/SqlServer/run.sh") { WorkingDirectory = root, UseShellExecute = false }).WaitForExit();
+            Model.PubVal.sPubServer = "127.0.0.1";
+            Model.PubVal.sPubPort = "1433";
+            Model.PubVal.sPubDatabase = "Monitoring" + DateTime.Now.ToString("yyyyMMddHHmmss");
+            Model.PubVal.sUserCard = "000001";
+            Model.PubVal.sUserName = "tester";
+            Model.PubVal.sLocalPC = "PC1";
+            Model.PubVal.iParkTotalSpaces = 100;
+            Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType) values ('PC1','127.0.0.1',0,'入口1',1,1,0,0,7),('PC1','127.0.0.1',1,'出口1',2,1,0,0,7)");
+            Sql("insert into MYCardType(CardType,Enabled,Identifying) values ('临时车A','1','TmpA'),('月租车A','1','MthA')");
+            ctrl = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1007));
+            new Thread(() =>
+            {
+                var ep = new IPEndPoint(IPAddress.Any, 0);
+                while (true)
+                {
+                    byte[] d = ctrl.Receive(ref ep);
+                    lock (Frames) Frames.Add(d);
+                    var a = new byte[] { 0x55, 0xAA, d[2], d[3], 0, 0 };
+                    a[5] = (byte)(a[0] ^ a[1] ^ a[2] ^ a[3]);
+                    ctrl.Send(a, a.Length, ep);   // done, no data
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Message boxes shown, answered Yes or closed.</summary>
+        public static readonly List<string> Boxes = new List<string>();
+        static UI.Parking.ParkingMonitoring window;
+        /// <summary>The monitoring window, opened once as the main window opens it (the licence read is behind the tests' start).</summary>
+        public static UI.Parking.ParkingMonitoring Window
+        {
+            get
+            {
+                if (window != null) return window;
+                Model.PubVal.bStart = true;
+                var t = new System.Windows.Forms.Timer { Interval = 100 };
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        var txt = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        lock (Boxes) Boxes.Add(f.Text + ":" + txt?.GetValue(f));
+                        var yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes);
+                        if (yes != null) yes.PerformClick(); else f.Close();   // confirmations are confirmed
+                    }
+                };
+                t.Start();
+                window = new UI.Parking.ParkingMonitoring(null);
+                window.Show();
+                Pump(() => Model.PubVal.Channels.Length == 2);
+                return window;
+            }
+        }
+
+        /// <summary>A camera's plate result on a lane, as the camera callback queues it; waits until the window took it.</summary>
+        public static void Plate(int lane, string cph)
+        {
+            var w = Window;
+            UI.CR.PubVal.LQueue.Enqueue(new UI.Quene.ModelNode { iDzIndex = lane, strCPH = cph, strFile = "", strFileJpg = "" });
+            Pump(() => UI.CR.PubVal.LQueue.Count == 0);
+            Pump(() => !Model.PubVal.OverCharge_Flag, 3000);
+            Pump(() => false, 800);
+        }
+
+        /// <summary>A car in the park since 150 minutes, on the temp rule of 5 a started hour, leaving at the exit lane: its charge window.</summary>
+        public static UI.Parking.ParkingChargeForm Leave(string no)
+        {
+            if (Convert.ToInt32(Scalar("select count(*) from MYCHECHANGNORMALSHOUFEI where CardType='TmpA'")) == 0)
+                Sql("insert into MYCHECHANGNORMALSHOUFEI(CardType,FreeMinute,TopSF,Hours,JE) select 'TmpA','0','100',h::text,h*5 from generate_series(1,24) h");
+            Sql("insert into MYCARCOMERECORD(CardNO,CPH,CardType,InTime,InGateName,BigSmall,CarparkNO) values ('00A" + no + "','临A" + no + "','TmpA','"
+                + DateTime.Now.AddMinutes(-150).ToString("yyyy-MM-dd HH:mm:ss") + "','入口1',0," + Model.PubVal.iParkingNo + ")");
+            Pump(() => false, 3500);   // a lane takes a new car 3 s after the last
+            lock (Frames) Frames.Clear();
+            Plate(1, "粤A" + no);
+            UI.Parking.ParkingChargeForm f = null;
+            Pump(() => (f = Application.OpenForms.OfType<UI.Parking.ParkingChargeForm>().FirstOrDefault()) != null);
+            return f;
+        }
+
+        public static string Display => Get<ToolStripStatusLabel>(Window, "LblDisplay").Text;
+
+        public static void Sql(string text)
+        {
+            using (var c = new System.Data.SqlClient.SqlConnection(SQLDAL.db.SQLHelper.ConnectionString))
+            {
+                c.Open();
+                new System.Data.SqlClient.SqlCommand(text, c).ExecuteNonQuery();
+            }
+        }
+
+        public static object Scalar(string text)
+        {
+            using (var c = new System.Data.SqlClient.SqlConnection(SQLDAL.db.SQLHelper.ConnectionString))
+            {
+                c.Open();
+                return new System.Data.SqlClient.SqlCommand(text, c).ExecuteScalar();
+            }
+        }
+
+        public static void Pump(Func<bool> done, int ms = 15000)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!done() && sw.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        public static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
+    }
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using UI.Parking;
+using Xunit;
+
+namespace Monitoring.Tests
+{
+    public class MonitoringTests
+    {
+        [Fact]
+        public void PlateAtEntryWritesRecordAndOpensGate()
+        {
+            Lane.Pump(() => false, 3500);   // a lane takes a new car 3 s after the last
+            lock (Lane.Frames) Lane.Frames.Clear();
+            Lane.Plate(0, "粤A12345");
+            Assert.Contains(Lane.Frames, x => x[2] == 1 && x[3] == 12);   // open command to controller 1
+            Assert.Equal(1, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A12345'")));
+        }
+
+        [Fact]
+        public void CarLeavingGetsItsFeeInTheChargeWindow()
+        {
+            var f = Lane.Leave("54321");
+            Assert.Equal(15m, Lane.Get<ControlDetails>(f, "GetControlDetails").DecimalSFJE);   // 3 started hours at 5
+            f.Close();
+        }
+
+        [Fact]
+        public void CashPaymentLetsTheCarOutAndWritesTheChargeRecord()
+        {
+            var f = Lane.Leave("54322");
+            Lane.Get<Button>(f, "btnCutOff").PerformClick();
+            Lane.Pump(() => Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A54322'")) == 0 && Lane.Frames.Any(x => x[2] == 2 && x[3] == 12));
+            Assert.Equal(15m, Convert.ToDecimal(Lane.Scalar("select SFJE from MYCARGOOUTRECORD where CPH like '%A54322'")));
+            Assert.Contains(Lane.Frames, x => x[2] == 2 && x[3] == 12);   // exit gate opened
+            Assert.Equal(0, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A54322'")));
+        }
+
+        [Fact]
+        public void FreePassLetsTheCarOutWithoutCharge()
+        {
+            Model.PubVal.iTempFree = 1;   // the park lets the cashier pass temp cars free
+            var f = Lane.Leave("54323");
+            Lane.Get<ControlDetails>(f, "GetControlDetails").ComboxFreeReason.Text = "故障车";
+            Lane.Get<Button>(f, "btnFree").PerformClick();
+            Lane.Pump(() => (Lane.Scalar("select FreeReason from MYCARGOOUTRECORD where CPH like '%A54323'") ?? "").ToString().Contains("故障车"));
+            Assert.Equal(0m, Convert.ToDecimal(Lane.Scalar("select SFJE from MYCARGOOUTRECORD where CPH like '%A54323'")));
+            Assert.Contains("故障车", Lane.Scalar("select FreeReason from MYCARGOOUTRECORD where CPH like '%A54323'").ToString());
+        }
+
+        [Fact]
+        public void WindowChecksShowTheirMessages()
+        {
+            var w = Lane.Window;
+            Lane.Pump(() => false, 3500);
+            Lane.Plate(0, "无车牌");
+            Assert.Equal("无车牌", Lane.Display);
+
+            Lane.Sql("insert into MYBlacklist(CPH,StartTime,EndTime,AddDelete,Reason) values ('粤B66666','2020-01-01','2099-01-01',0,'test')");
+            Lane.Pump(() => false, 3500);
+            Lane.Plate(0, "粤B66666");
+            Assert.Equal("粤B66666：test", Lane.Display);   // the blacklist reason
+
+            Model.PubVal.iFullLight = 5;   // full park shows its notice
+            int total = Model.PubVal.iParkTotalSpaces;
+            Model.PubVal.iParkTotalSpaces = 0;
+            var loadCar = typeof(ParkingMonitoring).GetMethod("loadCar", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            loadCar.Invoke(w, null);
+            lock (Lane.Frames) Lane.Frames.Clear();
+            Lane.Pump(() => false, 3500);
+            Lane.Plate(0, "粤C77777");
+            Model.PubVal.iParkTotalSpaces = total;
+            Model.PubVal.iFullLight = 0;
+            loadCar.Invoke(w, null);
+            Assert.Equal("车位已满！", Lane.Display);
+            Assert.DoesNotContain(Lane.Frames, x => x[3] == 12);
+            Assert.Equal(0, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%C77777'")));
+        }
+
+        [Fact]
+        public void FixedCarChangeChargesByTheChosenCardType()
+        {
+            var w = Lane.Window;
+            Lane.Sql("insert into MYCardType(CardType,Enabled,Identifying) values ('临时车B','1','TmpB')");
+            Lane.Sql("insert into MYCHECHANGNORMALSHOUFEI(CardType,FreeMinute,TopSF,Hours,JE) select 'TmpB','0','100',h::text,h*10 from generate_series(1,24) h");
+            UI.CR.CR.BinDic(new BLL.CardTypeSetBLL().GetCardType("1=1").Tables[0]);
+            Model.PubVal.bTemp8 = Model.PubVal.bSetTempCardType = true;   // the park lets the cashier change a car's type
+            string type = null, money = null;
+            var m = new UI.TempModel.TempModel { CardNo = "00A54324", CPH = "临A54324", CardType = "临时车A", Money = "15", modulus = 1,
+                inDateTime = DateTime.Now.AddMinutes(-150).ToString("yyyy-MM-dd HH:mm:ss"), outDateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+            var f = new ParkingFixChange(m, new ParkingMonitoring.ParkingMonitoringHandler((t, j) => { type = t; money = j; }), c => { }, j => { });
+            f.Show();
+            var types = Lane.Get<ComboBox>(f, "cmbCardType");
+            types.SelectedIndex = types.FindStringExact("临时车B");
+            Assert.Equal("TmpB", type);
+            Assert.Equal(30m, Convert.ToDecimal(money));   // 3 started hours at 10
+            Assert.Equal(30m, Convert.ToDecimal(Lane.Get<Label>(f, "lblSFJE").Text));
+            f.Close();
+        }
+    }
+}
