@@ -71,7 +71,7 @@ namespace ClientData.Tests
             for (int h = 1; h <= 3; h++)                                        // amount for a stay of up to h hours
                 ps.AddStant(new SFStand { CardType = "TmpA", FreeMinute = 15, TopSF = 50, Hours = h, JE = 5 * h });
             DateTime tin = DateTime.Today.AddHours(8), tout = tin.AddHours(2).AddMinutes(10);
-            var adm = new AdmissionModel { CardNO = "T200", CPH = "粤B T200", CardType = "TmpA", InTime = tin, InGateName = "入口1", InOperatorCard = "000001", InOperator = "tester", OutTime = tin };
+            var adm = new AdmissionModel { CardNO = "T200", CPH = "粤B T200", CardType = "TmpA", InTime = tin, InGateName = "入口1", InOperatorCard = "000001", InOperator = "tester", OutTime = tin, BigSmall = 0, Balance = 0 };
             Assert.Equal(1, ps.AddAdmission(adm, 0));
             Assert.Equal(1, ps.SelectCome("T200", 1, 0).Rows.Count);
             decimal fee = ps.GetMONE(0, "TmpA", tin, tout, 0);
