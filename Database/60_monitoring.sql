@@ -3,7 +3,7 @@
 -- fee, receivable, free reason and charge time go to that out-record; a car still in the park gets them on its entry record.
 CREATE OR REPLACE FUNCTION jjcrefresscarfree(no varchar, cardmodel varchar, firstdate timestamp, carcards varchar, imoney numeric,
   enddate timestamp, comename varchar, flag int, zjpic varchar, ysje numeric, sfgatename varchar, freereason varchar, paytype varchar,
-  bdz int, strdz varchar, banknotepaymentamount numeric, redenvelopechangeamount numeric, etctransid varchar) RETURNS int AS $$
+  bdz int, strdz varchar, banknotepaymentamount numeric, redenvelopechangeamount numeric, etctransid varchar, OUT rows_affected int) AS $$
 #variable_conflict use_column
 DECLARE n int;
 BEGIN
@@ -19,5 +19,5 @@ BEGIN
       WHERE CardNO = no AND InTime = firstdate;
     GET DIAGNOSTICS n = ROW_COUNT;
   END IF;
-  RETURN n;
+  rows_affected := n;   -- the caller reads ExecuteNonQuery's row count
 END $$ LANGUAGE plpgsql;

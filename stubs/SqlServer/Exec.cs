@@ -234,6 +234,8 @@ partial class Session
         for (int i = 0; i < row.Cols.Count; i++)
         {
             var n = row.Cols[i].name; var v = row.Rows.Count > 0 ? row.Rows[0][i] : null;
+            // OUT rows_affected: the rows the procedure's statements touched, counted as SQL Server does without SET NOCOUNT
+            if (Is(n, "rows_affected")) { tok.Done(0xFF, (ushort)(Tokens.More | Tokens.Count), 0xC5, Convert.ToInt64(v ?? 0)); used = true; continue; }
             bool single = row.Cols.Count == 1 && modes.IndexOfAny(new[] { 'o', 'b' }) < 0;
             if (ps.Any(p => p.Out && Is(p.Name.TrimStart('@'), n))) { outs[n] = v; used = true; }
             if (Is(n, "return_value") || single && ret is "integer" or "smallint" or "bigint") { status = v == null ? 0 : Convert.ToInt32(v); used = true; }

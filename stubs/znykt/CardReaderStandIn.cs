@@ -42,6 +42,7 @@ namespace znykt.StandIn
             {
                 case "Read":
                     if (!Memory.TryGetValue(key, out value)) value = method.Name.StartsWith("ReadTime") ? NoTime : "";
+                    else if (m.Groups[3].Value.StartsWith("ParkRec")) Memory.Remove(key);   // a park record is taken off the controller when read
                     if (data >= 0) args[data] = value;
                     return value;
                 case "Delete":

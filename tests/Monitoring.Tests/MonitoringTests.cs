@@ -19,6 +19,26 @@ namespace Monitoring.Tests
         }
 
         [Fact]
+        public void CardAtTheReaderMakesAnEntryRecord()
+        {
+            var w = Lane.Window;
+            Lane.Pump(() => false, 3500);
+            lock (Lane.Frames) Lane.Frames.Clear();
+            object reader = System.Runtime.Remoting.RemotingServices.GetRealProxy(Lane.Get<AxHost>(w, "axznykt_1").GetOcx());   // the card reader stand-in
+            var memory = (System.Collections.Generic.Dictionary<string, string>)reader.GetType().GetField("Memory").GetValue(reader);
+            bool kzb = Model.PubVal.bIsKZB; string kzj = Model.PubVal.strKZJ;
+            Model.PubVal.bIsKZB = true; Model.PubVal.strKZJ = "1";   // lanes with controller boards
+            try
+            {
+                memory["ParkRec2010znykt_|1"] = "D000000012345678" + "3F3524174100352417410000000000388888880000DFFF013F";   // a card shown at the entry reader
+                Lane.Pump(() => Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CardNO='12345678'")) > 0);
+            }
+            finally { Model.PubVal.bIsKZB = kzb; Model.PubVal.strKZJ = kzj; }
+            Assert.Equal(1, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CardNO='12345678'")));
+            Assert.Contains(Lane.Frames, x => x[2] == 1 && x[3] == 12);
+        }
+
+        [Fact]
         public void CarLeavingGetsItsFeeInTheChargeWindow()
         {
             var f = Lane.Leave("54321");
@@ -35,6 +55,24 @@ namespace Monitoring.Tests
             Assert.Equal(15m, Convert.ToDecimal(Lane.Scalar("select SFJE from MYCARGOOUTRECORD where CPH like '%A54322'")));
             Assert.Contains(Lane.Frames, x => x[2] == 2 && x[3] == 12);   // exit gate opened
             Assert.Equal(0, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A54322'")));
+        }
+
+        [Fact]
+        public void OnlinePaymentAnsweredUnpaidKeepsTheCarIn()
+        {
+            UI.CR.PubVal.bSMPayment = UI.CR.PubVal.bSMPaymentSM = true;   // the cashier scans the driver's pay code
+            var f = Lane.Leave("54325");
+            try
+            {
+                var d = Lane.Get<ControlDetails>(f, "GetControlDetails");
+                d.StrQR = "134567890123456789";   // a WeChat pay code
+                f.GetType().GetMethod("TextBoxQR_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, new object[] { d.TextBoxQR, new KeyEventArgs(Keys.Return) });
+                Lane.Pump(() => d.StrQR == "");   // the payment finished
+                Assert.IsType<DBNull>(Lane.Scalar("select SFTime from MYCARGOOUTRECORD where CPH like '%A54325'"));   // no charge written
+                Assert.DoesNotContain(Lane.Frames, x => x[2] == 2 && x[3] == 12);   // exit gate stays shut
+                Assert.True(f.Visible);
+            }
+            finally { UI.CR.PubVal.bSMPayment = UI.CR.PubVal.bSMPaymentSM = false; f.Close(); }
         }
 
         [Fact]

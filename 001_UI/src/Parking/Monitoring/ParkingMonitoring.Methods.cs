@@ -193,8 +193,19 @@ namespace UI.Parking
 
         private void Myinitcaptrure() { }
         private void AutoModiPingJH() { }
-        /// <summary>The offline card-reader link is not polled here.</summary>
-        private bool ReadCardsRecord() => false;
+        /// <summary>Takes the next park record a lane's controller keeps (a card shown at its reader): the record, its lane and direction.</summary>
+        private bool ReadCardsRecord()
+        {
+            for (int i = 0; i < Model.PubVal.Channels.Length; i++)
+            {
+                short mach = (short)Model.PubVal.Channels[i].iCtrlID;
+                string rec = axznykt_1.ReadParkRec2010znykt_(ref mach);
+                if (rec == null || rec.Length < 38) continue;
+                cCardNO = rec; modulus = iIndex = i; Flag = Model.PubVal.Channels[i].iInOut;
+                return true;
+            }
+            return false;
+        }
         /// <summary>Temporary plates, deleted and failed plates are synced by the card-controller link, which is not attached.</summary>
         private void TempDownLoad() { }
         private void FindDeleCPHCard() { }
