@@ -1,4 +1,3 @@
-using DAL;
 using Model;
 using System;
 using System.Collections.Generic;

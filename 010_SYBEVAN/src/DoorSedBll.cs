@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Net;
-using Gl_Data;
 using System.Windows.Forms;
 using Model;
 using System.Net.NetworkInformation;

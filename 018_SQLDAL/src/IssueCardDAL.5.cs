@@ -1,4 +1,3 @@
-using Maticsoft;
 using Model;
 using System;
 using System.Collections.Generic;

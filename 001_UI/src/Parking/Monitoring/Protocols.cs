@@ -72,13 +72,3 @@ namespace UI.Parking
     public class Result { public string RESULT, AMOUNT, ERRORMSG, SIGN; }
     public class Result1 { public string AUTHNO, AUTHSTATUS, SIGN, TRACEID; }
 }
-
-namespace SYBEVAN
-{
-    /// <summary>The serial link to a lane board.</summary>
-    public static class CommSend
-    {
-        public static System.IO.Ports.SerialPort Port;
-        public static void ComClose() { if (Port != null && Port.IsOpen) Port.Close(); }
-    }
-}
