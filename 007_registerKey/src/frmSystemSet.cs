@@ -43,8 +43,8 @@ namespace registerKey
                 sPubServer.Text = config.GetConfig("dbServerIP");
                 sPubDatabase.Text = config.GetConfig("dbName");
                 sPubUID.Text = config.GetConfig("userID");
-                // The password is stored encoded and decoded here. Every path that saves it (save,
-                // install, start/stop) encodes it with DES.Encode.
+                // The password is stored encoded and decoded here. The install and start/stop
+                // paths encode it again with DES.Encode before they save it.
                 sPubPWD.Text =DES.Decode( config.GetConfig("userPw"));
                 lblVersion.Text = "Ver:" + Parkpubvarable.MiddlewareVersion;
 
@@ -234,7 +234,7 @@ namespace registerKey
                     config.UpdateConfig("dbServerIP", sPubServer.Text);
                     config.UpdateConfig("dbName", sPubDatabase.Text);
                     config.UpdateConfig("userID", sPubUID.Text);
-                    config.UpdateConfig("userPw", DES.Encode(sPubPWD.Text));
+                    config.UpdateConfig("userPw", sPubPWD.Text);
                     config.UpdateConfig("parkKey", parkKey.Text);
                     config.UpdateConfig("protocolCode", tb_protocolCode.Text);
                     config.UpdateConfig("chargeTariff", cbchargeTariff.SelectedIndex.ToString());
@@ -255,7 +255,7 @@ namespace registerKey
             {
                 // This check runs on the UI thread so the user gets a message. The worker checks
                 // again and returns silently if the file is gone.
-                var fdFile = Application.StartupPath + "/Middleware/sql.sql";
+                var fdFile = Application.StartupPath + "\\Middleware\\sql.sql";
                 if (!System.IO.File.Exists(fdFile))
                 {
                     MessageBox.Show("【" + fdFile + "】文件不存在，请检查！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -285,11 +285,11 @@ namespace registerKey
             var filePath = "";
             if (Convert.ToBoolean(isClear))
             {
-                filePath = Application.StartupPath + "/Middleware/sql_Clear.sql";
+                filePath = Application.StartupPath + "\\Middleware\\sql_Clear.sql";
             }
             else
             {
-                filePath = Application.StartupPath + "/Middleware/sql.sql";
+                filePath = Application.StartupPath + "\\Middleware\\sql.sql";
             }
             if (!System.IO.File.Exists(filePath))
             {
@@ -470,7 +470,7 @@ namespace registerKey
                 {
                     this.Cursor = Cursors.WaitCursor;
                     string NameService = "ParkingClient";
-                    string ServicePath = Application.StartupPath + "/Middleware/ParkingClient.exe";
+                    string ServicePath = Application.StartupPath + "\\Middleware\\ParkingClient.exe";
                     if (btnInston.Text == "安装服务")
                     {
                         try
@@ -1041,7 +1041,7 @@ namespace registerKey
         {
             try
             {
-                var fdFile = Application.StartupPath + "/Middleware/sql_Clear.sql";
+                var fdFile = Application.StartupPath + "\\Middleware\\sql_Clear.sql";
                 if (!System.IO.File.Exists(fdFile))
                 {
                     MessageBox.Show("【" + fdFile + "】文件不存在，请检查！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);

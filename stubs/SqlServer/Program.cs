@@ -12,6 +12,8 @@ static class Program
 {
     public static string PgBase, DbDir, DefaultDb;
     public static bool Trace;
+    /// <summary>The logins it accepts (user in lower case, password), from SQLSTANDIN_LOGINS.</summary>
+    public static HashSet<(string, string)> Logins;
     /// <summary>Spelling of names as written in Database/*.sql, used for the column names sent back.</summary>
     public static readonly Dictionary<string, string> SchemaCase = new();
     static readonly object DbLock = new();
@@ -30,6 +32,8 @@ static class Program
         DbDir = Env("SQLSTANDIN_DB_DIR", Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "Database"));
         DefaultDb = Env("SQLSTANDIN_DEFAULT_DB", "parking");
         Trace = Env("SQLSTANDIN_TRACE", "") == "1";
+        // "user:password;...": sa with no password (the client's and the middleware's shipped settings), sa/sa (the intercom's command, the tests)
+        Logins = Env("SQLSTANDIN_LOGINS", "sa:;sa:sa").Split(';').Select(e => e.Split(':', 2)).Select(p => (p[0].ToLowerInvariant(), p.Length > 1 ? p[1] : "")).ToHashSet();
         LoadSchemaCase();
         var l = new TcpListener(IPAddress.Loopback, int.Parse(Env("SQLSTANDIN_PORT", "1433")));
         l.Start();
@@ -177,9 +181,13 @@ partial class Session
         string Str(int off) => Encoding.Unicode.GetString(d, BitConverter.ToUInt16(d, off), BitConverter.ToUInt16(d, off + 2) * 2);
         pktSize = Math.Clamp(BitConverter.ToInt32(d, 8), 512, 32767);
         string dbName = Str(68); if (dbName == "") dbName = Program.DefaultDb;
-        var t = new Tokens();
+        string user = Str(40);
+        var pw = d.Skip(BitConverter.ToUInt16(d, 44)).Take(BitConverter.ToUInt16(d, 46) * 2).Select(b => (byte)((b ^ 0xA5) >> 4 | (b ^ 0xA5) << 4)).ToArray();
+        var t = new Tokens(); int number = 18456;
         try
         {
+            if (!Program.Logins.Contains((user.ToLowerInvariant(), Encoding.Unicode.GetString(pw)))) throw new Exception($"Login failed for user '{user}'.");
+            number = 4060;
             var db = dbName.ToLowerInvariant();
             if (!Regex.IsMatch(db, @"^\w+$")) throw new Exception($"Cannot open database \"{dbName}\" requested by the login.");
             this.db = db;
@@ -188,7 +196,7 @@ partial class Session
         catch (Exception e)
         {
             Program.Log($"login to {dbName} failed: {e.Message}");
-            t.Message(true, 4060, 14, e.Message); t.Done(0xFD, Tokens.Error, 0, 0); Send(4, t.Ms.ToArray());
+            t.Message(true, number, 14, e.Message); t.Done(0xFD, Tokens.Error, 0, 0); Send(4, t.Ms.ToArray());
             return false;
         }
         t.EnvChange(1, dbName, "master");

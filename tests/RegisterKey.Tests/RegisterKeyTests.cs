@@ -102,10 +102,10 @@ public class RegisterKeyTests : IDisposable
     public void SaveChecksFieldsStoresSettingsAndLoadReadsThemBack()
     {
         Assert.Contains("请输入服务器名!!", Run(f => { Fill(f); C<TextBox>(f, "sPubServer").Text = " "; Click(f, "btnsave_Click"); }));
+        Assert.Contains("数据库连接失败!!", Run(f => { Fill(f); C<TextBox>(f, "sPubPWD").Text = "wrong"; Click(f, "btnsave_Click"); }));
         Assert.Contains("恭喜你,设置成功!!", Run(f => { Fill(f); C<ComboBox>(f, "cbchargeTariff").SelectedIndex = 1; C<ComboBox>(f, "cbxsd").SelectedIndex = 1; Click(f, "btnsave_Click"); }));
         var cfg = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(Mw, "ParkingClient.exe.config") }, ConfigurationUserLevel.None).AppSettings.Settings;
-        Assert.Equal(new[] { Db, "PK000001", "1", "1" }, new[] { "dbName", "parkKey", "chargeTariff", "xsd" }.Select(k => cfg[k].Value));
-        Assert.NotEqual("sa", cfg["userPw"].Value);
+        Assert.Equal(new[] { Db, "sa", "PK000001", "1", "1" }, new[] { "dbName", "userPw", "parkKey", "chargeTariff", "xsd" }.Select(k => cfg[k].Value));
         string db = null, pwd = null, xsd = null;
         Run(f => { db = C<TextBox>(f, "sPubDatabase").Text; pwd = C<TextBox>(f, "sPubPWD").Text; xsd = C<ComboBox>(f, "cbxsd").Text; });
         Assert.Equal(new[] { Db, "sa", "二位小数点" }, new[] { db, pwd, xsd });
