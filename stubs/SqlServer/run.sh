@@ -3,7 +3,7 @@
 # and the TDS stand-in on 127.0.0.1:1433, then returns once it accepts connections. Idempotent.
 # Usage: bash stubs/SqlServer/run.sh [--reset DBNAME]   (--reset drops DBNAME so the next login reloads Database/*.sql)
 # Env: SQLSTANDIN_RESET=DBNAME does the same as --reset.
-# The logins it accepts are SQLSTANDIN_LOGINS="user:password;..." (default "sa:;sa:sa"), read when it starts.
+# The logins it accepts are SQLSTANDIN_LOGINS="user:password;..." (default "sa:", sa with no password as the shipped settings carry), read when it starts.
 set -e
 HERE="$(cd "$(dirname "$0")" && pwd)"
 ROOT="$(cd "$HERE/../.." && pwd)"

@@ -18,7 +18,7 @@ using Xunit;
 // Runs FrmMain on its own UI thread against a small SIP peer (registrar and caller) on 127.0.0.1.
 public class IntercomFixture : IDisposable
 {
-    public const string Conn = "Data Source=127.0.0.1;Initial Catalog=znykt;User ID=sa;Password=sa";
+    public const string Conn = "Data Source=127.0.0.1;Initial Catalog=znykt;User ID=sa;Password=";
     public readonly UdpClient Udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
     public readonly BlockingCollection<string> Got = new BlockingCollection<string>();
     public volatile bool Answer = true;

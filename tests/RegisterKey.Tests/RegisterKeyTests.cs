@@ -35,7 +35,7 @@ public class RegisterKeyTests : IDisposable
 
     static object Sql(string sql, params object[] args)
     {
-        using (var c = new SqlConnection("Server=127.0.0.1;Database=" + Db + ";User ID=sa;Password=sa"))
+        using (var c = new SqlConnection("Server=127.0.0.1;Database=" + Db + ";User ID=sa;Password="))
         {
             c.Open();
             var cmd = new SqlCommand(sql, c);
@@ -53,7 +53,7 @@ public class RegisterKeyTests : IDisposable
         C<TextBox>(f, "sPubServer").Text = "127.0.0.1";
         C<TextBox>(f, "sPubDatabase").Text = Db;
         C<TextBox>(f, "sPubUID").Text = "sa";
-        C<TextBox>(f, "sPubPWD").Text = "sa";
+        C<TextBox>(f, "sPubPWD").Text = "";
         C<TextBox>(f, "parkKey").Text = parkKey;
         C<TextBox>(f, "tb_protocolCode").Text = "0";
     }
@@ -105,10 +105,10 @@ public class RegisterKeyTests : IDisposable
         Assert.Contains("数据库连接失败!!", Run(f => { Fill(f); C<TextBox>(f, "sPubPWD").Text = "wrong"; Click(f, "btnsave_Click"); }));
         Assert.Contains("恭喜你,设置成功!!", Run(f => { Fill(f); C<ComboBox>(f, "cbchargeTariff").SelectedIndex = 1; C<ComboBox>(f, "cbxsd").SelectedIndex = 1; Click(f, "btnsave_Click"); }));
         var cfg = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(Mw, "ParkingClient.exe.config") }, ConfigurationUserLevel.None).AppSettings.Settings;
-        Assert.Equal(new[] { Db, "sa", "PK000001", "1", "1" }, new[] { "dbName", "userPw", "parkKey", "chargeTariff", "xsd" }.Select(k => cfg[k].Value));
+        Assert.Equal(new[] { Db, "", "PK000001", "1", "1" }, new[] { "dbName", "userPw", "parkKey", "chargeTariff", "xsd" }.Select(k => cfg[k].Value));
         string db = null, pwd = null, xsd = null;
         Run(f => { db = C<TextBox>(f, "sPubDatabase").Text; pwd = C<TextBox>(f, "sPubPWD").Text; xsd = C<ComboBox>(f, "cbxsd").Text; });
-        Assert.Equal(new[] { Db, "sa", "二位小数点" }, new[] { db, pwd, xsd });
+        Assert.Equal(new[] { Db, "", "二位小数点" }, new[] { db, pwd, xsd });
     }
 
     [Fact]
