@@ -1,6 +1,8 @@
 // Stand-in of an ETC road-side unit (Genvict box protocol over TCP): one car with an ETC card at the
 // antenna; it answers read-card (C6 -> E6), pushes the card's plate info (F1), answers a deduction
-// (E1 -> F2) with the same transaction number and the amount asked, and sends heartbeats (F0).
+// the card's balance covers (E1 -> F2) with the same transaction number and the amount asked, and
+// sends heartbeats (F0). The card's balance is 0 until a test gives it one: a deduction beyond it
+// is refused, no F2 answer comes.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -16,8 +18,8 @@ namespace EtcRsu
         public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
         public string PlateNO = "粤B12345";
         public ulong PosId = 0x0102030405060708;
-        /// <summary>Deductions made: plate and amount in cents.</summary>
-        public readonly List<KeyValuePair<string, uint>> Deductions = new List<KeyValuePair<string, uint>>();
+        /// <summary>Balance of the card at the antenna, in cents.</summary>
+        public uint Balance;
         byte sn;
 
         public RsuStandIn(int port = 0)
@@ -82,7 +84,8 @@ namespace EtcRsu
                     break;
                 case 0xE1: // deduction: same transaction number, the amount to deduct, now
                     uint cents = BitConverter.ToUInt32(f, 52);
-                    lock (Deductions) Deductions.Add(new KeyValuePair<string, uint>(PlateNO, cents));
+                    if (cents > Balance) break;
+                    Balance -= cents;
                     var ack = new byte[54];
                     Array.Copy(f, 24, ack, 38, 8);
                     BitConverter.GetBytes(cents).CopyTo(ack, 46);

@@ -33,16 +33,19 @@ namespace OtherScreens.Tests
         }
 
         [Fact]
-        public void Etc_DeductsTheFeeOfALeavingCar()
+        public void Etc_DeductsTheFeeOfALeavingCarOnlyWhenTheCardCoversIt()
         {
             using (var rsu = new EtcRsu.RsuStandIn())
             {
                 var etc = ETCTollmanBase.GetEtc("127.0.0.1", rsu.Port, 0, true, 1);
-                var ack = etc.Deduction(new DeductionInfo { PlateNO = "粤B12345", TotalAmount = 12.5m, PaidAmount = 2.5m, InTime = DateTime.Now.AddHours(-2), OutTime = DateTime.Now });
+                var fee = new DeductionInfo { PlateNO = "粤B12345", TotalAmount = 12.5m, PaidAmount = 2.5m, InTime = DateTime.Now.AddHours(-2), OutTime = DateTime.Now };
+                Assert.False(etc.Deduction(fee, 1000).IsSucceed);
+                rsu.Balance = 1500;
+                var ack = etc.Deduction(fee);
                 etc.Stop();
                 Assert.True(ack.IsSucceed);
                 Assert.Equal(10m, ack.TransAmount);
-                Assert.Equal(1000u, rsu.Deductions.Single().Value);
+                Assert.Equal(500u, rsu.Balance);
             }
         }
     }

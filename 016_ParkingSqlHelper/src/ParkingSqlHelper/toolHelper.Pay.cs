@@ -4,16 +4,12 @@ namespace ParkingSqlHelper
 {
     public static partial class toolHelper
     {
-        private static string wxAppID, wxMchID, zfbAppID;
-
         public static void LoadWxParamer(string appID, string mchID, string key)
         {
-            wxAppID = appID; wxMchID = mchID;
         }
 
         public static void LoadZFBParamer(string appID, string pid, string alipayPublicKey, string privateKey)
         {
-            zfbAppID = appID;
         }
 
         /// <summary>
@@ -33,9 +29,12 @@ namespace ParkingSqlHelper
             return "NOTPAY";
         }
 
+        /// <summary>
+        /// 撤销订单：未支付
+        /// </summary>
         public static string Revocation(int payType, string orderNo)
         {
-            return "Success";
+            return "NOTPAY";
         }
     }
 }

@@ -11,19 +11,14 @@ namespace NORDEVEL.Core.SdkDLL.SDK
         public event ResultDelegate2 EventResult2_1;
         public event ResultInfoDelegate EventResultInfo;
 
-        // 视频叠加文字和字号, 旧设备只保存.
-        private string videoText = "";
-        private int videoTextFontSize = 0;
-
         public string GetImageFile(int videoIndex)
         {
             return "";
         }
 
+        // 旧设备不叠加视频文字.
         public void SetVideoText(string videoTxt, int VideoTextFontSize)
         {
-            videoText = videoTxt;
-            videoTextFontSize = VideoTextFontSize;
         }
     }
 

@@ -190,15 +190,13 @@ namespace UI.CR
             }
             catch (Exception ex) { WriteToTxtFile("HttpPost " + action + ": " + ex.Message); return ""; }
         }
-        /// <summary>Payment links of an order, one per way to pay (key = order number, value = link).</summary>
-        public static Dictionary<string, KeyValuePair<string, string>> SMUrl(int lane, string money, DateTime tin, string cph, string orderNo)
+        /// <summary>Payment links of the caller's order for the way to pay picked in the charge window
+        /// (0 WeChat, 1 Alipay, 2 both, 3 CMB, 4 CCB, 5 ICBC): key = order number, value = link.</summary>
+        public static Dictionary<string, KeyValuePair<string, string>> SMUrl(int payType, string money, DateTime tin, string cph, string orderNo)
         {
             var d = new Dictionary<string, KeyValuePair<string, string>>();
-            foreach (var w in new[] { "WeChatPay", "AlipayPay", "CCBPay" })
-            {
-                string no = GenerateOutTradeNo(EnumPayType.PlatformCash);
-                d[w] = new KeyValuePair<string, string>(no, $"{Model.PubVal.SiteDomain_Weixin}/Pay/{w}?orderNo={no}&money={money}&cph={Uri.EscapeDataString(cph ?? "")}");
-            }
+            foreach (var w in new[] { "WeChatPay", "AlipayPay", "WeChatPay AlipayPay", "CMBPay", "CCBPay", "ICBC" }[payType].Split(' '))
+                d[w] = new KeyValuePair<string, string>(orderNo, $"{Model.PubVal.SiteDomain_Weixin}/Pay/{w}?orderNo={Uri.EscapeDataString(orderNo ?? "")}&money={money}&cph={Uri.EscapeDataString(cph ?? "")}&inTime={tin:yyyyMMddHHmmss}");
             return d;
         }
         public static string SMUrlConvertX2(string url, string x2) => x2 + GetStrTo16(url);
