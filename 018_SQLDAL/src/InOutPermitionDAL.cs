@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using SQLDAL.db;
 using SYBEVAN;
@@ -38,7 +39,8 @@ namespace SQLDAL
         public int DeleteModel(List<InOutPermition> lst)
         {
             if (lst == null || lst.Count == 0) return 0;
-            return dbsql.ExecuteSql("delete from InOutPermition where ID IN (" + string.Join(",", lst.Select(m => m.ID)) + ")");
+            SqlParameter[] ps = lst.Select((m, i) => new SqlParameter("@id" + i, m.ID)).ToArray();
+            return dbsql.ExecuteSql("delete from InOutPermition where ID IN (" + string.Join(",", ps.Select(p => p.ParameterName)) + ")", ps);
         }
 
         public int Delete(string where)

@@ -50,8 +50,11 @@ namespace SQLDAL
 
         public bool SaveInfoChoose(List<string> strlist)
         {
-            var sl = new List<string> { "delete from M_DoorChoose" };
-            sl.AddRange(strlist.Select(s => "insert into M_DoorChoose(ChooseName) values ('" + (s ?? "").Replace("'", "''") + "')"));
+            // 键为 SQL 语句，SortedList 按语句排序：delete 在 insert 之前
+            var sl = new System.Collections.SortedList { { "delete from M_DoorChoose", null } };
+            if (strlist.Count > 0)
+                sl.Add("insert into M_DoorChoose(ChooseName) values " + string.Join(",", strlist.Select((s, i) => "(@c" + i + ")")),
+                    strlist.Select((s, i) => new SqlParameter("@c" + i, s ?? "")).ToArray());
             return dbsql.ExecuteSqlTran(sl);
         }
     }

@@ -1,13 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace UIScreens.Tests
 {
-    /// <summary>Starts the SQL Server stand-in and points the client's settings at a new database.</summary>
+    /// <summary>Starts the SQL Server stand-in and points the client's settings at a new database; message boxes are noted and answered Yes or closed.</summary>
     public static class Db
     {
+        public static readonly List<string> Boxes = new List<string>();
+
         static Db()
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
@@ -19,9 +24,20 @@ namespace UIScreens.Tests
             Model.PubVal.sUserCard = "000001";
             Model.PubVal.sUserName = "tester";
             Model.PubVal.sLocalPC = "PC1";
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    Boxes.Add(Convert.ToString(f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f)));
+                    var yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes");   // Mono sets no DialogResult on it
+                    if (yes != null) yes.PerformClick(); else f.Close();
+                }
+            };
+            t.Start();
         }
 
-        public static void Init() { }
+        public static void Init() { Boxes.Clear(); }
 
         public static void Sql(string text)
         {
@@ -32,11 +48,28 @@ namespace UIScreens.Tests
             }
         }
 
-        /// <summary>Fills the screen's grid as its Load does.</summary>
-        public static T Loaded<T>(this T f) where T : UI.ScreenForm
+        /// <summary>Shows the screen (its Load fills the grid).</summary>
+        public static T Opened<T>(this T f) where T : Form
         {
-            ((Action)typeof(UI.ScreenForm).GetField("Reload", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f))();
+            f.Show();
             return f;
+        }
+
+        /// <summary>Closes the screens a test opened.</summary>
+        public static void CloseAll()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
+        }
+
+        /// <summary>The last message box shown.</summary>
+        public static string Said => Boxes.LastOrDefault();
+
+        /// <summary>Clicks the screen's button of that text; returns the last message shown.</summary>
+        public static string ClickButton(this UI.ScreenForm f, string text)
+        {
+            Boxes.Clear();
+            f.Bar.Controls.OfType<Button>().First(b => b.Text == text).PerformClick();
+            return Said;
         }
 
         public static void Pick(this UI.ScreenForm f, string col, string value)

@@ -7,46 +7,80 @@ using Xunit;
 namespace UIScreens.Tests
 {
     [Collection("db")]
-    public class ScreenTests
+    public class ScreenTests : IDisposable
     {
         public ScreenTests() { Db.Init(); }
+        public void Dispose() { Db.CloseAll(); }
 
         [Fact]
         public void Department_ShowsTheBllChecksAndAdds()
         {
-            var f = new UI.Personnel.Department().Loaded();
-            f.Press("增加");
-            Assert.Equal("部门编号不能为空！", f.LastMessage);
+            var f = new UI.Personnel.Department().Opened();
+            Assert.Equal("部门编号不能为空！", f.ClickButton("增加"));
             ((System.Windows.Forms.TextBox)f.Bar.Controls[1]).Text = "T01";
             ((System.Windows.Forms.TextBox)f.Bar.Controls[3]).Text = "测试部";
-            f.Press("增加");
-            Assert.Equal("增加成功！", f.LastMessage);
-            f.Press("增加");
-            Assert.Equal("部门编号已存在！", f.LastMessage);
+            Assert.Equal("增加成功！", f.ClickButton("增加"));
+            Assert.Equal("部门编号已存在！", f.ClickButton("增加"));
             Assert.Contains(f.Data.Rows.Cast<System.Data.DataRow>(), r => r["DeptName"].ToString() == "测试部");
+        }
+
+        [Fact]
+        public void JiHaoDiscount_AddAndEditKeepWhatWasTyped()
+        {
+            var f = new UI.Parking.ParkingJHDiscount().Opened();
+            f.numJiHao.Value = 1; f.txtAddress.Text = "东门";
+            f.ClickButton("增加");
+            f.Grid.Focus();   // the grid has the focus, as when the screen opens
+            f.numJiHao.Value = 2; f.txtAddress.Text = "西门";
+            f.ClickButton("增加");
+            Assert.Equal(2, f.numJiHao.Value);
+            Assert.Equal("西门", f.txtAddress.Text);
+            f.txtAddress.Text = "北门";
+            f.ClickButton("修改");
+            Assert.Equal(new[] { "1 东门", "2 北门" }, f.Data.Rows.Cast<System.Data.DataRow>().Select(r => r["CtrlNumber"] + " " + r["Address"]).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void CameraAddress_TakesOnlyFourParts()
+        {
+            Db.Sql("insert into MYGANGWEIKOUSET(PCName,CtrlNumber,InOutName,IdentifyAddress) values ('PC1',9,'入口9','')");
+            var f = new UI.Video.ZNYKTY5.ZNYKTY5Set().Opened();
+            var row = f.Data.Rows.Cast<System.Data.DataRow>().First(r => r["CtrlNumber"].ToString() == "9");
+            row["IdentifyAddress"] = "1.2.3";
+            Assert.Equal("相机地址格式不正确：1.2.3", f.ClickButton("保存"));
+            row["IdentifyAddress"] = "127.0.0.1";
+            Assert.Equal("保存成功！", f.ClickButton("保存"));
+        }
+
+        [Fact]
+        public void MoneyToChinese_GivesTheCapitalAmount()
+        {
+            Assert.Equal("壹佰零伍元", UI.CR.CR.MoneyToChinese("105"));
+            Assert.Equal("壹拾贰元伍角", UI.CR.CR.MoneyToChinese("12.50"));
+            Assert.Equal("壹佰万零贰佰元", UI.CR.CR.MoneyToChinese("1000200"));
+            Assert.Equal("叁元零伍分", UI.CR.CR.MoneyToChinese("3.05"));
         }
 
         [Fact]
         public void PlateIssue_LossAndRecovery_ReachTheReports()
         {
-            var issue = new UI.Card.CarChePIssue().Loaded();
+            var issue = new UI.Card.CarChePIssue().Opened();
             issue.txtCPH.Text = "粤T10001";
             issue.numMoney.Value = 150;
             issue.Save();
-            Assert.Equal("发行成功！", issue.LastMessage);
+            Assert.Equal("发行成功！", Db.Said);
             issue.Save();
-            Assert.Equal("该车牌已登记！", issue.LastMessage);
+            Assert.Equal("该车牌已登记！", Db.Said);
             string card = issue.Data.Rows.Cast<System.Data.DataRow>().First(r => r["CPH"].ToString() == "粤T10001")["CardNO"].ToString();
-            Assert.Contains(new UI.Report.ReportMoney().Loaded().Data.Rows.Cast<System.Data.DataRow>(), r => r["CardNO"].ToString() == card && Convert.ToDecimal(r["SFJE"]) == 150);
+            Assert.Contains(new UI.Report.ReportMoney().Opened().Data.Rows.Cast<System.Data.DataRow>(), r => r["CardNO"].ToString() == card && Convert.ToDecimal(r["SFJE"]) == 150);
 
-            var loss = new UI.Card.IDLoss().Loaded();
+            var loss = new UI.Card.IDLoss().Opened();
             loss.Pick("CardNO", card);
-            loss.Press("挂失");
-            Assert.Equal("挂失成功！", loss.LastMessage);
-            var back = new UI.Card.ICInitialize().Loaded();
+            Assert.Equal("挂失成功！", loss.ClickButton("挂失"));
+            var back = new UI.Card.ICInitialize().Opened();
             back.Pick("CardNO", card);
             back.Save();
-            Assert.Contains(new UI.Report.ReportCarCancel().Loaded().Data.Rows.Cast<System.Data.DataRow>(), r => r["CardNO"].ToString() == card);
+            Assert.Contains(new UI.Report.ReportCarCancel().Opened().Data.Rows.Cast<System.Data.DataRow>(), r => r["CardNO"].ToString() == card);
         }
 
         [Fact]
@@ -57,15 +91,14 @@ namespace UIScreens.Tests
             f.Enter();
             Assert.True(f.Passed);
             f.txtPwd.Text = "1111";
-            f.Enter();
+            Assert.Equal("输入密码错误！", f.Opened().ClickButton("确定"));
             Assert.False(f.Passed);
-            Assert.Equal("输入密码错误！", f.LastMessage);
         }
 
         [Fact]
         public void ParkingSet_SavesAndReloadsTheRunningValues()
         {
-            var f = new UI.Parking.ParkingSet().Loaded();
+            var f = new UI.Parking.ParkingSet().Opened();
             f.Data.Rows.Cast<System.Data.DataRow>().First(r => r["项目"].ToString() == "TotalCarSpace")["值"] = "321";
             f.Save();
             Assert.Equal(321, PubVal.iParkTotalSpaces);
@@ -77,29 +110,29 @@ namespace UIScreens.Tests
         [Fact]
         public void BlacklistFreeCarAndHoliday_AreStored()
         {
-            var b = new UI.Parking.AddBlacklist().Loaded();
+            var b = new UI.Parking.AddBlacklist().Opened();
             b.txtCPH.Text = "";
             b.Save();
-            Assert.Equal("车牌号不能为空！", b.LastMessage);
+            Assert.Equal("车牌号不能为空！", Db.Said);
             b.txtCPH.Text = "粤T20002";
             b.Save();
             Assert.Single(new ParkingSetBLL().SelectBlacklist("粤T20002").Rows.Cast<System.Data.DataRow>());
 
-            var free = new UI.Parking.ParkingAddFree().Loaded();
+            var free = new UI.Parking.ParkingAddFree().Opened();
             free.txtCPH.Text = "粤T30003";
             free.Save(0);
             Assert.Contains(free.Data.Rows.Cast<System.Data.DataRow>(), r => r["CPH"].ToString() == "粤T30003");
 
-            var h = new UI.Parking.ParkingHoliday().Loaded();
+            var h = new UI.Parking.ParkingHoliday().Opened();
             h.dtFrom.Value = h.dtTo.Value = new DateTime(2030, 10, 1);
-            h.Press("增加");
+            h.ClickButton("增加");
             Assert.True(new ParkingSetBLL().IsHoliday(new DateTime(2030, 10, 1)) > 0);
         }
 
         [Fact]
         public void MonitoringCenterSet_MakesThisPcTheMaster()
         {
-            var f = new UI.MngCenter.MonitoringCenterSet(null).Loaded();
+            var f = new UI.MngCenter.MonitoringCenterSet(null).Opened();
             f.chkMaster.Checked = true;
             f.Save();
             Assert.True(PubVal.IsMonitoringCenterMasterProgram);
@@ -109,16 +142,16 @@ namespace UIScreens.Tests
         [Fact]
         public void CardTypesBackupAndArchive_SaveAndReload()
         {
-            var types = new UI.Card.CardTypeSet().Loaded();
+            var types = new UI.Card.CardTypeSet().Opened();
             types.Data.Rows.Cast<System.Data.DataRow>().First(r => r["Identifying"].ToString() == "StrB")["Enabled"] = true;
             types.Save();
-            Assert.Equal("保存成功！", types.LastMessage);
+            Assert.Equal("保存成功！", Db.Said);
             Assert.Contains(new CardTypeSetBLL().GetGetCardTypeToTrue().Rows.Cast<System.Data.DataRow>(), r => r["Identifying"].ToString() == "StrB");
 
-            var sys = new UI.MngCenter.SystemSet().Loaded();
+            var sys = new UI.MngCenter.SystemSet().Opened();
             sys.chkBak.Checked = true; sys.txtPath.Text = "bak"; sys.txtTime.Text = "03:30"; sys.numDays.Value = 7;
             sys.Save();
-            var again = new UI.MngCenter.SystemSet().Loaded();
+            var again = new UI.MngCenter.SystemSet().Opened();
             Assert.True(again.chkBak.Checked);
             Assert.Equal("03:30", again.txtTime.Text);
             Assert.Equal(7, again.numDays.Value);
@@ -133,21 +166,21 @@ namespace UIScreens.Tests
         public void IssuedCard_IsFoundByDeadlineSearchAndPostpone()
         {
             Db.Sql("insert into MYJIBENZILIAO(UserNO,UserName) values ('000001','tester')");
-            var issue = new UI.Card.CarChePIssue().Loaded();
+            var issue = new UI.Card.CarChePIssue().Opened();
             issue.txtCPH.Text = "粤T40004";
             issue.dtEnd.Value = DateTime.Today.AddDays(10);
             issue.Save();
             string card = issue.Data.Rows.Cast<System.Data.DataRow>().First(r => r["CPH"].ToString() == "粤T40004")["CardNO"].ToString();
-            Assert.Contains(new UI.Report.ReportDeadline().Loaded().Data.Rows.Cast<System.Data.DataRow>(), r => r["CardNO"].ToString() == card);
+            Assert.Contains(new UI.Report.ReportDeadline().Opened().Data.Rows.Cast<System.Data.DataRow>(), r => r["CardNO"].ToString() == card);
             var search = new UI.Card.ICInitialize();
             search.txtKey.Text = "40004";
-            Assert.Equal("停车场", search.Loaded().Data.Rows.Cast<System.Data.DataRow>().First(r => r["CardNO"].ToString() == card)["SubSystem"]);
+            Assert.Equal("停车场", search.Opened().Data.Rows.Cast<System.Data.DataRow>().First(r => r["CardNO"].ToString() == card)["SubSystem"]);
 
-            var post = new UI.Card.IDPostpone().Loaded();
+            var post = new UI.Card.IDPostpone().Opened();
             post.Pick("CardNO", card);
             post.dtEnd.Value = DateTime.Today.AddMonths(2);
             post.Save();
-            Assert.Equal("延期成功！", post.LastMessage);
+            Assert.Equal("延期成功！", Db.Said);
         }
     }
 }

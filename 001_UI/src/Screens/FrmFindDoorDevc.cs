@@ -22,9 +22,11 @@ namespace UI.SearchUpdateIP
                 foreach (DataRow r in t.Rows)
                 {
                     bool on = false;
-                    try { on = r["IP"].ToString() != "" && p.Send(r["IP"].ToString(), 500).Status == IPStatus.Success; } catch (PingException) { } catch (ArgumentException) { }
+                    try { on = r["IP"].ToString() != "" && p.Send(r["IP"].ToString(), 500).Status == IPStatus.Success; } catch (PingException) { } catch (ArgumentException) { } catch (System.Net.Sockets.SocketException) { }
                     r["在线"] = on ? "在线" : "离线";
                 }
+            Bind(null);   // 重新绑定，表格才显示新加的“在线”列
+            Bind(t);
         }
     }
 }

@@ -9,18 +9,16 @@ using System.Windows.Forms;
 namespace UI
 {
     /// <summary>
-    /// Plain form shared by the management screens: a bar of inputs and buttons over a grid.
-    /// Every button runs inside a guard that shows the error instead of closing the program.
+    /// 管理窗口的公共窗体：上方一排输入框和按钮，下方表格。
+    /// 每个按钮都在保护中运行，出错时提示而不关闭程序。
     /// </summary>
     public class ScreenForm : Form
     {
         public readonly DataGridView Grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, MultiSelect = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells };
         public readonly FlowLayoutPanel Bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, Padding = new Padding(4) };
-        /// <summary>Fills the grid; run on load and after every change.</summary>
+        /// <summary>填充表格：加载时和每次修改后运行。</summary>
         protected Action Reload;
-        /// <summary>The last message shown (read by tests).</summary>
-        public string LastMessage;
-        readonly System.Collections.Generic.Dictionary<string, Action> actions = new System.Collections.Generic.Dictionary<string, Action>();
+        bool binding;
 
         public ScreenForm() : this("") { }
         protected ScreenForm(string title, bool grid = true)
@@ -29,7 +27,7 @@ namespace UI
             BindingContext = new BindingContext();
             StartPosition = FormStartPosition.CenterScreen;
             Size = grid ? new Size(960, 600) : new Size(480, 320);
-            if (grid) { Controls.Add(Grid); Grid.SelectionChanged += (s, e) => { if (Grid.Focused) Picked(); }; }
+            if (grid) { Controls.Add(Grid); Grid.SelectionChanged += (s, e) => { if (Grid.Focused && !binding) Picked(); }; }
             else Bar.Dock = DockStyle.Fill;
             Controls.Add(Bar);
         }
@@ -40,7 +38,7 @@ namespace UI
             Run(Reload);
         }
 
-        /// <summary>Called when the user picks a grid row: screens copy it into their inputs.</summary>
+        /// <summary>用户选中表格一行时调用：各窗口把该行复制到输入框（重新填充表格时不调用）。</summary>
         protected virtual void Picked() { }
 
         protected T Add<T>(string label, T c, int width = 120) where T : Control
@@ -71,14 +69,11 @@ namespace UI
         {
             var b = new Button { Text = text, AutoSize = true };
             b.Click += (s, e) => Run(click);
-            actions[text] = click;
             Bar.Controls.Add(b);
             return b;
         }
-        /// <summary>Starts a new line in the bar.</summary>
+        /// <summary>输入栏另起一行。</summary>
         protected void Br() { if (Bar.Controls.Count > 0) Bar.SetFlowBreak(Bar.Controls[Bar.Controls.Count - 1], true); }
-        /// <summary>Runs the button with the text given (as a click does).</summary>
-        public void Press(string text) => Run(actions[text]);
 
         protected void Run(Action a)
         {
@@ -86,7 +81,12 @@ namespace UI
             try { a(); }
             catch (Exception ex) { Tip(ex.Message); }
         }
-        protected void Bind(object data) => Grid.DataSource = data is DataSet ds ? (ds.Tables.Count > 0 ? ds.Tables[0] : null) : data;
+        protected void Bind(object data)
+        {
+            binding = true;
+            try { Grid.DataSource = data is DataSet ds ? (ds.Tables.Count > 0 ? ds.Tables[0] : null) : data; }
+            finally { binding = false; }
+        }
         public DataTable Data => Grid.DataSource as DataTable;
         protected DataRow Row => (Grid.CurrentRow?.DataBoundItem as DataRowView)?.Row;
         protected string Cell(string col) => Row != null && Row.Table.Columns.Contains(col) ? Row[col].ToString() : "";
@@ -95,9 +95,9 @@ namespace UI
             if (Row == null) throw new InvalidOperationException("请先选择一行记录！");
             return Row;
         }
-        protected void Tip(string s) { LastMessage = s; if (Visible) MessageBox.Show(this, s, "提示"); }
+        protected void Tip(string s) { if (Visible) MessageBox.Show(this, s, "提示"); }
         protected bool Ask(string s) => !Visible || MessageBox.Show(this, s, "请确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
-        /// <summary>Shows the message a BLL return code stands for; true when the code is a success (&gt; 0).</summary>
+        /// <summary>提示 BLL 返回码对应的信息；返回码大于 0 为成功，返回 true。</summary>
         protected bool Result(int rc, string ok, params string[] codes)
         {
             for (int i = 0; i + 1 < codes.Length; i += 2)
@@ -106,12 +106,12 @@ namespace UI
             if (rc > 0) Run(Reload);
             return rc > 0;
         }
-        /// <summary>Quotes a text for the condition strings the BLL query methods take.</summary>
+        /// <summary>给 BLL 查询方法的条件字符串加引号。</summary>
         protected static string Q(string s) => "'" + (s ?? "").Replace("'", "''") + "'";
         protected static string D(DateTime d) => Q(d.ToString("yyyy-MM-dd HH:mm:ss"));
         /// <summary>
-        /// A step of the setup guide (Model.PubVal.MenuXD == 1): the previous/next buttons set MenuJD for
-        /// MainFormBLL.SystemXD; closing any other way ends the guide (MenuJD 4).
+        /// 设置向导的一步（Model.PubVal.MenuXD == 1）：上一步/下一步按钮为 MainFormBLL.SystemXD 设置 MenuJD；
+        /// 以其他方式关闭则结束向导（MenuJD 4）。
         /// </summary>
         protected void GuideStep(int step)
         {
@@ -120,7 +120,7 @@ namespace UI
             Btn("下一步", () => { Model.PubVal.MenuJD = step + 1; Close(); });
             FormClosed += (s, e) => { if (Model.PubVal.MenuJD == step) Model.PubVal.MenuJD = 4; };
         }
-        /// <summary>A new model with every date set to now (the database takes no DateTime.MinValue).</summary>
+        /// <summary>新建实体，所有日期设为当前时间（数据库不接受 DateTime.MinValue）。</summary>
         protected static T New<T>() where T : new()
         {
             var m = new T();
@@ -128,11 +128,11 @@ namespace UI
                 if (p.PropertyType == typeof(DateTime) && p.CanWrite) p.SetValue(m, DateTime.Now);
             return m;
         }
-        /// <summary>The password form the login compares (SYBEVAN.CR.UserMd5).</summary>
+        /// <summary>登录时比较的密码形式（SYBEVAN.CR.UserMd5）。</summary>
         protected static string Md5(string s) => SYBEVAN.CR.UserMd5(s);
         protected static void Log(string menu, string text) => BLL.OptLogBLL.Instance.Add(menu, text);
 
-        /// <summary>Writes the grid's rows to a CSV file the user picks.</summary>
+        /// <summary>把表格各行导出到用户选择的 CSV 文件。</summary>
         protected void Export()
         {
             if (Data == null) return;
@@ -148,12 +148,12 @@ namespace UI
         }
     }
 
-    /// <summary>A report: a time range and a key word over a grid, with query and export.</summary>
+    /// <summary>报表：按时间范围和关键字在表格中查询，并可导出。</summary>
     public class ReportForm : ScreenForm
     {
         public readonly DateTimePicker From, To;
         public readonly TextBox Key;
-        /// <param name="query">the rows for (from, to, key word)</param>
+        /// <param name="query">按（开始时间、结束时间、关键字）查询的记录</param>
         protected ReportForm(string title, string keyLabel, Func<DateTime, DateTime, string, object> query, int days = 30) : base(title)
         {
             From = Date("从", DateTime.Today.AddDays(-days));

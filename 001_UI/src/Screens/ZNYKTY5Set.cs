@@ -16,7 +16,10 @@ namespace UI.Video.ZNYKTY5
             {
                 Grid.EndEdit();
                 foreach (System.Data.DataRow r in Data.Rows)
-                    if (r["IdentifyAddress"].ToString() != "" && !System.Net.IPAddress.TryParse(r["IdentifyAddress"].ToString(), out _)) { Tip("相机地址格式不正确：" + r["IdentifyAddress"]); return; }
+                {
+                    string ip = r["IdentifyAddress"].ToString();
+                    if (ip != "" && (!System.Net.IPAddress.TryParse(ip, out _) || ip.Split('.').Length != 4)) { Tip("相机地址格式不正确：" + ip); return; }
+                }
                 Tip(bll.SaveChannelSet(Data, PubVal.sLocalPC) ? "保存成功！" : "保存失败！");
                 Log("摄像头管理", "保存");
                 Run(Reload);

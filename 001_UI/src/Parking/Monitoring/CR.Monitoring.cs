@@ -108,13 +108,20 @@ namespace UI.CR
         }
         public static string MoneyToChinese(string money)
         {
-            string d = "零壹贰叁肆伍陆柒捌玖", u = "元拾佰仟万";
-            long n = (long)Math.Floor(Convert.ToDecimal(money));
-            if (n == 0) return "零元";
+            string d = "零壹贰叁肆伍陆柒捌玖", u = "元拾佰仟万拾佰仟亿拾佰仟";
+            decimal m = Math.Round(Convert.ToDecimal(money), 2);
+            long n = (long)m;
+            int c = (int)((m - n) * 100);
+            if (n == 0 && c == 0) return "零元";
             var sb = new StringBuilder();
-            string s = n.ToString();
-            for (int i = 0; i < s.Length; i++) sb.Append(d[s[i] - '0']).Append(u[Math.Min(s.Length - 1 - i, 4)]);
-            return sb.ToString();
+            string s = n == 0 ? "" : n.ToString();
+            for (int i = 0; i < s.Length; i++) sb.Append(d[s[i] - '0']).Append(u[s.Length - 1 - i]);
+            // 连续的零只读一个，万、亿、元前的零不读
+            string r = System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Replace(sb.ToString(), "零[拾佰仟]", "零"), "零+", "零");
+            r = System.Text.RegularExpressions.Regex.Replace(r, "零([万亿元])", "$1").Replace("亿万", "亿");
+            if (c / 10 > 0) r += d[c / 10] + "角";
+            if (c % 10 > 0) r += (c / 10 == 0 && n > 0 ? "零" : "") + d[c % 10] + "分";
+            return r;
         }
 
         public static string GetAutoCPHCardNO(int ctrlId) => ctrlId.ToString("X2") + DateTime.Now.ToString("HHmmss");
