@@ -7,11 +7,17 @@ dotnet build Parking.sln -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 fai
 for s in stubs/*/run.sh; do [ -f "$s" ] && { bash "$s" || { echo "0 passed, 1 failed"; exit 1; }; }; done
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 dlls=$(grep -o 'tests[\\/][^"]*\.csproj' Parking.sln | tr '\\' / | sed 's|/\([^/]*\)\.csproj$|/bin/Debug/\1.dll|')
-out=$(mktemp)
+out=$(mktemp); one=$(mktemp); dead=""
 for dll in $dlls; do  # one runner a test assembly, so that one that hangs is cut off alone
-  timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow 2>&1 | tee -a "$out"
-  [ "${PIPESTATUS[0]}" = 124 ] && echo "   $dll  Total: 1, Errors: 1, Failed: 0, Skipped: 0 (timed out)" | tee -a "$out"
+  timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow 2>&1 | tee "$one"; rc=${PIPESTATUS[0]}
+  # a runner that prints no summary, or exits non-zero (124: timed out) with no failure in it, counts as one failed test
+  if awk -F'[:,]' -v rc="$rc" '/Total: *[0-9]+, Errors/ {s=1; f+=$4+$6} END {exit !(!s || (rc && !f))}' "$one"; then
+    dead="$dead $(basename "$dll" .dll)"
+    echo "   $dll  Total: 1, Errors: 1, Failed: 0, Skipped: 0 (runner exited $rc)" | tee -a "$one"
+  fi
+  cat "$one" >> "$out"
 done
+[ -z "$dead" ] || echo "Counted as failed (runner exited non-zero or printed no summary):$dead"
 read -r passed failed < <(awk -F'[:,]' '/Total: *[0-9]+, Errors/ {t+=$2; e+=$4; f+=$6; k+=$8} END {print t-e-f-k, e+f}' "$out")
 [ -n "$passed" ] || { passed=0; failed=1; }
 echo "$passed passed, $failed failed"

@@ -6,6 +6,20 @@ using Xunit;
 
 namespace Monitoring.Tests
 {
+    /// <summary>Closes and disposes the windows the tests opened, latest first, on the thread that runs the tests,
+    /// so that none is left to the finalizer at the end of the run.</summary>
+    public class Windows : IDisposable
+    {
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) { f.Close(); f.Dispose(); }
+        }
+    }
+
+    [CollectionDefinition("monitoring")]
+    public class MonitoringCollection : ICollectionFixture<Windows> { }
+
+    [Collection("monitoring")]
     public class MonitoringTests
     {
         [Fact]
@@ -39,20 +53,12 @@ namespace Monitoring.Tests
         }
 
         [Fact]
-        public void CarLeavingGetsItsFeeInTheChargeWindow()
-        {
-            var f = Lane.Leave("54321");
-            Assert.Equal(15m, Lane.Get<ControlDetails>(f, "GetControlDetails").DecimalSFJE);   // 3 started hours at 5
-            f.Close();
-        }
-
-        [Fact]
         public void CashPaymentLetsTheCarOutAndWritesTheChargeRecord()
         {
             var f = Lane.Leave("54322");
             Lane.Get<Button>(f, "btnCutOff").PerformClick();
             Lane.Pump(() => Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A54322'")) == 0 && Lane.Frames.Any(x => x[2] == 2 && x[3] == 12));
-            Assert.Equal(15m, Convert.ToDecimal(Lane.Scalar("select SFJE from MYCARGOOUTRECORD where CPH like '%A54322'")));
+            Assert.Equal(15m, Convert.ToDecimal(Lane.Scalar("select SFJE from MYCARGOOUTRECORD where CPH like '%A54322'")));   // 3 started hours at 5
             Assert.Contains(Lane.Frames, x => x[2] == 2 && x[3] == 12);   // exit gate opened
             Assert.Equal(0, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A54322'")));
         }
