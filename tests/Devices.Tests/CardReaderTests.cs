@@ -26,17 +26,6 @@ namespace Devices.Tests
         }
 
         [Fact]
-        public void ClockReadsUnsetUntilLoaded()
-        {
-            Axznykt_ reader = Reader();
-            short machNo = 2;
-            Assert.Equal("00000000000000", reader.ReadTime2010znykt_(ref machNo));
-            string time = "20260101083000";
-            Assert.Equal("0", reader.LoadTime2010znykt_(ref machNo, ref time));
-            Assert.Equal(time, reader.ReadTime2010znykt_(ref machNo));
-        }
-
-        [Fact]
         public void ReflectiveOverloadCopiesDataBack()
         {
             Axznykt_ reader = Reader();

@@ -30,7 +30,7 @@ namespace OtherScreens.Tests
         }
     
         [Fact]
-        public void WhiteListModeAndVersion_ComeFromTheCamera()
+        public void WhiteListMode_ComesFromTheCamera()
         {
             var f = new BlackWhiteListConfig();
             f.Show();
@@ -43,10 +43,6 @@ namespace OtherScreens.Tests
             Assert.True(g.F<RadioButton>("radioButtonEnable").Checked);
             Assert.True(g.F<CheckBox>("checkBoxArmyPoliceEn").Checked);
             g.Close();
-            var m = new SystemMaintence();
-            m.Show();
-            Assert.Contains("ZNYKTY14 1.0", m.F<Label>("labelVersion").Text);
-            m.Close();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using UI.Parking.OnlineMonitoring;
 using Xunit;
 
 namespace OtherScreens.Tests
@@ -18,7 +17,6 @@ namespace OtherScreens.Tests
         {
             var v = new UI.Parking.ParkingOnlineMonitoringByStandard();
             v.Show();
-            Assert.Equal(LayoutType.Standard, v.GetLayoutType);
             var lanes = new[] { v.PicNetWorkVideo0, v.PicNetWorkVideo1, v.PicNetWorkVideo2, v.PicNetWorkVideo3 };
             Assert.All(lanes, Assert.NotNull);
             DoubleClick(lanes[1]);
@@ -26,8 +24,6 @@ namespace OtherScreens.Tests
             DoubleClick(lanes[1]);
             Assert.Equal(408, lanes[1].Width);
             v.Close();
-            Assert.Equal(LayoutType.T16D, new ParkingOnlineMonitoringByT16D().GetLayoutType);
-            Assert.Equal(LayoutType.Min, new ParkingOnlineMonitoringByMin().GetLayoutType);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using static ParkingClient.Tests.Service;
 
@@ -100,11 +101,14 @@ namespace ParkingClient.Tests
         }
 
         [Fact]
-        public void ParkSpaceIsAnswered()
+        public void ParkSpaceLeavesOutTheCarsInThePark()
         {
-            var r = Command(new { actionName = "ParkSpace", key = Key });
-            Assert.Equal("s1", (string)r["sessionId"]);
-            Assert.Contains("\"result\":1", (string)r["sessionMsg"]);
+            string o = Order();
+            Publish(new { actionName = "PullEnterCar", key = Key, carNo = "粤A9", orderNo = o, enterTime = Time(), carType = "3651", gateName = "入口1", operatorName = "云平台" });
+            Assert.True(Until(() => Query("select * from MYCARCOMERECORD where CardNO=@p0", o).Rows.Count == 1));
+            var space = JObject.Parse((string)Command(new { actionName = "ParkSpace", key = Key })["sessionMsg"])["data"];
+            int parked = Convert.ToInt32(Query("select count(*) from MYCARCOMERECORD").Rows[0][0]);
+            Assert.Equal((int)space["total_spaces"] - parked, (int)space["remai_spaces"]);
         }
 
         [Fact]
