@@ -41,11 +41,6 @@ CREATE TRIGGER myfaxingssue_cardtype BEFORE INSERT OR UPDATE ON myfaxingssue FOR
 UPDATE myfaxingssue SET CardType = CarCardType WHERE CardType IS DISTINCT FROM CarCardType;
 CREATE OR REPLACE VIEW vmyfaxingssuetype AS SELECT * FROM myfaxingssue;
 
--- Exits with holder, with the payment columns added after 10_client.sql made the view.
-DROP VIEW IF EXISTS vmycargooutrecord;
-CREATE VIEW vmycargooutrecord AS
-  SELECT c.*, f.UserNO, j.UserName, j.DeptName FROM mycargooutrecord c
-  LEFT JOIN myfaxingssue f ON f.CardNO = c.CardNO LEFT JOIN myjibenziliao j ON j.UserNO = f.UserNO;
 -- Exits still in MYCARGOOUTRECORD and those archived to MYRECORDQUERY (reports of dates before the archive date).
 CREATE OR REPLACE VIEW vstatistics AS
   SELECT q.CardNO, q.CPH, q.CardType, q.InTime, q.OutTime, q.InGateName, q.OutGateName, q.InOperatorCard, q.OutOperatorCard, q.InOperator,
@@ -72,18 +67,6 @@ CREATE OR REPLACE FUNCTION validno(machines varchar, cardno varchar) RETURNS var
 
 -- Voice per card: rows are numbered by Number (the identity the screen deletes by).
 ALTER TABLE myvoice ADD COLUMN IF NOT EXISTS Number serial;
-
--- Backup settings: IsEnabled is a bit, BakTime the time of day as typed ("02:00"), DeleteBakTime days to keep.
-ALTER TABLE mysystembakset ALTER COLUMN IsEnabled TYPE boolean USING (IsEnabled IN ('1', 'true', 'True')),
-  ALTER COLUMN BakTime TYPE varchar(50), ALTER COLUMN DeleteBakTime TYPE integer USING NULL;
-
--- Archive date: the one value of MyCommonality is the date the exits were archived before.
-DO $$ BEGIN
-  IF EXISTS (SELECT 1 FROM information_schema.columns WHERE table_name = 'mycommonality' AND column_name = 'id') THEN
-    DROP TABLE mycommonality;
-  END IF;
-END $$;
-CREATE TABLE IF NOT EXISTS mycommonality (FileDate timestamp);
 
 -- Columns the client reads: lanes refreshing plate images, cancelled prepaid exits.
 ALTER TABLE mygangweikouset ADD COLUMN IF NOT EXISTS RefreshImage integer DEFAULT 0;

@@ -1,9 +1,3 @@
--- Car-charge report: the self-service cash paid and the change given on an exit record.
-ALTER TABLE mycargooutrecord ADD COLUMN IF NOT EXISTS BanknotePaymentAmount numeric(18,2), ADD COLUMN IF NOT EXISTS RedEnvelopeChangeAmount numeric(18,2);
-DROP VIEW IF EXISTS vmycargooutrecord;
-CREATE VIEW vmycargooutrecord AS
-  SELECT c.*, f.UserNO, j.UserName, j.DeptName FROM mycargooutrecord c
-  LEFT JOIN myfaxingssue f ON f.CardNO = c.CardNO LEFT JOIN myjibenziliao j ON j.UserNO = f.UserNO;
 -- The query fields a report offers ("window" = the report's form name; WINDOW is a reserved word here).
 CREATE TABLE IF NOT EXISTS tblQuery (ID serial PRIMARY KEY);
 ALTER TABLE tblQuery ADD COLUMN IF NOT EXISTS "window" varchar(50), ADD COLUMN IF NOT EXISTS SaveName varchar(50), ADD COLUMN IF NOT EXISTS ShowField_CN varchar(50),

@@ -60,13 +60,13 @@ namespace SQLDAL
         public bool ChangeSystemBakSet(bool IsEnld, string LoadRoute, string BakTime, int iDeleteBakTime)
         {
             dbsql.ExecuteSql("delete from MYSYSTEMBAKSET");
-            return dbsql.ExecuteSql("insert into MYSYSTEMBAKSET(IsEnabled,LoadRoute,BakTime,DeleteBakTime) values (@e,@r,@t,@d)", P("@e", IsEnld), P("@r", LoadRoute), P("@t", BakTime), P("@d", iDeleteBakTime)) > 0;
+            return dbsql.ExecuteSql("insert into MYSYSTEMBAKSET(IsEnld,LoadRoute,BakTime,iDeleteBakTime) values (@e,@r,@t,@d)", P("@e", IsEnld), P("@r", LoadRoute), P("@t", BakTime), P("@d", iDeleteBakTime)) > 0;
         }
 
-        public DataTable GetSystemBakSet() { return dbsql.GetTable("select * from MYSYSTEMBAKSET"); }
+        public DataTable GetSystemBakSet() { return dbsql.GetTable("select *, IsEnld as IsEnabled, iDeleteBakTime as DeleteBakTime from MYSYSTEMBAKSET"); }
 
         /// <summary>启用或停用数据库备份作业</summary>
-        public int StartOrStopJobBak(bool enabled) { return dbsql.ExecuteSql("update MYSYSTEMBAKSET set IsEnabled=@e", P("@e", enabled)); }
+        public int StartOrStopJobBak(bool enabled) { return dbsql.ExecuteSql("update MYSYSTEMBAKSET set IsEnld=@e", P("@e", enabled)); }
 
         /// <summary>删除 BakRoute 下超过 days 天的 .bak 文件，返回删除个数</summary>
         public int DelBakFile(int days, string BakRoute)

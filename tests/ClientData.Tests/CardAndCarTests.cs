@@ -83,5 +83,48 @@ namespace ClientData.Tests
             Assert.Equal(1, Convert.ToInt32(shift[4].Value));                  // ITEMP
             Assert.Equal(fee, Convert.ToDecimal(shift[8].Value));              // MMONEY
         }
+
+        [Fact]
+        public void ChargeWindow_WritesPayTypeCashierAndAmountsOnTheExitRecord()
+        {
+            var ps = new ParkingSetBLL();
+            DateTime tin = DateTime.Today.AddHours(7), tout = tin.AddHours(3);
+            ps.AddOutName(new OutNameModel { CardNO = "T300", CPH = "粤B T300", CardType = "TmpA", InTime = tin, OutTime = tout, OutGateName = "东出口", OutOperatorCard = "000300", OutOperator = "收费员" }, 0);
+            Assert.Equal(1, ps.UpdateOutRecords("T300", "TmpA", tin, 15m, tout, "东出口", 2, "", 20m, "东出口", "", "线下现金", true, "[九折]", false, 20m, 5m, "ETC300"));
+            DataRow r = new SQLDAL.db.SQLHelper().GetTable("select * from MYCARGOOUTRECORD where CardNO='T300'").Rows[0];
+            Assert.Equal("线下现金", r["PayType"]);
+            Assert.Equal(1, Convert.ToInt32(r["bDZ"]));
+            Assert.Equal("收费员", r["SFOperator"]);
+            Assert.Equal("东出口", r["OutGateName"]);
+            Assert.Equal(20m, Convert.ToDecimal(r["BanknotePaymentAmount"]));
+            Assert.Equal(5m, Convert.ToDecimal(r["RedEnvelopeChangeAmount"]));
+            Assert.Equal("ETC300", r["EtcTransID"]);
+        }
+
+        [Fact]
+        public void ShiftReport_KeepsCashWithCents()
+        {
+            DateTime tout = new DateTime(2025, 3, 3, 12, 0, 0);
+            new ParkingSetBLL().AddOutName(new OutNameModel { CardNO = "T301", CPH = "粤B T301", CardType = "TmpA", InTime = tout.AddHours(-2), OutTime = tout, SFJE = 15.5m, YSJE = 15.5m, OutGateName = "出口1", OutOperatorCard = "000301", OutOperator = "收费员" }, 0);
+            var bll = new IssueCardBLL();
+            bll.GetReportDay(tout.AddMinutes(-1), tout.AddMinutes(1));      // ReportCheck: one report row per operator
+            DataRow r = bll.GetTotalReport().Tables[0].Rows[0];
+            Assert.Equal(15.5m, Convert.ToDecimal(r["IMONEY"]));
+        }
+
+        [Fact]
+        public void DoorCardLossAndMultiCarRecords_ReportOnlyRowsReallyChanged()
+        {
+            Assert.True(new IssueCardBLL().ICAdd(NewCard("C400", "MthA", 0)) > 0);
+            var proc = new CardIdProcessBLL();
+            Assert.Equal("1", proc.CardIDProce("C400", "000001"));
+            Assert.Equal("0", proc.CardIDProce("NOCARD", "000001"));            // an unknown card is not lost
+            Assert.Equal("0", proc.CardIDUnLossProce("NOCARD", "000001"));
+            var ps = new ParkingSetBLL();
+            string t = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            Assert.Equal(1, ps.MultiCW_Handle("C400", "粤BC400", t, t, 2));     // one car out: none is in
+            Assert.Equal(0, ps.MultiCW_Handle("C400", "粤BC400", t, t, 3));     // one car in
+            Assert.Equal(0, ps.MultiCW_Handle("C400", "粤BC400", t, t, 2));
+        }
     }
 }

@@ -92,4 +92,24 @@ public class MiddlewareTests
         Assert.Equal("车场parkKey错误！", (string)r["msg"]);
         Assert.Empty(Rows("select CPH from MYCARCOMERECORD where CardNO=@no", "ORD-KEY-1").Rows.Cast<DataRow>());
     }
+
+    [Fact]
+    public void OfflinePaymentOfACarThatLeftIsRecorded()
+    {
+        var bll = new enterCarBll();
+        bll.pullEnterCar(Key, "云A10004", "ORD-OFF-1", Now(60), "TmpA", "入口1", "");
+        bll.pullOutCar(Key, "云A10004", "ORD-OFF-1", Now(1), "TmpA", "出口1", "李四", "0", "79004");
+        JObject r = J(new onlinePaymentBll().onlinePayment(Key, "ORD-OFF-1", "4", "4", Now(0), "1", "", "PAY-OFF-1", "3", "1", "OfflinePayment"));
+        Assert.Equal(1, (int)r["result"]);
+    }
+
+    [Fact]
+    public void MonthCarIssuedByTheCloudIsCancelled()
+    {
+        var push = new mthCarIssuePushBll();
+        push.mthCarIssuePush(Key, "云M20003", "MthA", "钱七", Now(60), DateTime.Now.AddDays(20).ToString("yyyy-MM-dd"), Now(60));
+        JObject r = J(push.mthCarFailPush(Key, "云M20003"));
+        Assert.Equal(1, (int)r["result"]);
+        Assert.Equal(1, Rows("select * from MYCarCancelTable where CPH=@no", "云M20003").Rows.Count);
+    }
 }
