@@ -63,7 +63,7 @@ namespace SQLDAL
             return dbsql.ExecuteSql("insert into MYSYSTEMBAKSET(IsEnld,LoadRoute,BakTime,iDeleteBakTime) values (@e,@r,@t,@d)", P("@e", IsEnld), P("@r", LoadRoute), P("@t", BakTime), P("@d", iDeleteBakTime)) > 0;
         }
 
-        public DataTable GetSystemBakSet() { return dbsql.GetTable("select *, IsEnld as IsEnabled, iDeleteBakTime as DeleteBakTime from MYSYSTEMBAKSET"); }
+        public DataTable GetSystemBakSet() { return dbsql.GetTable("select * from MYSYSTEMBAKSET"); }
 
         /// <summary>启用或停用数据库备份作业</summary>
         public int StartOrStopJobBak(bool enabled) { return dbsql.ExecuteSql("update MYSYSTEMBAKSET set IsEnld=@e", P("@e", enabled)); }

@@ -30,7 +30,7 @@ namespace UI.Card
             string card = MustRow()["CardNO"].ToString();
             if (!Ask("确定" + what + "卡 " + card + "？")) return;
             string err = act(card);
-            if (!string.IsNullOrEmpty(err) && err != "0" && err != "1") { Tip(err); return; }
+            if (err != "1") { Tip(err == "0" || string.IsNullOrEmpty(err) ? what + "失败！" : err); return; }
             Log(what, card);
             Tip(what + "成功！");
             Run(Reload);

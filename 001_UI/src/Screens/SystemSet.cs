@@ -32,9 +32,9 @@ namespace UI.MngCenter
             {
                 var t = bll.GetSystemBakSet();
                 if (t.Rows.Count == 0) return;
-                chkBak.Checked = Convert.ToBoolean(t.Rows[0]["IsEnabled"]);
+                chkBak.Checked = Convert.ToBoolean(t.Rows[0]["IsEnld"]);
                 txtPath.Text = t.Rows[0]["LoadRoute"].ToString(); txtTime.Text = t.Rows[0]["BakTime"].ToString();
-                numDays.Value = Math.Min(Convert.ToDecimal(t.Rows[0]["DeleteBakTime"]), numDays.Maximum);
+                numDays.Value = Math.Min(Convert.ToDecimal(t.Rows[0]["iDeleteBakTime"]), numDays.Maximum);
             };
         }
 
