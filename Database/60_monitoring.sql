@@ -10,7 +10,7 @@ DECLARE n int;
 BEGIN
   UPDATE mycargooutrecord SET SFJE = imoney, YSJE = jjcrefresscarfree.ysje, SFTime = enddate, OutGateName = comename, SFOperator = OutOperator,
       SFOperatorCard = OutOperatorCard, SFGate = sfgatename, FreeReason = jjcrefresscarfree.freereason, ZJPic = jjcrefresscarfree.zjpic,
-      PayType = jjcrefresscarfree.paytype, bDZ = jjcrefresscarfree.bdz, strDZ = jjcrefresscarfree.strdz, EtcTransID = jjcrefresscarfree.etctransid,
+      PayType = jjcrefresscarfree.paytype, Temp5 = jjcrefresscarfree.paytype, bDZ = jjcrefresscarfree.bdz, strDZ = jjcrefresscarfree.strdz, EtcTransID = jjcrefresscarfree.etctransid,
       BanknotePaymentAmount = jjcrefresscarfree.banknotepaymentamount, RedEnvelopeChangeAmount = jjcrefresscarfree.redenvelopechangeamount,
       CardType = coalesce(nullif(cardmodel,''), CardType)
     WHERE CardNO = no AND InTime = firstdate;

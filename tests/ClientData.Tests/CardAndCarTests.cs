@@ -93,6 +93,7 @@ namespace ClientData.Tests
             Assert.Equal(1, ps.UpdateOutRecords("T300", "TmpA", tin, 15m, tout, "东出口", 2, "", 20m, "东出口", "", "线下现金", true, "[九折]", false, 20m, 5m, "ETC300"));
             DataRow r = new SQLDAL.db.SQLHelper().GetTable("select * from MYCARGOOUTRECORD where CardNO='T300'").Rows[0];
             Assert.Equal("线下现金", r["PayType"]);
+            Assert.Equal("线下现金", r["Temp5"]);   // the car-charge report sums by it
             Assert.Equal(1, Convert.ToInt32(r["bDZ"]));
             Assert.Equal("收费员", r["SFOperator"]);
             Assert.Equal("东出口", r["OutGateName"]);

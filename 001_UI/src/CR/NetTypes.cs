@@ -11,13 +11,36 @@ namespace UI.CR
     public enum MoveMode { RightToLeft, LeftToRight, BottomToTop, TopToLBottom }
 
     /// <summary>
-    /// 支付方式（数值即记录中的支付类型编码）
+    /// 支付方式（数值即记录中的支付类型编码，说明即记录中的支付方式）
     /// </summary>
     public enum EnumPayType
     {
-        OfflineCash = 0, OfflineWX, OfflineAllipay, PlatformCash, PlatformWX, PlatformAllipay, NoFeelingWX, NoFeelingAllipay,
-        NoFeelingCCB, NoFeelingICBC, NoFeelingABC, NoFeelingCMB, NoFeelingUnionPay, CCBPay, ICBCPay, ABCPay, CMBPay,
-        SwiftPass, ThirdPartyPay, WalletPay, AndroidTerminal, IOSTerminal, DeviceTerminal
+        [System.ComponentModel.Description("线下现金")] OfflineCash = 79001,
+        [System.ComponentModel.Description("云平台现金支付")] PlatformCash = 79002,
+        [System.ComponentModel.Description("云平台微信支付")] PlatformWX = 79003,
+        [System.ComponentModel.Description("Android端支付")] AndroidTerminal = 79004,
+        [System.ComponentModel.Description("IOS端支付")] IOSTerminal = 79005,
+        [System.ComponentModel.Description("终端设备")] DeviceTerminal = 79006,
+        [System.ComponentModel.Description("云平台支付宝支付")] PlatformAllipay = 79007,
+        [System.ComponentModel.Description("钱包支付")] WalletPay = 79008,
+        [System.ComponentModel.Description("第三方支付")] ThirdPartyPay = 79009,
+        [System.ComponentModel.Description("线下微信")] OfflineWX = 79010,
+        [System.ComponentModel.Description("线下支付宝")] OfflineAllipay = 79011,
+        [System.ComponentModel.Description("支付宝无感支付")] NoFeelingAllipay = 79012,
+        [System.ComponentModel.Description("微信无感支付")] NoFeelingWX = 79013,
+        [System.ComponentModel.Description("建行支付")] CCBPay = 79014,
+        [System.ComponentModel.Description("招行一网通支付")] CMBPay = 79015,
+        [System.ComponentModel.Description("银联无感支付")] NoFeelingUnionPay = 79016,
+        [System.ComponentModel.Description("建行无感支付")] NoFeelingCCB = 79017,
+        [System.ComponentModel.Description("威富通支付")] SwiftPass = 79018,
+        [System.ComponentModel.Description("招行无感支付")] NoFeelingCMB = 79019,
+        [System.ComponentModel.Description("工行无感支付")] NoFeelingICBC = 79020,
+        [System.ComponentModel.Description("工行支付")] ICBCPay = 79021,
+        [System.ComponentModel.Description("农行无感支付")] NoFeelingABC = 79022,
+        [System.ComponentModel.Description("农行支付")] ABCPay = 79023,
+        [System.ComponentModel.Description("ETC支付")] ETCInductive = 79024,
+        [System.ComponentModel.Description("中行支付")] BOCPay = 79025,
+        [System.ComponentModel.Description("中行无感支付")] NoFeelingBOC = 79026,
     }
 
     /// <summary>
