@@ -1,6 +1,8 @@
 // Stand-in of the Windows service control manager under Mono. A service is installed when
 // HKLM\SYSTEM\CurrentControlSet\Services\<name> holds its ImagePath (Mono keeps that registry in
-// files); it runs under mono-service, whose lock file holds the process id while it runs.
+// files), or, not installed, is <name>.exe in the calling program's folder (the service itself, started
+// by mono-service by hand); it runs under mono-service, whose lock file <name>.lock beside it holds the
+// process id while it runs. Compiled into registerKey and into the service (ParkingClient).
 using System;
 using System.Collections;
 using System.Diagnostics;
@@ -32,9 +34,11 @@ namespace registerKey
                 return k?.GetValue("ImagePath") as string;
         }
 
-        string Image => ImagePath(ServiceName) ?? throw new InvalidOperationException("Service " + ServiceName + " was not found on computer '.'.");
+        string Image => ImagePath(ServiceName) ?? (File.Exists(Beside) ? Beside : throw new InvalidOperationException("Service " + ServiceName + " was not found on computer '.'."));
 
-        string LockFile => Path.Combine(Path.GetTempPath(), Path.GetFileName(Image) + ".lock");
+        string Beside => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ServiceName + ".exe");
+
+        string LockFile => Path.ChangeExtension(Image, ".lock");
 
         int Pid
         {
@@ -88,7 +92,7 @@ namespace registerKey
         public void Uninstall(IDictionary savedState)
         {
             var sc = new ServiceController(Name);
-            if (ServiceController.GetServices().Any(s => s.ServiceName == Name) && sc.Status == ServiceControllerStatus.Running) sc.Stop();
+            if (ServiceController.GetServices().Any(s => string.Equals(s.ServiceName, Name, StringComparison.OrdinalIgnoreCase)) && sc.Status == ServiceControllerStatus.Running) sc.Stop();
             Registry.LocalMachine.DeleteSubKeyTree(ServiceController.Root + Name, false);
         }
 

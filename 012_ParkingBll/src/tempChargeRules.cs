@@ -28,41 +28,7 @@ namespace ParkingBll
                 {
                     // Any carType outside 3644–3651 falls back to TmpA, so an unknown class
                     // overwrites the TmpA tariff.
-                    string cardtypestr = "TmpA";
-                    if (carType == "3651")
-                    {
-                        cardtypestr = "TmpA";
-                    }
-                    else if (carType == "3650")
-                    {
-                        cardtypestr = "TmpB";
-                    }
-                    else if (carType == "3649")
-                    {
-                        cardtypestr = "TmpC";
-                    }
-                    else if (carType == "3648")
-                    {
-                        cardtypestr = "TmpD";
-                    }
-                    else if (carType == "3647")
-                    {
-                        cardtypestr = "TmpE";
-                    }
-                    else if (carType == "3646")
-                    {
-                        cardtypestr = "TmpF";
-                    }
-                    else if (carType == "3645")
-                    {
-                        cardtypestr = "TmpG";
-                    }
-                    else if (carType == "3644")
-                    {
-                        cardtypestr = "TmpH";
-                    }
-
-
+                    string cardtypestr = ParkingData.tempChargeRules.CardType(carType, "TmpA");
 
                     // A chargeNo other than 5701 or 5702 stores nothing but still reports success.
                     if (chargeNo == "5701")

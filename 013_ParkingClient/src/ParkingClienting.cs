@@ -8,6 +8,7 @@ using System.IO;
 using System.Net.Http;
 
 using System.ServiceProcess;
+using ServiceController = registerKey.ServiceController;
 using System.Net;
 using System.Net.Sockets;
 
@@ -42,6 +43,8 @@ namespace ParkingClient
         private Thread thrOrderImagePost;
         private Thread thrCMBPost;
         private System.Timers.Timer timerMQ;
+        private RabbitEventService rabbit;
+        private bool isServiceStopped = false;//服务已停止：不再连接、重连
 
         private static ParkingClienting m_ParkingClient;
         public static ParkingClienting Instance { get { return m_ParkingClient ?? (m_ParkingClient = new ParkingClienting()); } }
@@ -148,6 +151,8 @@ namespace ParkingClient
                     timerMQ.Close();
                     timerMQ = null;
                 }
+                isServiceStopped = true;
+                if (rabbit != null) rabbit.Dispose();//结束MQ接收，断开后不再重连
 
                 if (sockClient != null)
                 {
@@ -205,6 +210,7 @@ namespace ParkingClient
 
             try
             {
+                if (isServiceStopped) return;
                 LogManagement.WriteToFile(LoggerEnum.WebApi, string.Format("第{0}次连接服务!!!", ++iStartCount), LogLevel.INFO, null);
 
                 if (isStartParking)
@@ -222,6 +228,7 @@ namespace ParkingClient
                         isStartParking = true;
                         LogManagement.WriteToFile(LoggerEnum.WebApi, string.Format("连接服务执行中将在{0}毫秒后启动...", ParkingSqlHelper.Parkpubvarable.StartServerIntervalTime), LogLevel.INFO, null);
                         Thread.Sleep(ParkingSqlHelper.Parkpubvarable.StartServerIntervalTime);
+                        if (isServiceStopped) return;
 
                         ParkingSqlHelper.Log.WorkLog("连接服务线程开始正式执行...", "Work_");
                         readtime = DateTime.Now;
@@ -282,7 +289,7 @@ namespace ParkingClient
                         }
 
                         bool isStop = false;
-                        if (connectPark(ref isStop))
+                        if (connectPark(ref isStop) && !isServiceStopped)
                         {
 
                             if (ctsOrderPost != null)
@@ -543,7 +550,7 @@ namespace ParkingClient
                                 if (!string.IsNullOrEmpty(imgupllist[j].ImagePath) && System.IO.File.Exists(imgupllist[j].ImagePath))
                                 {
                                     //存储图片缩略图
-                                    String ThumbnailPath = AppDomain.CurrentDomain.BaseDirectory + "123.jpg";
+                                    String ThumbnailPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "123.jpg");
                                     ImageHepler imghepler = new ImageHepler();
                                     bool isthumbnaile = false;
 
@@ -955,7 +962,7 @@ namespace ParkingClient
                     mqModel.DurableMessage = false;
                     mqModel.RoutingKey = ParkingSqlHelper.Parkpubvarable.parkKey;
                     mqModel.AutomaticRecoveryEnabled = false;
-                    RabbitEventService rabbit = ConfigHelper.CreateDefaultInstance(mqModel);
+                    rabbit = ConfigHelper.CreateDefaultInstance(mqModel);
                     rabbit.Receive(HandleTextMessage);
                 }
             }
@@ -1514,7 +1521,7 @@ namespace ParkingClient
         /// <returns></returns>
         public string UpgradeFileProcess(UpgradeInfo model)
         {
-            if (mu != null && mu.WaitOne(0, false))
+            if (mu != null && !mu.SafeWaitHandle.IsClosed && mu.WaitOne(0, false))//上次升级结束时已关闭
             {
                 return "相同数据不处理,升级正在进行中...";
             }
@@ -1535,7 +1542,7 @@ namespace ParkingClient
                 string downUrl = model.UpgradeFileDownUrl;
                 string endpoint = downUrl.Substring(downUrl.IndexOf("http://") + "http://".Length, downUrl.IndexOf(".oss") - downUrl.IndexOf("http://") - "http://".Length);
                 string bucketName = downUrl.Substring(downUrl.IndexOf(".com/") + ".com/".Length, downUrl.IndexOf("?Expires=") - downUrl.IndexOf(".com/") - ".com/".Length);
-                string localFileName = System.AppDomain.CurrentDomain.BaseDirectory + bucketName + ".zip";
+                string localFileName = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, bucketName + ".zip");
 
 
                 if (model.UpgradeStatus == 1)
@@ -1654,8 +1661,8 @@ namespace ParkingClient
                     string downUrl = tableInfo.Rows[0]["UpgradeFileDownUrl"].ToString();
                     string endpoint = downUrl.Substring(downUrl.IndexOf("http://") + "http://".Length, downUrl.IndexOf(".oss") - downUrl.IndexOf("http://") - "http://".Length);
                     string bucketName = downUrl.Substring(downUrl.IndexOf(".com/") + ".com/".Length, downUrl.IndexOf("?Expires=") - downUrl.IndexOf(".com/") - ".com/".Length);
-                    string localFileName = System.AppDomain.CurrentDomain.BaseDirectory + bucketName + ".zip";
-                    string localFilePath = System.AppDomain.CurrentDomain.BaseDirectory.Substring(0, System.AppDomain.CurrentDomain.BaseDirectory.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+                    string localFileName = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, bucketName + ".zip");
+                    string localFilePath = System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd(System.IO.Path.DirectorySeparatorChar);
 
                     //清空原有的升级包
                     ParkingSqlHelper.Log.WorkLog("删除之前的UPK文件", "UpgradeInfo_");

@@ -48,18 +48,15 @@ namespace ParkingData
         }
 
         /// <summary>
-        /// True only when the system parameters contain bStartReservation and it parses as true; a
-        /// missing dictionary or key counts as false.
+        /// True only when MYCHECHANGXITONGSET.bStartReservation, where SysnParkData and the client
+        /// write it, is set; no row or an empty value counts as false.
         /// </summary>
         public Boolean GetMYCHECHANGXITONGSETParameter()
         {
             try
             {
-                SystemParameterDal systemPar=new SystemParameterDal();
-                Dictionary<string, string> dcSystemPar = systemPar.GetSystemParameter();
-                // Convert.ToBoolean throws on text other than true or false, so a stored value
-                // such as "1" surfaces as an exception here.
-                bool bIsReserve = Convert.ToBoolean(dcSystemPar != null && dcSystemPar.ContainsKey("bStartReservation") == true ? dcSystemPar["bStartReservation"] : "false");
+                DataTable dt = DbHelper.ExecuteDataset(CommandType.Text, "select top 1 bStartReservation from MYCHECHANGXITONGSET where bStartReservation is not null").Tables[0];
+                bool bIsReserve = dt.Rows.Count > 0 && Convert.ToBoolean(dt.Rows[0][0]);
                 if (bIsReserve == false)
                 {
                     return false;

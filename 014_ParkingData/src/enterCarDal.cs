@@ -157,23 +157,23 @@ namespace ParkingData
 
         public ParkingModel.lockCarModel.relustmode pullEnterCar(string carNo, string orderNo, string enterTime, string carType, string gateName, string operatorName)
         {
-            return WriteIn("pullEnterCar", carNo, orderNo, enterTime, carType, gateName, operatorName, 1);
+            return WriteIn("pullEnterCar", carNo, orderNo, enterTime, carType, tempChargeRules.CardType(carType, carType), gateName, operatorName, 1);
         }
 
         public ParkingModel.lockCarModel.relustmode pullAppEnterCar(string carNo, string orderNo, string enterTime, string carType, string gateName, string operatorName)
         {
-            return WriteIn("pullAppEnterCar", carNo, orderNo, enterTime, carType, gateName, operatorName, 1);
+            return WriteIn("pullAppEnterCar", carNo, orderNo, enterTime, carType, tempChargeRules.CardType(carType, carType), gateName, operatorName, 1);
         }
 
         /// <summary>
-        /// 写在场记录（订单号存 CardNO）和入场记录 zh_EnterCar（synflag：0 待上传，1 来自云平台无需上传），同一订单已在场则不重复写
+        /// 写在场记录（订单号存 CardNO，卡类 cardType）和入场记录 zh_EnterCar（云平台车类 carType；synflag：0 待上传，1 来自云平台无需上传），同一订单已在场则不重复写
         /// </summary>
-        private ParkingModel.lockCarModel.relustmode WriteIn(string action, string carNo, string orderNo, string enterTime, string carType, string gateName, string operatorName, int synflag)
+        private ParkingModel.lockCarModel.relustmode WriteIn(string action, string carNo, string orderNo, string enterTime, string carType, string cardType, string gateName, string operatorName, int synflag)
         {
             if (Table("select CardNO from MYCARCOMERECORD where CardNO=@CardNO", P("@CardNO", orderNo)).Rows.Count > 0)
                 return Result(action, 1, "入场记录已存在！");
             int n = Exec("insert into MYCARCOMERECORD(CardNO,CPH,CardType,InTime,InGateName,InOperator,BigSmall) values(@CardNO,@CPH,@CardType,@InTime,@InGateName,@InOperator,0)",
-                P("@CardNO", orderNo), P("@CPH", carNo), P("@CardType", carType), P("@InTime", Convert.ToDateTime(enterTime)), P("@InGateName", gateName), P("@InOperator", operatorName));
+                P("@CardNO", orderNo), P("@CPH", carNo), P("@CardType", cardType), P("@InTime", Convert.ToDateTime(enterTime)), P("@InGateName", gateName), P("@InOperator", operatorName));
             if (Table("select id from zh_EnterCar where orderNo=@orderNo", P("@orderNo", orderNo)).Rows.Count == 0)
                 Exec("insert into zh_EnterCar(orderNo,carNo,carType,enterTime,gateName,operatorName,synflag,imgflag,CMBIsUpload) values(@orderNo,@carNo,@carType,@enterTime,@gateName,@operatorName,@synflag,0,@synflag)",
                     P("@orderNo", orderNo), P("@carNo", carNo), P("@carType", carType), P("@enterTime", Convert.ToDateTime(enterTime)), P("@gateName", gateName), P("@operatorName", operatorName ?? ""), P("@synflag", synflag));
@@ -238,7 +238,7 @@ namespace ParkingData
             DataTable dt = Table("select top 1 * from zh_EstCarEnter where orderNo=@orderNo order by id desc", P("@orderNo", orderNo));
             if (dt.Rows.Count == 0) return 0;
             DataRow r = dt.Rows[0];
-            WriteIn("pullEstEnterCar", r["carNo"].ToString(), orderNo, r["enterTime"].ToString(), r["carType"].ToString(), r["gateName"].ToString(), "", 1);
+            WriteIn("pullEstEnterCar", r["carNo"].ToString(), orderNo, r["enterTime"].ToString(), r["carType"].ToString(), tempChargeRules.CardType(r["carType"].ToString(), r["carType"].ToString()), r["gateName"].ToString(), "", 1);
             return Exec("update zh_EstCarEnter set synflag=1 where orderNo=@orderNo", P("@orderNo", orderNo));
         }
 
@@ -305,7 +305,7 @@ namespace ParkingData
             newPlateNo = plateNo;
             newCardType = CardTypeOf(plateNo);
             InTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            return WriteIn("AddCarInRecord", plateNo, orderNo, InTime, newCardType, gateName, "", 0).result;
+            return WriteIn("AddCarInRecord", plateNo, orderNo, InTime, newCardType, newCardType, gateName, "", 0).result;
         }
 
         public int AddCarOutRecord(string plateNo, string plateColor, string sIP, decimal chargeMoney = 0)

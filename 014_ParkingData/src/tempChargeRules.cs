@@ -34,6 +34,47 @@ namespace ParkingData
 
         #endregion
 
+        /// <summary>
+        /// 云平台车类代码转车场卡类（3651→TmpA … 3644→TmpH），其他为 other
+        /// </summary>
+        public static string CardType(string carType, string other)
+        {
+            string cardtypestr = other;
+            if (carType == "3651")
+            {
+                cardtypestr = "TmpA";
+            }
+            else if (carType == "3650")
+            {
+                cardtypestr = "TmpB";
+            }
+            else if (carType == "3649")
+            {
+                cardtypestr = "TmpC";
+            }
+            else if (carType == "3648")
+            {
+                cardtypestr = "TmpD";
+            }
+            else if (carType == "3647")
+            {
+                cardtypestr = "TmpE";
+            }
+            else if (carType == "3646")
+            {
+                cardtypestr = "TmpF";
+            }
+            else if (carType == "3645")
+            {
+                cardtypestr = "TmpG";
+            }
+            else if (carType == "3644")
+            {
+                cardtypestr = "TmpH";
+            }
+            return cardtypestr;
+        }
+
         #region 删除所有记录
         /// <param name="carType"></param>
         /// <returns></returns>

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.IO.Compression;
 using Xunit;
 using static ParkingClient.Tests.Service;
 
@@ -87,9 +89,62 @@ namespace ParkingClient.Tests
         public void AdvertIsStoredAndCached()
         {
             string text = "广告" + DateTime.Now.Ticks;
-            Publish(new { actionName = "PushAdvert", key = Key, laneCtrlNo = "7", advertStatus = "1", advertType = 1, content = text });
+            // through the service's own TCP receive path: a message on the queue may reach another service listening there
+            Command(new { actionName = "PushAdvert", key = Key, laneCtrlNo = "7", advertStatus = "1", advertType = 1, content = text });
             Assert.True(Until(() => Query("select * from zh_Advert where CtrlNo=7 and stringContent=@p0", text).Rows.Count == 1));
             Assert.Contains(Advert.TimedTaskAdvert.AdvertModelCache, a => a.CtrlNo == 7 && a.stringContent == text);
+        }
+
+        [Fact]
+        public void CloudEnteredCarIsPricedByOrderPrice()
+        {
+            string o = Order(), car = "粤P" + (DateTime.Now.Ticks % 100000).ToString("D5");
+            Command(new { actionName = "PullEnterCar", key = Key, carNo = car, orderNo = o, enterTime = DateTime.Now.AddHours(-2).ToString("yyyy-MM-dd HH:mm:ss"), carType = "3651", gateName = "入口1", operatorName = "云平台" });
+            Assert.Equal("TmpA", Query("select CardType from MYCARCOMERECORD where CardNO=@p0", o).Rows[0][0].ToString());
+            Assert.Contains("获取价格成功", (string)Command(new { actionName = "OrderPrice", key = Key, orderNo = o })["sessionMsg"]);
+        }
+
+        [Fact]
+        public void ReservationIsTakenOnceTheParkEnablesIt()
+        {
+            // the park's station settings, as the client saves them; SysnParkData switches reservations on them
+            Query("delete from MYCHECHANGXITONGSET where PCName=@p0; insert into MYCHECHANGXITONGSET(PCName,bStartReservation) values(@p0,0); select 1", "ParkingClientTest");
+            Func<string, string> reserve = on =>
+            {
+                Command(new { actionName = "SysnParkData", key = Key, reserveStatus = on });
+                return (string)Command(new { actionName = "ReserveParkSpace", key = Key, carNo = "粤R12345", orderNo = Order(), arriveTime = DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss"), arriveEndTime = DateTime.Now.AddHours(2).ToString("yyyy-MM-dd HH:mm:ss") })["sessionMsg"];
+            };
+            Assert.Contains("线下未启用预约功能", reserve("0"));
+            Assert.Contains("车位预定成功", reserve("1"));
+        }
+
+        [Fact]
+        public void MiddlewareStartsUnderMonoServiceUpgradesBesideItselfAndStops()
+        {
+            // StartMiddleware here starts the service beside the tests (ParkingClient.exe) under mono-service
+            string dir = AppDomain.CurrentDomain.BaseDirectory, name = "upg-" + DateTime.Now.Ticks, store = Path.Combine(dir, "OssStore", "upg");
+            uint listening = Consumers();
+            Assert.Contains("启动中间件受理成功", Command(new { actionName = "StartMiddleware", key = Key })["sessionMsg"].ToString());
+            int pid = 0;
+            Assert.True(Until(() => (pid = int.Parse(File.ReadAllText(Path.Combine(dir, "ParkingClient.lock")))) > 0));
+            try
+            {
+                Assert.True(Until(() => Consumers() == listening + 1, 60));
+                Directory.CreateDirectory(store);
+                using (var zip = new ZipArchive(File.Create(Path.Combine(store, name)), ZipArchiveMode.Create))
+                using (var w = new StreamWriter(zip.CreateEntry(name + ".txt").Open())) w.Write("new");
+                // the cloud's link now reaches the started service, which unpacks the upgrade into its own folder
+                CloudCommand(new { actionName = "UpgradeClient", key = Key, upgradeUrl = "http://upg.oss-cn-hangzhou.aliyuncs.com/" + name + "?Expires=1", upgradeVersion = "1.0.1" });
+                Assert.True(Until(() => File.Exists(Path.Combine(dir, name + ".txt")), 30));
+                Assert.Contains("停止中间件受理成功", CloudCommand(new { actionName = "StopMiddleware", key = Key })["sessionMsg"].ToString());
+                Assert.True(Until(() => !Directory.Exists("/proc/" + pid), 60));
+                Assert.Equal(listening, Consumers());
+            }
+            finally
+            {
+                if (Directory.Exists("/proc/" + pid)) System.Diagnostics.Process.GetProcessById(pid).Kill();
+                foreach (string f in new[] { Path.Combine(store, name), Path.Combine(dir, name + ".zip"), Path.Combine(dir, name + ".txt") }) File.Delete(f);
+            }
         }
 
         [Fact]

@@ -114,5 +114,14 @@ namespace ParkingClient.Tests
         {
             using (var wc = new WebClient { Encoding = Encoding.UTF8 }) return wc.DownloadString("http://127.0.0.1:18080/_cloud/" + name);
         }
+
+        /// <summary>Sends a command from the cloud stand-in down its TCP link to the service logged in last, and returns the reply.</summary>
+        public static JObject CloudCommand(object msg)
+        {
+            using (var wc = new WebClient { Encoding = Encoding.UTF8 }) return JObject.Parse(wc.UploadString("http://127.0.0.1:18080/_cloud/command", JsonConvert.SerializeObject(new { key = Key, msg, timeout = 30 })));
+        }
+
+        /// <summary>How many services listen on the park's queue.</summary>
+        public static uint Consumers() { lock (cloudMq) return cloudMq.ConsumerCount(Key); }
     }
 }

@@ -146,9 +146,15 @@ public class RegisterKeyTests : IDisposable
             Assert.True(wait(ServiceControllerStatus.Running));
             Run(f => Call(f, "StopWindowsService", Svc));
             Assert.True(wait(ServiceControllerStatus.Stopped));
+            Run(f => Call(f, "StartWindowsService", Svc));
+            Assert.True(wait(ServiceControllerStatus.Running));
+            string pid = File.ReadAllText(Path.Combine(Mw, Svc + ".lock")).Trim();
             Run(f => { Click(f, "btnInston_Click"); state = new[] { C<Button>(f, "btnInston").Text }; });
             Assert.Equal("安装服务", state[0]);
             Assert.Null(Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + Svc));
+            // uninstalling a running service stops it, and the stop ends its process
+            for (int i = 0; i < 100 && Directory.Exists("/proc/" + pid); i++) Thread.Sleep(200);
+            Assert.False(Directory.Exists("/proc/" + pid));
         }
         finally { new AssemblyInstaller { Path = Path.Combine(Mw, Svc + ".exe") }.Uninstall(null); }
     }

@@ -3,6 +3,7 @@ using Newtonsoft.Json.Linq;
 using ParkingModel;
 using ParkingSqlHelper;
 using System.ServiceProcess;
+using ServiceController = registerKey.ServiceController;
 
 namespace ParkingClient.HandleDatas
 {
