@@ -22,14 +22,14 @@ public class RegisterKeyTests : IDisposable
     static readonly string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(RegisterKeyTests).Assembly.Location), "../../../.."));
     // The program looks for Middleware/ beside the running program: under the test runner that is the runner's folder.
     static readonly string Mw = Path.Combine(Application.StartupPath, "Middleware");
-    readonly bool linked;
 
     public RegisterKeyTests()
     {
-        if (!Directory.Exists(Mw)) { Sh("ln", "-sfn " + Path.Combine(Root, "007_registerKey/bin/Debug/Middleware") + " " + Mw); linked = true; }
+        Sh("rm", "-rf " + Mw);   // a folder a late write of an earlier run left there
+        Sh("ln", "-sfn " + Path.Combine(Root, "007_registerKey/bin/Debug/Middleware") + " " + Mw);
     }
 
-    public void Dispose() { if (linked) File.Delete(Mw); }
+    public void Dispose() { File.Delete(Mw); }
 
     static void Sh(string exe, string args) => Process.Start(new ProcessStartInfo(exe, args) { UseShellExecute = false }).WaitForExit();
 
