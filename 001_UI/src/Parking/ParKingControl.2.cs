@@ -191,7 +191,7 @@ namespace UI.Parking
         {
             // Keeps the time picker tracking the current clock, which is the time sent when
             // loading.
-            dtpTime.Text = Convert.ToString(DateTime.Now.ToLocalTime());
+            dtpTime.Value = DateTime.Now.ToLocalTime();
         }
 
         private void btnLoad_Click(object sender, EventArgs e)
