@@ -181,7 +181,7 @@ namespace UI.Report
             {
                 // bSearch stays false until the first search completes, so selection changes
                 // raised while the grid is being bound earlier are ignored.
-                if (bSearch && dgvCar.Rows.Count > 0)
+                if (bSearch && dgvCar.Rows.Count > 0 && dgvCar.CurrentRow != null)
                 {
                     //入场图像
                     string PicStr = dgvCar.CurrentRow.Cells["InPic"].Value.ToString();

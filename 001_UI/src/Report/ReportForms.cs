@@ -70,34 +70,3 @@ namespace UI.CrystalReport
         }
     }
 }
-
-namespace UI.Report
-{
-    public partial class ReportCarCharge
-    {
-        private void InitializeComponent()
-        {
-            FormDesign.Build(this);
-            Text = "车辆收费报表";
-            dgvQuery.Columns.AddRange(Selected, ShowField, RealField, OP, SearchValue, DataType);
-            dgvPayTypeSum.Columns.AddRange(PayType1, Sum1, PayType2, Sum2);
-            dgvCar.Columns.AddRange(CardNO, CPH, CardType, InTime, OutTime, SFJE, YSJE, BanknotePaymentAmount, RedEnvelopeChangeAmount, StayTime, Temp5, strDZ,
-                FreeReason, InGateName, OutGateName, UserNO, UserName, HomeAddress, Balance, SFTime, SFOperator, SFOperatorCard, SFGate, OvertimeSymbol,
-                OvertimeSFTime, OvertimeSFJE, CarparkNO, BigSmall, InUser, OutUser, InPic, OutPic, DeptName, ZJPic, InOperatorCard, OutOperatorCard, InOperator, OutOperator);
-            dgvCar.AutoGenerateColumns = false;
-            dgvCar.AllowUserToAddRows = dgvPayTypeSum.AllowUserToAddRows = false;
-            dgvCar.ReadOnly = dgvPayTypeSum.ReadOnly = true;
-            try
-            {
-                chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea());
-                chart1.Series.Add(UI.Language.LanguageXML.GetName("DoorReportSet/str187"));
-            }
-            catch (NotImplementedException) { }   // Mono's chart has no series: the chart page stays empty
-            backgroundWorker1.WorkerReportsProgress = true;
-            // Load sets the charge start through Text in the culture's general date form.
-            var dtf = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
-            dtpChargeStart.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            dtpChargeStart.CustomFormat = dtf.ShortDatePattern + " " + dtf.LongTimePattern;
-        }
-    }
-}
