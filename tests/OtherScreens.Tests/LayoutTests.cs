@@ -1,4 +1,7 @@
 using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using UI.Parking.OnlineMonitoring;
@@ -28,6 +31,28 @@ namespace OtherScreens.Tests
             v.Close();
             Assert.Equal(LayoutType.T16D, new ParkingOnlineMonitoringByT16D().GetLayoutType);
             Assert.Equal(LayoutType.Min, new ParkingOnlineMonitoringByMin().GetLayoutType);
+        }
+
+        [Fact]
+        public void LaneControl_TimeSyncReachesTheTickedLane()
+        {
+            Client.Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType) values (@p0,'127.0.0.1',0,'入口9',9,1,0,0,7)", UI.CR.CR.GetComputerName());
+            bool kzb = Model.PubVal.bIsKZB;
+            Model.PubVal.bIsKZB = true;   // lanes with controller boards: the clock page is shown
+            using (var ctrl = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1007)))
+            {
+                var f = new UI.Parking.ParKingControl();
+                f.Show();
+                var lanes = f.F<DataGridView>("dgvOutName");
+                var lane = lanes.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["InOutName"].Value) == "入口9");
+                lane.Cells["Column1"].Value = true;
+                f.F<Button>("btnLoad").PerformClick();
+                ctrl.Client.ReceiveTimeout = 5000;
+                var ep = new IPEndPoint(IPAddress.Any, 0);
+                Assert.Equal(new byte[] { 0x55, 0xAA, 9, 0x31 }, ctrl.Receive(ref ep).Take(4));   // time sync to controller 9
+                f.Close();
+            }
+            Model.PubVal.bIsKZB = kzb;
         }
     }
 }

@@ -4,16 +4,9 @@ using System.Windows.Forms;
 
 namespace UI.MngCenter
 {
-    /// <summary>设置向导：窗体控件、通道表和视频页的数据绑定。</summary>
+    /// <summary>设置向导：通道表和视频页的数据绑定。</summary>
     public partial class GuideSet
     {
-        private void InitializeComponent()
-        {
-            FormDesign.Build(this);
-            Text = "设置向导";
-            foreach (Control c in new Control[] { panel1, panel2_0, panel2_1 }) if (c != null) c.Dock = DockStyle.Fill;
-        }
-
         /// <summary>本机通道（GetChannelSet）显示在通道表中。</summary>
         private void FillChannelGrid()
         {

@@ -1,25 +1,10 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace UI.Parking.OnlineMonitoring
-{
-    public partial class ParkingOnlineMonitoringByMin
-    {
-        private void InitializeComponent() => FormDesign.Build(this);
-    }
-
-    public partial class ParkingOnlineMonitoringByT16D
-    {
-        private void InitializeComponent() => FormDesign.Build(this);
-    }
-}
-
 namespace UI.Parking
 {
     public partial class ParkingOnlineMonitoringByStandard
     {
-        private void InitializeComponent() => FormDesign.Build(this);
-
         /// <summary>检修勾选框（四个通道）。</summary>
         CheckBox ChkOverhaul0 => ckbOverhaul0;
         CheckBox ChkOverhaul1 => ckbOverhaul1;
