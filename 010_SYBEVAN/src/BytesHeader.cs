@@ -1,7 +1,8 @@
 namespace SYBEVAN
 {
     /// <summary>
-    /// 通讯帧头（3字节，0x02 起始）：网络控制器、串口设备、电梯控制器、门禁串口
+    /// 通讯帧头（3字节，0x02 起始）：门禁网络控制器（DoorSedBll）、串口设备、电梯控制器、门禁串口。
+    /// 车道控制器不用这些帧头，它的帧格式在 SedBll
     /// </summary>
     public class BytesHeader
     {

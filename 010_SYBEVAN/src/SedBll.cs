@@ -7,14 +7,16 @@ namespace SYBEVAN
 {
     /// <summary>
     /// Commands to a lane controller over the network (UDP, controller port 1007, local port 1005):
-    /// gate, voice, LED, card download, time. Frame: 0x55 0xAA id cmd len data xor.
+    /// gate, voice, LED, card download, time. Frame: 0x55 0xAA id cmd len data xor; the controller
+    /// answers with a frame of the same id and command. The one format of this device: the
+    /// middleware's ParkingSqlHelper.SedBll sends through it too.
     /// Each call returns the controller's answer in hex, or "2" when it does not answer.
     /// </summary>
     public class SedBll
     {
         readonly string ip;
         readonly int remotePort, localPort;
-        static readonly Encoding GB = Encoding.GetEncoding("GB2312");
+        protected static readonly Encoding GB = Encoding.GetEncoding("GB2312");
 
         public SedBll(string ip, int remotePort, int localPort) { this.ip = ip; this.remotePort = remotePort; this.localPort = localPort; }
 
@@ -67,6 +69,8 @@ namespace SYBEVAN
         public string PrecutcardType(int id, string data, int xieYi) => Send(id, 0x23, Hex(data));
         public string DownloadCard(string toIp, int id, string card, int xieYi) => Send(toIp, id, 0x24, Hex(card));
         public string DownLossloadCard(string toIp, int id, string card, int xieYi) => Send(toIp, id, 0x25, Hex(card));
+        /// <summary>The controller's state, 4 bytes in hex: bit 7 of the first the ground loop (1 no car), bit 5 the gate (1 open); "" when it does not answer.</summary>
+        public string ReadRecord(string toIp, int id, int xieYi = 0) => Data(Send(toIp, id, 0x33, new byte[0]));
         /// <summary>The controller's record of a car that passed while the PC was off line (hex), "" when none.</summary>
         public string ReadRecordOffLine(string toIp, int id, int xieYi) => Data(Send(toIp, id, 0x30, new[] { (byte)xieYi }));
         /// <summary>Tells a lane's QR-code board where to send scans (this PC's address and port).</summary>

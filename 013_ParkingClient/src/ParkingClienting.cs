@@ -233,6 +233,8 @@ namespace ParkingClient
                         ParkingSqlHelper.Parkpubvarable.sPubUID = config.GetAppConfig("userID") ?? "sa";
                         ParkingSqlHelper.Parkpubvarable.sPubPWD = ParkingSqlHelper.DES.Decode(config.GetAppConfig("userPw") ?? "");
                         ParkingSqlHelper.Parkpubvarable.iSpaceNumSpan = Convert.ToInt16(config.GetAppConfig("iSpaceNumSpan") ?? "5");
+                        ParkingSqlHelper.Parkpubvarable.devcLocalPort = Convert.ToInt32(config.GetAppConfig("devcLocalPort") ?? "1005");
+                        ParkingSqlHelper.Parkpubvarable.devcServerPort = Convert.ToInt32(config.GetAppConfig("devcServerPort") ?? "1007");
 
                         SystemParameterBll pm = new SystemParameterBll();
                         Dictionary<String, String> dic = pm.GetSystemParameter();

@@ -12,18 +12,16 @@ using Xunit;
 
 namespace Monitoring.Tests
 {
-    /// <summary>The monitoring window on a park with an entry lane (controller 1) and an exit lane (2), both at 127.0.0.1.
-    /// A lane controller stand-in answers the window's UDP commands and keeps them.</summary>
+    /// <summary>The monitoring window on a park with an entry lane (controller 1) and an exit lane (2), both at 127.0.0.1,
+    /// whose UDP commands the lane controller stand-in (stubs/LaneController) answers and keeps.</summary>
     public static class Lane
     {
-        public static readonly List<byte[]> Frames = new List<byte[]>();
-        static UdpClient ctrl;
-
         static Lane()
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (root != null && !File.Exists(Path.Combine(root, "stubs", "SqlServer", "run.sh"))) root = Path.GetDirectoryName(root);
-            Process.Start(new ProcessStartInfo("bash", "stubs/SqlServer/run.sh") { WorkingDirectory = root, UseShellExecute = false }).WaitForExit();
+            foreach (string stub in new[] { "SqlServer", "LaneController" })
+                Process.Start(new ProcessStartInfo("bash", "stubs/" + stub + "/run.sh") { WorkingDirectory = root, UseShellExecute = false }).WaitForExit();
             Model.PubVal.sPubServer = "127.0.0.1";
             Model.PubVal.sPubPort = "1433";
             Model.PubVal.sPubDatabase = "Monitoring" + DateTime.Now.ToString("yyyyMMddHHmmss");
@@ -33,20 +31,23 @@ namespace Monitoring.Tests
             Model.PubVal.iParkTotalSpaces = 100;
             Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType) values ('PC1','127.0.0.1',0,'入口1',1,1,0,0,7),('PC1','127.0.0.1',1,'出口1',2,1,0,0,7)");
             Sql("insert into MYCardType(CardType,Enabled,Identifying) values ('临时车A','1','TmpA'),('月租车A','1','MthA')");
-            ctrl = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1007));
-            new Thread(() =>
-            {
-                var ep = new IPEndPoint(IPAddress.Any, 0);
-                while (true)
-                {
-                    byte[] d = ctrl.Receive(ref ep);
-                    lock (Frames) Frames.Add(d);
-                    var a = new byte[] { 0x55, 0xAA, d[2], d[3], 0, 0 };
-                    a[5] = (byte)(a[0] ^ a[1] ^ a[2] ^ a[3]);
-                    ctrl.Send(a, a.Length, ep);   // done, no data
-                }
-            }) { IsBackground = true }.Start();
         }
+
+        /// <summary>A text command to the lane controller stand-in ("reset", "state IP") and its answer.</summary>
+        public static string Controller(string text)
+        {
+            using (var c = new UdpClient())
+            {
+                c.Client.ReceiveTimeout = 3000;
+                byte[] b = System.Text.Encoding.UTF8.GetBytes(text);
+                c.Send(b, b.Length, new IPEndPoint(IPAddress.Loopback, 1007));
+                var ep = new IPEndPoint(IPAddress.Any, 0);
+                return System.Text.Encoding.UTF8.GetString(c.Receive(ref ep));
+            }
+        }
+
+        /// <summary>The gate of controller id at 127.0.0.1, as the stand-in keeps it: "open" or "shut".</summary>
+        public static string Gate(int id) => (string)Newtonsoft.Json.Linq.JObject.Parse(Controller("state 127.0.0.1"))["127.0.0.1/" + id]?["gate"] ?? "shut";
 
         /// <summary>Message boxes shown, answered Yes or closed.</summary>
         public static readonly List<string> Boxes = new List<string>();
@@ -95,7 +96,7 @@ namespace Monitoring.Tests
             Sql("insert into MYCARCOMERECORD(CardNO,CPH,CardType,InTime,InGateName,BigSmall,CarparkNO) values ('00A" + no + "','临A" + no + "','TmpA','"
                 + DateTime.Now.AddMinutes(-150).ToString("yyyy-MM-dd HH:mm:ss") + "','入口1',0," + Model.PubVal.iParkingNo + ")");
             Pump(() => false, 3500);   // a lane takes a new car 3 s after the last
-            lock (Frames) Frames.Clear();
+            Controller("reset");
             Plate(1, "粤A" + no);
             UI.Parking.ParkingChargeForm f = null;
             Pump(() => (f = Application.OpenForms.OfType<UI.Parking.ParkingChargeForm>().FirstOrDefault()) != null);

@@ -12,9 +12,9 @@ namespace Monitoring.Tests
         public void PlateAtEntryWritesRecordAndOpensGate()
         {
             Lane.Pump(() => false, 3500);   // a lane takes a new car 3 s after the last
-            lock (Lane.Frames) Lane.Frames.Clear();
+            Lane.Controller("reset");
             Lane.Plate(0, "粤A12345");
-            Assert.Contains(Lane.Frames, x => x[2] == 1 && x[3] == 12);   // open command to controller 1
+            Assert.Equal("open", Lane.Gate(1));   // controller 1 opened
             Assert.Equal(1, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A12345'")));
         }
 
@@ -23,7 +23,7 @@ namespace Monitoring.Tests
         {
             var w = Lane.Window;
             Lane.Pump(() => false, 3500);
-            lock (Lane.Frames) Lane.Frames.Clear();
+            Lane.Controller("reset");
             object reader = System.Runtime.Remoting.RemotingServices.GetRealProxy(Lane.Get<AxHost>(w, "axznykt_1").GetOcx());   // the card reader stand-in
             var memory = (System.Collections.Generic.Dictionary<string, string>)reader.GetType().GetField("Memory").GetValue(reader);
             bool kzb = Model.PubVal.bIsKZB; string kzj = Model.PubVal.strKZJ;
@@ -35,7 +35,7 @@ namespace Monitoring.Tests
             }
             finally { Model.PubVal.bIsKZB = kzb; Model.PubVal.strKZJ = kzj; }
             Assert.Equal(1, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CardNO='12345678'")));
-            Assert.Contains(Lane.Frames, x => x[2] == 1 && x[3] == 12);
+            Assert.Equal("open", Lane.Gate(1));
         }
 
         [Fact]
@@ -51,9 +51,9 @@ namespace Monitoring.Tests
         {
             var f = Lane.Leave("54322");
             Lane.Get<Button>(f, "btnCutOff").PerformClick();
-            Lane.Pump(() => Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A54322'")) == 0 && Lane.Frames.Any(x => x[2] == 2 && x[3] == 12));
+            Lane.Pump(() => Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A54322'")) == 0 && Lane.Gate(2) == "open");
             Assert.Equal(15m, Convert.ToDecimal(Lane.Scalar("select SFJE from MYCARGOOUTRECORD where CPH like '%A54322'")));
-            Assert.Contains(Lane.Frames, x => x[2] == 2 && x[3] == 12);   // exit gate opened
+            Assert.Equal("open", Lane.Gate(2));   // exit gate opened
             Assert.Equal(0, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A54322'")));
         }
 
@@ -69,7 +69,7 @@ namespace Monitoring.Tests
                 f.GetType().GetMethod("TextBoxQR_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, new object[] { d.TextBoxQR, new KeyEventArgs(Keys.Return) });
                 Lane.Pump(() => d.StrQR == "");   // the payment finished
                 Assert.IsType<DBNull>(Lane.Scalar("select SFTime from MYCARGOOUTRECORD where CPH like '%A54325'"));   // no charge written
-                Assert.DoesNotContain(Lane.Frames, x => x[2] == 2 && x[3] == 12);   // exit gate stays shut
+                Assert.Equal("shut", Lane.Gate(2));   // exit gate stays shut
                 Assert.True(f.Visible);
             }
             finally { UI.CR.PubVal.bSMPayment = UI.CR.PubVal.bSMPaymentSM = false; f.Close(); }
@@ -105,14 +105,14 @@ namespace Monitoring.Tests
             Model.PubVal.iParkTotalSpaces = 0;
             var loadCar = typeof(ParkingMonitoring).GetMethod("loadCar", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             loadCar.Invoke(w, null);
-            lock (Lane.Frames) Lane.Frames.Clear();
+            Lane.Controller("reset");
             Lane.Pump(() => false, 3500);
             Lane.Plate(0, "粤C77777");
             Model.PubVal.iParkTotalSpaces = total;
             Model.PubVal.iFullLight = 0;
             loadCar.Invoke(w, null);
             Assert.Equal("车位已满！", Lane.Display);
-            Assert.DoesNotContain(Lane.Frames, x => x[3] == 12);
+            Assert.Equal("shut", Lane.Gate(1));
             Assert.Equal(0, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%C77777'")));
         }
 
