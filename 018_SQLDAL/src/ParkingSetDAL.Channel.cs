@@ -27,12 +27,13 @@ namespace SQLDAL
             return dbsql.ExecuteSql(sql, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(ps, extra)));
         }
 
-        /// <summary>入口：写入场内记录（同卡同车牌的旧场内记录先删除），OnLine：0线上1线下</summary>
+        /// <summary>入口：写入场内记录（同卡同车牌的旧场内记录先删除），OnLine：0线上1线下。
+        /// OutTime 也记入场时间：中央收费把 InTime 改为交费时间后，出口从 OutTime 读回真实入场时间</summary>
         public int AddAdmission(AdmissionModel model, int OnLine)
         {
             dbsql.ExecuteSql("delete from MYCARCOMERECORD where CardNO=@CardNO and CPH=@CPH and BigSmall=@BigSmall",
                 Pm("@CardNO", model.CardNO), Pm("@CPH", model.CPH), Pm("@BigSmall", model.BigSmall));
-            return InsertCome("MYCARCOMERECORD", model, ",OnLine", Pm("@OnLine", OnLine));
+            return InsertCome("MYCARCOMERECORD", model, ",OnLine,OutTime", Pm("@OnLine", OnLine), Pm("@OutTime", model.InTime));
         }
 
         /// <summary>入口（带入场记录ID）：与 AddAdmission 相同</summary>

@@ -3,18 +3,19 @@
 # address, UDP port 1007, that the client (SYBEVAN.SedBll) and the middleware (ParkingSqlHelper.SedBll)
 # command in the one frame format 55 AA id cmd len data xor. It answers every frame with a frame of
 # the same id and command and keeps, per address and controller id, what the frames change: the
-# gate (12 opens, 2 or 0x83 shuts), the cards and lost cards downloaded (0x24, 0x25, cleared by
-# 0x20), the clock (0x31, read by 0x32), the last display text and voice.
+# gate (12 opens, 2 or 0x83 shuts, 0x33 reads it and the ground loop, which sees no car), the cards
+# and lost cards downloaded (0x24, 0x25, cleared by 0x20), the clock (0x31, read by 0x32), the last
+# display text and voice.
 # Commands:  lane.py serve        the controller(s), on LANE_IPS (default 127.0.0.1 127.0.0.2)
 #            lane.py state [ip]   what the controllers keep (JSON)
 #            lane.py reset        gates shut, nothing downloaded
 #            lane.py card MACH CARDNO [MODEL]   a card shown at the reader of controller MACH: the
 #                                 card-reader stand-in (stubs/znykt) hands its park record to the client
-import json, select, socket, sys, time
+import json, os, select, socket, sys
 from datetime import datetime, timedelta
 
 PORT, READER = 1007, ("127.0.0.1", 1006)
-IPS = __import__("os").environ.get("LANE_IPS", "127.0.0.1 127.0.0.2").split()
+IPS = os.environ.get("LANE_IPS", "127.0.0.1 127.0.0.2").split()
 lanes = {}                      # "ip/id" -> state
 
 
@@ -80,7 +81,10 @@ def ask(text, to=(IPS[0], PORT)):
     c = socket.socket(socket.AF_INET, socket.SOCK_DGRAM)
     c.settimeout(2)
     c.sendto(text.encode(), to)
-    return c.recvfrom(65536)[0].decode()
+    try:
+        return c.recvfrom(65536)[0].decode()
+    except socket.timeout:
+        sys.exit("no answer from %s:%d" % to)
 
 
 if __name__ == "__main__":

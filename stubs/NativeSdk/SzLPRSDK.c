@@ -1,6 +1,62 @@
-/* Stand-in of SzLPRSDK.dll, the ZNYKTY6 plate camera and parking robot SDK, with no camera or
-   robot on the network: the SDK starts, opening gives no handle (0), every device call fails (-1). */
+/* Stand-in of SzLPRSDK.dll, the ZNYKTY6 plate camera and parking robot SDK, with no robot on the
+   network: the SDK starts, every robot call fails (-1). A plate camera opened at an address (IP and
+   port, SzLPRClient_OpenEx) is this stand-in listening there for UDP: a datagram is a plate shown to
+   the camera (plate.sh), which it hands to the plate callback the client set, as a result whose
+   license follows the detection flag (TNetPush_LprResult), with no picture. */
 #include "standin.h"
+#include <arpa/inet.h>
+#include <pthread.h>
+#include <string.h>
+#include <unistd.h>
+
+typedef int (*plate_cb)(int handle, void *user, void *result, void *full, void *clip, void *bmp);
+static struct { int sock; plate_cb cb; void *user; pthread_t t; } cams[16];
+
+static void *camera(void *arg)
+{
+    int h = (int)(long)arg;
+    struct { int flag; char license[16]; int rest[16]; } r;
+    char buf[64];
+    ssize_t n;
+    while ((n = recv(cams[h].sock, buf, sizeof buf - 1, 0)) > 0) {
+        memset(&r, 0, sizeof r);
+        memcpy(r.license, buf, n < 15 ? n : 15);
+        if (cams[h].cb) cams[h].cb(h, cams[h].user, &r, 0, 0, 0);
+    }
+    return 0;
+}
+
+int SzLPRClient_OpenEx(const char *ip, unsigned short port, const char *user, const char *pwd)
+{
+    struct sockaddr_in a = { AF_INET, htons(port) };
+    for (int h = 1; h < 16; h++)
+        if (!cams[h].sock) {
+            int s = socket(AF_INET, SOCK_DGRAM, 0);
+            if (inet_pton(AF_INET, ip, &a.sin_addr) != 1 || bind(s, (struct sockaddr *)&a, sizeof a)) { close(s); return 0; }
+            cams[h].sock = s;
+            pthread_create(&cams[h].t, 0, camera, (void *)(long)h);
+            return h;
+        }
+    return 0;
+}
+
+int SzLPRClient_SetPlateInfoCallBack(int h, plate_cb cb, void *user, int image)
+{
+    if (h <= 0 || h >= 16 || !cams[h].sock) return -1;
+    cams[h].cb = cb, cams[h].user = user;
+    return 0;
+}
+
+int SzLPRClient_Stop(int h)
+{
+    if (h <= 0 || h >= 16 || !cams[h].sock) return -1;
+    cams[h].cb = 0;
+    shutdown(cams[h].sock, SHUT_RDWR);
+    pthread_join(cams[h].t, 0);
+    close(cams[h].sock);
+    cams[h].sock = 0;
+    return 0;
+}
 ANSWER(-1, SzLPRClient_ChangeRobotNetworkParam)
 ANSWER(0, SzLPRClient_Cleanup)
 ANSWER(0, SzLPRClient_ConnectRobot)
@@ -41,7 +97,6 @@ ANSWER(-1, SzLPRClient_GetTriggerLoopEx)
 ANSWER(-1, SzLPRClient_ImageSaveToJpegEx)
 ANSWER(-1, SzLPRClient_Import_Config)
 NOTHING(SzLPRClient_LensAction)
-ANSWER(0, SzLPRClient_OpenEx)
 NOTHING(SzLPRClient_OpenLog)
 ANSWER(-1, SzLPRClient_ReadSDKVersion)
 ANSWER(-1, SzLPRClient_RebootDevice)
@@ -69,7 +124,6 @@ ANSWER(-1, SzLPRClient_SetMsgCallBack)
 ANSWER(-1, SzLPRClient_SetNetConfig)
 ANSWER(-1, SzLPRClient_SetOsdParam)
 ANSWER(-1, SzLPRClient_SetPlateFilter)
-ANSWER(-1, SzLPRClient_SetPlateInfoCallBack)
 ANSWER(-1, SzLPRClient_SetRecognitionCallBack)
 ANSWER(-1, SzLPRClient_SetRobotAdvertPic)
 ANSWER(-1, SzLPRClient_SetRobotPara)
@@ -88,7 +142,6 @@ ANSWER(-1, SzLPRClient_ShowStaticVLoops)
 ANSWER(-1, SzLPRClient_StartFindDevice)
 ANSWER(-1, SzLPRClient_StartFindRobot)
 ANSWER(-1, SzLPRClient_StartRealPlay)
-ANSWER(0, SzLPRClient_Stop)
 ANSWER(0, SzLPRClient_StopFindDevice)
 ANSWER(0, SzLPRClient_StopFindRobot)
 ANSWER(-1, SzLPRClient_TransferFileCMD)

@@ -1,11 +1,17 @@
 // Stand-in of the znykt card-reader ActiveX control (znykt_Class) and the controller behind it:
 // keeps what is loaded or written (cards, settings, times, prices) per controller and answers
 // reads from it; every other command (barrier opening, displays, voice) is recorded and acknowledged.
+// A card shown at a lane's reader arrives on UDP 127.0.0.1:1006 as "card MACH RECORD" (stubs/LaneController/lane.py
+// card): the controller keeps its park record until the client reads it (ReadParkRec2010znykt_).
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 
 namespace znykt.StandIn
 {
@@ -24,7 +30,29 @@ namespace znykt.StandIn
         static readonly Regex verb = new Regex("^(\\w*?)(Load|Write|Read|Delete)(\\w+)$");
         static readonly string[] notKey = { "DataStr", "tryCount", "iLen", "iLenR", "recallcounts" };
 
-        public CardReaderStandIn() : base(typeof(_znykt_)) { }
+        /// <summary>Park records of cards shown at the readers, by "ParkRec2010znykt_|controller", until read.</summary>
+        static readonly Dictionary<string, string> Shown = new Dictionary<string, string>();
+        static UdpClient readers;
+
+        public CardReaderStandIn() : base(typeof(_znykt_))
+        {
+            lock (Shown)
+                if (readers == null)
+                    try { readers = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1006)); new Thread(Listen) { IsBackground = true }.Start(); }
+                    catch (SocketException) { }   // another reader stand-in of this machine listens
+        }
+
+        static void Listen()
+        {
+            var ep = new IPEndPoint(IPAddress.Any, 0);
+            while (true)
+            {
+                string[] m = Encoding.UTF8.GetString(readers.Receive(ref ep)).Split(' ');
+                if (m.Length != 3 || m[0] != "card") continue;
+                lock (Shown) Shown["ParkRec2010znykt_|" + m[1]] = m[2];
+                readers.Send(Encoding.UTF8.GetBytes(Ok), 1, ep);
+            }
+        }
 
         protected override object Call(MethodInfo method, object[] args)
         {
@@ -41,6 +69,8 @@ namespace znykt.StandIn
             switch (m.Groups[2].Value)
             {
                 case "Read":
+                    lock (Shown)
+                        if (Shown.TryGetValue(key, out value)) { Shown.Remove(key); Memory[key] = value; }
                     if (!Memory.TryGetValue(key, out value)) value = method.Name.StartsWith("ReadTime") ? NoTime : "";
                     else if (m.Groups[3].Value.StartsWith("ParkRec")) Memory.Remove(key);   // a park record is taken off the controller when read
                     if (data >= 0) args[data] = value;

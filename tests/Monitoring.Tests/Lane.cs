@@ -29,7 +29,9 @@ namespace Monitoring.Tests
             Model.PubVal.sUserName = "tester";
             Model.PubVal.sLocalPC = "PC1";
             Model.PubVal.iParkTotalSpaces = 100;
-            Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType) values ('PC1','127.0.0.1',0,'入口1',1,1,0,0,7),('PC1','127.0.0.1',1,'出口1',2,1,0,0,7)");
+            Sql("insert into MYVideoSet(ID,VideoIP,VideoPort,VideoType,PCName) values (1,'127.0.0.1','8131','ZNYKTY6','PC1'),(2,'127.0.0.1','8132','ZNYKTY6','PC1')");
+            Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType,CarChannel) values ('PC1','127.0.0.1',0,'入口1',1,1,0,0,7,1),('PC1','127.0.0.1',1,'出口1',2,1,0,0,7,2)");
+            Model.PubVal.iEnableNetVideo = 1;   // the lanes' plate cameras (stand-in: stubs/NativeSdk)
             Sql("insert into MYCardType(CardType,Enabled,Identifying) values ('临时车A','1','TmpA'),('月租车A','1','MthA')");
         }
 
@@ -46,8 +48,11 @@ namespace Monitoring.Tests
             }
         }
 
-        /// <summary>The gate of controller id at 127.0.0.1, as the stand-in keeps it: "open" or "shut".</summary>
-        public static string Gate(int id) => (string)Newtonsoft.Json.Linq.JObject.Parse(Controller("state 127.0.0.1"))["127.0.0.1/" + id]?["gate"] ?? "shut";
+        /// <summary>What the stand-in keeps for controller id at 127.0.0.1 (gate, cards, lost, display…), null when it got nothing.</summary>
+        public static Newtonsoft.Json.Linq.JToken State(int id) => Newtonsoft.Json.Linq.JObject.Parse(Controller("state 127.0.0.1/" + id))["127.0.0.1/" + id];
+
+        /// <summary>The gate of controller id at 127.0.0.1: "open" or "shut".</summary>
+        public static string Gate(int id) => (string)State(id)?["gate"] ?? "shut";
 
         /// <summary>Message boxes shown, answered Yes or closed.</summary>
         public static readonly List<string> Boxes = new List<string>();
@@ -78,29 +83,50 @@ namespace Monitoring.Tests
             }
         }
 
-        /// <summary>A camera's plate result on a lane, as the camera callback queues it; waits until the window took it.</summary>
+        /// <summary>A plate shown to a lane's camera (as stubs/NativeSdk/plate.sh does); waits until the window took it.</summary>
         public static void Plate(int lane, string cph)
         {
             var w = Window;
-            UI.CR.PubVal.LQueue.Enqueue(new UI.Quene.ModelNode { iDzIndex = lane, strCPH = cph, strFile = "", strFileJpg = "" });
+            using (var c = new UdpClient()) { byte[] b = System.Text.Encoding.UTF8.GetBytes(cph); c.Send(b, b.Length, "127.0.0.1", 8131 + lane); }
+            Pump(() => false, 300);
             Pump(() => UI.CR.PubVal.LQueue.Count == 0);
             Pump(() => !Model.PubVal.OverCharge_Flag, 3000);
             Pump(() => false, 800);
         }
 
+        /// <summary>A card shown at the reader of controller mach (as stubs/LaneController/lane.py card does); waits until the window took it.</summary>
+        public static void Card(int mach, string card)
+        {
+            using (var c = new UdpClient()) { byte[] b = System.Text.Encoding.UTF8.GetBytes("card " + mach + " D0000000" + card + "3F3524174100352417410000000000388888880000DFFF013F"); c.Send(b, b.Length, "127.0.0.1", 1006); }
+            Pump(() => false, 1500);
+            Pump(() => !Model.PubVal.OverCharge_Flag, 3000);
+        }
+
         /// <summary>A car in the park since 150 minutes, on the temp rule of 5 a started hour, leaving at the exit lane: its charge window.</summary>
         public static UI.Parking.ParkingChargeForm Leave(string no)
         {
-            if (Convert.ToInt32(Scalar("select count(*) from MYCHECHANGNORMALSHOUFEI where CardType='TmpA'")) == 0)
-                Sql("insert into MYCHECHANGNORMALSHOUFEI(CardType,FreeMinute,TopSF,Hours,JE) select 'TmpA','0','100',h::text,h*5 from generate_series(1,24) h");
+            TempRule();
             Sql("insert into MYCARCOMERECORD(CardNO,CPH,CardType,InTime,InGateName,BigSmall,CarparkNO) values ('00A" + no + "','临A" + no + "','TmpA','"
                 + DateTime.Now.AddMinutes(-150).ToString("yyyy-MM-dd HH:mm:ss") + "','入口1',0," + Model.PubVal.iParkingNo + ")");
             Pump(() => false, 3500);   // a lane takes a new car 3 s after the last
             Controller("reset");
             Plate(1, "粤A" + no);
+            return ChargeForm("00A" + no);
+        }
+
+        /// <summary>The charge window the exit opened for a card (or plate car's) number.</summary>
+        public static UI.Parking.ParkingChargeForm ChargeForm(string card)
+        {
             UI.Parking.ParkingChargeForm f = null;
-            Pump(() => (f = Application.OpenForms.OfType<UI.Parking.ParkingChargeForm>().FirstOrDefault()) != null);
+            Pump(() => (f = Application.OpenForms.OfType<UI.Parking.ParkingChargeForm>().FirstOrDefault(x => Get<UI.TempModel.TempModel>(x, "Tmodel").CardNo == card)) != null);
             return f;
+        }
+
+        /// <summary>The temp rule: 5 a started hour.</summary>
+        public static void TempRule()
+        {
+            if (Convert.ToInt32(Scalar("select count(*) from MYCHECHANGNORMALSHOUFEI where CardType='TmpA'")) == 0)
+                Sql("insert into MYCHECHANGNORMALSHOUFEI(CardType,FreeMinute,TopSF,Hours,JE) select 'TmpA','0','100',h::text,h*5 from generate_series(1,24) h");
         }
 
         public static string Display => Get<ToolStripStatusLabel>(Window, "LblDisplay").Text;

@@ -839,7 +839,7 @@ namespace UI.Parking
                 // This handles the second camera family. Its plate struct arrives the same way and
                 // is queued the same way, and the pointer is freed after the copy.
                 case 2306:
-                    ptr = (IntPtr)m.WParam.ToInt32();
+                    ptr = m.WParam;
                     msgSucceed = true;
                     ZNYKTY6.SZ_LPR_MSG_PLATE_INFO szPlateInfo = (ZNYKTY6.SZ_LPR_MSG_PLATE_INFO)Marshal.PtrToStructure(ptr, typeof(ZNYKTY6.SZ_LPR_MSG_PLATE_INFO));
                     Quene.ModelNode szNode = new Quene.ModelNode()

@@ -69,6 +69,7 @@ namespace UI.Card
             var m = New<IssueCardModel>();
             m.CardNO = card; m.UserNO = p.UserNO; m.UserName = p.UserName; m.CPH = cph; m.CarCardType = type; m.CardState = "0";
             m.CarValidStartDate = start; m.CarValidEndDate = end; m.Balance = money; m.SubSystem = "1";
+            m.CarValidMachine = new string('0', 32);   // valid at every controller (a bit a controller, 1 barred)
             m.IssueUserCard = m.CarIssueUserCard = PubVal.sUserCard; m.DownloadSignal = "0";
             return byCard ? bll.ICAdd(m) : bll.ICAddCpDj(m);
         }

@@ -1,11 +1,15 @@
+using System;
+using System.Data;
 using BLL;
+using Model;
 
 namespace UI.Card
 {
-    /// <summary>挂失下载：列出已挂失未下载（状态 1）的卡，下载后置为挂失已下载（JJCTICLOST，0）。</summary>
+    /// <summary>挂失下载：列出已挂失未下载（状态 1）的卡，把挂失下载到本机各车道的控制器后置为挂失已下载（JJCTICLOST，0）。</summary>
     public class ICGDownload : ScreenForm
     {
         protected readonly IssueCardBLL bll = new IssueCardBLL();
+        readonly Axznykt.Axznykt_ reader = new Axznykt.Axznykt_();
 
         public ICGDownload() : this("挂失下载", "1", 0) { }
         protected ICGDownload(string title, string state, int resume) : base(title)
@@ -13,7 +17,12 @@ namespace UI.Card
             Btn("下载全部", () =>
             {
                 int n = 0;
-                foreach (System.Data.DataRow r in Data.Rows) { bll.UpdateICLost(r["CardNO"].ToString(), resume); n++; }
+                foreach (DataRow r in Data.Rows)
+                {
+                    string card = r["CardNO"].ToString();
+                    if (!Send(bll.GetFaXing(card).Tables[0].Rows[0], resume == 0)) { Tip("控制机通讯不通，卡 " + card + " 未下载！"); break; }
+                    bll.UpdateICLost(card, resume); n++;
+                }
                 Log(title, n + " 张");
                 Tip("已下载 " + n + " 张卡。");
                 Run(Reload);
@@ -21,6 +30,33 @@ namespace UI.Card
             Btn("刷新", () => Reload());
             Btn("退出", Close);
             Reload = () => Bind(bll.GetRLost(state));
+        }
+
+        /// <summary>Sends a card to the controller of each lane of this PC, as ParKingControl's download does: the loss of a lost card
+        /// (DownLossloadCard), a released card as valid again (DownloadCard); protocol 0 through the card-reader control.
+        /// False when a controller does not answer.</summary>
+        bool Send(DataRow card, bool loss)
+        {
+            string data = CR.CR.GetDownLoad(card), r;
+            foreach (DataRow lane in new ParkingSetBLL().GetChannelSet(PubVal.sLocalPC).Tables[0].Rows)
+            {
+                int id = Convert.ToInt32(lane["CtrlNumber"]), xieYi = lane["XieYi"] is DBNull ? 1 : Convert.ToInt32(lane["XieYi"]);
+                string ip = lane["IP"].ToString();
+                if (xieYi == 0)
+                {
+                    short no = (short)id;
+                    string key = data;
+                    reader.CreateControl();
+                    r = loss ? reader.DeleteDinnerTime2010znykt_(ref no, ref key) : reader.LoadDinnerTime2010znykt_(ref no, ref key);
+                }
+                else
+                {
+                    var sed = new SYBEVAN.SedBll(ip, 1007, 1005);
+                    r = loss ? sed.DownLossloadCard(ip, id, data, xieYi) : sed.DownloadCard(ip, id, data, xieYi);
+                }
+                if (r == "2") return false;
+            }
+            return true;
         }
     }
 }

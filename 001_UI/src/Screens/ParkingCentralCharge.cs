@@ -53,6 +53,7 @@ namespace UI.Parking
                 CarparkNO = PubVal.iParkingNo, InPic = r.Table.Columns.Contains("InPic") ? r["InPic"].ToString() : "", InUser = "", OutGateName = "", FreeReason = "", Temp5 = "", strDZ = ""
             };
             if (!bll.AddCentralCharge(m)) { Tip("收费失败！"); return; }
+            bll.UpdateCentralCharge(m.CardNO, now);   // the entry carries the central mark: the exit charges only the time since
             Log("中央收费", m.CPH + " " + fee + "元");
             Tip("收费成功：" + fee + " 元。");
             Run(Reload);

@@ -19,7 +19,8 @@ namespace Model
         public static bool bStart, bTest, bAppEnable, bIsKZB = true, bDogTypeEn, bPrivateCloudPark;
         public static int iType, iXieYi, iXieYiBak, iSonType, iDogType, iSoftType, iFaXingCount = 10;
         public static long lType;
-        public static string strRevision = "1.0.0.0.0.0", strTmpInTime = "", strDogPrintNum = "", strDogNum = "", strDogVideoType = "", strDogType = "", strSoftType = "";
+        // 版本号：主.次.修订.编译 占 13 个字符，其后的 .授权类型.协议 随收费记录备注写入
+        public static string strRevision = "1.0.0000.0000.0.0", strTmpInTime = "", strDogPrintNum = "", strDogNum = "", strDogVideoType = "", strDogType = "", strSoftType = "";
         public static string strIC = "0", strID = "0", strFXQ = "0", strJFQ = "0", strKZJ = "", strMIP = "";
         public static string SqlUpdateFile = "\\UpdateSql.sql";
 

@@ -64,7 +64,7 @@ namespace UI.Parking
         private void RefreshInOut() { GetBinInOut(); loadCar(); }
 
         /// <summary>Handles the read ReadCard took (cCardNO, lane in modulus, Flag 0 entry / 1 exit) on the window's thread:
-        /// entry writes the record and opens, exit charges.</summary>
+        /// entry writes the record and opens, exit charges a paying car or lets a card car out.</summary>
         private void GetReadCard()
         {
             Model.PubVal.OverCharge_Flag = true;
@@ -73,7 +73,13 @@ namespace UI.Parking
             {
                 if (!FillOutData()) return;
                 if (Flag == 0) { LoadCarGo(); JjcgetWriteStore(); EnterPat_Photo(modulus); }
-                else { LoadCarGoOut(); TempCarGo(); }
+                else
+                {
+                    LoadCarGoOut();
+                    string kind = CardType[modulus].Length < 3 ? "" : CardType[modulus].Substring(0, 3);
+                    if (kind == "Tmp" || kind == "Mtp") TempCarGo();   // a car that pays: the charge window
+                    else { JJcUpdateStore(); Flag1hereopen(); }        // month, free and stored-value cards leave by the card's own rules
+                }
                 RefreshInOut();
             }
             finally { Model.PubVal.OverCharge_Flag = false; }
@@ -191,9 +197,60 @@ namespace UI.Parking
 
         private void GetPrint(RichTextBox box, PrintPageEventArgs e) => e.Graphics.DrawString(box.Text, box.Font, Brushes.Black, e.MarginBounds);
 
-        private void Myinitcaptrure() { }
+        /// <summary>Opens the cameras of each lane shown in the four video panels, by the lane's camera settings (its CarChannel row of
+        /// MYVideoSet, and with person video its PersonVideo row); person cameras take the slots from 4 on, as where they are closed.</summary>
+        private void Myinitcaptrure()
+        {
+            for (int i = 0; i < Model.PubVal.iChannelCount; i++)
+                for (int j = 0; j < 4; j++)
+                {
+                    if (Lbl_ChannelList[j].Text != Model.PubVal.Channels[i].sInOutName) continue;
+                    string[] videos = { Model.PubVal.Channels[i].sCarVideo, Model.PubVal.iPersonVideo == 1 ? Model.PubVal.Channels[i].sPersonVideo : "" };
+                    for (int p = 0; p < 2; p++)
+                    {
+                        DataTable dt = int.TryParse(videos[p], out int video) ? bll.SelectVideo(video) : null;
+                        if (dt == null || dt.Rows.Count == 0) continue;
+                        DataRow r = dt.Rows[0];
+                        int k = i + 4 * p;
+                        string type = r["VideoType"].ToString(), ip = r["VideoIP"].ToString(), user = r["VideoUserName"].ToString(), pwd = r["VideoPassWord"].ToString();
+                        if (p == 0) strVideoType[j] = strArrVideoType[i] = type;
+                        short.TryParse(r["VideoPort"].ToString(), out short port);
+                        if (type == "ZNYKTY5" || type == "ZNYKTY15")
+                            VzPreview(ip, port, user, pwd, p == 0 ? VideoLiset[j] : SubVideoList[j], k, type);
+                        else if (type == "ZNYKTY6")
+                        {
+                            ZNYKTY6.SzLPRClient_Setup();
+                            m_ZNYKTY6[k] = ZNYKTY6.SzLPRClient_OpenEx(ip, (ushort)port, user, pwd);
+                            if (LprCallBack == null) LprCallBack = OnSzPlateResult;
+                            ZNYKTY6.SzLPRClient_SetPlateInfoCallBack(m_ZNYKTY6[k], LprCallBack, IntPtr.Zero, 1);
+                        }
+                        else if (type == "ZNYKTY8")
+                        {
+                            v_Talk[k] = NORDEVEL.Core.SdkDLL.SDK.DeviceFactory.Creator(NORDEVEL.Core.SdkDLL.SDK.EnumDevictType.NewDevice);
+                            v_Talk[k].SettingConectAddr(ip);
+                            v_Talk[k].ConnectDevice();
+                        }
+                    }
+                }
+        }
+
+        /// <summary>A ZNYKTY6 camera's plate (the license follows the detection flag, as in TNetPush_LprResult): handed to the
+        /// window as that camera family's plate message, as OnPlateResult does for the Vz cameras.</summary>
+        private int OnSzPlateResult(int handle, IntPtr pUserData, IntPtr pResult, IntPtr pImgFull, IntPtr pImgPlateClip, IntPtr pImgBmpPlateClip)
+        {
+            int lane = handle > 0 ? Array.IndexOf(m_ZNYKTY6, handle) : -1;
+            if (lane < 0 || !UI.CR.PubVal.bAutoPlateEn) return 0;
+            if (lane >= 4) lane -= 4;   // a lane's person camera
+            var info = new ZNYKTY6.SZ_LPR_MSG_PLATE_INFO { plate = Marshal.PtrToStringAnsi(pResult + (int)Marshal.OffsetOf(typeof(ZNYKTY6.TNetPush_LprResult), "license")),
+                Files = "", FilesJpg = "", CPHFilesJpg = "", img_path = "", startIndex = lane };
+            IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(info));
+            Marshal.StructureToPtr(info, ptr, false);
+            BeginInvoke(new Action(() => { Message m = Message.Create(hwndMain, MSG_PLATE_INFO16, ptr, IntPtr.Zero); DefWndProc(ref m); }));
+            return 0;
+        }
         private void AutoModiPingJH() { }
-        /// <summary>Takes the next park record a lane's controller keeps (a card shown at its reader): the record, its lane and direction.</summary>
+        /// <summary>Takes the next park record a lane's controller keeps (a card shown at its reader): the record, its lane and direction.
+        /// A card read is no plate read: the lane has no plate of it and the charge asks no plate confirmation.</summary>
         private bool ReadCardsRecord()
         {
             for (int i = 0; i < Model.PubVal.Channels.Length; i++)
@@ -202,6 +259,7 @@ namespace UI.Parking
                 string rec = axznykt_1.ReadParkRec2010znykt_(ref mach);
                 if (rec == null || rec.Length < 38) continue;
                 cCardNO = rec; modulus = iIndex = i; Flag = Model.PubVal.Channels[i].iInOut;
+                MyChepaiHao[i] = ""; bReadAuto = false;
                 return true;
             }
             return false;
