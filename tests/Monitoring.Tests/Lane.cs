@@ -12,18 +12,16 @@ using Xunit;
 
 namespace Monitoring.Tests
 {
-    /// <summary>The monitoring window on a park with an entry lane (controller 1) and an exit lane (2), both at 127.0.0.1.
-    /// A lane controller stand-in answers the window's UDP commands and keeps them.</summary>
+    /// <summary>The monitoring window on a park with an entry lane (controller 1) and an exit lane (2), both at 127.0.0.1,
+    /// whose UDP commands the lane controller stand-in (stubs/LaneController) answers and keeps.</summary>
     public static class Lane
     {
-        public static readonly List<byte[]> Frames = new List<byte[]>();
-        static UdpClient ctrl;
-
         static Lane()
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (root != null && !File.Exists(Path.Combine(root, "stubs", "SqlServer", "run.sh"))) root = Path.GetDirectoryName(root);
-            Process.Start(new ProcessStartInfo("bash", "stubs/SqlServer/run.sh") { WorkingDirectory = root, UseShellExecute = false }).WaitForExit();
+            foreach (string stub in new[] { "SqlServer", "LaneController" })
+                Process.Start(new ProcessStartInfo("bash", "stubs/" + stub + "/run.sh") { WorkingDirectory = root, UseShellExecute = false }).WaitForExit();
             Model.PubVal.sPubServer = "127.0.0.1";
             Model.PubVal.sPubPort = "1433";
             Model.PubVal.sPubDatabase = "Monitoring" + DateTime.Now.ToString("yyyyMMddHHmmss");
@@ -31,22 +29,30 @@ namespace Monitoring.Tests
             Model.PubVal.sUserName = "tester";
             Model.PubVal.sLocalPC = "PC1";
             Model.PubVal.iParkTotalSpaces = 100;
-            Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType) values ('PC1','127.0.0.1',0,'入口1',1,1,0,0,7),('PC1','127.0.0.1',1,'出口1',2,1,0,0,7)");
+            Sql("insert into MYVideoSet(ID,VideoIP,VideoPort,VideoType,PCName) values (1,'127.0.0.1','8131','ZNYKTY6','PC1'),(2,'127.0.0.1','8132','ZNYKTY6','PC1')");
+            Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType,CarChannel) values ('PC1','127.0.0.1',0,'入口1',1,1,0,0,7,1),('PC1','127.0.0.1',1,'出口1',2,1,0,0,7,2)");
+            Model.PubVal.iEnableNetVideo = 1;   // the lanes' plate cameras (stand-in: stubs/NativeSdk)
             Sql("insert into MYCardType(CardType,Enabled,Identifying) values ('临时车A','1','TmpA'),('月租车A','1','MthA')");
-            ctrl = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1007));
-            new Thread(() =>
-            {
-                var ep = new IPEndPoint(IPAddress.Any, 0);
-                while (true)
-                {
-                    byte[] d = ctrl.Receive(ref ep);
-                    lock (Frames) Frames.Add(d);
-                    var a = new byte[] { 0x55, 0xAA, d[2], d[3], 0, 0 };
-                    a[5] = (byte)(a[0] ^ a[1] ^ a[2] ^ a[3]);
-                    ctrl.Send(a, a.Length, ep);   // done, no data
-                }
-            }) { IsBackground = true }.Start();
         }
+
+        /// <summary>A text command to the lane controller stand-in ("reset", "state IP") and its answer.</summary>
+        public static string Controller(string text)
+        {
+            using (var c = new UdpClient())
+            {
+                c.Client.ReceiveTimeout = 3000;
+                byte[] b = System.Text.Encoding.UTF8.GetBytes(text);
+                c.Send(b, b.Length, new IPEndPoint(IPAddress.Loopback, 1007));
+                var ep = new IPEndPoint(IPAddress.Any, 0);
+                return System.Text.Encoding.UTF8.GetString(c.Receive(ref ep));
+            }
+        }
+
+        /// <summary>What the stand-in keeps for controller id at 127.0.0.1 (gate, cards, lost, display…), null when it got nothing.</summary>
+        public static Newtonsoft.Json.Linq.JToken State(int id) => Newtonsoft.Json.Linq.JObject.Parse(Controller("state 127.0.0.1/" + id))["127.0.0.1/" + id];
+
+        /// <summary>The gate of controller id at 127.0.0.1: "open" or "shut".</summary>
+        public static string Gate(int id) => (string)State(id)?["gate"] ?? "shut";
 
         /// <summary>Message boxes shown, answered Yes or closed.</summary>
         public static readonly List<string> Boxes = new List<string>();
@@ -77,29 +83,50 @@ namespace Monitoring.Tests
             }
         }
 
-        /// <summary>A camera's plate result on a lane, as the camera callback queues it; waits until the window took it.</summary>
+        /// <summary>A plate shown to a lane's camera (as stubs/NativeSdk/plate.sh does); waits until the window took it.</summary>
         public static void Plate(int lane, string cph)
         {
             var w = Window;
-            UI.CR.PubVal.LQueue.Enqueue(new UI.Quene.ModelNode { iDzIndex = lane, strCPH = cph, strFile = "", strFileJpg = "" });
+            using (var c = new UdpClient()) { byte[] b = System.Text.Encoding.UTF8.GetBytes(cph); c.Send(b, b.Length, "127.0.0.1", 8131 + lane); }
+            Pump(() => false, 300);
             Pump(() => UI.CR.PubVal.LQueue.Count == 0);
             Pump(() => !Model.PubVal.OverCharge_Flag, 3000);
             Pump(() => false, 800);
         }
 
+        /// <summary>A card shown at the reader of controller mach (as stubs/LaneController/lane.py card does); waits until the window took it.</summary>
+        public static void Card(int mach, string card)
+        {
+            using (var c = new UdpClient()) { byte[] b = System.Text.Encoding.UTF8.GetBytes("card " + mach + " D0000000" + card + "3F3524174100352417410000000000388888880000DFFF013F"); c.Send(b, b.Length, "127.0.0.1", 1006); }
+            Pump(() => false, 1500);
+            Pump(() => !Model.PubVal.OverCharge_Flag, 3000);
+        }
+
         /// <summary>A car in the park since 150 minutes, on the temp rule of 5 a started hour, leaving at the exit lane: its charge window.</summary>
         public static UI.Parking.ParkingChargeForm Leave(string no)
         {
-            if (Convert.ToInt32(Scalar("select count(*) from MYCHECHANGNORMALSHOUFEI where CardType='TmpA'")) == 0)
-                Sql("insert into MYCHECHANGNORMALSHOUFEI(CardType,FreeMinute,TopSF,Hours,JE) select 'TmpA','0','100',h::text,h*5 from generate_series(1,24) h");
+            TempRule();
             Sql("insert into MYCARCOMERECORD(CardNO,CPH,CardType,InTime,InGateName,BigSmall,CarparkNO) values ('00A" + no + "','临A" + no + "','TmpA','"
                 + DateTime.Now.AddMinutes(-150).ToString("yyyy-MM-dd HH:mm:ss") + "','入口1',0," + Model.PubVal.iParkingNo + ")");
             Pump(() => false, 3500);   // a lane takes a new car 3 s after the last
-            lock (Frames) Frames.Clear();
+            Controller("reset");
             Plate(1, "粤A" + no);
+            return ChargeForm("00A" + no);
+        }
+
+        /// <summary>The charge window the exit opened for a card (or plate car's) number.</summary>
+        public static UI.Parking.ParkingChargeForm ChargeForm(string card)
+        {
             UI.Parking.ParkingChargeForm f = null;
-            Pump(() => (f = Application.OpenForms.OfType<UI.Parking.ParkingChargeForm>().FirstOrDefault()) != null);
+            Pump(() => (f = Application.OpenForms.OfType<UI.Parking.ParkingChargeForm>().FirstOrDefault(x => Get<UI.TempModel.TempModel>(x, "Tmodel").CardNo == card)) != null);
             return f;
+        }
+
+        /// <summary>The temp rule: 5 a started hour.</summary>
+        public static void TempRule()
+        {
+            if (Convert.ToInt32(Scalar("select count(*) from MYCHECHANGNORMALSHOUFEI where CardType='TmpA'")) == 0)
+                Sql("insert into MYCHECHANGNORMALSHOUFEI(CardType,FreeMinute,TopSF,Hours,JE) select 'TmpA','0','100',h::text,h*5 from generate_series(1,24) h");
         }
 
         public static string Display => Get<ToolStripStatusLabel>(Window, "LblDisplay").Text;
