@@ -149,6 +149,10 @@ namespace Monitoring.Tests
             }
         }
 
+        /// <summary>Clicks a screen's button (PerformClick does nothing on a window not shown, whose confirmations the screen takes as given).</summary>
+        public static void Press(UI.ScreenForm f, string text) =>
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f.Bar.Controls.OfType<Button>().First(b => b.Text == text), new object[] { EventArgs.Empty });
+
         public static void Pump(Func<bool> done, int ms = 15000)
         {
             var sw = Stopwatch.StartNew();

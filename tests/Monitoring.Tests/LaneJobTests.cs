@@ -69,8 +69,8 @@ namespace Monitoring.Tests
                 var cashier = new ParkingCentralCharge();   // not shown: its confirmation is taken as given
                 cashier.Grid.CreateControl();
                 cashier.txtCPH.Text = "D44444";
-                cashier.Press("查询");
-                cashier.Press("收费");
+                Lane.Press(cashier, "查询");
+                Lane.Press(cashier, "收费");
                 cashier.Close();
                 Assert.Equal(15m, Convert.ToDecimal(Lane.Scalar("select SFJE from MYCARGOOUTRECORD where CPH like '%D44444' and SFGate='中央收费'")));
                 Lane.Pump(() => false, 3500);
@@ -94,8 +94,8 @@ namespace Monitoring.Tests
             UI.Card.CarChePIssue.Issue("12345602", "", "", "", "MthA", DateTime.Today, DateTime.Today.AddMonths(1), 0, true);
             new BLL.CardIdProcessBLL().CardIDProce("12345602", Model.PubVal.sUserCard);   // 挂失
             var screen = new UI.Card.ICGDownload();
-            screen.Press("刷新");
-            screen.Press("下载全部");
+            Lane.Press(screen, "刷新");
+            Lane.Press(screen, "下载全部");
             Assert.Contains(Lane.State(1)["lost"], c => ((string)c).StartsWith("12345602"));   // the loss download frame at controller 1
             Assert.Equal("2", Lane.Scalar("select CardState from MYFAXINGSSUE where CardNO='12345602'").ToString());   // loss downloaded
         }
