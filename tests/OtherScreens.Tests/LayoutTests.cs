@@ -35,19 +35,24 @@ namespace OtherScreens.Tests
             Client.Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType) values (@p0,'127.0.0.1',0,'入口9',9,1,0,0,7)", UI.CR.CR.GetComputerName());
             bool kzb = Model.PubVal.bIsKZB;
             Model.PubVal.bIsKZB = true;   // lanes with controller boards: the clock page is shown
-            using (var ctrl = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1007)))
-            {
-                var f = new UI.Parking.ParKingControl();
-                f.Show();
-                var lanes = f.F<DataGridView>("dgvOutName");
-                var lane = lanes.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["InOutName"].Value) == "入口9");
-                lane.Cells["Column1"].Value = true;
-                f.F<Button>("btnLoad").PerformClick();
-                ctrl.Client.ReceiveTimeout = 5000;
-                var ep = new IPEndPoint(IPAddress.Any, 0);
-                Assert.Equal(new byte[] { 0x55, 0xAA, 9, 0x31 }, ctrl.Receive(ref ep).Take(4));   // time sync to controller 9
-                f.Close();
-            }
+            var f = new UI.Parking.ParKingControl();
+            f.Show();
+            var lanes = f.F<DataGridView>("dgvOutName");
+            var lane = lanes.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["InOutName"].Value) == "入口9");
+            lane.Cells["Column1"].Value = true;
+            f.F<Button>("btnLoad").PerformClick();
+            string state = "";
+            using (var ctrl = new UdpClient())   // asks the lane controller stand-in what controller 9 keeps
+                for (int i = 0; i < 50 && !System.Text.RegularExpressions.Regex.IsMatch(state, "\"clock\": -?\\d"); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                    ctrl.Send(System.Text.Encoding.UTF8.GetBytes("state 127.0.0.1/9"), 17, new IPEndPoint(IPAddress.Loopback, 1007));
+                    var ep = new IPEndPoint(IPAddress.Any, 0);
+                    state = System.Text.Encoding.UTF8.GetString(ctrl.Receive(ref ep));
+                }
+            Assert.Matches("\"clock\": -?\\d", state);   // time sync set controller 9's clock
+            f.Close();
             Model.PubVal.bIsKZB = kzb;
         }
     }
