@@ -29,10 +29,36 @@ namespace OtherScreens.Tests
             v.Close();
         }
 
+        /// <summary>A text command to the lane controller stand-in ("reset", "state IP/id") and its answer.</summary>
+        static string Controller(string text)
+        {
+            using (var c = new UdpClient())
+            {
+                c.Client.ReceiveTimeout = 3000;
+                c.Send(System.Text.Encoding.UTF8.GetBytes(text), System.Text.Encoding.UTF8.GetByteCount(text), new IPEndPoint(IPAddress.Loopback, 1007));
+                var ep = new IPEndPoint(IPAddress.Any, 0);
+                return System.Text.Encoding.UTF8.GetString(c.Receive(ref ep));
+            }
+        }
+
+        /// <summary>What controller 9 keeps once it matches the pattern (or after 5 s).</summary>
+        static string Controller9(string pattern)
+        {
+            string state = "";
+            for (int i = 0; i < 50 && !System.Text.RegularExpressions.Regex.IsMatch(state, pattern); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+                state = Controller("state 127.0.0.1/9");
+            }
+            return state;
+        }
+
         [Fact]
-        public void LaneControl_TimeSyncReachesTheTickedLane()
+        public void LaneControl_TimeSyncAndLostCardsReachTheTickedLane()
         {
             Client.Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType) values (@p0,'127.0.0.1',0,'入口9',9,1,0,0,7)", UI.CR.CR.GetComputerName());
+            Controller("reset");
             bool kzb = Model.PubVal.bIsKZB;
             Model.PubVal.bIsKZB = true;   // lanes with controller boards: the clock page is shown
             var f = new UI.Parking.ParKingControl();
@@ -41,17 +67,18 @@ namespace OtherScreens.Tests
             var lane = lanes.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["InOutName"].Value) == "入口9");
             lane.Cells["Column1"].Value = true;
             f.F<Button>("btnLoad").PerformClick();
-            string state = "";
-            using (var ctrl = new UdpClient())   // asks the lane controller stand-in what controller 9 keeps
-                for (int i = 0; i < 50 && !System.Text.RegularExpressions.Regex.IsMatch(state, "\"clock\": -?\\d"); i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(100);
-                    ctrl.Send(System.Text.Encoding.UTF8.GetBytes("state 127.0.0.1/9"), 17, new IPEndPoint(IPAddress.Loopback, 1007));
-                    var ep = new IPEndPoint(IPAddress.Any, 0);
-                    state = System.Text.Encoding.UTF8.GetString(ctrl.Receive(ref ep));
-                }
-            Assert.Matches("\"clock\": -?\\d", state);   // time sync set controller 9's clock
+            Assert.Matches("\"clock\": -?\\d", Controller9("\"clock\": -?\\d"));   // time sync set controller 9's clock
+            // 挂失下载: a lost card's loss goes to the ticked controllers of the lanes the monitoring window opened
+            Client.Sql("insert into MYFAXINGSSUE(CardNO,CardState,SubSystem,CarCardType,CarValidEndDate) values ('12345603',2,'10000','MthA',@p0)", DateTime.Today.AddMonths(1));
+            Client.Sql("insert into MYICLOST(CardNO,CardState) values ('12345603',2)");
+            var channels = Model.PubVal.Channels;
+            Model.PubVal.Channels = new[] { new Model.ChannelModel { sIP = "127.0.0.1", iCtrlID = 9, iXieYi = 1 } };
+            f.F<TabControl>("tabControl1").SelectedTab = f.F<TabPage>("tabPage3");   // 清除与重下
+            var clear = f.F<DataGridView>("dgvClear").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["ClearCtrlNumber"].Value) == "9");
+            clear.Cells["ClearChange"].Value = true;
+            f.F<Button>("btnClearLoad").PerformClick();
+            Assert.Contains("\"12345603", Controller9("\"12345603"));   // in the controller's lost cards
+            Model.PubVal.Channels = channels;
             f.Close();
             Model.PubVal.bIsKZB = kzb;
         }
