@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Configuration;
 using System.Reflection;
 using System.ServiceProcess;
@@ -186,13 +185,14 @@ public class RegisterKeyTests : IDisposable
     }
 
     [Fact]
-    public void SyncTimeAsksTheCloud()
+    public void SyncTimeSetsTheCloudsTime()
     {
         Sql("delete from zh_SystemParameter where SetName in ('ParkKey','UrlAPI')");
         Sql("insert into zh_SystemParameter (SetName,SetValue) values ('ParkKey','PK000001'),('UrlAPI','http://127.0.0.1:18080/api/')");
-        int asked = new WebClient().DownloadString("http://127.0.0.1:18080/_cloud/OfflineMiddlwareSystemConfig").Split(new[] { "PK000001" }, 0).Length;
-        Assert.True(Has(Run(f => { Fill(f); Click(f, "btnSyncTime_Click"); }), "同步服务器时间"));
-        Assert.True(new WebClient().DownloadString("http://127.0.0.1:18080/_cloud/OfflineMiddlwareSystemConfig").Split(new[] { "PK000001" }, 0).Length > asked);
+        var asked = DateTime.Now.AddSeconds(-1);   // the cloud answers its clock to the second
+        Assert.Contains("同步服务器时间成功!", Run(f => { Fill(f); Click(f, "btnSyncTime_Click"); }));
+        // the clock's stand-in keeps the time it was set to
+        Assert.InRange(DateTime.Parse(File.ReadAllText(Path.Combine(Path.GetTempPath(), "SetLocalTime.txt"))), asked, DateTime.Now);
     }
 
     [Fact]
