@@ -205,7 +205,7 @@ namespace ParkingData
                 DateTime inTime = Convert.ToDateTime(r["InTime"]), dtOut = Convert.ToDateTime(outTime);
                 Exec("insert into MYCARGOOUTRECORD(CardNO,CPH,CardType,InTime,OutTime,InGateName,OutGateName,InOperator,OutOperator,SFJE,YSJE,Balance,SFTime,SFOperator,SFGate,CarparkNO,BigSmall,StayTime,Temp5) " +
                     "values(@CardNO,@CPH,@CardType,@InTime,@OutTime,@InGateName,@OutGateName,@InOperator,@OutOperator,@SFJE,@SFJE,0,@OutTime,@OutOperator,@OutGateName,0,@BigSmall,@StayTime,@Temp5)",
-                    P("@CardNO", r["CardNO"]), P("@CPH", carNo), P("@CardType", string.IsNullOrEmpty(carType) ? r["CardType"] : carType), P("@InTime", inTime), P("@OutTime", dtOut),
+                    P("@CardNO", r["CardNO"]), P("@CPH", carNo), P("@CardType", string.IsNullOrEmpty(carType) ? r["CardType"] : tempChargeRules.CardType(carType, carType)), P("@InTime", inTime), P("@OutTime", dtOut),
                     P("@InGateName", r["InGateName"]), P("@OutGateName", gateName), P("@InOperator", r["InOperator"]), P("@OutOperator", operatorName), P("@SFJE", money),
                     P("@BigSmall", r["BigSmall"] == DBNull.Value ? 0 : r["BigSmall"]), P("@StayTime", ((int)(dtOut - inTime).TotalMinutes).ToString()), P("@Temp5", payType ?? ""));
             }
@@ -220,7 +220,7 @@ namespace ParkingData
         public ParkingModel.lockCarModel.relustmode pullUpdateCarNo(string orderNo, string newCarNo, string carTypeNo)
         {
             int n = Exec("update MYCARCOMERECORD set CPH=@CPH,CardType=case when @CardType='' then CardType else @CardType end where CardNO=@CardNO",
-                P("@CPH", newCarNo), P("@CardType", carTypeNo ?? ""), P("@CardNO", orderNo));
+                P("@CPH", newCarNo), P("@CardType", tempChargeRules.CardType(carTypeNo, carTypeNo ?? "")), P("@CardNO", orderNo));
             Exec("update zh_EnterCar set carNo=@carNo where orderNo=@orderNo", P("@carNo", newCarNo), P("@orderNo", orderNo));
             return n > 0 ? Result("pullUpdateCarNo", 1, "修改车牌号成功！") : Result("pullUpdateCarNo", 0, "没有该订单的在场记录！");
         }

@@ -31,6 +31,7 @@ namespace ParkingClient.Tests
             Publish(new { actionName = "PullOutCar", key = Key, carNo = "粤B54321", orderNo = o, outTime = Time(), carType = "3651", gateName = "出口1", operatorName = "云平台", totalAmount = "5", payType = "1" });
             Assert.True(Until(() => Query("select * from zh_OutCar where orderNo=@p0", o).Rows.Count == 1));
             Assert.Equal(0, Query("select * from MYCARCOMERECORD where CardNO=@p0", o).Rows.Count);
+            Assert.Equal("TmpA", Query("select CardType from MYCARGOOUTRECORD where CardNO=@p0", o).Rows[0][0].ToString());
         }
 
         [Fact]
@@ -97,11 +98,12 @@ namespace ParkingClient.Tests
         }
 
         [Fact]
-        public void CloudEnteredCarIsPricedByOrderPrice()
+        public void CloudEnteredAndUpdatedCarIsPricedByOrderPrice()
         {
             string o = Order(), car = "粤P" + (DateTime.Now.Ticks % 100000).ToString("D5");
             Command(new { actionName = "PullEnterCar", key = Key, carNo = car, orderNo = o, enterTime = DateTime.Now.AddHours(-2).ToString("yyyy-MM-dd HH:mm:ss"), carType = "3651", gateName = "入口1", operatorName = "云平台" });
             Assert.Equal("TmpA", Query("select CardType from MYCARCOMERECORD where CardNO=@p0", o).Rows[0][0].ToString());
+            Command(new { actionName = "PullUpdateCarNo", key = Key, orderNo = o, newCarNo = car, carTypeNo = "3651" });
             Assert.Contains("获取价格成功", (string)Command(new { actionName = "OrderPrice", key = Key, orderNo = o })["sessionMsg"]);
         }
 
