@@ -598,7 +598,7 @@ namespace UI.MngCenter
             this.btnNext.Name = "btnNext";
             this.btnNext.Size = new System.Drawing.Size(90, 30);
             this.btnNext.Text = "下一步";
-            this.btnNext.Click += this.btnNext_Click;
+            this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
             this.btnExit.Location = new System.Drawing.Point(712, 414);
             this.btnExit.Name = "btnExit";
             this.btnExit.Size = new System.Drawing.Size(90, 30);
@@ -631,7 +631,7 @@ namespace UI.MngCenter
             this.Name = "GuideSet";
             this.Text = "设置向导";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Load += this.GuideSet_Load;
+            this.Load += new System.EventHandler(this.GuideSet_Load);
             this.gbBJSF.ResumeLayout(false);
             this.gbTime.ResumeLayout(false);
             this.panel7.ResumeLayout(false);

@@ -75,12 +75,12 @@ namespace UI.Parking.OnlineMonitoring
             this.buttonX4.Name = "buttonX4";
             this.buttonX4.Size = new System.Drawing.Size(80, 28);
             this.buttonX4.Text = "最小化";
-            this.buttonX4.Click += this.buttonX4_Click;
+            this.buttonX4.Click += new System.EventHandler(this.buttonX4_Click);
             this.btnExit.Location = new System.Drawing.Point(920, 4);
             this.btnExit.Name = "btnExit";
             this.btnExit.Size = new System.Drawing.Size(80, 28);
             this.btnExit.Text = "退出";
-            this.btnExit.Click += this.btnExit_Click;
+            this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
             this.PicDeputyCamera_0.Location = new System.Drawing.Point(272, 195);
             this.PicDeputyCamera_0.Name = "PicDeputyCamera_0";
             this.PicDeputyCamera_0.Size = new System.Drawing.Size(98, 34);
