@@ -28,6 +28,7 @@ namespace OtherScreens.Tests
             Model.PubVal.sUserName = "tester";
             Model.PubVal.sLocalPC = "PC1";
             UI.Language.LanguageXML.GetLanguage();
+            UI.CR.CR.SetDateTimeFormat();   // as the client's start sets it
             var t = new System.Windows.Forms.Timer { Interval = 100 };
             t.Tick += (s, e) =>
             {
