@@ -66,8 +66,10 @@ namespace OtherScreens.Tests
             var lanes = f.F<DataGridView>("dgvOutName");
             var lane = lanes.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["InOutName"].Value) == "入口9");
             lane.Cells["Column1"].Value = true;
+            Client.Boxes.Clear();
             f.F<Button>("btnLoad").PerformClick();
             Assert.Matches("\"clock\": -?\\d", Controller9("\"clock\": -?\\d"));   // time sync set controller 9's clock
+            Assert.Equal(new[] { "时间加载成功" }, Client.Boxes);   // and says so
             // 挂失下载: a lost card's loss goes to the ticked controllers of the lanes the monitoring window opened
             Client.Sql("insert into MYFAXINGSSUE(CardNO,CardState,SubSystem,CarCardType,CarValidEndDate) values ('12345603',2,'10000','MthA',@p0)", DateTime.Today.AddMonths(1));
             Client.Sql("insert into MYICLOST(CardNO,CardState) values ('12345603',2)");

@@ -9,9 +9,9 @@ namespace ParkingSqlHelper
         public SedBll(string ip, int localPort, int serverPort) : base(ip, serverPort, localPort) { }
 
         /// <summary>
-        /// 发送控制指令，控制器有应答返回 "0"，否则 "1"
+        /// 发送控制指令，控制器有应答返回 "0"，否则 "2"
         /// </summary>
-        public string SendCommand(int openID, int cmd, int param) => SendCommand(openID, cmd, param, 1) == "2" ? "1" : "0";
+        public string SendCommand(int openID, int cmd, int param) => SendCommand(openID, cmd, param, 1);
 
         public string CtrlLedShowCPH(string text, int openID, int XieYi = 0) => CtrlLedShow((byte)openID, 0x3D, 0x9F, text, XieYi);
 
