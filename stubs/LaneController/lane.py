@@ -3,14 +3,16 @@
 # address, UDP port 1007, that the client (SYBEVAN.SedBll) and the middleware (ParkingSqlHelper.SedBll)
 # command in the one frame format 55 AA id cmd len data xor. It answers every frame with a frame of
 # the same id and command and keeps, per address and controller id, what the frames change: the
-# gate (12 opens, 2 or 0x83 shuts, 0x33 reads it and the ground loop, which sees no car), the cards
-# and lost cards downloaded (0x24, 0x25, cleared by 0x20), the clock (0x31, read by 0x32), the last
-# display text and voice.
+# gate (12 opens, 2 or 0x83 shuts, 0x33 reads it and the ground loop, which sees a car while
+# `lane.py car` puts one there), the cards and lost cards downloaded (0x24, 0x25, cleared by 0x20),
+# the clock (0x31, read by 0x32), the last display text and voice.
 # Commands:  lane.py serve        the controller(s), on LANE_IPS (default 127.0.0.1 127.0.0.2)
 #            lane.py state [ip]   what the controllers keep (JSON)
-#            lane.py reset        gates shut, nothing downloaded
+#            lane.py reset        gates shut, nothing downloaded, no cars
+#            lane.py car MACH on|off   a car on (or off) the ground loop of controller MACH (at each address)
 #            lane.py card MACH CARDNO [MODEL]   a card shown at the reader of controller MACH: the
-#                                 card-reader stand-in (stubs/znykt) hands its park record to the client
+#                                 card-reader stand-in (stubs/znykt) hands its park record to the client,
+#                                 read at the current time
 import json, os, select, socket, sys
 from datetime import datetime, timedelta
 
@@ -28,7 +30,7 @@ def frame(id, cmd, data=b""):
 
 
 def lane(ip, id):
-    return lanes.setdefault("%s/%d" % (ip, id), {"gate": "shut", "opens": 0, "cards": [], "lost": [], "display": "", "voice": "", "clock": None})
+    return lanes.setdefault("%s/%d" % (ip, id), {"gate": "shut", "opens": 0, "cards": [], "lost": [], "display": "", "voice": "", "clock": None, "car": False})
 
 
 def handle(ip, d):
@@ -39,7 +41,7 @@ def handle(ip, d):
     elif cmd in (0x02, 0x83):
         s["gate"] = "shut"
     elif cmd == 0x33:           # state: bit 7 ground loop (1 no car), bit 5 gate open
-        answer = bytes([0x80 | (0x20 if s["gate"] == "open" else 0), 0, 0, 0])
+        answer = bytes([(0 if s["car"] else 0x80) | (0x20 if s["gate"] == "open" else 0), 0, 0, 0])
     elif cmd == 0x24:
         s["cards"].append(data.hex().upper())
     elif cmd == 0x25:
@@ -53,7 +55,7 @@ def handle(ip, d):
         answer = bytes.fromhex(t.strftime("%y%m%d%H%M%S") + "%02d" % t.isoweekday()) if t else bytes(7)
     elif cmd in (0x46, 0x47):
         s["voice"] = data.hex().upper()
-    elif cmd in (0x3D, 0x53, 0x62, 0x60, 100, 148):
+    elif cmd in (0x3D, 0x53, 0x62, 100, 148):
         s["display"] = data[1:].decode("gb2312", "replace") if cmd in (0x3D, 0x62) else data.decode("gb2312", "replace")
     return frame(id, cmd, answer)
 
@@ -72,6 +74,11 @@ def serve():
             elif d == b"reset":
                 lanes.clear()
                 s.sendto(b"{}", peer)
+            elif d.startswith(b"car "):
+                _, id, on = d.decode().split()
+                for ip in IPS:
+                    lane(ip, int(id))["car"] = on == "on"
+                s.sendto(json.dumps({k: v for k, v in lanes.items() if k.endswith("/" + id)}, ensure_ascii=False, indent=1).encode(), peer)
             elif d.startswith(b"state"):
                 ip = d[6:].decode()
                 s.sendto(json.dumps({k: v for k, v in lanes.items() if k.startswith(ip)}, ensure_ascii=False, indent=1).encode(), peer)
@@ -91,7 +98,9 @@ if __name__ == "__main__":
     a = sys.argv[1:] or ["state"]
     if a[0] == "serve":
         serve()
-    elif a[0] == "card":        # record: D, 7 zeros, card number, card model, then the reader's fields
-        print(ask("card %s D0000000%s%s3524174100352417410000000000388888880000DFFF013F" % (a[1], a[2].rjust(8, "0"), a[3] if len(a) > 3 else "3F"), READER))
+    elif a[0] == "card":        # record: D, 7 zeros, card number, card model, in and read times, then the reader's fields
+        t = datetime.now()
+        t = "%d%X%s" % (t.year % 10, t.month, t.strftime("%d%H%M%S"))
+        print(ask("card %s D0000000%s%s%s%s0000000000388888880000DFFF013F" % (a[1], a[2].rjust(8, "0"), a[3] if len(a) > 3 else "3F", t, t), READER))
     else:
         print(ask(" ".join(a)))

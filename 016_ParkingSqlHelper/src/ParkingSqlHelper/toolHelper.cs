@@ -45,11 +45,11 @@ namespace ParkingSqlHelper
         }
 
         /// <summary>
-        /// 字符转 8 位二进制字符串
+        /// 十六进制字符转 4 位二进制字符串
         /// </summary>
         public static string ConvertToBin(char c)
         {
-            return Convert.ToString(c & 0xFF, 2).PadLeft(8, '0');
+            return Convert.ToString(Convert.ToInt32(c.ToString(), 16), 2).PadLeft(4, '0');
         }
 
         public static string GetComputerName()
