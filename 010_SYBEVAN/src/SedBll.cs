@@ -56,8 +56,8 @@ namespace SYBEVAN
         public string ShowLed(int id, string data, int cmd, int xieYi) => Send(id, cmd, Hex(data));
         public string ShowLed55(int id, string mode, int xieYi) => Send(id, 0x55, Hex(mode));
         public string HeightCutoff(int id, string data, int xieYi) => Send(id, 0x48, Hex(data));
-        /// <summary>Reads the controller's clock (answer hex).</summary>
-        public string ReadTime(int id, int xieYi) => Data(Ask(id, 0x32, new byte[0]));
+        /// <summary>Reads the controller's clock (answer hex), "2" when it does not answer.</summary>
+        public string ReadTime(int id, int xieYi) { string a = Ask(id, 0x32, new byte[0]); return a == "2" ? a : Data(a); }
         public string LoadTime(int id, DateTime t, int xieYi) => Send(id, 0x31, Hex(AllCommand.strDates(t)));
         public string CtrlLedShow(byte id, byte cmd, byte sub, string text, int xieYi) => Send(id, cmd, new[] { sub }.Concat(GB.GetBytes(text ?? "")).ToArray());
         public string SurplusCtrlLedShow(byte id, string data, int xieYi, int cmd = 100) => Send(id, cmd, Hex(data));

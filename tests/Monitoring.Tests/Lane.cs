@@ -16,9 +16,11 @@ namespace Monitoring.Tests
     /// whose UDP commands the lane controller stand-in (stubs/LaneController) answers and keeps.</summary>
     public static class Lane
     {
+        static readonly string root;
+
         static Lane()
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
+            root = AppDomain.CurrentDomain.BaseDirectory;
             while (root != null && !File.Exists(Path.Combine(root, "stubs", "SqlServer", "run.sh"))) root = Path.GetDirectoryName(root);
             foreach (string stub in new[] { "SqlServer", "LaneController" })
                 Process.Start(new ProcessStartInfo("bash", "stubs/" + stub + "/run.sh") { WorkingDirectory = root, UseShellExecute = false }).WaitForExit();
@@ -94,10 +96,10 @@ namespace Monitoring.Tests
             Pump(() => false, 800);
         }
 
-        /// <summary>A card shown at the reader of controller mach (as stubs/LaneController/lane.py card does); waits until the window took it.</summary>
+        /// <summary>A card shown at the reader of controller mach (stubs/LaneController/lane.py card); waits until the window took it.</summary>
         public static void Card(int mach, string card)
         {
-            using (var c = new UdpClient()) { byte[] b = System.Text.Encoding.UTF8.GetBytes("card " + mach + " D0000000" + card + "3F3524174100352417410000000000388888880000DFFF013F"); c.Send(b, b.Length, "127.0.0.1", 1006); }
+            Process.Start(new ProcessStartInfo("python3", "stubs/LaneController/lane.py card " + mach + " " + card) { WorkingDirectory = root, UseShellExecute = false }).WaitForExit();
             Pump(() => false, 1500);
             Pump(() => !Model.PubVal.OverCharge_Flag, 3000);
         }
