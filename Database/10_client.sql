@@ -263,7 +263,8 @@ END $$ LANGUAGE plpgsql;
 
 -- Holiday: State is the number of holiday settings of that date (a 工作日 row makes the date a work day).
 CREATE OR REPLACE FUNCTION jjcisholiday(date timestamp, OUT state int) AS $$
-  SELECT count(*)::int FROM myholiday WHERE Dates::date = $1::date AND Types IS DISTINCT FROM '工作日';
+  SELECT count(*)::int FROM myholiday WHERE Dates::date = $1::date AND Types IS DISTINCT FROM '工作日'
+    AND NOT EXISTS (SELECT 1 FROM myholiday w WHERE w.Dates::date = $1::date AND w.Types = '工作日');
 $$ LANGUAGE sql;
 
 -- Exit: the in-park record of the card/plate moves to MYCARGOOUTRECORD with the charge; a stored-value

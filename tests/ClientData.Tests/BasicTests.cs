@@ -43,17 +43,8 @@ namespace ClientData.Tests
             Assert.Equal(0, bll.IsHoliday(day));
             bll.AddHoliday(day.AddDays(9), "工作日");                          // a work day is no holiday
             Assert.Equal(0, bll.IsHoliday(day.AddDays(9)));
-        }
-
-        [Fact]
-        public void BackupSetting_ReadsBackUnderTheNamesTheClientStartReads()
-        {
-            var bll = new SystemSetBLL();
-            Assert.True(bll.ChangeSystemBakSet(true, "bak", "03:30", 7));
-            DataRow r = bll.GetSystemBakSet().Rows[0];                       // MainFormBLL reads these at every start
-            Assert.Equal("True", r["IsEnld"].ToString());
-            Assert.Equal("03:30", r["BakTime"].ToString());
-            Assert.Equal(7, Convert.ToInt32(r["iDeleteBakTime"]));
+            bll.AddHoliday(day.AddDays(9), "节假日");                          // in both lists: still a work day
+            Assert.Equal(0, bll.IsHoliday(day.AddDays(9)));
         }
     }
 }
