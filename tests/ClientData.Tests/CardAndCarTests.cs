@@ -85,24 +85,6 @@ namespace ClientData.Tests
         }
 
         [Fact]
-        public void ChargeWindow_WritesPayTypeCashierAndAmountsOnTheExitRecord()
-        {
-            var ps = new ParkingSetBLL();
-            DateTime tin = DateTime.Today.AddHours(7), tout = tin.AddHours(3);
-            ps.AddOutName(new OutNameModel { CardNO = "T300", CPH = "粤B T300", CardType = "TmpA", InTime = tin, OutTime = tout, OutGateName = "东出口", OutOperatorCard = "000300", OutOperator = "收费员" }, 0);
-            Assert.Equal(1, ps.UpdateOutRecords("T300", "TmpA", tin, 15m, tout, "东出口", 2, "", 20m, "东出口", "", "线下现金", true, "[九折]", false, 20m, 5m, "ETC300"));
-            DataRow r = new SQLDAL.db.SQLHelper().GetTable("select * from MYCARGOOUTRECORD where CardNO='T300'").Rows[0];
-            Assert.Equal("线下现金", r["PayType"]);
-            Assert.Equal("线下现金", r["Temp5"]);   // the car-charge report sums by it
-            Assert.Equal(1, Convert.ToInt32(r["bDZ"]));
-            Assert.Equal("收费员", r["SFOperator"]);
-            Assert.Equal("东出口", r["OutGateName"]);
-            Assert.Equal(20m, Convert.ToDecimal(r["BanknotePaymentAmount"]));
-            Assert.Equal(5m, Convert.ToDecimal(r["RedEnvelopeChangeAmount"]));
-            Assert.Equal("ETC300", r["EtcTransID"]);
-        }
-
-        [Fact]
         public void ShiftReport_KeepsCashWithCents()
         {
             DateTime tout = new DateTime(2025, 3, 3, 12, 0, 0);

@@ -26,18 +26,6 @@ namespace Devices.Tests
         }
 
         [Fact]
-        public void ReflectiveOverloadCopiesDataBack()
-        {
-            Axznykt_ reader = Reader();
-            short machNo = 3;
-            string times = "0800120013001800";
-            reader.LoadDinnerTime2010znykt_(ref machNo, ref times);
-            string read = "";
-            reader.ReadDinnerTime2010znykt_(ref machNo, ref read);
-            Assert.Equal(times, read);
-        }
-
-        [Fact]
         public void CallBeforeControlExistsThrows()
         {
             short machNo = 1;

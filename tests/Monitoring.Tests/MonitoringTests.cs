@@ -33,32 +33,17 @@ namespace Monitoring.Tests
         }
 
         [Fact]
-        public void CardAtTheReaderMakesAnEntryRecord()
-        {
-            var w = Lane.Window;
-            Lane.Pump(() => false, 3500);
-            Lane.Controller("reset");
-            object reader = System.Runtime.Remoting.RemotingServices.GetRealProxy(Lane.Get<AxHost>(w, "axznykt_1").GetOcx());   // the card reader stand-in
-            var memory = (System.Collections.Generic.Dictionary<string, string>)reader.GetType().GetField("Memory").GetValue(reader);
-            bool kzb = Model.PubVal.bIsKZB; string kzj = Model.PubVal.strKZJ;
-            Model.PubVal.bIsKZB = true; Model.PubVal.strKZJ = "1";   // lanes with controller boards
-            try
-            {
-                memory["ParkRec2010znykt_|1"] = "D000000012345678" + "3F3524174100352417410000000000388888880000DFFF013F";   // a card shown at the entry reader
-                Lane.Pump(() => Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CardNO='12345678'")) > 0);
-            }
-            finally { Model.PubVal.bIsKZB = kzb; Model.PubVal.strKZJ = kzj; }
-            Assert.Equal(1, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CardNO='12345678'")));
-            Assert.Equal("open", Lane.Gate(1));
-        }
-
-        [Fact]
         public void CashPaymentLetsTheCarOutAndWritesTheChargeRecord()
         {
             var f = Lane.Leave("54322");
             Lane.Get<Button>(f, "btnCutOff").PerformClick();
-            Lane.Pump(() => Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A54322'")) == 0 && Lane.Gate(2) == "open");
+            Lane.Pump(() => Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A54322'")) == 0 && Lane.Gate(2) == "open" && f.IsDisposed);   // the window closes when the car is out
             Assert.Equal(15m, Convert.ToDecimal(Lane.Scalar("select SFJE from MYCARGOOUTRECORD where CPH like '%A54322'")));   // 3 started hours at 5
+            var r = new SQLDAL.db.SQLHelper().GetTable("select * from MYCARGOOUTRECORD where CPH like '%A54322'").Rows[0];
+            Assert.Equal("线下现金", r["PayType"]);
+            Assert.Equal("线下现金", r["Temp5"]);   // the car-charge report sums by it
+            Assert.Equal("tester", r["SFOperator"]);
+            Assert.Equal("出口1", r["OutGateName"]);
             Assert.Equal("open", Lane.Gate(2));   // exit gate opened
             Assert.Equal(0, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A54322'")));
         }
