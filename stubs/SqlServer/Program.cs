@@ -32,7 +32,7 @@ static class Program
         DbDir = Env("SQLSTANDIN_DB_DIR", Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "Database"));
         DefaultDb = Env("SQLSTANDIN_DEFAULT_DB", "parking");
         Trace = Env("SQLSTANDIN_TRACE", "") == "1";
-        // "user:password;...": sa with no password (the client's and the middleware's shipped settings), sa/sa (the intercom's command, the tests)
+        // "user:password;...", by default sa with no password (the client's and the middleware's shipped settings; the intercom and the tests log in so too)
         Logins = Env("SQLSTANDIN_LOGINS", "sa:").Split(';').Select(e => e.Split(':', 2)).Select(p => (p[0].ToLowerInvariant(), p.Length > 1 ? p[1] : "")).ToHashSet();
         LoadSchemaCase();
         var l = new TcpListener(IPAddress.Loopback, int.Parse(Env("SQLSTANDIN_PORT", "1433")));

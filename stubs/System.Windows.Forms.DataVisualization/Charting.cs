@@ -21,24 +21,17 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class ChartAreaCollection : NamedElementCollection<ChartArea> { internal ChartAreaCollection() : base(a => a.Name) { } }
 
-    public class SeriesCollection : NamedElementCollection<Series>
-    {
-        internal SeriesCollection() : base(s => s.Name) { }
-        public Series Add(string name) { var s = new Series(name); Add(s); return s; }
-    }
+    public class SeriesCollection : NamedElementCollection<Series> { internal SeriesCollection() : base(s => s.Name) { } }
 
     public class Axis { public string Title { get; set; } = ""; }
 
     public class ChartArea
     {
         public ChartArea() { }
-        public ChartArea(string name) { Name = name; }
         public string Name { get; set; } = "";
         public Axis AxisX { get; } = new Axis();
         public Axis AxisY { get; } = new Axis();
     }
-
-    public enum SeriesChartType { Column, Bar, Line, Pie }
 
     public class DataPoint
     {
@@ -57,10 +50,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class Series
     {
         public Series() { }
-        public Series(string name) { Name = name; }
         public string Name { get; set; } = "";
         public string ChartArea { get; set; } = "";
-        public SeriesChartType ChartType { get; set; }
         public bool IsValueShownAsLabel { get; set; }
         public DataPointCollection Points { get; } = new DataPointCollection();
     }
