@@ -49,7 +49,7 @@ namespace Monitoring.Tests
                 var f = Lane.ChargeForm("12345601");
                 Assert.Equal(10m, Lane.Get<ControlDetails>(f, "GetControlDetails").DecimalSFJE);   // 2 started hours at 5
                 Lane.Get<Button>(f, "btnCutOff").PerformClick();
-                Lane.Pump(() => Lane.Gate(2) == "open");
+                Lane.Pump(() => Lane.Gate(2) == "open" && f.IsDisposed);   // the window closes when the car is out
             }
             finally { Model.PubVal.bIsKZB = kzb; Model.PubVal.strKZJ = kzj; }
             Assert.Equal(10m, Convert.ToDecimal(Lane.Scalar("select SFJE from MYCARGOOUTRECORD where CardNO='12345601'")));
