@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -37,21 +35,8 @@ namespace Monitoring.Tests
             Sql("insert into MYCardType(CardType,Enabled,Identifying) values ('临时车A','1','TmpA'),('月租车A','1','MthA')");
         }
 
-        /// <summary>A text command to the lane controller stand-in ("reset", "state IP") and its answer.</summary>
-        public static string Controller(string text)
-        {
-            using (var c = new UdpClient())
-            {
-                c.Client.ReceiveTimeout = 3000;
-                byte[] b = System.Text.Encoding.UTF8.GetBytes(text);
-                c.Send(b, b.Length, new IPEndPoint(IPAddress.Loopback, 1007));
-                var ep = new IPEndPoint(IPAddress.Any, 0);
-                return System.Text.Encoding.UTF8.GetString(c.Receive(ref ep));
-            }
-        }
-
         /// <summary>What the stand-in keeps for controller id at 127.0.0.1 (gate, cards, lost, display…), null when it got nothing.</summary>
-        public static Newtonsoft.Json.Linq.JToken State(int id) => Newtonsoft.Json.Linq.JObject.Parse(Controller("state 127.0.0.1/" + id))["127.0.0.1/" + id];
+        public static Newtonsoft.Json.Linq.JToken State(int id) => Newtonsoft.Json.Linq.JObject.Parse(LaneController.Ask("state 127.0.0.1/" + id))["127.0.0.1/" + id];
 
         /// <summary>The gate of controller id at 127.0.0.1: "open" or "shut".</summary>
         public static string Gate(int id) => (string)State(id)?["gate"] ?? "shut";
@@ -85,11 +70,11 @@ namespace Monitoring.Tests
             }
         }
 
-        /// <summary>A plate shown to a lane's camera (as stubs/NativeSdk/plate.sh does); waits until the window took it.</summary>
+        /// <summary>A plate shown to a lane's camera (stubs/NativeSdk/plate.sh); waits until the window took it.</summary>
         public static void Plate(int lane, string cph)
         {
             var w = Window;
-            using (var c = new UdpClient()) { byte[] b = System.Text.Encoding.UTF8.GetBytes(cph); c.Send(b, b.Length, "127.0.0.1", 8131 + lane); }
+            Process.Start(new ProcessStartInfo("bash", "stubs/NativeSdk/plate.sh 127.0.0.1 " + (8131 + lane) + " " + cph) { WorkingDirectory = root, UseShellExecute = false }).WaitForExit();
             Pump(() => false, 300);
             Pump(() => UI.CR.PubVal.LQueue.Count == 0);
             Pump(() => !Model.PubVal.OverCharge_Flag, 3000);
@@ -111,7 +96,7 @@ namespace Monitoring.Tests
             Sql("insert into MYCARCOMERECORD(CardNO,CPH,CardType,InTime,InGateName,BigSmall,CarparkNO) values ('00A" + no + "','临A" + no + "','TmpA','"
                 + DateTime.Now.AddMinutes(-150).ToString("yyyy-MM-dd HH:mm:ss") + "','入口1',0," + Model.PubVal.iParkingNo + ")");
             Pump(() => false, 3500);   // a lane takes a new car 3 s after the last
-            Controller("reset");
+            LaneController.Ask("reset");
             Plate(1, "粤A" + no);
             return ChargeForm("00A" + no);
         }

@@ -16,7 +16,7 @@ namespace Monitoring.Tests
         {
             Lane.Pump(() => false, 3500);   // a lane takes a new car 3 s after the last
             UI.Card.CarChePIssue.Issue("", "粤B22222", "", "", "MthA", DateTime.Today, DateTime.Today.AddMonths(1), 0, false);   // 车牌发卡
-            Lane.Controller("reset");
+            LaneController.Ask("reset");
             Lane.Plate(0, "粤B22222");
             Assert.Equal(1, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH='粤B22222'")));
             Assert.Equal("open", Lane.Gate(1));
@@ -44,7 +44,7 @@ namespace Monitoring.Tests
                 Lane.Pump(() => Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CardNO='12345601'")) > 0);
                 Lane.Sql("update MYCARCOMERECORD set InTime=InTime - interval '100 minutes' where CardNO='12345601'");
                 Lane.Pump(() => false, 3500);
-                Lane.Controller("reset");
+                LaneController.Ask("reset");
                 Lane.Card(2, "12345601");
                 var f = Lane.ChargeForm("12345601");
                 Assert.Equal(10m, Lane.Get<ControlDetails>(f, "GetControlDetails").DecimalSFJE);   // 2 started hours at 5
@@ -74,7 +74,7 @@ namespace Monitoring.Tests
                 cashier.Close();
                 Assert.Equal(15m, Convert.ToDecimal(Lane.Scalar("select SFJE from MYCARGOOUTRECORD where CPH like '%D44444' and SFGate='中央收费'")));
                 Lane.Pump(() => false, 3500);
-                Lane.Controller("reset");
+                LaneController.Ask("reset");
                 Lane.Plate(1, "粤D44444");
                 Lane.Pump(() => Lane.Gate(2) == "open");
             }
@@ -90,7 +90,7 @@ namespace Monitoring.Tests
         [Fact]
         public void LostCardsLossReachesTheControllers()
         {
-            Lane.Controller("reset");
+            LaneController.Ask("reset");
             UI.Card.CarChePIssue.Issue("12345602", "", "", "", "MthA", DateTime.Today, DateTime.Today.AddMonths(1), 0, true);
             new BLL.CardIdProcessBLL().CardIDProce("12345602", Model.PubVal.sUserCard);   // 挂失
             var screen = new UI.Card.ICGDownload();

@@ -26,7 +26,7 @@ namespace Monitoring.Tests
         public void PlateAtEntryWritesRecordAndOpensGate()
         {
             Lane.Pump(() => false, 3500);   // a lane takes a new car 3 s after the last
-            Lane.Controller("reset");
+            LaneController.Ask("reset");
             Lane.Plate(0, "粤A12345");
             Assert.Equal("open", Lane.Gate(1));   // controller 1 opened
             Assert.Equal(1, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A12345'")));
@@ -96,7 +96,7 @@ namespace Monitoring.Tests
             Model.PubVal.iParkTotalSpaces = 0;
             var loadCar = typeof(ParkingMonitoring).GetMethod("loadCar", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             loadCar.Invoke(w, null);
-            Lane.Controller("reset");
+            LaneController.Ask("reset");
             Lane.Pump(() => false, 3500);
             Lane.Plate(0, "粤C77777");
             Model.PubVal.iParkTotalSpaces = total;

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -29,18 +27,6 @@ namespace OtherScreens.Tests
             v.Close();
         }
 
-        /// <summary>A text command to the lane controller stand-in ("reset", "state IP/id") and its answer.</summary>
-        static string Controller(string text)
-        {
-            using (var c = new UdpClient())
-            {
-                c.Client.ReceiveTimeout = 3000;
-                c.Send(System.Text.Encoding.UTF8.GetBytes(text), System.Text.Encoding.UTF8.GetByteCount(text), new IPEndPoint(IPAddress.Loopback, 1007));
-                var ep = new IPEndPoint(IPAddress.Any, 0);
-                return System.Text.Encoding.UTF8.GetString(c.Receive(ref ep));
-            }
-        }
-
         /// <summary>What controller 9 keeps once it matches the pattern (or after 5 s).</summary>
         static string Controller9(string pattern)
         {
@@ -49,7 +35,7 @@ namespace OtherScreens.Tests
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(100);
-                state = Controller("state 127.0.0.1/9");
+                state = LaneController.Ask("state 127.0.0.1/9");
             }
             return state;
         }
@@ -58,7 +44,7 @@ namespace OtherScreens.Tests
         public void LaneControl_TimeSyncAndLostCardsReachTheTickedLane()
         {
             Client.Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType) values (@p0,'127.0.0.1',0,'入口9',9,1,0,0,7)", UI.CR.CR.GetComputerName());
-            Controller("reset");
+            LaneController.Ask("reset");
             bool kzb = Model.PubVal.bIsKZB;
             Model.PubVal.bIsKZB = true;   // lanes with controller boards: the clock page is shown
             var f = new UI.Parking.ParKingControl();

@@ -1,8 +1,5 @@
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using static ParkingClient.Tests.Service;
@@ -25,33 +22,20 @@ namespace ParkingClient.Tests
             Query("delete from MYGANGWEIKOUSET where CtrlNumber=41; insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,OpenID,XieYi,TempOut,BigSmall,VideoCardID) values ('PC1','127.0.0.2',1,'出口9',41,41,1,0,0,0); select 1");
             var r = Command(new { actionName = "OpenGate", key = Key, ctrlNo = "41" });
             Assert.Contains("开闸成功", (string)r["sessionMsg"]);
-            Assert.Contains("\"gate\": \"open\"", Lane("state 127.0.0.2/41"));   // what the lane controller stand-in keeps
+            Assert.Contains("\"gate\": \"open\"", LaneController.Ask("state 127.0.0.2/41"));   // what the lane controller stand-in keeps
         }
 
         [Fact]
         public void GateStatusReadsTheOpenGateAndTheCarOnTheLoop()
         {
             Query("delete from MYGANGWEIKOUSET where CtrlNumber=42; insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,OpenID,XieYi,TempOut,BigSmall,VideoCardID) values ('PC1','127.0.0.2',1,'出口10',42,42,1,1,0,0); select 1");
-            Lane("car 42 off");
+            LaneController.Ask("car 42 off");
             Assert.DoesNotContain("开闸成功", (string)Command(new { actionName = "OpenGate", key = Key, ctrlNo = "42" })["sessionMsg"]);   // TempOut 1: no car, no opening
-            Lane("car 42 on");
+            LaneController.Ask("car 42 on");
             Assert.Contains("开闸成功", (string)Command(new { actionName = "OpenGate", key = Key, ctrlNo = "42" })["sessionMsg"]);
             var state = JObject.Parse((string)Command(new { actionName = "GateStatus", key = Key, ctrlNo = "42" })["sessionMsg"])["data"];
             Assert.Equal(1, (int)state["gateState"]);
             Assert.Equal(1, (int)state["groundState"]);
-        }
-
-        /// <summary>A text command to the lane controller stand-in (as lane.py gives it) and its answer.</summary>
-        static string Lane(string text)
-        {
-            using (var c = new UdpClient())
-            {
-                c.Client.ReceiveTimeout = 3000;
-                byte[] q = Encoding.UTF8.GetBytes(text);
-                c.Send(q, q.Length, new IPEndPoint(IPAddress.Loopback, 1007));
-                var ep = new IPEndPoint(IPAddress.Any, 0);
-                return Encoding.UTF8.GetString(c.Receive(ref ep));
-            }
         }
     }
 }
