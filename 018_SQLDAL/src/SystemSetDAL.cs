@@ -65,7 +65,7 @@ namespace SQLDAL
 
         public DataTable GetSystemBakSet() { return dbsql.GetTable("select * from MYSYSTEMBAKSET"); }
 
-        /// <summary>启用或停用数据库备份作业</summary>
+        /// <summary>启用或暂停数据库备份作业：SQL Server 代理按 IsEnld 每天 BakTime 把数据库备份到 LoadRoute，并删除超过 iDeleteBakTime 天的备份</summary>
         public int StartOrStopJobBak(bool enabled) { return dbsql.ExecuteSql("update MYSYSTEMBAKSET set IsEnld=@e", P("@e", enabled)); }
 
         /// <summary>删除 BakRoute 下超过 days 天的 .bak 文件，返回删除个数</summary>

@@ -77,6 +77,7 @@ partial class Session
             case "print": case "return": return;
             case "declare": case "while": throw new NotSupportedException($"{fw.ToUpperInvariant()} is not supported by the SQL Server stand-in");
             case "exec": case "execute": ExecText(p); return;
+            case "backup": BackupText(p); return;
         }
         foreach (var r in Query(p)) Send(r);
     }
@@ -197,6 +198,15 @@ partial class Session
         var info = ProcInfo(name);
         foreach (var r in Query($"select {(info.ret == "void" ? "1" : "*")} from {name}({string.Join(", ", args)})"))
             if (info.set || r.Cols == null) Send(r);
+    }
+
+    /// <summary>BACKUP DATABASE name TO DISK = path or @parameter [WITH …] (see Agent.Backup).</summary>
+    void BackupText(string p)
+    {
+        var m = Regex.Match(p, @"^backup\s+database\s+""?(\w+)""?\s+to\s+disk\s*=\s*(?:@(\w+)|\x01(\d+)\x01)", RegexOptions.IgnoreCase);
+        if (!m.Success) throw new NotSupportedException("BACKUP form not supported: " + TSql.Restore(p, lits));
+        string path = m.Groups[2].Success ? Convert.ToString(pars.FirstOrDefault(x => Is(x.Name.TrimStart('@'), m.Groups[2].Value))?.Value) : lits[int.Parse(m.Groups[3].Value)];
+        Agent.Backup(m.Groups[1].Value.ToLowerInvariant(), path);
     }
 
     (string[] names, string modes, bool set, string ret) ProcInfo(string name)

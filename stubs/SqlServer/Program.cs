@@ -35,6 +35,7 @@ static class Program
         // "user:password;...", by default sa with no password (the client's and the middleware's shipped settings; the intercom and the tests log in so too)
         Logins = Env("SQLSTANDIN_LOGINS", "sa:").Split(';').Select(e => e.Split(':', 2)).Select(p => (p[0].ToLowerInvariant(), p.Length > 1 ? p[1] : "")).ToHashSet();
         LoadSchemaCase();
+        Agent.Start();
         var l = new TcpListener(IPAddress.Loopback, int.Parse(Env("SQLSTANDIN_PORT", "1433")));
         l.Start();
         Log($"SQL Server stand-in listening on {l.LocalEndpoint}, PostgreSQL {PgBase.Split(";Password")[0]}, Database dir {Path.GetFullPath(DbDir)}");
@@ -152,9 +153,9 @@ partial class Session
                 {
                     case 0x12: PreLogin(); break;
                     case 0x10: if (!Login(d)) return; break;
-                    case 0x01: Send(4, SqlBatch(d)); break;
-                    case 0x03: Send(4, Rpc(d)); break;
-                    case 0x0E: Send(4, TransMgr(d)); break;
+                    case 0x01: Send(4, SqlBatch(d)); Agent.Touched(db); break;
+                    case 0x03: Send(4, Rpc(d)); Agent.Touched(db); break;
+                    case 0x0E: Send(4, TransMgr(d)); Agent.Touched(db); break;
                     case 0x06: { var t = new Tokens(); t.Done(0xFD, Tokens.Attn, 0, 0); Send(4, t.Ms.ToArray()); break; }
                     default: Program.Log($"unsupported TDS message type 0x{type:X2}"); return;
                 }
@@ -192,6 +193,7 @@ partial class Session
             if (!Regex.IsMatch(db, @"^\w+$")) throw new Exception($"Cannot open database \"{dbName}\" requested by the login.");
             this.db = db;
             Connect();
+            Agent.Served(db, dbName);
         }
         catch (Exception e)
         {

@@ -32,6 +32,31 @@ namespace OtherScreens.Tests
             f.Close();
         }
 
+        // ---- 出场汇总统计 → 打印 (TraditionReport off): the report queries the condition again
+
+        [Fact]
+        public void CarChargePrint_ShowsTheExitsOfTheCondition()
+        {
+            var day = DateTime.Today.AddDays(-40);
+            Client.Sql("insert into MYCARGOOUTRECORD(CardNO,CPH,CardType,InTime,OutTime,SFJE,YSJE,SFGate,OutOperatorCard) values (@p0,@p0,'TmpA',@p1,@p2,8,8,'出口','000001')",
+                "粤R00040", day.AddHours(8), day.AddHours(9));
+            var f = new UI.Report.ReportCarCharge();
+            f.Show();
+            f.F<DateTimePicker>("dtpStart").Value = day;
+            f.F<DateTimePicker>("dtpEnd").Value = day.AddDays(1);
+            var search = f.F<Button>("btnSearch");
+            search.PerformClick();
+            Client.Pump(() => search.Enabled && f.F<DataGridView>("dgvCar").Rows.Count > 0);
+            System.Data.DataTable shown = null;
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) => { var r = Application.OpenForms.OfType<UI.CrystalReport.CarCharge>().FirstOrDefault(); if (r != null) { shown = r.Viewer.ReportSource as System.Data.DataTable; r.Close(); } };
+            t.Start();
+            f.F<Button>("btnPrint").PerformClick();
+            t.Stop();
+            f.Close();
+            Assert.Equal(new[] { "粤R00040" }, shown.Rows.Cast<System.Data.DataRow>().Select(r => r["CPH"].ToString()));
+        }
+
         [Fact]
         public void Etc_DeductsTheFeeOfALeavingCarOnlyWhenTheCardCoversIt()
         {

@@ -181,6 +181,30 @@ namespace UIScreens.Tests
             post.dtEnd.Value = DateTime.Today.AddMonths(2);
             post.Save();
             Assert.Equal("延期成功！", Db.Said);
+            Assert.Contains(new UI.Report.ReportPostpone().Opened().Data.Rows.Cast<System.Data.DataRow>(), r => r["CardNO"].ToString() == card && Convert.ToDateTime(r["NewEndDate"]).Date == DateTime.Today.AddMonths(2));
+        }
+
+        // ---- 自动备份数据库: the backup job of the SQL Server stand-in
+
+        [Fact]
+        public void AutoBackup_RunsAtTheSetTimeAndDropsOldBackups()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bak" + Guid.NewGuid().ToString("N"));
+            string old = System.IO.Path.Combine(dir, "old.bak");
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllText(old, "");
+            System.IO.File.SetLastWriteTime(old, DateTime.Now.AddDays(-8));
+            var sys = new UI.MngCenter.SystemSet().Opened();
+            sys.chkBak.Checked = true; sys.txtPath.Text = dir; sys.numDays.Value = 7;
+            sys.txtTime.Text = DateTime.Now.AddSeconds(5).ToString("HH:mm:ss");
+            sys.Save();
+            var sw = System.Diagnostics.Stopwatch.StartNew();
+            while ((System.IO.Directory.GetFiles(dir, PubVal.sPubDatabase + "_*.bak").Length == 0 || System.IO.File.Exists(old)) && sw.ElapsedMilliseconds < 30000) System.Threading.Thread.Sleep(500);
+            sys.chkBak.Checked = false;
+            sys.Save();
+            Assert.Single(System.IO.Directory.GetFiles(dir, PubVal.sPubDatabase + "_*.bak"));
+            Assert.False(System.IO.File.Exists(old));
+            System.IO.Directory.Delete(dir, true);
         }
     }
 }

@@ -55,17 +55,17 @@ namespace UI.PrintReport
 
 namespace UI.CrystalReport
 {
-    /// <summary>车辆收费统计报表：查询条件与统计值（按参数顺序）显示在报表查看器中。</summary>
+    /// <summary>车辆收费统计报表：按查询条件（出场记录，含已归档的）重新查询，报表查看器显示查得的记录。</summary>
     public class CarCharge : Form
     {
         public CrystalReportViewer Viewer { get; } = new CrystalReportViewer { Dock = DockStyle.Fill };
         public CarCharge(string strWhere, SqlParameter[] parameters)
         {
             Text = "车辆收费统计";
-            var dt = new DataTable();
-            dt.Columns.Add("Name"); dt.Columns.Add("Value");
-            foreach (SqlParameter p in parameters) dt.Rows.Add(p.ParameterName, Convert.ToString(p.Value));
-            Viewer.ReportSource = dt;
+            // 早于任何归档日期：查 VStatistics（未归档与已归档的出场记录）
+            DataTable dt = new BLL.IssueCardBLL().GetWhereCarCharge(strWhere, DateTime.MinValue).Tables[0];
+            string[] cols = { "InOperator", "OutOperator", "CardType", "CardNO", "CPH", "InTime", "OutTime", "SFJE", "Balance", "YSJE", "FreeReason", "OutGateName", "OvertimeSFJE" };
+            Viewer.ReportSource = dt.DefaultView.ToTable(false, cols.Where(c => dt.Columns.Contains(c)).ToArray());
             Controls.Add(Viewer);
         }
     }

@@ -5,7 +5,7 @@ using Model;
 
 namespace UI.Card
 {
-    /// <summary>卡片/车牌延期：按卡号或车牌查卡，给新的截止日期并记下延期金额（MYICMONEY 类型 F）。</summary>
+    /// <summary>卡片/车牌延期：按卡号或车牌查卡，给新的截止日期，记下有效期变更（MYICVALID）与延期金额（MYICMONEY 类型 F）。</summary>
     public class IDPostpone : ScreenForm
     {
         readonly IssueCardBLL bll = new IssueCardBLL();
@@ -38,6 +38,7 @@ namespace UI.Card
             DateTime end = dtEnd.Value.Date.AddDays(1).AddSeconds(-1);
             if (end <= last) { Tip("新截止日期须晚于原截止日期！"); return; }
             if (bll.UpdateICDate(card, start, end) <= 0) { Tip("延期失败！"); return; }
+            new SQLDAL.IssueCardDAL().UpdateICDate(card, start, end);   // 有效期变更记录（MYICVALID），延期报表据此列出
             var m = New<ICMoneyModel>();
             m.CardNO = card; m.OperatorCardNO = PubVal.sUserCard; m.SFJE = numMoney.Value; m.OptType = "F";
             m.NewStartDate = start; m.NewEndDate = end; m.LastEndDate = last;

@@ -31,7 +31,10 @@ namespace UI.Level
         {
             var t = bll.GetAutoOpt();
             int n = t.Rows.Count > 0 && int.TryParse(t.Rows[0][0].ToString(), out int last) ? last + 1 : 80001;
-            return Math.Max(n, 80001).ToString();
+            n = Math.Max(n, 80001);
+            // 用户管理删除操作员时人员仍在：跳过已有人员的编号
+            while (bll.GetPersonnel("UserNO=" + Q(n.ToString())).Tables[0].Rows.Count > 0) n++;
+            return n.ToString();
         }
 
         public void Save()
