@@ -65,12 +65,14 @@ namespace SYBEVAN
         public string LoadLsNoX2010znyktXor(byte id, int cmd, int sub, string data, int xieYi) => Send(id, cmd, new[] { (byte)sub }.Concat(Hex(data)).ToArray());
         public string LoadLsNoX2010znyktSM(byte id, byte cmd, byte sub, string data, string url, int xieYi) => Send(id, cmd, new[] { sub }.Concat(Hex(data)).Concat(GB.GetBytes(url ?? "")).ToArray());
         public string LoadLsNoX2010znyktInOutSM(byte id, byte cmd, byte sub, string url, int xieYi) => Send(id, cmd, new[] { sub }.Concat(GB.GetBytes(url ?? "")).ToArray());
-        public string LoadReadByteNoX2010znykt_(byte id, int cmd, string data, int xieYi) => Ask(id, cmd, Hex(data));
+        /// <summary>A read with data (answer hex), "2" when the controller does not answer.</summary>
+        public string LoadReadByteNoX2010znykt_(byte id, int cmd, string data, int xieYi) { string a = Ask(id, cmd, Hex(data)); return a == "2" ? a : Data(a); }
         public string LoadSound(int id, string data, int xieYi) => Send(id, 0x47, Hex(data));
         public string LoadShow(string toIp, int id, byte len, byte[] text, string tail, int xieYi) => Send(toIp, id, 0x62, new[] { len }.Concat(text).Concat(Hex(tail)).ToArray());
         public string InitControl(string toIp, int id, int xieYi) => Send(string.IsNullOrEmpty(toIp) ? ip : toIp, id, 0x20, new byte[0]);
         public string LoadCharge(int id, string kind, string data, int xieYi) => Send(id, 0x21, Hex(kind + data));
-        public string ReadCharge(int id, string kind, int xieYi) => Ask(id, 0x22, Hex(kind));
+        /// <summary>Reads the charge standard of a card kind (answer hex, as LoadCharge sent it after the kind), "2" when the controller does not answer.</summary>
+        public string ReadCharge(int id, string kind, int xieYi) { string a = Ask(id, 0x22, Hex(kind)); return a == "2" ? a : Data(a); }
         public string PrecutcardType(int id, string data, int xieYi) => Send(id, 0x23, Hex(data));
         public string DownloadCard(string toIp, int id, string card, int xieYi) => Send(toIp, id, 0x24, Hex(card));
         public string DownLossloadCard(string toIp, int id, string card, int xieYi) => Send(toIp, id, 0x25, Hex(card));

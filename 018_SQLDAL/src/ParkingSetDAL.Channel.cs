@@ -62,9 +62,9 @@ namespace SQLDAL
 
         public DataSet GetChannelSet() { return Channels(""); }
         public DataSet GetChannelSet(string sPCName) { return Channels(" where PCName=@PCName", Pm("@PCName", sPCName)); }
-        /// <summary>本机某场（K：0大车场 1小车场）的通道</summary>
-        public DataSet GetChannelSet(string sPCName, int K) { return Channels(" where PCName=@PCName and BigSmall=@K", Pm("@PCName", sPCName), Pm("@K", K)); }
-        public DataSet GetAllChannelSet(int K) { return Channels(" where BigSmall=@K", Pm("@K", K)); }
+        /// <summary>本机某方向（K：0入口 1出口）的通道</summary>
+        public DataSet GetChannelSet(string sPCName, int K) { return Channels(" where PCName=@PCName and InOut=@K", Pm("@PCName", sPCName), Pm("@K", K)); }
+        public DataSet GetAllChannelSet(int K) { return Channels(" where InOut=@K", Pm("@K", K)); }
         public DataSet GetChannelSetByMonitoringCenter() { return Channels(""); }
         public DataSet GetChannelSetByAndroidIP(string sPCName, string AndroidIP) { return Channels(" where PCName=@PCName and AndroidIP=@ip", Pm("@PCName", sPCName), Pm("@ip", AndroidIP)); }
         public bool GetChannelToVar(string sPCName) { return GetChannelSet(sPCName).Tables[0].Rows.Count > 0; }

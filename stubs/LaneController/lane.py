@@ -5,7 +5,8 @@
 # the same id and command and keeps, per address and controller id, what the frames change: the
 # gate (12 opens, 2 or 0x83 shuts, 0x33 reads it and the ground loop, which sees a car while
 # `lane.py car` puts one there), the cards and lost cards downloaded (0x24, 0x25, cleared by 0x20),
-# the clock (0x31, read by 0x32), the last display text and voice.
+# the clock (0x31, read by 0x32), the charge standard per card kind (0x21, read by 0x22), the last
+# display text and voice.
 # Commands:  lane.py serve        the controller(s), on LANE_IPS (default 127.0.0.1 127.0.0.2)
 #            lane.py state [ip]   what the controllers keep (JSON)
 #            lane.py reset        gates shut, nothing downloaded, no cars
@@ -48,6 +49,10 @@ def handle(ip, d):
         s["lost"].append(data.hex().upper())
     elif cmd == 0x20:
         s["cards"], s["lost"] = [], []
+    elif cmd == 0x21:           # charge standard: the card kind, then its standard
+        s.setdefault("charge", {})[data[:1].hex().upper()] = data[1:].hex().upper()
+    elif cmd == 0x22:           # read it back: the kind asked, answered with the standard kept for it
+        answer = bytes.fromhex(s.get("charge", {}).get(data[:1].hex().upper(), ""))
     elif cmd == 0x31:
         s["clock"] = (datetime.strptime(data.hex(), "%y%m%d%H%M%S") - datetime.now()).total_seconds()
     elif cmd == 0x32:

@@ -70,5 +70,39 @@ namespace OtherScreens.Tests
             f.Close();
             Model.PubVal.bIsKZB = kzb;
         }
+
+        // ---- lane control: 收费标准 on an exit lane, Chinese text on a display ----
+
+        [Fact]
+        public void LaneControl_ChargeStandardReadsBackAndDisplayTextArrivesIntact()
+        {
+            Client.Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType) values (@p0,'127.0.0.1',1,'东出口',10,1,0,0,7)", UI.CR.CR.GetComputerName());
+            LaneController.Ask("reset");
+            bool kzb = Model.PubVal.bIsKZB;
+            Model.PubVal.bIsKZB = true;
+            var f = new UI.Parking.ParKingControl();
+            f.Show();
+            // 收费标准 lists the exit lane; 下载 sends its standard, 读取 brings it back into the tab
+            f.F<TabControl>("tabControl1").SelectedTab = f.F<TabPage>("tabPage2");
+            f.F<DataGridView>("dgvChargeCheDao").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["SFCtrlNumber"].Value) == "10").Cells["ChanggeName"].Value = true;
+            f.F<TextBox>("txtFreeMin").Text = "15";
+            f.F<TextBox>("txtMaxMoney").Text = "20";
+            f.F<TextBox>("txtAddMoney").Text = "0";
+            Client.Boxes.Clear();
+            f.F<Button>("btnSFLoad").PerformClick();
+            f.F<TextBox>("txtFreeMin").Text = "";
+            f.F<TextBox>("txtMaxMoney").Text = "";
+            f.F<Button>("btnSFRead").PerformClick();
+            Assert.Equal(new[] { "15", "20" }, new[] { f.F<TextBox>("txtFreeMin").Text, f.F<TextBox>("txtMaxMoney").Text });
+            Assert.Equal(new[] { "加载成功！", "读取成功" }, Client.Boxes);
+            // 显示屏加载: 加载信息 puts the text on controller 10's display as it was typed
+            f.F<TabControl>("tabControl1").SelectedTab = f.F<TabPage>("tabPage4");
+            f.F<DataGridView>("dgvLoadShow").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["LoadShowCtrlNumber"].Value) == "10").Cells["LoadShow"].Value = true;
+            f.F<TextBox>("textBox1").Text = "欢迎光临 减速慢行";
+            f.F<Button>("btnLoadG").PerformClick();
+            Assert.Contains("\"display\": \"欢迎光临 减速慢行", LaneController.Ask("state 127.0.0.1/10"));
+            f.Close();
+            Model.PubVal.bIsKZB = kzb;
+        }
     }
 }

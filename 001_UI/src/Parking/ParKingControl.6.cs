@@ -964,11 +964,11 @@ namespace UI.Parking
                 //屏上显示字符长度
                 int si = 0;
 
-                // The text is measured in bytes of the system default encoding, and the limit is
+                // The text is measured in bytes of GB2312 (myEncoding), and the limit is
                 // 80 bytes. It is cut to 80 bytes and written back to the box, so the box shows
                 // what was actually sent. A cut in the middle of a multi-byte character can change
                 // the last character.
-                byte[] myByte = System.Text.Encoding.Default.GetBytes(textBox1.Text.Trim());
+                byte[] myByte = myEncoding.GetBytes(textBox1.Text.Trim());
                 si = myByte.Length;
                 byte[] newAryB = new byte[si];
                 if (si > 80)

@@ -57,7 +57,7 @@ namespace UI.Parking
                 int sendBytesLength = 0;
                 // The text is saved to the config before any lane is contacted, so it is kept even
                 // when every send fails.
-                byte[] sendBytesSource = Encoding.Default.GetBytes(textBox1.Text.Trim());
+                byte[] sendBytesSource = myEncoding.GetBytes(textBox1.Text.Trim());
                 CR.CR.UpdateAppConfig("fbxx", textBox1.Text.Trim());
 
                 sendBytesLength = sendBytesSource.Length;

@@ -364,9 +364,9 @@ namespace UI.Parking
         {
 
             string c = sCPH.ToString();
-            // The plate is encoded with the system's default ANSI code page and sent as hex with
+            // The plate is encoded in GB2312 (myEncoding) and sent as hex with
             // two digits per byte, for example "A1" becomes "4131".
-            byte[] byStr = System.Text.Encoding.Default.GetBytes(c);
+            byte[] byStr = myEncoding.GetBytes(c);
 
             string strHex = string.Empty;
             if (byStr != null)

@@ -163,9 +163,9 @@ namespace UI.Parking
                         System.Data.DataTable dtBirthDy = bll.SelectPersonBirthDate(CardNoNo[modulus]);
                         if (dtBirthDy.Rows.Count > 0)
                         {
-                            // The greeting is encoded with the system default ANSI code page, not
+                            // The greeting is encoded in GB2312 (myEncoding), not
                             // UTF-8, before it is hex-encoded for the controller.
-                            byte[] bnth = Encoding.Default.GetBytes("生日快乐");
+                            byte[] bnth = myEncoding.GetBytes("生日快乐");
                             int ilen = 0;
                             byte[] bnth1 = new byte[ilen];
                             if (ilen > 200)

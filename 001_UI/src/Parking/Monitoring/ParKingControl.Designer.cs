@@ -973,9 +973,11 @@ namespace UI.Parking
             this.dateTimePicker1.Location = new System.Drawing.Point(448, 96);
             this.dateTimePicker1.Name = "dateTimePicker1";
             this.dateTimePicker1.Size = new System.Drawing.Size(110, 21);
+            this.dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dateTimePicker2.Location = new System.Drawing.Point(564, 96);
             this.dateTimePicker2.Name = "dateTimePicker2";
             this.dateTimePicker2.Size = new System.Drawing.Size(110, 21);
+            this.dateTimePicker2.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.btnLoadG.Location = new System.Drawing.Point(382, 124);
             this.btnLoadG.Name = "btnLoadG";
             this.btnLoadG.Size = new System.Drawing.Size(90, 28);
@@ -1400,6 +1402,7 @@ namespace UI.Parking
             this.comboBox5.Size = new System.Drawing.Size(90, 21);
             this.comboBox5.Items.AddRange(new object[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16" });
             this.comboBox5.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox5.SelectedIndex = 0;
             this.label34.Location = new System.Drawing.Point(10, 50);
             this.label34.Name = "label34";
             this.label34.Size = new System.Drawing.Size(60, 20);
@@ -1440,6 +1443,7 @@ namespace UI.Parking
             this.comboBox9.Size = new System.Drawing.Size(90, 21);
             this.comboBox9.Items.AddRange(new object[] { "正向", "反向" });
             this.comboBox9.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox9.SelectedIndex = 0;
             this.btnFactory.Location = new System.Drawing.Point(10, 164);
             this.btnFactory.Name = "btnFactory";
             this.btnFactory.Size = new System.Drawing.Size(90, 28);
