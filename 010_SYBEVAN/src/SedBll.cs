@@ -59,7 +59,8 @@ namespace SYBEVAN
         /// <summary>Reads the controller's clock (answer hex), "2" when it does not answer.</summary>
         public string ReadTime(int id, int xieYi) { string a = Ask(id, 0x32, new byte[0]); return a == "2" ? a : Data(a); }
         public string LoadTime(int id, DateTime t, int xieYi) => Send(id, 0x31, Hex(AllCommand.strDates(t)));
-        public string CtrlLedShow(byte id, byte cmd, byte sub, string text, int xieYi) => Send(id, cmd, new[] { sub }.Concat(GB.GetBytes(text ?? "")).ToArray());
+        /// <summary>Shows a text on the board: text is its GB2312 bytes in hex, as the callers encode it.</summary>
+        public string CtrlLedShow(byte id, byte cmd, byte sub, string text, int xieYi) => Send(id, cmd, new[] { sub }.Concat(Hex(text)).ToArray());
         public string SurplusCtrlLedShow(byte id, string data, int xieYi, int cmd = 100) => Send(id, cmd, Hex(data));
         public string LoadLsNoX2010znykt(byte id, byte cmd, byte sub, string data, int xieYi, int flag = 0) => Send(id, cmd, new[] { sub }.Concat(Hex(data)).ToArray());
         public string LoadLsNoX2010znyktXor(byte id, int cmd, int sub, string data, int xieYi) => Send(id, cmd, new[] { (byte)sub }.Concat(Hex(data)).ToArray());

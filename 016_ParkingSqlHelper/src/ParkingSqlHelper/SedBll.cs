@@ -13,7 +13,7 @@ namespace ParkingSqlHelper
         /// </summary>
         public string SendCommand(int openID, int cmd, int param) => SendCommand(openID, cmd, param, 1);
 
-        public string CtrlLedShowCPH(string text, int openID, int XieYi = 0) => CtrlLedShow((byte)openID, 0x3D, 0x9F, text, XieYi);
+        public string CtrlLedShowCPH(string text, int openID, int XieYi = 0) => CtrlLedShow((byte)openID, 0x3D, 0x9F, System.BitConverter.ToString(GB.GetBytes(text ?? "")).Replace("-", ""), XieYi);
 
         public bool LoadLEDAdvert(string ip, int openID, string content)
         {
