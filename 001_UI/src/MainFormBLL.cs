@@ -1701,7 +1701,7 @@ namespace UI
             PubVal.strKZJ = sDt.Rows[0]["TXXieYi"].ToString();
             PubVal.bOut485 = !PubVal.bIsKZB;
             PubVal.bVideoCamera = !PubVal.bIsKZB;//视频抽帧
-            PubVal.bAutoUpdateJiHao = !PubVal.bIsKZB;
+            CR.PubVal.bAutoUpdateJiHao = !PubVal.bIsKZB;
             PubVal.bIsDianZiJiaoFei = Convert.ToBoolean(sDt.Rows[0]["DianZiJiaoFei"].ToString() == "" ? "False" : sDt.Rows[0]["DianZiJiaoFei"].ToString());
             if (sDt.Rows[0]["AppEnable"] != System.DBNull.Value)
             {

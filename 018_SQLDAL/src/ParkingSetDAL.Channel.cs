@@ -67,7 +67,23 @@ namespace SQLDAL
         public DataSet GetAllChannelSet(int K) { return Channels(" where BigSmall=@K", Pm("@K", K)); }
         public DataSet GetChannelSetByMonitoringCenter() { return Channels(""); }
         public DataSet GetChannelSetByAndroidIP(string sPCName, string AndroidIP) { return Channels(" where PCName=@PCName and AndroidIP=@ip", Pm("@PCName", sPCName), Pm("@ip", AndroidIP)); }
-        public bool GetChannelToVar(string sPCName) { return GetChannelSet(sPCName).Tables[0].Rows.Count > 0; }
+        /// <summary>本机的通道赋给系统变量（Model.PubVal.Channels，按控制机号），返回本机是否有通道</summary>
+        public bool GetChannelToVar(string sPCName)
+        {
+            var list = new System.Collections.Generic.List<ChannelModel>();
+            foreach (DataRow r in GetChannelSet(sPCName).Tables[0].Rows)
+                list.Add(new ChannelModel
+                {
+                    iCtrlID = Convert.ToInt32(r["CtrlNumber"]), iXieYi = r["XieYi"] is DBNull ? 1 : Convert.ToInt32(r["XieYi"]), iInOut = Convert.ToInt32(r["InOut"]),
+                    iBigSmall = r["BigSmall"] is DBNull ? 0 : Convert.ToInt32(r["BigSmall"]), iOpenID = r["OpenID"] is DBNull ? 0 : Convert.ToInt32(r["OpenID"]),
+                    iOpenType = r["OpenType"] is DBNull ? 0 : Convert.ToInt32(r["OpenType"]), sIP = r["IP"].ToString(), sInOutName = r["InOutName"].ToString(),
+                    sSubJH = r["SubJH"].ToString(), AndroidIP = r["AndroidIP"].ToString(), DianZiJiaoFeiIP = r["DianZiJiaoFeiIP"].ToString(),
+                    RobotIP = r["RobotIP"].ToString(), ThreePartyServerIP = r["ThreePartyServerIP"].ToString(), FixedQrCode = r["FixedQrCode"].ToString(),
+                    sCarVideo = r["CarChannel"].ToString(), sPersonVideo = r["PersonVideo"].ToString()
+                });
+            Model.PubVal.Channels = list.ToArray();
+            return list.Count > 0;
+        }
 
         /// <summary>保存岗亭对应的通道（替换本机原有通道；表列名即字段名）</summary>
         public bool SaveChannelSet(DataTable dt, string sPCName)

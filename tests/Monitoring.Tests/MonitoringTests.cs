@@ -105,6 +105,16 @@ namespace Monitoring.Tests
             Assert.Equal("车位已满！", Lane.Display);
             Assert.Equal("shut", Lane.Gate(1));
             Assert.Equal(0, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%C77777'")));
+
+            Model.PubVal.bExceptionHandle = true;   // 无卡放行 finds the exit lane: its dialog, not 出口限制！
+            bool asked = false;
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) => { foreach (var d in Application.OpenForms.OfType<ParkingComeDate>().ToList()) { asked = true; d.Close(); } };
+            t.Start();
+            Lane.Get<Button>(w, "btnNoCardOut").PerformClick();
+            t.Stop();
+            Model.PubVal.bExceptionHandle = false;
+            Assert.True(asked);
         }
 
         [Fact]

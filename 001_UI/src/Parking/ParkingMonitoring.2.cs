@@ -99,7 +99,6 @@ namespace UI.Parking
                 this.panel1.Location = new Point(837, 520);
                 CR.CR.BinDic(Cbll.GetCardType("1=1").Tables[0]);
                 this.ds = this.bll.GetReadName(CR.CR.GetComputerName());
-                this.ComeGoFlagSumCar();
                 this.Getline(false);
                 if (!PubVal.bIsLocalDB)
                 {
@@ -418,6 +417,7 @@ namespace UI.Parking
                 GetBinInOut();
 
                 Form4Init();
+                this.ComeGoFlagSumCar();
                 // The two assisted-capture views appear only with the four-video layout and more
                 // than two channels.
                 if (Model.PubVal.bVideo4 && Model.PubVal.iChannelCount > 2)

@@ -26,7 +26,7 @@ namespace Model
 
         // 系统设置
         public static string sCompany = "", CtrIP = "", BakRoute = "", BakTime = "";
-        public static bool bAutoOpenMonitor, bAutoUpdateJiHao, bCPHDJ, bIsBakSet, bIsLCD, bReport, bDoorSector, bParkSector, bOut485, bVideoCamera, bIsDianZiJiaoFei, bIsShowScreen;
+        public static bool bAutoOpenMonitor, bCPHDJ, bIsBakSet, bIsLCD, bReport, bDoorSector, bParkSector, bOut485, bVideoCamera, bIsDianZiJiaoFei, bIsShowScreen;
         public static bool bCarInGate, bCarOutGate, bCarYellowTmp, bCphAllEn, bCphAllSame, bSpecilCPH, bCouldWxScan;
         public static string strCarYellowTmpType = "";
         public static int ComClass, iParkCom, iParkingCom, iDoorSector, iParkSector, iFXMachineType, iFxID, iDeleteBakTime, iZBParkingSpace, iParkTotalSpacesCopy;

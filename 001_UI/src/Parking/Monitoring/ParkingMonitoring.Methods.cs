@@ -27,19 +27,10 @@ namespace UI.Parking
             FormClosing += ParkingMonitoring_FormClosing;
         }
 
-        /// <summary>Lanes of this workstation from the lane table, the lane labels and the run flag.</summary>
+        /// <summary>Lanes of this workstation into the system variables (GetChannelToVar, as the login loads them), the lane labels and the run flag.</summary>
         private void Form4Init()
         {
-            DataTable dt = bll.GetChannelSet(Model.PubVal.sLocalPC).Tables[0];
-            Model.PubVal.Channels = dt.Rows.Cast<DataRow>().Select(r => new ChannelModel
-            {
-                iCtrlID = Convert.ToInt32(r["CtrlNumber"]), iXieYi = r["XieYi"] is DBNull ? 1 : Convert.ToInt32(r["XieYi"]), iInOut = Convert.ToInt32(r["InOut"]),
-                iBigSmall = r["BigSmall"] is DBNull ? 0 : Convert.ToInt32(r["BigSmall"]), iOpenID = r["OpenID"] is DBNull ? 0 : Convert.ToInt32(r["OpenID"]),
-                iOpenType = r["OpenType"] is DBNull ? 0 : Convert.ToInt32(r["OpenType"]), sIP = r["IP"].ToString(), sInOutName = r["InOutName"].ToString(),
-                sSubJH = r["SubJH"].ToString(), AndroidIP = r["AndroidIP"].ToString(), DianZiJiaoFeiIP = r["DianZiJiaoFeiIP"].ToString(),
-                RobotIP = r["RobotIP"].ToString(), ThreePartyServerIP = r["ThreePartyServerIP"].ToString(), FixedQrCode = r["FixedQrCode"].ToString(),
-                sCarVideo = r["CarChannel"].ToString(), sPersonVideo = r["PersonVideo"].ToString()
-            }).ToArray();
+            bll.GetChannelToVar(Model.PubVal.sLocalPC);
             for (int i = 0; i < Lbl_ChannelList.Count; i++)
                 Lbl_ChannelList[i].Text = i < Model.PubVal.Channels.Length ? Model.PubVal.Channels[i].sInOutName : "";
             Model.PubVal.Quit_Flag = true;
