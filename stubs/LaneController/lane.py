@@ -44,7 +44,8 @@ def handle(ip, d):
         answer = bytes([(0 if s["car"] else 0x80) | (0x20 if s["gate"] == "open" else 0), 0, 0, 0])
     elif cmd == 0x24:
         s["cards"].append(data.hex().upper())
-    elif cmd == 0x25:
+    elif cmd == 0x25:           # loss download: the card (or plate) is off the cards, kept as lost
+        s["cards"] = [c for c in s["cards"] if c != data.hex().upper()]
         s["lost"].append(data.hex().upper())
     elif cmd == 0x20:
         s["cards"], s["lost"] = [], []

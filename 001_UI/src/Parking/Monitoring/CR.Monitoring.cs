@@ -127,7 +127,7 @@ namespace UI.CR
         public static string GetAutoCPHCardNO(int ctrlId) => ctrlId.ToString("X2") + DateTime.Now.ToString("HHmmss");
         /// <summary>Card row as the controller's download frame: card number, type (the CarCardType where the row has it), validity.</summary>
         public static string GetDownLoad(DataRow r) => (r["CardNO"] + GetSendCardType(r[r.Table.Columns.Contains("CarCardType") ? "CarCardType" : "CardType"].ToString()) + Convert.ToDateTime(r["CarValidEndDate"]).ToString("yyMMdd")).PadRight(32, '0');
-        public static string GetDownLoadToCPH(DataRow r) => (GetStrTo16(r["CPH"].ToString()) + GetSendCardType(r["CardType"].ToString())).PadRight(32, '0');
+        public static string GetDownLoadToCPH(DataRow r) => (GetStrTo16(r["CPH"].ToString()) + GetSendCardType(r[r.Table.Columns.Contains("CarCardType") ? "CarCardType" : "CardType"].ToString())).PadRight(32, '0');
         public static string GetDownBlacklistCPH(DataRow r) => ("FE" + GetStrTo16(r["CPH"].ToString())).PadRight(32, '0');
 
         public static Image GetFile(string path)

@@ -185,13 +185,21 @@ namespace UI.Parking
             InOperator = Model.PubVal.sUserName, InOperatorCard = Model.PubVal.sUserCard, BigSmall = Model.PubVal.Channels[lane].iBigSmall
         };
 
-        /// <summary>The shift hand-over sums as one row for the hand-over print.</summary>
-        private DataTable DataModel(List<decimal> sums, string user, string person, string from, string to)
+        /// <summary>The shift hand-over (GetHuanBan's sums) as the one row of MYjiaojieWorkTable that InsertData writes and the cloud record reads:
+        /// the handing and taking operators, the shift's start and end, then the sums in the order GetHuanBan gives them.</summary>
+        private DataTable DataModel(List<decimal> Data, string JiaoWorkName, string JieWorkName, string GoWorkTime, string AfterWorkTime)
         {
-            var dt = new DataTable();
-            foreach (var c in new[] { "UserName", "PersonName", "StartTime", "EndTime" }) dt.Columns.Add(c);
-            for (int i = 0; i < sums.Count; i++) dt.Columns.Add("Sum" + i, typeof(decimal));
-            dt.Rows.Add(new object[] { user, person, from, to }.Concat(sums.Cast<object>()).ToArray());
+            DataTable dt = new DataTable();
+            foreach (string c in new[] { "JiaoName", "JieName", "GoTime", "AfterTime", "OutTemp", "InTemp", "StopShiSF", "StopYingSF", "ValueCardDeduct",
+                "OutCount", "InCount", "ShouGOpen", "RenGOpen", "SFCarNum", "MFCarNum", "HappenSFCarNum", "ATypeSF", "BTypeSF", "CTypeSF", "DTypeSF",
+                "ETypeSF", "FTypeSF", "GTypeSF", "HTypeSF", "ATypeCarNum", "BTypeCarNum", "CTypeCarNum", "DTypeCarNum", "ETypeCarNum", "FTypeCarNum",
+                "GTypeCarNum", "HTypeCarNum", "GSname", "InFreeCarNum", "OutFreeCarNum" })
+                dt.Columns.Add(c);
+            List<object> row = new List<object> { JiaoWorkName, JieWorkName, GoWorkTime, AfterWorkTime };
+            row.AddRange(Data.Take(28).Select(d => (object)d.ToString()));
+            row.Add(Model.PubVal.sCompany);
+            row.AddRange(Data.Skip(28).Take(2).Select(d => (object)d.ToString()));
+            dt.Rows.Add(row.ToArray());
             return dt;
         }
 
@@ -264,9 +272,117 @@ namespace UI.Parking
             }
             return false;
         }
-        /// <summary>Temporary plates, deleted and failed plates are synced by the card-controller link, which is not attached.</summary>
+        /// <summary>Temporary plates are synced by the card-controller link, which is not attached.</summary>
         private void TempDownLoad() { }
-        private void FindDeleCPHCard() { }
-        private void ErrorCPH() { }
+
+        /// <summary>
+        /// 同步减去车牌: the withdrawn plates (CardState 5) this workstation has not yet taken off are taken off each lane's
+        /// controller (the loss download, as DownCPHCard takes a plate off a controller it may not open); a plate taken off
+        /// every lane is marked for this workstation, and when all are off the withdrawn issues are deleted.
+        /// </summary>
+        private void FindDeleCPHCard()
+        {
+            DataSet dsOutCPH = Ibll.GetOutCPHCard(Model.PubVal.iWorkstationNo);
+            bool bAllOK = true;
+            foreach (DataRow row in dsOutCPH.Tables[0].Rows)
+            {
+                if (bExit) return;
+                int iWorkstationNo = Model.PubVal.iWorkstationNo;
+                string strDownLoad = row["DownloadSignal"].ToString().PadRight(50, '0');
+                //修改下载后的已下载标记
+                string downloadToWorkStation = strDownLoad.Substring(0, iWorkstationNo - 1) + "1" + strDownLoad.Substring(iWorkstationNo);
+                SYBEVAN.SedBll sed = new SYBEVAN.SedBll(Model.PubVal.CtrIP, 1007, 1005);
+                string strCardValidToWorkStation = "";
+                string strCardValidOKToWorkStation = "";
+                for (int i = 0; i < Model.PubVal.iChannelCount; i++)
+                {
+                    if (bExit) return;
+                    strCardValidToWorkStation += "1";
+                    string strHZlOpenResult = "";
+                    if (Model.PubVal.Channels[i].iXieYi == 1 || Model.PubVal.Channels[i].iXieYi == 3)
+                    {
+                        sed.SetUsbType(ref usbHid, Model.PubVal.Channels[i].iXieYi);
+                        strHZlOpenResult = sed.DownLossloadCard(Model.PubVal.Channels[i].sIP, Model.PubVal.Channels[i].iCtrlID, CR.CR.GetDownLoadToCPH(row), Model.PubVal.Channels[i].iXieYi);
+                    }
+                    else
+                    {
+                        strHZlOpenResult = "0";
+                    }
+                    if (strHZlOpenResult == "0")
+                    {
+                        strCardValidOKToWorkStation += "1";
+                    }
+                }
+                //此车牌通道的数量和成功数量相同
+                if (strCardValidToWorkStation == strCardValidOKToWorkStation)
+                {
+                    Ibll.UpdateTKDownLoad(row["CardNO"].ToString(), downloadToWorkStation);
+                }
+                else
+                {
+                    bAllOK = false;
+                }
+            }
+            if (bAllOK && dsOutCPH.Tables[0].Rows.Count > 0)
+            {
+                Ibll.DelTKRecord();
+            }
+        }
+
+        /// <summary>
+        /// 同步未成功车牌: the plates whose download failed (MYAutoTempChange, not yet sent by this workstation) are sent again
+        /// to each lane's controller, as DownCPHCard sends a plate; a plate every lane took is marked for this workstation,
+        /// and when all went through the list is cleared.
+        /// </summary>
+        private void ErrorCPH()
+        {
+            DataSet dsErrorCPH = Ibll.GetErrorCPHDownLoad(Model.PubVal.iWorkstationNo, 0);
+            bool bAllOK = true;
+            foreach (DataRow row in dsErrorCPH.Tables[0].Rows)
+            {
+                if (bExit) return;
+                int iWorkstationNo = Model.PubVal.iWorkstationNo;
+                string strDownLoad = row["DownloadSignal"].ToString().PadRight(50, '0');
+                //修改下载后的已下载标记
+                string downloadToWorkStation = strDownLoad.Substring(0, iWorkstationNo - 1) + "1" + strDownLoad.Substring(iWorkstationNo);
+                SYBEVAN.SedBll sed = new SYBEVAN.SedBll(Model.PubVal.CtrIP, 1007, 1005);
+                string strCardValidToWorkStation = "";
+                string strCardValidOKToWorkStation = "";
+                for (int i = 0; i < Model.PubVal.iChannelCount; i++)
+                {
+                    if (bExit) return;
+                    strCardValidToWorkStation += "1";
+                    string strHZlOpenResult = "";
+                    if (Model.PubVal.Channels[i].iXieYi == 1)
+                    {
+                        strHZlOpenResult = sed.DownloadCard(Model.PubVal.Channels[i].sIP, Model.PubVal.Channels[i].iCtrlID, CR.CR.GetDownLoadToCPH(row), Model.PubVal.Channels[i].iXieYi);
+                    }
+                    else
+                    {
+                        strHZlOpenResult = "0";
+                    }
+                    if (strHZlOpenResult == "0")
+                    {
+                        strCardValidOKToWorkStation += "1";
+                    }
+                    else if (strHZlOpenResult == "5")
+                    {
+                        return;
+                    }
+                }
+                if (strCardValidToWorkStation == strCardValidOKToWorkStation)
+                {
+                    Ibll.UpdateErrorDownLoad(row["CPH"].ToString(), downloadToWorkStation);
+                }
+                else
+                {
+                    bAllOK = false;
+                }
+            }
+            if (bAllOK && dsErrorCPH.Tables[0].Rows.Count > 0)
+            {
+                Ibll.DeleteErrorCPH();
+            }
+        }
     }
 }

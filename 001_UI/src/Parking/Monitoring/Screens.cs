@@ -93,9 +93,198 @@ namespace UI.Parking
         }
     }
 
-    public class AddFreCPH : ConfirmForm
+    /// <summary>
+    /// 免费车牌 (typed LEDSET and double-clicked in the monitoring window's plate box): the plates kept in AutoCPH (一键放行),
+    /// listed, added and deleted.
+    /// </summary>
+    public partial class AddFreCPH : Form
     {
-        public AddFreCPH() : base("免费车牌", "添加免费车牌", null) { }
+        private BLL.ParkingSetBLL bll = new BLL.ParkingSetBLL();
+
+        public AddFreCPH()
+        {
+            InitializeComponent();
+        }
+
+        private void AddFreCPH_Load(object sender, EventArgs e)
+        {
+            dgvCPH.AutoGenerateColumns = false;
+            BindCPH();
+        }
+
+        private void BindCPH()
+        {
+            dgvCPH.DataSource = bll.GetFreCPH();
+        }
+
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            string strCPH = txtCPH.Text.Trim().ToUpper();
+            if (strCPH == "")
+            {
+                MessageBox.Show("车牌号不能为空！", "提示");
+                txtCPH.Focus();
+                return;
+            }
+            if (bll.GetFreCPH(strCPH) > 0)
+            {
+                MessageBox.Show("该车牌已存在！", "提示");
+                return;
+            }
+            bll.AddFreCPH(strCPH);
+            txtCPH.Text = "";
+            BindCPH();
+        }
+
+        private void btnDelete_Click(object sender, EventArgs e)
+        {
+            if (dgvCPH.CurrentRow == null)
+            {
+                MessageBox.Show("请选择要删除的车牌！", "提示");
+                return;
+            }
+            bll.DeleteFreCPH(dgvCPH.CurrentRow.Cells["colCPH"].Value.ToString());
+            BindCPH();
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+    }
+
+    partial class AddFreCPH
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.txtCPH = new System.Windows.Forms.TextBox();
+            this.btnAdd = new System.Windows.Forms.Button();
+            this.btnDelete = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
+            this.dgvCPH = new System.Windows.Forms.DataGridView();
+            this.colCPH = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvCPH)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.Location = new System.Drawing.Point(12, 15);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(53, 20);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "车牌号：";
+            // 
+            // txtCPH
+            // 
+            this.txtCPH.Location = new System.Drawing.Point(71, 12);
+            this.txtCPH.MaxLength = 10;
+            this.txtCPH.Name = "txtCPH";
+            this.txtCPH.Size = new System.Drawing.Size(120, 21);
+            this.txtCPH.TabIndex = 1;
+            // 
+            // btnAdd
+            // 
+            this.btnAdd.Location = new System.Drawing.Point(200, 10);
+            this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Size = new System.Drawing.Size(60, 25);
+            this.btnAdd.TabIndex = 2;
+            this.btnAdd.Text = "添加";
+            this.btnAdd.UseVisualStyleBackColor = true;
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
+            // 
+            // btnDelete
+            // 
+            this.btnDelete.Location = new System.Drawing.Point(266, 10);
+            this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Size = new System.Drawing.Size(60, 25);
+            this.btnDelete.TabIndex = 3;
+            this.btnDelete.Text = "删除";
+            this.btnDelete.UseVisualStyleBackColor = true;
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+            // 
+            // btnClose
+            // 
+            this.btnClose.Location = new System.Drawing.Point(332, 10);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(60, 25);
+            this.btnClose.TabIndex = 4;
+            this.btnClose.Text = "关闭";
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+            // 
+            // dgvCPH
+            // 
+            this.dgvCPH.AllowUserToAddRows = false;
+            this.dgvCPH.AllowUserToDeleteRows = false;
+            this.dgvCPH.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvCPH.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colCPH});
+            this.dgvCPH.Location = new System.Drawing.Point(12, 44);
+            this.dgvCPH.MultiSelect = false;
+            this.dgvCPH.Name = "dgvCPH";
+            this.dgvCPH.ReadOnly = true;
+            this.dgvCPH.RowHeadersVisible = false;
+            this.dgvCPH.RowTemplate.Height = 23;
+            this.dgvCPH.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvCPH.Size = new System.Drawing.Size(380, 260);
+            this.dgvCPH.TabIndex = 5;
+            // 
+            // colCPH
+            // 
+            this.colCPH.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.colCPH.DataPropertyName = "CPH";
+            this.colCPH.HeaderText = "车牌号";
+            this.colCPH.Name = "colCPH";
+            this.colCPH.ReadOnly = true;
+            // 
+            // AddFreCPH
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(404, 316);
+            this.Controls.Add(this.dgvCPH);
+            this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.btnDelete);
+            this.Controls.Add(this.btnAdd);
+            this.Controls.Add(this.txtCPH);
+            this.Controls.Add(this.label1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "AddFreCPH";
+            this.ShowIcon = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "免费车牌";
+            this.Load += new System.EventHandler(this.AddFreCPH_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dgvCPH)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TextBox txtCPH;
+        private System.Windows.Forms.Button btnAdd;
+        private System.Windows.Forms.Button btnDelete;
+        private System.Windows.Forms.Button btnClose;
+        private System.Windows.Forms.DataGridView dgvCPH;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colCPH;
     }
 }
 
