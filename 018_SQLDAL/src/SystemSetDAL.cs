@@ -33,13 +33,13 @@ namespace SQLDAL
         /// <summary>断开本数据库的其它连接</summary>
         public void killspid(string bakpath) { dbsql.RunProc("killspid", P("@dbname", PubVal.sPubDatabase)); }
 
-        /// <summary>差异备份到 bakpath，成功返回 "True"，否则返回错误信息</summary>
+        /// <summary>差异备份到 bakpath，成功返回 "0"，否则返回错误信息</summary>
         public string BakDataDiffPc(string bakpath)
         {
             try
             {
                 dbsql.ExecuteSql("backup database [" + PubVal.sPubDatabase.Replace("]", "]]") + "] to disk=@p with differential", P("@p", bakpath));
-                return "True";
+                return "0";
             }
             catch (Exception ex) { return ex.Message; }
         }
