@@ -2,7 +2,9 @@
    network: the SDK starts, every robot call fails (-1). A plate camera opened at an address (IP and
    port, SzLPRClient_OpenEx) is this stand-in listening there for UDP: a datagram is a plate shown to
    the camera (plate.sh), which it hands to the plate callback the client set, as a result whose
-   license follows the detection flag (TNetPush_LprResult), with no picture. */
+   license follows the detection flag (TNetPush_LprResult), with no picture. A forced capture
+   (SzLPRClient_ForceTrigger) recognizes again what is in front of the camera: the plate last shown
+   to it goes to the callback once more (-1 when none was shown). */
 #include "standin.h"
 #include <arpa/inet.h>
 #include <pthread.h>
@@ -10,19 +12,42 @@
 #include <unistd.h>
 
 typedef int (*plate_cb)(int handle, void *user, void *result, void *full, void *clip, void *bmp);
-static struct { int sock; plate_cb cb; void *user; pthread_t t; } cams[16];
+static struct { int sock; plate_cb cb; void *user; pthread_t t; char last[16]; } cams[16];
+static pthread_mutex_t seen = PTHREAD_MUTEX_INITIALIZER;
+
+/* hands a plate to the callback as a recognition result */
+static void recognize(int h, const char *plate, size_t n)
+{
+    struct { int flag; char license[16]; int rest[16]; } r;
+    memset(&r, 0, sizeof r);
+    memcpy(r.license, plate, n < 15 ? n : 15);
+    if (cams[h].cb) cams[h].cb(h, cams[h].user, &r, 0, 0, 0);
+}
 
 static void *camera(void *arg)
 {
     int h = (int)(long)arg;
-    struct { int flag; char license[16]; int rest[16]; } r;
     char buf[64];
     ssize_t n;
     while ((n = recv(cams[h].sock, buf, sizeof buf - 1, 0)) > 0) {
-        memset(&r, 0, sizeof r);
-        memcpy(r.license, buf, n < 15 ? n : 15);
-        if (cams[h].cb) cams[h].cb(h, cams[h].user, &r, 0, 0, 0);
+        pthread_mutex_lock(&seen);
+        memset(cams[h].last, 0, sizeof cams[h].last);
+        memcpy(cams[h].last, buf, n < 15 ? n : 15);
+        pthread_mutex_unlock(&seen);
+        recognize(h, buf, n);
     }
+    return 0;
+}
+
+int SzLPRClient_ForceTrigger(int h)
+{
+    char plate[16];
+    if (h <= 0 || h >= 16 || !cams[h].sock) return -1;
+    pthread_mutex_lock(&seen);
+    memcpy(plate, cams[h].last, sizeof plate);
+    pthread_mutex_unlock(&seen);
+    if (!plate[0]) return -1;
+    recognize(h, plate, strlen(plate));
     return 0;
 }
 
@@ -55,6 +80,7 @@ int SzLPRClient_Stop(int h)
     pthread_join(cams[h].t, 0);
     close(cams[h].sock);
     cams[h].sock = 0;
+    cams[h].last[0] = 0;
     return 0;
 }
 ANSWER(-1, SzLPRClient_ChangeRobotNetworkParam)
@@ -65,7 +91,6 @@ ANSWER(-1, SzLPRClient_DeleteRobotAdvertPic)
 ANSWER(-1, SzLPRClient_DeleteRobotLog)
 ANSWER(-1, SzLPRClient_DeleteWhiteList)
 ANSWER(-1, SzLPRClient_Export_Config)
-ANSWER(-1, SzLPRClient_ForceTrigger)
 ANSWER(-1, SzLPRClient_FormatTFCard)
 ANSWER(-1, SzLPRClient_GetBLCPara)
 ANSWER(-1, SzLPRClient_GetChePaiFrame)

@@ -30,6 +30,14 @@ namespace Monitoring.Tests
             Lane.Plate(0, "粤A12345");
             Assert.Equal("open", Lane.Gate(1));   // controller 1 opened
             Assert.Equal(1, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A12345'")));
+
+            LaneController.Ask("reset");
+            Model.PubVal.sImageSavePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "MonitoringImages");   // 车场设置: where pictures go
+            Model.PubVal.bSoftOpenNoPlate = true;   // 开闸 opens at once and records the opening with the lane's picture
+            try { Lane.Get<Button>(Lane.Window, "CmdOpen0").PerformClick(); }
+            finally { Model.PubVal.bSoftOpenNoPlate = false; }
+            Assert.Equal(1, (int)Lane.State(1)["opens"]);   // one open frame
+            Assert.EndsWith(".jpg", Lane.Scalar("select top 1 InPic from MYCARGOOUTRECORD where CardNO='111111' order by ID desc").ToString());
         }
 
         [Fact]
@@ -46,6 +54,8 @@ namespace Monitoring.Tests
             Assert.Equal("出口1", r["OutGateName"]);
             Assert.Equal("open", Lane.Gate(2));   // exit gate opened
             Assert.Equal(0, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%A54322'")));
+            var exits = Lane.Get<DataGridView>(Lane.Window, "dgvOurCarRecords");
+            Assert.Contains(((System.Data.DataTable)exits.DataSource).Rows.Cast<System.Data.DataRow>(), x => x["CPH"].ToString().EndsWith("A54322"));   // the exit records grid
         }
 
         [Fact]

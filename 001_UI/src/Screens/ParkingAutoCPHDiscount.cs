@@ -17,7 +17,7 @@ namespace UI.Parking
         {
             txtAddress = Txt("商户/地址", "", 140);
             numFavorable = Num("优惠", 0, 100000, 2);
-            cboManner = Cbo("方式", "折扣", "减免金额", "减免时间");
+            cboManner = Cbo("方式", "元", "小时");
             numHour = Num("限时(时)", 0, 10000, 1);
             numDay = Num("有效(天)", 1, 3650);
             Btn("增加", () =>

@@ -17,7 +17,7 @@ namespace UI.Parking
             numJiHao = Num("机号", 1, 255);
             txtAddress = Txt("地址", "", 140);
             numFavorable = Num("优惠", 0, 100000, 2);
-            cboManner = Cbo("方式", "折扣", "减免金额", "减免时间");
+            cboManner = Cbo("方式", "元", "小时", "分钟", "折");
             Btn("增加", () =>
             {
                 if (bll.ExitJiHaoDZ((int)numJiHao.Value) > 0) { Tip("该机号已设置打折！"); return; }

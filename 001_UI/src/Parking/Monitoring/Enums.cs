@@ -6,7 +6,8 @@ namespace UI.Parking
     {
         public enum DiscountType { License_Plate_Recognition_Favourable = 1, License_Plate_Recognition_Free = 2, License_Plate_Recognition_Visitors = 3 }
     }
-    public enum DiscountType { 默认类型 = 0 }
+    /// <summary>Category of a charge window discount: 默认类型 is its no-discount entry (不使用优惠卷).</summary>
+    public enum DiscountType { 默认类型 = -1 }
     public enum QRCodeType { nullQRCode = 0, CashCharge, QRCodeCashPay, QRCodeIntoPark, PayPal, CMBCLife }
     public enum VoiceType { NoRemmber = 0, MilitaryPolice = 1 }
     public enum UIMResultCode { Refind = 0, QRCodeNotFind = 1 }

@@ -1167,12 +1167,12 @@ namespace UI.Parking
             this.btnInFree.Location = new System.Drawing.Point(845, 292);
             this.btnInFree.Name = "btnInFree";
             this.btnInFree.Size = new System.Drawing.Size(130, 30);
-            this.btnInFree.Text = "入口免费";
+            this.btnInFree.Text = "黑名单车辆";
             this.btnInFree.Click += new System.EventHandler(this.btnInFree_Click);
             this.btnOutFree.Location = new System.Drawing.Point(981, 292);
             this.btnOutFree.Name = "btnOutFree";
             this.btnOutFree.Size = new System.Drawing.Size(130, 30);
-            this.btnOutFree.Text = "出口免费";
+            this.btnOutFree.Text = "调    试";
             this.btnOutFree.Click += new System.EventHandler(this.btnOutFree_Click);
             this.btnNoCardOut.Location = new System.Drawing.Point(1117, 292);
             this.btnNoCardOut.Name = "btnNoCardOut";

@@ -53,11 +53,12 @@ namespace UI.Parking
             if (InvokeRequired) Invoke(new Action(() => lblRemainCar.Text = remain.ToString())); else lblRemainCar.Text = remain.ToString();
         }
 
-        /// <summary>Binds the latest entry records to the grid.</summary>
+        /// <summary>Binds the latest entry records and the day's exit records, latest first, to their grids.</summary>
         private void GetBinInOut()
         {
             DataTable dt = bll.GetMyCarComeRecord(" 1=1 order by InTime desc");
-            Action a = () => dgvInCarRecords.DataSource = dt;
+            DataTable dtOut = Ibll.GetWhereCarCharge(" datediff(day,OutTime,getdate())=0", DateTime.Now).Tables[0];
+            Action a = () => { dgvInCarRecords.DataSource = dt; dgvOurCarRecords.DataSource = dtOut; };
             if (InvokeRequired) Invoke(a); else a();
         }
 
@@ -72,7 +73,13 @@ namespace UI.Parking
             try
             {
                 if (!FillOutData()) return;
-                if (Flag == 0) { LoadCarGo(); JjcgetWriteStore(); EnterPat_Photo(modulus); }
+                if (Flag == 0)
+                {
+                    LoadCarGo(); JjcgetWriteStore();
+                    var ch = Model.PubVal.Channels[modulus];
+                    SendVoice.SendOpen(axznykt_1, ch.iCtrlID, ch.sIP, 12, 5, m_hLPRClient[modulus], ch.iXieYi);
+                    DisplayInformation("[" + ch.sInOutName + "]开闸");
+                }
                 else
                 {
                     LoadCarGoOut();
@@ -85,17 +92,27 @@ namespace UI.Parking
             finally { Model.PubVal.OverCharge_Flag = false; }
         }
 
-        /// <summary>Opens the gate of a lane and keeps its picture.</summary>
+        /// <summary>Takes the picture of a lane's camera (抓拍), as a car's picture at a lane is taken: its file is kept as the
+        /// picture of the record written next (File) and returned.</summary>
         private string EnterPat_Photo(int lane)
         {
-            var ch = Model.PubVal.Channels[lane];
-            string r = SendVoice.SendOpen(axznykt_1, ch.iCtrlID, ch.sIP, 12, 5, m_hLPRClient[lane], ch.iXieYi);
-            DisplayInformation("[" + ch.sInOutName + "]开闸");
-            return r;
+            ImageSavePath(lane, 0);
+            Mycaptureconvert(lane, 0);
+            if (Model.PubVal.iCarPosLed == 0)
+            {
+                CR.CR.AddShuiYin(Files, FilesJpg, Model.PubVal.Channels[lane].sInOutName, "", "抓拍", lane);
+            }
+            File = FilesJpg;
+            return FilesJpg;
         }
 
         /// <summary>Opens a lane's gate without a plate read (operator button).</summary>
-        private void DZNOShiBie(int lane) => EnterPat_Photo(lane);
+        private void DZNOShiBie(int lane)
+        {
+            var ch = Model.PubVal.Channels[lane];
+            SendVoice.SendOpen(axznykt_1, ch.iCtrlID, ch.sIP, 12, 5, m_hLPRClient[lane], ch.iXieYi);
+            DisplayInformation("[" + ch.sInOutName + "]开闸");
+        }
 
         /// <summary>A car let in by the operator after a confirm (full park …): record and open.</summary>
         private void updateCPH(List<string> d)
@@ -103,7 +120,9 @@ namespace UI.Parking
             int lane = Convert.ToInt32(d[0]);
             bll.AddAdmission(new AdmissionModel { CardNO = d[1], CPH = d[2], InTime = Convert.ToDateTime(d[4]), InPic = d[5], CardType = d[6], Temp4 = d[7],
                 InGateName = Model.PubVal.Channels[lane].sInOutName, InOperator = Model.PubVal.sUserName, InOperatorCard = Model.PubVal.sUserCard, BigSmall = Model.PubVal.Channels[lane].iBigSmall }, 1);
-            EnterPat_Photo(lane);
+            var ch = Model.PubVal.Channels[lane];
+            SendVoice.SendOpen(axznykt_1, ch.iCtrlID, ch.sIP, 12, 5, m_hLPRClient[lane], ch.iXieYi);
+            DisplayInformation("[" + ch.sInOutName + "]开闸");
             RefreshInOut();
         }
 
@@ -114,7 +133,8 @@ namespace UI.Parking
             if (InvokeRequired) Invoke(a); else a();
         }
 
-        private void CaptureIDCardPhoto() { }
+        /// <summary>证件抓拍 of the charge window: the lane camera's picture, kept (File) as the exit's ID picture.</summary>
+        private void CaptureIDCardPhoto() => EnterPat_Photo(modulus);
 
         /// <summary>Shows a line in the status bar and the operator log.</summary>
         private void DisplayInformation(string info)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Windows.Forms;
 using UI.CR;
 
@@ -28,11 +29,16 @@ namespace UI.Parking
         }
     }
 
-    /// <summary>Manual gate opening of a lane.</summary>
+    /// <summary>Manual gate opening of a lane: opens its gate, then the handler takes the lane's picture.</summary>
     public class ParkingOpen : ConfirmForm
     {
         public ParkingOpen(ParkingMonitoring.ParkingMonitoringWHandler open, int lane, int robot)
-            : base("手动开闸", "确认打开 " + (Model.PubVal.Channels.Length > lane ? Model.PubVal.Channels[lane].sInOutName : lane.ToString()) + " 的道闸？", () => open(lane)) { }
+            : base("手动开闸", "确认打开 " + (Model.PubVal.Channels.Length > lane ? Model.PubVal.Channels[lane].sInOutName : lane.ToString()) + " 的道闸？", () =>
+            {
+                var ch = Model.PubVal.Channels[lane];
+                SendVoice.SendOpen(null, ch.iCtrlID, ch.sIP, 12, 5, ParkingMonitoring.m_hLPRClient[lane], ch.iXieYi);
+                open(lane);   //抓拍车辆图片
+            }) { }
     }
 
     /// <summary>Asks the operator to let a held car in (full park, unknown plate): OK passes its data back.</summary>
@@ -45,19 +51,128 @@ namespace UI.Parking
         }
     }
 
-    /// <summary>A car without plate at an entry: the operator lets it in with a ticket.</summary>
+    /// <summary>A car without plate at an entry: on OK it goes in as a temporary car under the lane's number of the moment (the
+    /// number its picture's watermark shows), with the picture handed in, and the lane's gate opens.</summary>
     public class ParkingInNOCPH : ConfirmForm
     {
         public string UserNO;
         public ParkingInNOCPH(string pic, int lane, int remain, Action refresh, int robot)
-            : base("无牌车入场", "剩余车位：" + remain + "，确认无牌车入场？", refresh) { }
+            : base("无牌车入场", "剩余车位：" + remain + "，确认无牌车入场？", null)
+        {
+            var ch = Model.PubVal.Channels[lane];
+            string cardNo = CR.CR.GetAutoCPHCardNO(ch.iCtrlID);
+            BtnOK.Click += (s, e) =>
+            {
+                new BLL.ParkingSetBLL().AddAdmission_New(new Model.AdmissionModel
+                {
+                    CardNO = cardNo,
+                    CPH = "",
+                    CardType = "TmpA",
+                    InTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd HH:mm:00")),
+                    OutTime = DateTime.Now,
+                    InGateName = ch.sInOutName,
+                    InOperator = Model.PubVal.sUserName,
+                    InOperatorCard = Model.PubVal.sUserCard,
+                    OutOperatorCard = "",
+                    OutOperator = "",
+                    SFJE = 0,
+                    SFTime = DateTime.Now,
+                    OvertimeSFTime = DateTime.Now,
+                    InOut = ch.iInOut,
+                    BigSmall = ch.iBigSmall,
+                    InUser = "",
+                    OutUser = "",
+                    InPic = pic,
+                    SFOperatorCard = "无牌车"
+                }, 20);
+                SendVoice.VoiceLoad(null, ch.iCtrlID, ch.sIP, "42", ParkingMonitoring.m_nSerialHandle[lane], ch.iXieYi);
+                SendVoice.SendOpen(null, ch.iCtrlID, ch.sIP, 12, 5, ParkingMonitoring.m_hLPRClient[lane], ch.iXieYi);
+                refresh?.Invoke();
+            };
+        }
     }
 
-    /// <summary>A car without plate at an exit: the operator finds its entry and lets it out.</summary>
-    public class ParkingOutNoCPH : ConfirmForm
+    /// <summary>A car without plate at an exit: the operator picks it among the cars in the park without a plate; it leaves at
+    /// the lane as a temporary car, charged for its stay as the charge window charges it (cash), and the lane's gate opens.</summary>
+    public partial class ParkingOutNoCPH : Form
     {
+        private readonly string pic;
+        private readonly int lane;
+        private readonly Action refresh;
+        private readonly BLL.ParkingSetBLL bll = new BLL.ParkingSetBLL();
+
         public ParkingOutNoCPH(string pic, int lane, Action refresh, AsyncTCPServer server, Dictionary<string, TCPClientState> clients, int robot)
-            : base("无牌车出场", "确认无牌车出场？", refresh) { }
+        {
+            InitializeComponent();
+            this.pic = pic;
+            this.lane = lane;
+            this.refresh = refresh;
+        }
+
+        /// <summary>The cars in the park without a plate, latest first.</summary>
+        private void ParkingOutNoCPH_Load(object sender, EventArgs e)
+        {
+            lblGate.Text = "出口：" + Model.PubVal.Channels[lane].sInOutName;
+            dgvCar.AutoGenerateColumns = false;
+            dgvCar.DataSource = bll.GetMyCarComeRecord(" (CPH is null or CPH='') order by InTime desc");
+        }
+
+        private DataRow Picked => (dgvCar.CurrentRow?.DataBoundItem as DataRowView)?.Row;
+
+        /// <summary>A temporary car's fee for the stay (the charge rules' procedure).</summary>
+        private static decimal Money(DataRow r, DateTime outTime) => CR.CR.GetMONEY("TmpA", Convert.ToDateTime(r["InTime"]), outTime, 0);
+
+        private void dgvCar_SelectionChanged(object sender, EventArgs e)
+        {
+            DataRow r = Picked;
+            lblSFJE.Text = "收费：" + (r == null ? "" : Money(r, DateTime.Now).ToString("0.00") + " 元");
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            DataRow r = Picked;
+            if (r == null)
+            {
+                MessageBox.Show("请选择出场的无牌车！", "提示");
+                return;
+            }
+            var ch = Model.PubVal.Channels[lane];
+            string cardNo = r["CardNO"].ToString();
+            DateTime inTime = Convert.ToDateTime(r["InTime"]);
+            DateTime outTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            decimal money = Money(r, outTime);
+            bll.AddOutName_New(new Model.OutNameModel
+            {
+                CardNO = cardNo,
+                CPH = r["CPH"].ToString(),
+                CardType = "TmpA",
+                InTime = inTime,
+                OutTime = outTime,
+                InGateName = r["InGateName"].ToString(),
+                OutGateName = ch.sInOutName,
+                OutOperator = Model.PubVal.sUserName,
+                OutOperatorCard = Model.PubVal.sUserCard,
+                SFJE = money,
+                YSJE = money,
+                SFTime = outTime,
+                OvertimeSFTime = DateTime.Now,
+                OutPic = pic,
+                InOut = ch.iInOut,
+                BigSmall = ch.iBigSmall
+            }, 20);
+            bll.UpdateOutRecords(cardNo, "TmpA", inTime, money, outTime, ch.sInOutName, 2, "", money, ch.sInOutName, "",
+                PayTypeUtil.GetEnumDescription(EnumPayType.OfflineCash), false, "", false, 0, 0, "");
+            SendVoice.SendOpen(null, ch.iCtrlID, ch.sIP, 12, 5, ParkingMonitoring.m_hLPRClient[lane], ch.iXieYi);
+            refresh?.Invoke();
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+            Close();
+        }
     }
 
     public class ParkingWriteTempCar : ConfirmForm
@@ -72,10 +187,15 @@ namespace UI.Parking
             : base("车辆解锁", "解锁车辆 " + cph + "？", () => unlock(cph, lane)) { }
     }
 
-    /// <summary>Entry by hand at lane 0.</summary>
+    /// <summary>Entry by hand at lane 0: opens its gate, then the handler takes the lane's picture.</summary>
     public class ParkingComeDate : ConfirmForm
     {
-        public ParkingComeDate(ParkingMonitoring.ParkingMonitoringWHandler open) : base("手动入场", "确认手动入场并开闸？", () => open(0)) { }
+        public ParkingComeDate(ParkingMonitoring.ParkingMonitoringWHandler open) : base("手动入场", "确认手动入场并开闸？", () =>
+        {
+            var ch = Model.PubVal.Channels[0];
+            SendVoice.SendOpen(null, ch.iCtrlID, ch.sIP, 12, 5, ParkingMonitoring.m_hLPRClient[0], ch.iXieYi);
+            open(0);   //抓拍车辆图片
+        }) { }
     }
 
     /// <summary>An expired or shared-space car: the operator decides to open the gate.</summary>
@@ -101,6 +221,8 @@ namespace UI.Parking
 
 namespace UI.Personnel
 {
+    /// <summary>人像采集: the person (ID) camera's capture window, standing in for one with no person camera attached, which it
+    /// says; 证件抓拍 takes the lane camera's picture before it opens.</summary>
     public class PersCam : UI.Parking.ConfirmForm
     {
         public PersCam() : base("人像采集", "无摄像头", null) { }
