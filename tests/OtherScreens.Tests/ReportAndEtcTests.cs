@@ -29,32 +29,14 @@ namespace OtherScreens.Tests
             Assert.Equal(new[] { "粤R00002", "粤R00001" }, cars);
             var sums = f.F<DataGridView>("dgvPayTypeSum").Rows.Cast<DataGridViewRow>();
             Assert.Equal(15.5m, sums.Where(r => Convert.ToString(r.Cells["PayType1"].Value) == "总收费额：").Select(r => (decimal)r.Cells["Sum1"].Value).Single());
-            f.Close();
-        }
-
-        // ---- 出场汇总统计 → 打印 (TraditionReport off): the report queries the condition again
-
-        [Fact]
-        public void CarChargePrint_ShowsTheExitsOfTheCondition()
-        {
-            var day = DateTime.Today.AddDays(-40);
-            Client.Sql("insert into MYCARGOOUTRECORD(CardNO,CPH,CardType,InTime,OutTime,SFJE,YSJE,SFGate,OutOperatorCard) values (@p0,@p0,'TmpA',@p1,@p2,8,8,'出口','000001')",
-                "粤R00040", day.AddHours(8), day.AddHours(9));
-            var f = new UI.Report.ReportCarCharge();
-            f.Show();
-            f.F<DateTimePicker>("dtpStart").Value = day;
-            f.F<DateTimePicker>("dtpEnd").Value = day.AddDays(1);
-            var search = f.F<Button>("btnSearch");
-            search.PerformClick();
-            Client.Pump(() => search.Enabled && f.F<DataGridView>("dgvCar").Rows.Count > 0);
-            System.Data.DataTable shown = null;
+            System.Data.DataTable shown = null;   // 打印 (TraditionReport off): the report queries the condition again
             var t = new Timer { Interval = 100 };
             t.Tick += (s, e) => { var r = Application.OpenForms.OfType<UI.CrystalReport.CarCharge>().FirstOrDefault(); if (r != null) { shown = r.Viewer.ReportSource as System.Data.DataTable; r.Close(); } };
             t.Start();
             f.F<Button>("btnPrint").PerformClick();
             t.Stop();
             f.Close();
-            Assert.Equal(new[] { "粤R00040" }, shown.Rows.Cast<System.Data.DataRow>().Select(r => r["CPH"].ToString()));
+            Assert.Equal(new[] { "粤R00001", "粤R00002" }, shown.Rows.Cast<System.Data.DataRow>().Select(r => r["CPH"].ToString()).OrderBy(c => c));
         }
 
         [Fact]

@@ -64,13 +64,7 @@ namespace UI.Parking
             try
             {
                 if (!FillOutData()) return;
-                if (Flag == 0)
-                {
-                    LoadCarGo(); JjcgetWriteStore();
-                    var ch = Model.PubVal.Channels[modulus];
-                    SendVoice.SendOpen(axznykt_1, ch.iCtrlID, ch.sIP, 12, 5, m_hLPRClient[modulus], ch.iXieYi);
-                    DisplayInformation("[" + ch.sInOutName + "]开闸");
-                }
+                if (Flag == 0) { LoadCarGo(); JjcgetWriteStore(); DZNOShiBie(modulus); }
                 else
                 {
                     LoadCarGoOut();
@@ -111,9 +105,7 @@ namespace UI.Parking
             int lane = Convert.ToInt32(d[0]);
             bll.AddAdmission(new AdmissionModel { CardNO = d[1], CPH = d[2], InTime = Convert.ToDateTime(d[4]), InPic = d[5], CardType = d[6], Temp4 = d[7],
                 InGateName = Model.PubVal.Channels[lane].sInOutName, InOperator = Model.PubVal.sUserName, InOperatorCard = Model.PubVal.sUserCard, BigSmall = Model.PubVal.Channels[lane].iBigSmall }, 1);
-            var ch = Model.PubVal.Channels[lane];
-            SendVoice.SendOpen(axznykt_1, ch.iCtrlID, ch.sIP, 12, 5, m_hLPRClient[lane], ch.iXieYi);
-            DisplayInformation("[" + ch.sInOutName + "]开闸");
+            DZNOShiBie(lane);
             RefreshInOut();
         }
 
@@ -298,41 +290,8 @@ namespace UI.Parking
             foreach (DataRow row in dsOutCPH.Tables[0].Rows)
             {
                 if (bExit) return;
-                int iWorkstationNo = Model.PubVal.iWorkstationNo;
-                string strDownLoad = row["DownloadSignal"].ToString().PadRight(50, '0');
-                //修改下载后的已下载标记
-                string downloadToWorkStation = strDownLoad.Substring(0, iWorkstationNo - 1) + "1" + strDownLoad.Substring(iWorkstationNo);
-                SYBEVAN.SedBll sed = new SYBEVAN.SedBll(Model.PubVal.CtrIP, 1007, 1005);
-                string strCardValidToWorkStation = "";
-                string strCardValidOKToWorkStation = "";
-                for (int i = 0; i < Model.PubVal.iChannelCount; i++)
-                {
-                    if (bExit) return;
-                    strCardValidToWorkStation += "1";
-                    string strHZlOpenResult = "";
-                    if (Model.PubVal.Channels[i].iXieYi == 1 || Model.PubVal.Channels[i].iXieYi == 3)
-                    {
-                        sed.SetUsbType(ref usbHid, Model.PubVal.Channels[i].iXieYi);
-                        strHZlOpenResult = sed.DownLossloadCard(Model.PubVal.Channels[i].sIP, Model.PubVal.Channels[i].iCtrlID, CR.CR.GetDownLoadToCPH(row), Model.PubVal.Channels[i].iXieYi);
-                    }
-                    else
-                    {
-                        strHZlOpenResult = "0";
-                    }
-                    if (strHZlOpenResult == "0")
-                    {
-                        strCardValidOKToWorkStation += "1";
-                    }
-                }
-                //此车牌通道的数量和成功数量相同
-                if (strCardValidToWorkStation == strCardValidOKToWorkStation)
-                {
-                    Ibll.UpdateTKDownLoad(row["CardNO"].ToString(), downloadToWorkStation);
-                }
-                else
-                {
-                    bAllOK = false;
-                }
+                if (CPHToLanes(row, true)) Ibll.UpdateTKDownLoad(row["CardNO"].ToString(), DownloadedHere(row));
+                else bAllOK = false;
             }
             if (bAllOK && dsOutCPH.Tables[0].Rows.Count > 0)
             {
@@ -352,48 +311,37 @@ namespace UI.Parking
             foreach (DataRow row in dsErrorCPH.Tables[0].Rows)
             {
                 if (bExit) return;
-                int iWorkstationNo = Model.PubVal.iWorkstationNo;
-                string strDownLoad = row["DownloadSignal"].ToString().PadRight(50, '0');
-                //修改下载后的已下载标记
-                string downloadToWorkStation = strDownLoad.Substring(0, iWorkstationNo - 1) + "1" + strDownLoad.Substring(iWorkstationNo);
-                SYBEVAN.SedBll sed = new SYBEVAN.SedBll(Model.PubVal.CtrIP, 1007, 1005);
-                string strCardValidToWorkStation = "";
-                string strCardValidOKToWorkStation = "";
-                for (int i = 0; i < Model.PubVal.iChannelCount; i++)
-                {
-                    if (bExit) return;
-                    strCardValidToWorkStation += "1";
-                    string strHZlOpenResult = "";
-                    if (Model.PubVal.Channels[i].iXieYi == 1)
-                    {
-                        strHZlOpenResult = sed.DownloadCard(Model.PubVal.Channels[i].sIP, Model.PubVal.Channels[i].iCtrlID, CR.CR.GetDownLoadToCPH(row), Model.PubVal.Channels[i].iXieYi);
-                    }
-                    else
-                    {
-                        strHZlOpenResult = "0";
-                    }
-                    if (strHZlOpenResult == "0")
-                    {
-                        strCardValidOKToWorkStation += "1";
-                    }
-                    else if (strHZlOpenResult == "5")
-                    {
-                        return;
-                    }
-                }
-                if (strCardValidToWorkStation == strCardValidOKToWorkStation)
-                {
-                    Ibll.UpdateErrorDownLoad(row["CPH"].ToString(), downloadToWorkStation);
-                }
-                else
-                {
-                    bAllOK = false;
-                }
+                if (CPHToLanes(row, false)) Ibll.UpdateErrorDownLoad(row["CPH"].ToString(), DownloadedHere(row));
+                else bAllOK = false;
             }
             if (bAllOK && dsErrorCPH.Tables[0].Rows.Count > 0)
             {
                 Ibll.DeleteErrorCPH();
             }
+        }
+
+        /// <summary>Sends a plate to (remove: takes it off) the controller of each lane, as DownCPHCard does; lanes of other
+        /// protocols count as done, as there. True when every lane took it.</summary>
+        private bool CPHToLanes(DataRow row, bool remove)
+        {
+            SYBEVAN.SedBll sed = new SYBEVAN.SedBll(Model.PubVal.CtrIP, 1007, 1005);
+            for (int i = 0; i < Model.PubVal.iChannelCount; i++)
+            {
+                ChannelModel ch = Model.PubVal.Channels[i];
+                if (ch.iXieYi != 1 && !(remove && ch.iXieYi == 3)) continue;
+                sed.SetUsbType(ref usbHid, ch.iXieYi);
+                string data = CR.CR.GetDownLoadToCPH(row);
+                if ((remove ? sed.DownLossloadCard(ch.sIP, ch.iCtrlID, data, ch.iXieYi) : sed.DownloadCard(ch.sIP, ch.iCtrlID, data, ch.iXieYi)) != "0") return false;
+            }
+            return true;
+        }
+
+        /// <summary>The row's download flags with this workstation's marked downloaded.</summary>
+        private static string DownloadedHere(DataRow row)
+        {
+            string strDownLoad = row["DownloadSignal"].ToString().PadRight(50, '0');
+            int iWorkstationNo = Model.PubVal.iWorkstationNo;
+            return strDownLoad.Substring(0, iWorkstationNo - 1) + "1" + strDownLoad.Substring(iWorkstationNo);
         }
     }
 }
