@@ -185,8 +185,9 @@ CREATE OR REPLACE VIEW vmyfaxingssue AS
   SELECT f.*, j.UserName, j.DeptName, j.Sex, j.HomeAddress, j.TelNumber, j.MobNumber, j.IDCard
   FROM myfaxingssue f LEFT JOIN myjibenziliao j ON j.UserNO = f.UserNO;
 CREATE OR REPLACE VIEW rvmyfaxingssue AS SELECT * FROM vmyfaxingssue;
+-- the cars in the park with their holder's user number from the issue (the entry writes none), as vmycargooutrecord gives it
 CREATE OR REPLACE VIEW vmycarcomerecord AS
-  SELECT c.*, j.DeptName FROM mycarcomerecord c
+  SELECT (jsonb_populate_record(c, jsonb_build_object('userno', coalesce(c.UserNO, f.UserNO)))).*, j.DeptName FROM mycarcomerecord c
   LEFT JOIN myfaxingssue f ON f.CardNO = c.CardNO LEFT JOIN myjibenziliao j ON j.UserNO = f.UserNO;
 CREATE OR REPLACE VIEW vmycargooutrecord AS
   SELECT c.*, f.UserNO, j.UserName, j.DeptName FROM mycargooutrecord c

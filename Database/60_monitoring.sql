@@ -29,11 +29,7 @@ END $$ LANGUAGE plpgsql;
 -- write it: the monitoring loop downloads the plates whose flag at its workstation is '0' and takes off the withdrawn ones.
 ALTER TABLE myfaxingssue ALTER COLUMN CPHDownloadSignal SET DEFAULT '00000000000000000000000000000000000000000000000000';
 
--- The cars in the park with their holder's user number from the issue (as vmycargooutrecord gives it; the entry writes
--- none): the query of a user's other cars in the park (GetComeCount: the multi-space charge and the charge window's
--- 多车查询) finds them by it, among the cars nobody has charged yet (SFOperator, SFOperatorCard '').
+-- The cars in the park nobody has charged yet have SFOperator and SFOperatorCard '': the query of a user's other cars in
+-- the park (GetComeCount: the multi-space charge and the charge window's 多车查询) finds them so, by the user number
+-- vmycarcomerecord gives.
 ALTER TABLE mycarcomerecord ALTER COLUMN SFOperator SET DEFAULT '', ALTER COLUMN SFOperatorCard SET DEFAULT '';
-DROP VIEW IF EXISTS vmycarcomerecord;
-CREATE VIEW vmycarcomerecord AS
-  SELECT (jsonb_populate_record(c, jsonb_build_object('userno', coalesce(c.UserNO, f.UserNO)))).*, j.DeptName FROM mycarcomerecord c
-  LEFT JOIN myfaxingssue f ON f.CardNO = c.CardNO LEFT JOIN myjibenziliao j ON j.UserNO = f.UserNO;
