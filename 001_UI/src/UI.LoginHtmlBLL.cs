@@ -373,7 +373,7 @@ namespace UI
                 log.Add(LoginForm.Text + ":btnLogin_Click", msg.Message + "\r\n" + msg.StackTrace);
             }
         }
-        private DataTable DataModel(List<decimal> Data, string JiaoWorkName, string JieWorkName, string GoWorkTime, string AfterWorkTime)
+        internal static DataTable DataModel(List<decimal> Data, string JiaoWorkName, string JieWorkName, string GoWorkTime, string AfterWorkTime)
         {
             DataTable dt = new DataTable();
             dt.Columns.Add("JiaoName");

@@ -37,26 +37,28 @@ namespace UI.Card
         /// False when a controller does not answer.</summary>
         bool Send(DataRow card, bool loss)
         {
-            string data = CR.CR.GetDownLoad(card), r;
+            string data = CR.CR.GetDownLoad(card);
             foreach (DataRow lane in new ParkingSetBLL().GetChannelSet(PubVal.sLocalPC).Tables[0].Rows)
             {
                 int id = Convert.ToInt32(lane["CtrlNumber"]), xieYi = lane["XieYi"] is DBNull ? 1 : Convert.ToInt32(lane["XieYi"]);
-                string ip = lane["IP"].ToString();
-                if (xieYi == 0)
-                {
-                    short no = (short)id;
-                    string key = data;
-                    reader.CreateControl();
-                    r = loss ? reader.DeleteDinnerTime2010znykt_(ref no, ref key) : reader.LoadDinnerTime2010znykt_(ref no, ref key);
-                }
-                else
-                {
-                    var sed = new SYBEVAN.SedBll(ip, 1007, 1005);
-                    r = loss ? sed.DownLossloadCard(ip, id, data, xieYi) : sed.DownloadCard(ip, id, data, xieYi);
-                }
-                if (r == "2") return false;
+                if (ToLane(reader, id, lane["IP"].ToString(), xieYi, data, loss) == "2") return false;
             }
             return true;
+        }
+
+        /// <summary>Sends a card to one lane's controller: its loss (DownLossloadCard) or the card as valid (DownloadCard); protocol 0
+        /// through the card-reader control. The controller's answer, "2" when it does not answer.</summary>
+        internal static string ToLane(Axznykt.Axznykt_ reader, int id, string ip, int xieYi, string data, bool loss)
+        {
+            if (xieYi == 0)
+            {
+                short no = (short)id;
+                string key = data;
+                reader.CreateControl();
+                return loss ? reader.DeleteDinnerTime2010znykt_(ref no, ref key) : reader.LoadDinnerTime2010znykt_(ref no, ref key);
+            }
+            var sed = new SYBEVAN.SedBll(ip, 1007, 1005);
+            return loss ? sed.DownLossloadCard(ip, id, data, xieYi) : sed.DownloadCard(ip, id, data, xieYi);
         }
     }
 }

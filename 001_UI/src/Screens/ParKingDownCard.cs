@@ -38,30 +38,15 @@ namespace UI.Parking
             };
         }
 
-        /// <summary>Sends a card to the controller of each lane of this PC (PubVal.Channels), as monitoring's DownCard does: the card
-        /// (DownloadCard) where its bit of CarValidMachine (hex, a bit a controller number) is 0, its removal (DownLossloadCard) where it is 1;
-        /// protocols 1 and 3 through SedBll, the others through the card-reader control. False when a controller does not answer.</summary>
+        /// <summary>Sends a card to the controller of each lane of this PC (PubVal.Channels), as monitoring's DownCard does: the card where
+        /// its bit of CarValidMachine (hex, a bit a controller number) is 0, its removal where it is 1 (ICGDownload.ToLane).
+        /// False when a controller does not answer.</summary>
         bool Send(DataRow card)
         {
-            string data = CR.CR.GetDownLoad(card), mach = "", r;
+            string data = CR.CR.GetDownLoad(card), mach = "";
             foreach (char c in card["CarValidMachine"].ToString()) mach += CR.CR.ConvertToBin(c);
             foreach (ChannelModel ch in PubVal.Channels)
-            {
-                bool valid = mach.Length < ch.iCtrlID || mach[ch.iCtrlID - 1] == '0';
-                if (ch.iXieYi == 1 || ch.iXieYi == 3)
-                {
-                    var sed = new SYBEVAN.SedBll(ch.sIP, 1007, 1005);
-                    r = valid ? sed.DownloadCard(ch.sIP, ch.iCtrlID, data, ch.iXieYi) : sed.DownLossloadCard(ch.sIP, ch.iCtrlID, data, ch.iXieYi);
-                }
-                else
-                {
-                    short no = (short)ch.iCtrlID;
-                    string key = data;
-                    reader.CreateControl();
-                    r = valid ? reader.LoadDinnerTime2010znykt_(ref no, ref key) : reader.DeleteDinnerTime2010znykt_(ref no, ref key);
-                }
-                if (r != "0") return false;
-            }
+                if (UI.Card.ICGDownload.ToLane(reader, ch.iCtrlID, ch.sIP, ch.iXieYi, data, mach.Length >= ch.iCtrlID && mach[ch.iCtrlID - 1] == '1') == "2") return false;
             return true;
         }
     }

@@ -188,23 +188,9 @@ namespace UI.Parking
             InOperator = Model.PubVal.sUserName, InOperatorCard = Model.PubVal.sUserCard, BigSmall = Model.PubVal.Channels[lane].iBigSmall
         };
 
-        /// <summary>The shift hand-over (GetHuanBan's sums) as the one row of MYjiaojieWorkTable that InsertData writes and the cloud record reads:
-        /// the handing and taking operators, the shift's start and end, then the sums in the order GetHuanBan gives them.</summary>
+        /// <summary>The shift hand-over (GetHuanBan's sums) as the one row of MYjiaojieWorkTable that InsertData writes, as the login builds it.</summary>
         private DataTable DataModel(List<decimal> Data, string JiaoWorkName, string JieWorkName, string GoWorkTime, string AfterWorkTime)
-        {
-            DataTable dt = new DataTable();
-            foreach (string c in new[] { "JiaoName", "JieName", "GoTime", "AfterTime", "OutTemp", "InTemp", "StopShiSF", "StopYingSF", "ValueCardDeduct",
-                "OutCount", "InCount", "ShouGOpen", "RenGOpen", "SFCarNum", "MFCarNum", "HappenSFCarNum", "ATypeSF", "BTypeSF", "CTypeSF", "DTypeSF",
-                "ETypeSF", "FTypeSF", "GTypeSF", "HTypeSF", "ATypeCarNum", "BTypeCarNum", "CTypeCarNum", "DTypeCarNum", "ETypeCarNum", "FTypeCarNum",
-                "GTypeCarNum", "HTypeCarNum", "GSname", "InFreeCarNum", "OutFreeCarNum" })
-                dt.Columns.Add(c);
-            List<object> row = new List<object> { JiaoWorkName, JieWorkName, GoWorkTime, AfterWorkTime };
-            row.AddRange(Data.Take(28).Select(d => (object)d.ToString()));
-            row.Add(Model.PubVal.sCompany);
-            row.AddRange(Data.Skip(28).Take(2).Select(d => (object)d.ToString()));
-            dt.Rows.Add(row.ToArray());
-            return dt;
-        }
+            => LoginHtmlBLL.DataModel(Data, JiaoWorkName, JieWorkName, GoWorkTime, AfterWorkTime);
 
         private void GetPrint(RichTextBox box, PrintPageEventArgs e) => e.Graphics.DrawString(box.Text, box.Font, Brushes.Black, e.MarginBounds);
 
