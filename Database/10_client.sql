@@ -268,8 +268,12 @@ CREATE OR REPLACE FUNCTION jjcisholiday(date timestamp, OUT state int) AS $$
     AND NOT EXISTS (SELECT 1 FROM myholiday w WHERE w.Dates::date = $1::date AND w.Types = '工作日');
 $$ LANGUAGE sql;
 
+-- An exit record's overtime charge is 0 where its writer leaves it out (this exit, the abnormal-event records and the middleware's
+-- exits), as the exit reports convert every money column of a record.
+ALTER TABLE mycargooutrecord ALTER COLUMN OvertimeSFJE SET DEFAULT 0;
+
 -- Exit: the in-park record of the card/plate moves to MYCARGOOUTRECORD with the charge; a stored-value
--- card (Str) pays from its balance. Returns the new record id.
+-- card (Str) pays from its balance (the balance is 0 where the caller hands none). Returns the new record id.
 CREATE OR REPLACE FUNCTION jjc_exit(no varchar, enddate timestamp, carcards varchar, charge numeric, goname varchar, gopicture varchar,
   comedate timestamp, imoney numeric, operatorcard1 varchar, operatorname1 varchar, myonoffline int, myidicflag int, mykaleihere varchar,
   mybigsmallint int, mychechangbh int, shoufeiflag int, mymangopict varchar, ysje numeric, freereason varchar, staytime varchar,
@@ -284,7 +288,7 @@ BEGIN
       PayType, QRCode, CarTypeName, CarColor, CarYearTime, CarSpecification)
     VALUES (no, carcards, mykaleihere, coalesce(r.InTime, comedate), enddate, coalesce(nullif(ingatename,''), r.InGateName), goname,
       r.InOperatorCard, r.InOperator, operatorcard1, operatorname1, r.InPic, r.InUser, gopicture, mymangopict, coalesce(charge,0),
-      coalesce(ysje, charge, 0), imoney, mychechangbh, mybigsmallint, coalesce(freereason, r.FreeReason), staytime, shoufeiflag, myonoffline,
+      coalesce(ysje, charge, 0), coalesce(imoney,0), mychechangbh, mybigsmallint, coalesce(freereason, r.FreeReason), staytime, shoufeiflag, myonoffline,
       myidicflag, paytype, qrcode, cartypename, carcolor, caryeartime, carspecification)
     RETURNING ID INTO newid;
   DELETE FROM mycarcomerecord c WHERE c.ID = r.ID;

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 
 namespace UI.Report
@@ -49,7 +50,14 @@ namespace UI.PrintReport
     public class CarChargeReport : Form
     {
         public CrystalReportViewer Viewer { get; } = new CrystalReportViewer { Dock = DockStyle.Fill };
-        public CarChargeReport(DataSet ds) { Text = "车辆收费报表"; Viewer.ReportSource = ds.Tables[0]; Controls.Add(Viewer); }
+        public CarChargeReport(DataSet ds)
+        {
+            Text = "车辆收费报表";
+            ReportDocument report = new ReportDocument();
+            report.SetDataSource(ds);
+            Viewer.ReportSource = report;
+            Controls.Add(Viewer);
+        }
     }
 }
 
@@ -65,7 +73,9 @@ namespace UI.CrystalReport
             // 早于任何归档日期：查 VStatistics（未归档与已归档的出场记录）
             DataTable dt = new BLL.IssueCardBLL().GetWhereCarCharge(strWhere, DateTime.MinValue).Tables[0];
             string[] cols = { "InOperator", "OutOperator", "CardType", "CardNO", "CPH", "InTime", "OutTime", "SFJE", "Balance", "YSJE", "FreeReason", "OutGateName", "OvertimeSFJE" };
-            Viewer.ReportSource = dt.DefaultView.ToTable(false, cols.Where(c => dt.Columns.Contains(c)).ToArray());
+            ReportDocument report = new ReportDocument();
+            report.SetDataSource(dt.DefaultView.ToTable(false, cols.Where(c => dt.Columns.Contains(c)).ToArray()));
+            Viewer.ReportSource = report;
             Controls.Add(Viewer);
         }
     }
