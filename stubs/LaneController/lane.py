@@ -6,7 +6,8 @@
 # gate (12 opens, 2 or 0x83 shuts, 0x33 reads it and the ground loop, which sees a car while
 # `lane.py car` puts one there), the cards and lost cards downloaded (0x24, 0x25, cleared by 0x20),
 # the clock (0x31, read by 0x32), the charge standard per card kind (0x21, read by 0x22), the last
-# display text and voice.
+# display text and voice, the offline settings (0x42 writes them, 0x41 reads them; an unset board's
+# are 16 bytes FF) and the offline peers (0x54: slot, peer IP, 4 bytes FF; an all-FF IP clears the slot).
 # Commands:  lane.py serve        the controller(s), on LANE_IPS (default 127.0.0.1 127.0.0.2)
 #            lane.py state [ip]   what the controllers keep (JSON)
 #            lane.py reset        gates shut, nothing downloaded, no cars
@@ -31,7 +32,7 @@ def frame(id, cmd, data=b""):
 
 
 def lane(ip, id):
-    return lanes.setdefault("%s/%d" % (ip, id), {"gate": "shut", "opens": 0, "cards": [], "lost": [], "display": "", "voice": "", "clock": None, "car": False})
+    return lanes.setdefault("%s/%d" % (ip, id), {"gate": "shut", "opens": 0, "cards": [], "lost": [], "display": "", "voice": "", "clock": None, "car": False, "offline": "FF" * 16, "peers": {}})
 
 
 def handle(ip, d):
@@ -59,6 +60,15 @@ def handle(ip, d):
     elif cmd == 0x32:
         t = datetime.now() + timedelta(seconds=s["clock"]) if s["clock"] is not None else None
         answer = bytes.fromhex(t.strftime("%y%m%d%H%M%S") + "%02d" % t.isoweekday()) if t else bytes(7)
+    elif cmd == 0x41:
+        answer = bytes.fromhex(s["offline"])
+    elif cmd == 0x42:
+        s["offline"] = data.hex().upper()
+    elif cmd == 0x54:           # peer slot: the slot, the peer's IP (FFFFFFFF none), FFFFFFFF
+        if data[1:5] == b"\xff" * 4:
+            s["peers"].pop(str(data[0]), None)
+        else:
+            s["peers"][str(data[0])] = ".".join(str(b) for b in data[1:5])
     elif cmd in (0x46, 0x47):
         s["voice"] = data.hex().upper()
     elif cmd in (0x3D, 0x53, 0x62, 100, 148):

@@ -101,6 +101,12 @@ namespace OtherScreens.Tests
             f.F<TextBox>("textBox1").Text = "欢迎光临 减速慢行";
             f.F<Button>("btnLoadG").PerformClick();
             Assert.Contains("\"display\": \"欢迎光临 减速慢行", LaneController.Ask("state 127.0.0.1/10"));
+            // 余位屏 加载广告 with the effect lists as they open: the advert reaches the screen
+            f.F<TabControl>("tabControl1").SelectedTab = f.F<TabPage>("tabPage5");
+            f.F<DataGridView>("dgvSurplus").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["SCtrlNumberID"].Value) == "10").Cells["ckb"].Value = true;
+            f.F<TextBox>("txtLEDInfo2").Text = "车位已满";
+            f.F<Button>("button7").PerformClick();
+            Assert.Contains("车位已满", LaneController.Ask("state 127.0.0.1/10"));
             f.Close();
             Model.PubVal.bIsKZB = kzb;
         }

@@ -62,6 +62,7 @@ namespace UI
     {
         public static string LoadOffLineSet(this SYBEVAN.SedBll sb, byte id, int xieYi, string ip) => sb.LoadReadByteNoX2010znykt_(id, 0x41, "", xieYi);
         public static string LoadDinnerPriceSet(this SYBEVAN.SedBll sb, byte id, string set, int xieYi, string ip) => sb.LoadReadByteNoX2010znykt_(id, 0x42, set, xieYi);
-        public static string SetOffLineIP(this SYBEVAN.SedBll sb, int id, string set, int xieYi) => sb.LoadReadByteNoX2010znykt_((byte)id, Convert.ToInt32(set.Substring(0, 2), 16), set.Substring(2), xieYi);
+        /// <summary>脱机 IP：set 为命令、槽号、IP 与填充（十六进制），按写命令发送："0" 成功，"2" 控制机不应答。</summary>
+        public static string SetOffLineIP(this SYBEVAN.SedBll sb, int id, string set, int xieYi) => sb.LoadLsNoX2010znykt((byte)id, Convert.ToByte(set.Substring(0, 2), 16), Convert.ToByte(set.Substring(2, 2), 16), set.Substring(4), xieYi);
     }
 }

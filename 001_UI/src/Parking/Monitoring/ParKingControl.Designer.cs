@@ -1228,6 +1228,7 @@ namespace UI.Parking
             this.cboMoveType.Size = new System.Drawing.Size(100, 21);
             this.cboMoveType.Items.AddRange(new object[] { "0 - 移入", "1 - 打散移进", "2 - 左卷移", "3 - 上移", "4 - 下移", "5 - 闪动" });
             this.cboMoveType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboMoveType.SelectedIndex = 0;
             this.label15.Location = new System.Drawing.Point(262, 166);
             this.label15.Name = "label15";
             this.label15.Size = new System.Drawing.Size(40, 20);
@@ -1238,6 +1239,7 @@ namespace UI.Parking
             this.cboSpeed.Size = new System.Drawing.Size(50, 21);
             this.cboSpeed.Items.AddRange(new object[] { "1", "2", "3", "4", "5", "6", "7", "8" });
             this.cboSpeed.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboSpeed.SelectedIndex = 0;
             this.label21.Location = new System.Drawing.Point(364, 166);
             this.label21.Name = "label21";
             this.label21.Size = new System.Drawing.Size(40, 20);
@@ -1248,6 +1250,7 @@ namespace UI.Parking
             this.cboColor.Size = new System.Drawing.Size(60, 21);
             this.cboColor.Items.AddRange(new object[] { "红色", "绿色", "黄色" });
             this.cboColor.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboColor.SelectedIndex = 0;
             this.label22.Location = new System.Drawing.Point(8, 194);
             this.label22.Name = "label22";
             this.label22.Size = new System.Drawing.Size(70, 20);
