@@ -54,7 +54,8 @@ namespace SQLDAL
 
         public int Update(string sPCName)
         {
-            return dbsql.ExecuteSql("update MYCHECHANGXITONGSET set StationNO=@s,CarparkNO=@c where PCName=@PCName", P("@PCName", sPCName), P("@s", PubVal.iWorkstationNo), P("@c", PubVal.iParkingNo));
+            return dbsql.ExecuteSql("update MYCHECHANGXITONGSET set StationNO=@s,CarparkNO=@c,SystemModel=@m,TXXieYi=@x,AppEnable=@a where PCName=@PCName", P("@PCName", sPCName), P("@s", PubVal.iWorkstationNo), P("@c", PubVal.iParkingNo),
+                P("@m", PubVal.bIsKZB.ToString()), P("@x", PubVal.strKZJ), P("@a", PubVal.bAppEnable));
         }
 
         public bool ChangeSystemBakSet(bool IsEnld, string LoadRoute, string BakTime, int iDeleteBakTime)
