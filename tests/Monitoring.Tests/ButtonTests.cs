@@ -12,7 +12,7 @@ namespace Monitoring.Tests
     public class ButtonTests
     {
         /// <summary>Does what a user does in the window of type T the next button opens (a modal window) once it shows.</summary>
-        static void WhenShown<T>(Action<T> act) where T : Form
+        internal static void WhenShown<T>(Action<T> act) where T : Form
         {
             var t = new Timer { Interval = 200 };
             t.Tick += (s, e) =>
@@ -54,6 +54,20 @@ namespace Monitoring.Tests
             Assert.Equal("出口1", o["OutGateName"]);
             Assert.Equal("线下现金", o["PayType"]);
             Assert.Equal("open", Lane.Gate(2));
+        }
+
+        [Fact]
+        public void NoCardReleaseOpensTheExitGate()
+        {
+            var w = Lane.Window;
+            Model.PubVal.sImageSavePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "MonitoringImages");
+            Model.PubVal.bExceptionHandle = true;   // the operator may handle exceptions
+            LaneController.Ask("reset");
+            WhenShown<ParkingComeDate>(f => f.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick());
+            try { Lane.Get<Button>(w, "btnNoCardOut").PerformClick(); }   // 无卡放行
+            finally { Model.PubVal.bExceptionHandle = false; }
+            Assert.Equal("open", Lane.Gate(2));   // the exit lane's gate
+            Assert.Equal("shut", Lane.Gate(1));
         }
 
         [Fact]

@@ -79,13 +79,19 @@ namespace Monitoring.Tests
         [Fact]
         public void FreePassLetsTheCarOutWithoutCharge()
         {
-            Model.PubVal.iTempFree = 1;   // the park lets the cashier pass temp cars free
+            Model.PubVal.iTempFree = Model.PubVal.iIDCapture = 1;   // the park lets the cashier pass temp cars free, also by 证件抓拍
+            Model.PubVal.sImageSavePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "MonitoringImages");   // 车场设置: where pictures go
+            var p = Lane.Leave("54327");
+            ButtonTests.WhenShown<UI.Personnel.PersCam>(c => c.Close());
+            Lane.Get<Button>(p, "btnPapers").PerformClick();   // 证件抓拍: the lane camera's picture is the exit's ID picture
+            Assert.EndsWith(".jpg", Lane.Scalar("select ZJPic from MYCARGOOUTRECORD where CPH like '%A54327'").ToString());
             var f = Lane.Leave("54323");
             Lane.Get<ControlDetails>(f, "GetControlDetails").ComboxFreeReason.Text = "故障车";
             Lane.Get<Button>(f, "btnFree").PerformClick();
             Lane.Pump(() => (Lane.Scalar("select FreeReason from MYCARGOOUTRECORD where CPH like '%A54323'") ?? "").ToString().Contains("故障车"));
             Assert.Equal(0m, Convert.ToDecimal(Lane.Scalar("select SFJE from MYCARGOOUTRECORD where CPH like '%A54323'")));
             Assert.Contains("故障车", Lane.Scalar("select FreeReason from MYCARGOOUTRECORD where CPH like '%A54323'").ToString());
+            Assert.Equal("", Lane.Scalar("select ZJPic from MYCARGOOUTRECORD where CPH like '%A54323'"));   // the last car's ID picture is not this one's
         }
 
         [Fact]
@@ -115,16 +121,6 @@ namespace Monitoring.Tests
             Assert.Equal("车位已满！", Lane.Display);
             Assert.Equal("shut", Lane.Gate(1));
             Assert.Equal(0, Convert.ToInt32(Lane.Scalar("select count(*) from MYCARCOMERECORD where CPH like '%C77777'")));
-
-            Model.PubVal.bExceptionHandle = true;   // 无卡放行 finds the exit lane: its dialog, not 出口限制！
-            bool asked = false;
-            var t = new Timer { Interval = 100 };
-            t.Tick += (s, e) => { foreach (var d in Application.OpenForms.OfType<ParkingComeDate>().ToList()) { asked = true; d.Close(); } };
-            t.Start();
-            Lane.Get<Button>(w, "btnNoCardOut").PerformClick();
-            t.Stop();
-            Model.PubVal.bExceptionHandle = false;
-            Assert.True(asked);
         }
 
         [Fact]

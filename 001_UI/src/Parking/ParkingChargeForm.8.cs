@@ -219,6 +219,7 @@ namespace UI.Parking
                             break;
                         }
                     }
+                    ParkingMonitoring.File = "";   // the ID picture (证件抓拍) belongs to this exit only
 
                     //开启云平台功能，将本地后台记录上传云平台
                     if (PubVal.bCloudPark && PubVal.Channels[Tmodel.modulus].iBigSmall == 0)

@@ -32,7 +32,7 @@ namespace UI.Parking
                     m_hLPRClient[iIntIndex], Model.PubVal.Channels[iIntIndex].iXieYi);
                 DateTime dtOpenEnd = DateTime.Now;
                 //抓拍车辆图片
-                EnterPat_Photo(iIntIndex);
+                File = EnterPat_Photo(iIntIndex);
                 DateTime dtPhoto = DateTime.Now;
 
                 //语音提示

@@ -77,8 +77,7 @@ namespace UI.Parking
             finally { Model.PubVal.OverCharge_Flag = false; }
         }
 
-        /// <summary>Takes the picture of a lane's camera (抓拍), as a car's picture at a lane is taken: its file is kept as the
-        /// picture of the record written next (File) and returned.</summary>
+        /// <summary>Takes the picture of a lane's camera (抓拍), as a car's picture at a lane is taken, and returns its file.</summary>
         private string EnterPat_Photo(int lane)
         {
             ImageSavePath(lane, 0);
@@ -87,7 +86,6 @@ namespace UI.Parking
             {
                 CR.CR.AddShuiYin(Files, FilesJpg, Model.PubVal.Channels[lane].sInOutName, "", "抓拍", lane);
             }
-            File = FilesJpg;
             return FilesJpg;
         }
 
@@ -116,8 +114,8 @@ namespace UI.Parking
             if (InvokeRequired) Invoke(a); else a();
         }
 
-        /// <summary>证件抓拍 of the charge window: the lane camera's picture, kept (File) as the exit's ID picture.</summary>
-        private void CaptureIDCardPhoto() => EnterPat_Photo(modulus);
+        /// <summary>证件抓拍 of the charge window: the lane camera's picture, kept (File) as the exit's ID picture until the exit is written.</summary>
+        private void CaptureIDCardPhoto() => File = EnterPat_Photo(modulus);
 
         /// <summary>Shows a line in the status bar and the operator log.</summary>
         private void DisplayInformation(string info)

@@ -187,15 +187,27 @@ namespace UI.Parking
             : base("车辆解锁", "解锁车辆 " + cph + "？", () => unlock(cph, lane)) { }
     }
 
-    /// <summary>Entry by hand at lane 0: opens its gate, then the handler takes the lane's picture.</summary>
+    /// <summary>无卡放行: a car let out without a card at an exit lane of this PC, the one picked in the list (the first to start
+    /// with): opens its gate, then the handler takes the lane's picture.</summary>
     public class ParkingComeDate : ConfirmForm
     {
-        public ParkingComeDate(ParkingMonitoring.ParkingMonitoringWHandler open) : base("手动入场", "确认手动入场并开闸？", () =>
+        private readonly ComboBox cmbLane = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
+
+        public ParkingComeDate(ParkingMonitoring.ParkingMonitoringWHandler open) : base("无卡放行", "确认无卡放行并开闸？", null)
         {
-            var ch = Model.PubVal.Channels[0];
-            SendVoice.SendOpen(null, ch.iCtrlID, ch.sIP, 12, 5, ParkingMonitoring.m_hLPRClient[0], ch.iXieYi);
-            open(0);   //抓拍车辆图片
-        }) { }
+            var lanes = new List<int>();
+            for (int i = 0; i < Model.PubVal.Channels.Length; i++)
+                if (Model.PubVal.Channels[i].iInOut != 0) { lanes.Add(i); cmbLane.Items.Add(Model.PubVal.Channels[i].sInOutName); }
+            cmbLane.SelectedIndex = 0;
+            Controls.Add(cmbLane);
+            BtnOK.Click += (s, e) =>
+            {
+                int lane = lanes[cmbLane.SelectedIndex];
+                var ch = Model.PubVal.Channels[lane];
+                SendVoice.SendOpen(null, ch.iCtrlID, ch.sIP, 12, 5, ParkingMonitoring.m_hLPRClient[lane], ch.iXieYi);
+                open(lane);   //抓拍车辆图片
+            };
+        }
     }
 
     /// <summary>An expired or shared-space car: the operator decides to open the gate.</summary>
