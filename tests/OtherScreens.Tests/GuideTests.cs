@@ -40,13 +40,34 @@ namespace OtherScreens.Tests
             f.F<Panel>("panel5").Visible = true;            // the offline-link page
             f.F<CheckBox>("ckbOffLine").Checked = true;     // 下载脱机设置到控制机
             Client.Boxes.Clear();
-            // the handler then moves on to the tariff page, which stops on its grid dgvBJSF (never given columns)
-            Record.Exception(() => f.F<Button>("btnNext").PerformClick());
+            f.F<Button>("btnNext").PerformClick();
             Assert.Equal(new[] { "设置成功！" }, Client.Boxes);
             string state = LaneController.Ask("state 127.0.0.1/11");
             Assert.Contains("\"offline\": \"" + new string('F', 17) + "D", state);   // digit 17, the offline bit, set
             Assert.Contains("\"127.0.0.2\"", state);        // the exit's controller in its peer slots
             f.Close();
+        }
+
+        [Fact]
+        public void Guide_LoadsTheTariffToTheExitLanes()
+        {
+            Client.Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType) values (@p0,'127.0.0.2',1,'出口13',13,1,0,0,7)", UI.CR.CR.GetComputerName());
+            var f = new UI.MngCenter.GuideSet();
+            f.Show();
+            f.F<Panel>("panel2_0").Visible = false;
+            f.F<Panel>("panel5").Visible = true;            // the offline-link page, left as it is, then the tariff page
+            f.F<Button>("btnNext").PerformClick();
+            f.F<DataGridView>("dgvChargeCheDao").Rows.Cast<DataGridViewRow>().First(r => r.Cells["SFCtrlNumber"].Value.ToString() == "13").Cells["ChanggeName"].Value = true;
+            f.F<DataGridView>("dgvStandard").Rows[0].Cells[1].Value = "3";   // 1 hour: 3
+            f.F<TextBox>("txtFreeMin").Text = "15"; f.F<TextBox>("txtMaxMoney").Text = "20"; f.F<TextBox>("txtAddMoney").Text = "0";
+            Client.Boxes.Clear();
+            f.F<Button>("btnNext").PerformClick();          // 加载收费
+            Assert.Equal(new[] { "加载成功！" }, Client.Boxes);
+            f.F<DataGridView>("dgvStandard").Rows[0].Cells[1].Value = "1"; f.F<TextBox>("txtFreeMin").Text = "";
+            f.F<ComboBox>("cmdType").SelectedIndex = 1; f.F<ComboBox>("cmdType").SelectedIndex = 0;   // the saved tariff read back
+            Assert.Equal(new[] { "3", "15", "20" }, new[] { f.F<DataGridView>("dgvStandard").Rows[0].Cells[1].Value.ToString(), f.F<TextBox>("txtFreeMin").Text, f.F<TextBox>("txtMaxMoney").Text });
+            f.Close();
+            Assert.Contains("\"010F0302030405", LaneController.Ask("state 127.0.0.2/13"));   // free minutes 15, then 3, 2, 3, 4, 5 … for the hours
         }
 
         [Fact]
