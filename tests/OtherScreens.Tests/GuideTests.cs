@@ -66,7 +66,8 @@ namespace OtherScreens.Tests
             f.F<DataGridView>("dgvStandard").Rows[0].Cells[1].Value = "1"; f.F<TextBox>("txtFreeMin").Text = "";
             f.F<ComboBox>("cmdType").SelectedIndex = 1; f.F<ComboBox>("cmdType").SelectedIndex = 0;   // the saved tariff read back
             Assert.Equal(new[] { "3", "15", "20" }, new[] { f.F<DataGridView>("dgvStandard").Rows[0].Cells[1].Value.ToString(), f.F<TextBox>("txtFreeMin").Text, f.F<TextBox>("txtMaxMoney").Text });
-            f.Close();
+            f.F<Button>("btnExit").PerformClick();   // 完成 ends the guide
+            Assert.True(f.IsDisposed);
             Assert.Contains("\"010F0302030405", LaneController.Ask("state 127.0.0.2/13"));   // free minutes 15, then 3, 2, 3, 4, 5 … for the hours
         }
 

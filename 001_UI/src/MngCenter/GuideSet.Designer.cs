@@ -679,6 +679,7 @@ namespace UI.MngCenter
             this.btnExit.Size = new System.Drawing.Size(90, 30);
             this.btnExit.Text = "完  成";
             this.btnExit.Visible = false;
+            this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
             this.axznykt_1.Location = new System.Drawing.Point(0, 0);
             this.axznykt_1.Name = "axznykt_1";
             this.axznykt_1.Size = new System.Drawing.Size(1, 1);

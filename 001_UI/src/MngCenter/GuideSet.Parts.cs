@@ -87,6 +87,12 @@ namespace UI.MngCenter
             }
         }
 
+        /// <summary>完成（收费页）、跳过（脱机页）：结束向导。</summary>
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
         /// <summary>分昼夜、按时、按标准三种收费方式互斥（同车道控制的收费页）：勾选一种，另两种取消并不可选，页面显示它的表。</summary>
         private void ckbMode_CheckedChanged(object sender, EventArgs e)
         {
