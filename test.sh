@@ -8,8 +8,17 @@ for s in stubs/*/run.sh; do [ -f "$s" ] && { bash "$s" || { echo "0 passed, 1 fa
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 dlls=$(grep -o 'tests[\\/][^"]*\.csproj' Parking.sln | tr '\\' / | sed 's|/\([^/]*\)\.csproj$|/bin/Debug/\1.dll|')
 out=$(mktemp); one=$(mktemp); dead=""
-for dll in $dlls; do  # one runner a test assembly, so that one that hangs is cut off alone
-  timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow 2>&1 | tee "$one"; rc=${PIPESTATUS[0]}
+run() {  # one runner a test assembly, so that one that hangs is cut off alone; its output goes to $one, its exit code to rc
+  timeout -k 10 900 xvfb-run -a mono "$runner" "$1" -noshadow >"$one" 2>&1 & local pid=$! t=0
+  tail -f --pid=$pid "$one" & local tailpid=$!
+  # Mono can hang unloading the test domain after "Finished:"; a runner still up 60 s after it is cut off
+  while kill -0 $pid 2>/dev/null; do sleep 1; grep -q '^  Finished:' "$one" && t=$((t+1)); [ $t -gt 60 ] && kill $pid 2>/dev/null; done
+  wait $pid; rc=$?; wait $tailpid
+}
+for dll in $dlls; do
+  run "$dll"
+  # after such a hang, with no failure before it, the assembly runs once more
+  if grep -q '^  Finished:' "$one" && ! grep -q 'Total: *[0-9]*, Errors\|\[FAIL\]' "$one"; then echo "(runner hung after its tests; running them again)"; run "$dll"; fi
   # a runner that prints no summary, or exits non-zero (124: timed out) with no failure in it, counts as one failed test
   if awk -F'[:,]' -v rc="$rc" '/Total: *[0-9]+, Errors/ {s=1; f+=$4+$6} END {exit !(!s || (rc && !f))}' "$one"; then
     dead="$dead $(basename "$dll" .dll)"
