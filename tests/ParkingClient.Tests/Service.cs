@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -85,8 +86,7 @@ namespace ParkingClient.Tests
                     l.Stop();
                     ParkingClienting.Instance.SetupRecieveCallback(client);
                     var body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { sessionId = "s1", terminalId = Key, sessionPullMsg = JsonConvert.SerializeObject(msg) }));
-                    cloud.Send(new[] { (byte)(body.Length >> 8), (byte)body.Length });
-                    cloud.Send(body);
+                    cloud.Send(new[] { (byte)(body.Length >> 8), (byte)body.Length }.Concat(body).ToArray());
                     cloud.ReceiveTimeout = 30000;
                     var head = new byte[3];
                     cloud.Receive(head);
