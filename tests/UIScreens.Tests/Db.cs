@@ -72,6 +72,14 @@ namespace UIScreens.Tests
             return Said;
         }
 
+        /// <summary>Clicks a button of 车道设置's own bar; returns the last message shown.</summary>
+        public static string Lane(this UI.Parking.ParkingSet f, string text)
+        {
+            Boxes.Clear();
+            f.dgvChannel.Parent.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().First(b => b.Text == text).PerformClick();
+            return Said;
+        }
+
         public static void Pick(this UI.ScreenForm f, string col, string value)
         {
             foreach (System.Windows.Forms.DataGridViewRow r in f.Grid.Rows)

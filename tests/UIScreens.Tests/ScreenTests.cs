@@ -108,6 +108,39 @@ namespace UIScreens.Tests
         }
 
         [Fact]
+        public void LaneSet_AddsEditsAndDeletesThisPcsLanes()
+        {
+            Db.Sql("delete from MYGANGWEIKOUSET");   // no lane yet, as on a new database
+            Db.Sql("insert into MYGANGWEIKOUSET(PCName,CtrlNumber,InOut,InOutName,XieYi,IP) values ('PC2',120,1,'别机出口',1,'127.0.0.2')");
+            Db.Sql("insert into MYVideoSet(VideoIP,VideoPort,PCName,VideoType) values ('127.0.0.9','8131','PC1','ZNYKTY6')");
+            UI.CR.PubVal.ParkingSet_Flag = 0;   // as 车道设置 of the main page sets it
+            var f = new UI.Parking.ParkingSet().Opened();
+            Assert.Equal("车道设置", f.tabSet.SelectedTab.Text);
+            f.txtInOutName.Text = "东入口"; f.txtIP.Text = ""; f.cboVideo.SelectedIndex = f.cboVideo.Items.Count - 1;
+            Assert.Equal("请输入正确的IP地址！", f.Lane("添加"));
+            f.txtIP.Text = "127.0.0.1"; f.numCtrlNumber.Value = 120;
+            Assert.Equal("控制机号 120 已被其他电脑使用！", f.Lane("添加"));
+            f.numCtrlNumber.Value = 21;
+            Assert.Equal("保存成功！", f.Lane("添加"));
+            var lane = PubVal.Channels.Single(c => c.iCtrlID == 21);
+            Assert.Equal("东入口 0 1 127.0.0.1 " + f.cboVideo.SelectedValue, lane.sInOutName + " " + lane.iInOut + " " + lane.iXieYi + " " + lane.sIP + " " + lane.sCarVideo);
+
+            f.dgvChannel.Focus();
+            f.dgvChannel.CurrentCell = f.dgvChannel.Rows.Cast<System.Windows.Forms.DataGridViewRow>().First(r => r.Cells["CtrlNumber"].Value.ToString() == "21").Cells[0];
+            Assert.Equal("东入口", f.txtInOutName.Text);   // the picked lane in the inputs
+            Assert.Equal("入口车道", f.dgvChannel.CurrentRow.Cells["InOut"].FormattedValue);
+            f.cboInOut.SelectedValue = 1; f.txtInOutName.Text = "东出口";
+            Assert.Equal("保存成功！", f.Lane("修改"));
+            Assert.Equal("东出口 1", PubVal.Channels.Where(c => c.iCtrlID == 21).Select(c => c.sInOutName + " " + c.iInOut).Single());
+
+            f.dgvChannel.CurrentCell = f.dgvChannel.Rows.Cast<System.Windows.Forms.DataGridViewRow>().First(r => r.Cells["CtrlNumber"].Value.ToString() == "21").Cells[0];
+            f.Lane("删除");
+            Assert.Empty(PubVal.Channels);
+            Assert.Equal(0, f.dgvChannel.Rows.Count);
+            Assert.Contains(new ParkingSetBLL().GetAllChannelSet(1).Tables[0].Rows.Cast<System.Data.DataRow>(), r => r["CtrlNumber"].ToString() == "120");   // the other PC's lane stays
+        }
+
+        [Fact]
         public void BlacklistFreeCarAndHoliday_AreStored()
         {
             var b = new UI.Parking.AddBlacklist().Opened();
