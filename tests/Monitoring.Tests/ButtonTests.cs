@@ -87,6 +87,11 @@ namespace Monitoring.Tests
                 Assert.Equal(15m, d.DecimalSFJE);
                 d.ComboxDiscount.SelectedIndex = discounts.FindIndex(x => x.DiscountDesc.StartsWith("商场A"));
                 Assert.Equal(10m, d.DecimalSFJE);   // 5 off
+                Lane.Get<Button>(f, "btnCutOff").PerformClick();
+                Lane.Pump(() => f.IsDisposed);
+                var exit = ((DataTable)Lane.Get<DataGridView>(Lane.Window, "dgvOurCarRecords").DataSource).Rows[0];   // the exit grid's newest row
+                Assert.EndsWith("A54326", exit["CPH"].ToString());
+                Assert.Equal(10m, Convert.ToDecimal(exit["SFJE"]));   // as written
             }
             finally { f.Close(); Lane.Sql("delete from MYZBPARK2"); }
         }

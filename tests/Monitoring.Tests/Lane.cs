@@ -43,7 +43,7 @@ namespace Monitoring.Tests
 
         /// <summary>Message boxes shown, answered Yes or closed.</summary>
         public static readonly List<string> Boxes = new List<string>();
-        static UI.Parking.ParkingMonitoring window;
+        internal static UI.Parking.ParkingMonitoring window;
         /// <summary>The monitoring window, opened once as the main window opens it (the licence read is behind the tests' start).</summary>
         public static UI.Parking.ParkingMonitoring Window
         {

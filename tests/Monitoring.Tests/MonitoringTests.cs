@@ -59,6 +59,24 @@ namespace Monitoring.Tests
         }
 
         [Fact]
+        public void FreeExitLeavesTheMonitoringWindowFreeToClose()
+        {
+            var w = Lane.Window;
+            Lane.TempRule();   // a stay within the rule's free minutes costs nothing
+            Lane.Pump(() => false, 3500);
+            LaneController.Ask("reset");
+            Lane.Plate(0, "粤A65555");
+            Lane.Pump(() => false, 3500);
+            Lane.Plate(1, "粤A65555");   // the charge window opens at 0 and lets the car out by itself
+            Lane.Pump(() => Lane.Scalar("select SFTime from MYCARGOOUTRECORD where CPH like '%A65555'") is DateTime);
+            Assert.Equal(0m, Convert.ToDecimal(Lane.Scalar("select SFJE from MYCARGOOUTRECORD where CPH like '%A65555'")));
+            Assert.Equal("open", Lane.Gate(2));
+            Lane.Get<Button>(w, "btnExit").PerformClick();   // 退出
+            Assert.True(w.IsDisposed);
+            Lane.window = null;   // the next test opens the window again
+        }
+
+        [Fact]
         public void OnlinePaymentAnsweredUnpaidKeepsTheCarIn()
         {
             UI.CR.PubVal.bSMPayment = UI.CR.PubVal.bSMPaymentSM = true;   // the cashier scans the driver's pay code

@@ -220,6 +220,7 @@ namespace UI.Parking
                         }
                     }
                     ParkingMonitoring.File = "";   // the ID picture (证件抓拍) belongs to this exit only
+                    BinDataHandler(new List<string> { cardType, Tmodel.CPH, decimalSFJE.ToString("0.00"), Tmodel.modulus.ToString() });   // the monitoring window re-reads its grids with the exit as written
 
                     //开启云平台功能，将本地后台记录上传云平台
                     if (PubVal.bCloudPark && PubVal.Channels[Tmodel.modulus].iBigSmall == 0)

@@ -7,10 +7,11 @@ namespace UI.Parking
 {
     public partial class ParkingChargeForm
     {
-        /// <summary>On opening: the no-entry-record page, or the fee with its discounts.</summary>
-        protected override void OnLoad(EventArgs e)
+        /// <summary>On opening: the no-entry-record page, or the fee with its discounts. Once shown, so that a window
+        /// which lets the car out at once (fee 0) closes as any shown window does and leaves the open windows.</summary>
+        protected override void OnShown(EventArgs e)
         {
-            base.OnLoad(e);
+            base.OnShown(e);
             InitLoading();
         }
 
