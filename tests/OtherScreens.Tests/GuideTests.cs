@@ -28,6 +28,68 @@ namespace OtherScreens.Tests
             f.Close();
         }
 
+        /// <summary>Enters a grid cell and picks an item of the list the page puts over it.</summary>
+        static void Pick(UI.MngCenter.GuideSet f, string grid, string combo, int row, string col, string text)
+        {
+            var g = f.F<DataGridView>(grid);
+            g.Focus();
+            g.CurrentCell = g.Rows[row].Cells[col];
+            f.F<ComboBox>(combo).Text = text;
+        }
+
+        [Fact]
+        public void Guide_CameraPageAddsAndDeletesCameras()
+        {
+            var f = new UI.MngCenter.GuideSet();
+            f.Show();
+            f.F<RadioButton>("rdbP1Vidieo").Checked = true;
+            f.F<Button>("btnNext").PerformClick();          // the camera page
+            var g = f.F<DataGridView>("dgvVideo");
+            int n = g.Rows.Count;
+            f.F<Button>("btnVideoADD").PerformClick();
+            f.F<Button>("btnVideoADD").PerformClick();
+            Pick(f, "dgvVideo", "cmbVideo", n + 1, "VideoType", "ZNYKTY15");
+            g.Rows[n].Cells["VideoIP"].Value = "192.168.1.5";
+            g.Rows[n + 1].Cells["VideoIP"].Value = "192.168.1.6";
+            g.Rows[n + 1].Cells["VideoPort"].Value = "8133";
+            g.CurrentCell = g.Rows[n].Cells["VideoIP"];
+            f.F<Button>("btnVideoDelete").PerformClick();   // 192.168.1.5 taken out
+            f.F<Button>("btnNext").PerformClick();          // saved, on to the lane page
+            var saved = new BLL.ParkingSetBLL().SelectVideoAllIP().Rows.Cast<System.Data.DataRow>().Where(r => r["VideoIP"].ToString().StartsWith("192.168.1.")).Select(r => r["VideoType"] + " " + r["VideoIP"] + ":" + r["VideoPort"]);
+            Assert.Equal(new[] { "ZNYKTY15 192.168.1.6:8133" }, saved);
+            Assert.True(f.F<Panel>("panel4").Visible);
+            Assert.Contains("192.168.1.6", f.F<System.Data.DataTable>("tblVideo").Rows.Cast<System.Data.DataRow>().Select(r => r["Value"].ToString()));
+            f.Close();
+            Client.Sql("delete from MYVideoSet where VideoIP like '192.168.1.%'");
+        }
+
+        [Fact]
+        public void Guide_LanePageAddsLanesWithTheirCameras()
+        {
+            Client.Sql("insert into MYVideoSet(ID,VideoIP,VideoPort,VideoType) values (81,'127.0.0.8','8131','ZNYKTY6'),(82,'127.0.0.9','8132','ZNYKTY6')");
+            var kept = Tuple.Create(Model.PubVal.Channels, Model.PubVal.sLocalPC);
+            Model.PubVal.sLocalPC = "PC2";                  // a PC with no lanes yet
+            var f = new UI.MngCenter.GuideSet();
+            f.Show();
+            f.F<Panel>("panel2_0").Visible = false;
+            f.F<Panel>("panel4").Visible = true;            // the lane page
+            var g = f.F<DataGridView>("dgvChannel");
+            for (int i = 0; i < 3; i++) f.F<Button>("btnAddChannel").PerformClick();
+            g.CurrentCell = g.Rows[2].Cells["IP"];
+            f.F<Button>("btnDelChannel").PerformClick();    // the third taken out again
+            g.Rows[0].Cells["IP"].Value = "127.0.0.1"; g.Rows[1].Cells["IP"].Value = "127.0.0.2";
+            Pick(f, "dgvChannel", "comboBox1", 0, "CarChannel", "127.0.0.8");
+            Pick(f, "dgvChannel", "comboBox1", 1, "InOut", "出口车道");
+            Pick(f, "dgvChannel", "comboBox1", 1, "CarChannel", "127.0.0.9");
+            f.F<Button>("btnNext").PerformClick();
+            var cams = new BLL.ParkingSetBLL().SelectVideoAllIP().Rows.Cast<System.Data.DataRow>().ToDictionary(r => r["ID"].ToString(), r => r["VideoIP"].ToString());
+            var lanes = Model.PubVal.Channels.Select(c => c.iInOut + " " + c.iCtrlID + " " + c.sIP + " " + cams[c.sCarVideo]).ToArray();
+            Model.PubVal.Channels = kept.Item1; Model.PubVal.sLocalPC = kept.Item2;
+            Assert.Equal(new[] { "0 1 127.0.0.1 127.0.0.8", "1 2 127.0.0.2 127.0.0.9" }, lanes);
+            Assert.True(f.F<Panel>("panel6").Visible);
+            f.Close();
+        }
+
         [Fact]
         public void Guide_DownloadsTheOfflineSettingsToTheControllers()
         {
@@ -69,6 +131,16 @@ namespace OtherScreens.Tests
             f.F<Button>("btnExit").PerformClick();   // 完成 ends the guide
             Assert.True(f.IsDisposed);
             Assert.Contains("\"010F0302030405", LaneController.Ask("state 127.0.0.2/13"));   // free minutes 15, then 3, 2, 3, 4, 5 … for the hours
+            bool kzb = Model.PubVal.bIsKZB;
+            Model.PubVal.bIsKZB = true;
+            var lc = new UI.Parking.ParKingControl();   // 车道控制 → 收费标准 → 读取 shows the top charge loaded
+            lc.Show();
+            lc.F<TabControl>("tabControl1").SelectedTab = lc.F<TabPage>("tabPage2");
+            lc.F<DataGridView>("dgvChargeCheDao").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["SFCtrlNumber"].Value) == "13").Cells["ChanggeName"].Value = true;
+            lc.F<Button>("btnSFRead").PerformClick();
+            lc.Close();
+            Model.PubVal.bIsKZB = kzb;
+            Assert.Equal("20", lc.F<TextBox>("txtMaxMoney").Text);
         }
 
         [Fact]

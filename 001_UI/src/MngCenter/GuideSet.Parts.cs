@@ -109,17 +109,100 @@ namespace UI.MngCenter
         /// <summary>视频页：可选的相机类型。</summary>
         private void BinVideoData()
         {
-            if (tblVideoType.Columns.Count == 0) tblVideoType.Columns.Add("VideoType");
             cmbVideo.DataSource = tblVideoType;
-            cmbVideo.DisplayMember = cmbVideo.ValueMember = "VideoType";
+            cmbVideo.DisplayMember = cmbVideo.ValueMember = "Value";
         }
 
-        /// <summary>金额拆成高、低字节：[2] 为原值，[0] 高字节，[1] 低字节。</summary>
+        /// <summary>金额拆成低、高字节（同车道控制）：[2] 为原值，[0] 低字节，[1] 其余（如 300 -> 44、1）。</summary>
         private static long[] ToHiLow(long[] v)
         {
-            v[0] = (v[2] >> 8) & 0xFF;
-            v[1] = v[2] & 0xFF;
+            v[0] = v[2] - (v[2] / 256) * 256;
+            v[1] = v[2] / 256;
             return v;
+        }
+
+        /// <summary>格的下拉表：视频页的相机类型；通道页的相机（tblVideo）、出入口、机号、开闸方式、大小车场、协议。</summary>
+        private DataTable LookupOf(DataGridView dgv, int col)
+        {
+            string name = dgv.Columns[col].Name;
+            if (dgv == dgvVideo) return name == "VideoType" ? tblVideoType : null;
+            return name == "CarChannel" ? tblVideo : name == "InOut" ? tblInOut : name == "CtrlNumber" ? tblCtrlID
+                : name == "OpenType" ? tblOpenType : name == "BigSmall" ? tblBigSmall : name == "XieYi" ? tblXieYi : null;
+        }
+
+        /// <summary>进入有下拉表的格（用户在表格中时；换页绑定表格时不显示）：下拉框（视频页 cmbVideo，通道页 comboBox1）放到格上，选中格中的值。</summary>
+        private void dgv_CellEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            DataGridView dgv = (DataGridView)sender;
+            ComboBox cmb = dgv == dgvVideo ? cmbVideo : comboBox1;
+            DataTable tbl = dgv.ContainsFocus ? LookupOf(dgv, e.ColumnIndex) : null;
+            cmb.Visible = tbl != null;
+            if (tbl == null) return;
+            bChangeIng = true;
+            cmb.DataSource = tbl;
+            cmb.DisplayMember = "Value";
+            cmb.ValueMember = tbl.Columns.Contains("Keys") ? "Keys" : "Value";
+            cmb.Bounds = dgv.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
+            cmb.SelectedValue = Convert.ToString(dgv[e.ColumnIndex, e.RowIndex].Value);
+            bChangeIng = false;
+            cmb.Focus();
+        }
+
+        /// <summary>显示在格上的下拉框选中的值写入当前格（下拉表重建时不写）。</summary>
+        private void cmbLookup_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ComboBox cmb = (ComboBox)sender;
+            DataGridView dgv = cmb == cmbVideo ? dgvVideo : dgvChannel;
+            if (cmb.Visible && !bChangeIng && cmb.SelectedValue != null && dgv.CurrentCell != null) dgv.CurrentCell.Value = cmb.SelectedValue;
+        }
+
+        /// <summary>通道表的代码列显示下拉表中的文字（相机显示 IP）。</summary>
+        private void dgvChannel_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataTable tbl = LookupOf(dgvChannel, e.ColumnIndex);
+            if (tbl == null || e.Value == null || e.Value is DBNull) return;
+            DataRow[] r = tbl.Select("Keys='" + e.Value + "'");
+            if (r.Length > 0) { e.Value = r[0]["Value"]; e.FormattingApplied = true; }
+        }
+
+        /// <summary>视频页 添加：新相机行，类型为列表的第一项。</summary>
+        private void btnVideoADD_Click(object sender, EventArgs e)
+        {
+            DataRow dr = dtVideo.NewRow();
+            dr["VideoType"] = tblVideoType.Rows[0]["Value"];
+            dtVideo.Rows.Add(dr);
+        }
+
+        /// <summary>视频页 删除：选中的相机移出表格，已保存的相机从 MYVideoSet 删除（按 IP，同摄像机添加）。</summary>
+        private void btnVideoDelete_Click(object sender, EventArgs e)
+        {
+            if (dgvVideo.CurrentRow == null) return;
+            DataRow dr = ((DataRowView)dgvVideo.CurrentRow.DataBoundItem).Row;
+            if (dr["ID"].ToString() != "") pbll.DeleteVideo(dr["VideoIP"].ToString());
+            dtVideo.Rows.Remove(dr);
+        }
+
+        /// <summary>通道页 添加：新车道行，取页面的默认值：入口、下一个机号、读卡或识别开闸、大车场，协议按连接方式（KZJ：0 为 485，1 为 TCP）。</summary>
+        private void btnAddChannel_Click(object sender, EventArgs e)
+        {
+            DataTable dt = dsChannel.Tables[0];
+            object max = dt.Compute("max(CtrlNumber)", "");
+            DataRow dr = dt.NewRow();
+            dr["PCName"] = Model.PubVal.sLocalPC;
+            dr["InOut"] = tblInOut.Rows[0]["Keys"];
+            dr["CtrlNumber"] = max is DBNull ? 1 : Convert.ToInt32(max) + 1;
+            dr["OpenID"] = 0;
+            dr["OpenType"] = tblOpenType.Rows[0]["Keys"];
+            dr["BigSmall"] = tblBigSmall.Rows[0]["Keys"];
+            dr["XieYi"] = Model.PubVal.strKZJ == "0" ? 0 : 1;
+            dt.Rows.Add(dr);
+        }
+
+        /// <summary>通道页 删除：选中的车道移出表格（下一步 SaveChannelSet 按表格替换本机车道）。</summary>
+        private void btnDelChannel_Click(object sender, EventArgs e)
+        {
+            if (dgvChannel.CurrentRow == null) return;
+            dsChannel.Tables[0].Rows.Remove(((DataRowView)dgvChannel.CurrentRow.DataBoundItem).Row);
         }
     }
 }
