@@ -31,8 +31,8 @@ namespace OtherScreens.Tests
         public void CarChargePrint_WithTheStartsSettingsShowsAnExitPaidInTheChargeWindow()
         {
             // a temporary car in the park since 150 minutes leaves at the exit lane (controller 2, camera 127.0.0.1:8132) and pays 15 in the charge window
-            Client.Sql("insert into MYVideoSet(ID,VideoIP,VideoPort,VideoType,PCName) values (1,'127.0.0.1','8131','ZNYKTY6','PC1'),(2,'127.0.0.1','8132','ZNYKTY6','PC1')");
-            Client.Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType,CarChannel) values ('PC1','127.0.0.1',0,'入口1',1,1,0,0,7,1),('PC1','127.0.0.1',1,'出口1',2,1,0,0,7,2)");
+            Client.Sql("insert into MYVideoSet(ID,VideoIP,VideoPort,VideoType,PCName) values (91,'127.0.0.1','8131','ZNYKTY6','PC1'),(92,'127.0.0.1','8132','ZNYKTY6','PC1')");
+            Client.Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType,CarChannel) values ('PC1','127.0.0.1',0,'入口1',1,1,0,0,7,91),('PC1','127.0.0.1',1,'出口1',2,1,0,0,7,92)");
             Client.Sql("insert into MYCHECHANGNORMALSHOUFEI(CardType,FreeMinute,TopSF,Hours,JE) select 'TmpA','0','100',h::text,h*5 from generate_series(1,24) h");
             Client.Sql("insert into MYCARCOMERECORD(CardNO,CPH,CardType,InTime,InGateName,BigSmall,CarparkNO) values ('00A38001','临A38001','TmpA',@p0,'入口1',0,@p1)", DateTime.Now.AddMinutes(-150), Model.PubVal.iParkingNo);
             Model.PubVal.iEnableNetVideo = 1;
