@@ -2,6 +2,8 @@
 # Builds every part in Parking.sln and runs all tests under Mono (Xvfb for the forms),
 # after starting the services the tests use. Ends with the line "N passed, N failed".
 cd "$(dirname "$0")"
+# one Xvfb for the whole run: a display number freed by one assembly's server and taken at once by the next was at times unreachable
+[ -n "${TEST_XVFB:-}" ] || TEST_XVFB=1 exec xvfb-run -a bash test.sh "$@"
 export MONO_IOMAP=all MONO_BROWSER_ENGINE=webkit
 dotnet build Parking.sln -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
 for s in stubs/*/run.sh; do [ -f "$s" ] && { bash "$s" || { echo "0 passed, 1 failed"; exit 1; }; }; done
@@ -9,7 +11,7 @@ runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.conso
 dlls=$(grep -o 'tests[\\/][^"]*\.csproj' Parking.sln | tr '\\' / | sed 's|/\([^/]*\)\.csproj$|/bin/Debug/\1.dll|')
 out=$(mktemp); one=$(mktemp); dead=""
 run() {  # one runner a test assembly, so that one that hangs is cut off alone; its output goes to $one, its exit code to rc
-  timeout -k 10 900 xvfb-run -a mono "$runner" "$1" -noshadow >"$one" 2>&1 & local pid=$! t=0
+  timeout -k 10 900 mono "$runner" "$1" -noshadow >"$one" 2>&1 & local pid=$! t=0
   tail -f --pid=$pid "$one" & local tailpid=$!
   # Mono can hang unloading the test domain after "Finished:"; a runner still up 60 s after it is cut off
   while kill -0 $pid 2>/dev/null; do sleep 1; grep -q '^  Finished:' "$one" && t=$((t+1)); [ $t -gt 60 ] && kill $pid 2>/dev/null; done
