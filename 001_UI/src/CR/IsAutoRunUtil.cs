@@ -137,12 +137,11 @@ namespace UI.CR
             bool bCut = false;
             try
             {
-                // This reads the machine-wide Run key, while SetAutoRun writes the per-user one,
-                // so a value written by SetAutoRun is not seen here.
+                // This reads the machine-wide Run key, and the per-user one that SetAutoRun writes
+                // is checked below as well.
                 RegistryKey reg = Registry.LocalMachine;
-                // Opening for write needs rights to HKLM; without them this throws and the outer
-                // catch returns false unless the shortcut branch has already run.
-                RegistryKey key = reg.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+                // The key is opened read-only, so no rights to write HKLM are needed.
+                RegistryKey key = reg.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", false);
                 if (key == null)
                 {
                     // A missing Run key is created one level at a time, so afterwards key is never
@@ -156,6 +155,15 @@ namespace UI.CR
                 }
                 object needDo = key.GetValue(strAppName);
                 key.Close();
+                if (needDo == null || !strAppPath.Equals(needDo.ToString()))
+                {
+                    RegistryKey userKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", false);
+                    if (userKey != null)
+                    {
+                        needDo = userKey.GetValue(strAppName);
+                        userKey.Close();
+                    }
+                }
                 // The stored value must match strAppPath exactly, with the same case and
                 // separators, to count as registered.
                 if (needDo == null || !strAppPath.Equals(needDo.ToString()))
@@ -220,8 +228,8 @@ namespace UI.CR
         {
             if (bBooted)//true设置开机后启动，反之取消。
             {
-                // bDo is set only after a shortcut is found or saved, so an already existing
-                // shortcut under the fixed name leaves it false and the registry write also runs.
+                // bDo is set once a shortcut is found or saved, so the registry write runs only
+                // when none is.
                 bool bDo = false;
                 LogManagement.WriteToFile("设置开机自动启动[" + sAppName + "]路径[" + sAppPath + "]", LogLevel.Info, null);
                 //运用快捷启动的方式设置开机自启动 方法一
@@ -264,6 +272,7 @@ namespace UI.CR
                     else
                     {
                         LogManagement.WriteToFile("应用程序的启动快捷方式已经存在！", LogLevel.Info, null);
+                        bDo = true;
                     }
 
                 }
