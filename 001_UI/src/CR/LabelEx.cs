@@ -71,6 +71,7 @@ namespace UI.CR
                                 this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
                                 this.SetStyle(ControlStyles.DoubleBuffer, true);
                                 PreRollingList = _rollingList;
+                                isExitCurrentThread = false;
                                 thrUpdate = new Thread(new ParameterizedThreadStart(RollingWordsList));
                                 thrUpdate.IsBackground = true;
                                 thrUpdate.Start(_rollingList);
@@ -84,6 +85,7 @@ namespace UI.CR
                 // With no live thread the list is started as given, even if null; RollingWordsList
                 // then does nothing.
                 PreRollingList = _rollingList;
+                isExitCurrentThread = false;
                 thrUpdate = new Thread(new ParameterizedThreadStart(RollingWordsList));
                 thrUpdate.IsBackground = true;
                 thrUpdate.Start(_rollingList);
@@ -100,7 +102,6 @@ namespace UI.CR
                 {
                     // These flags are shared with StopRollingList without locking; the thread
                     // stops only at its next check of isExitCurrentThread.
-                    isExitCurrentThread = false;
                     isStopCurrentThread = false;
                     while (!isExitCurrentThread)
                     {
@@ -117,7 +118,7 @@ namespace UI.CR
                             // Setting Font can trigger a repaint, so OnPaint is told to skip
                             // drawing while the font changes.
                             isCanPaint = false;
-                            this.Font = _rollingList[i].RollingFont;
+                            this.Invoke(new Action(() => { this.Font = _rollingList[i].RollingFont; }));
                             isCanPaint = true;
 
                             updateCount = SleepCount;
@@ -184,10 +185,9 @@ namespace UI.CR
                                     else if (moveMode == MoveMode.LeftToRight)
                                     {
                                         xPos += moveSpeed;
-                                        // The compare is against drawRect.Width, not the control
-                                        // width, so on a control wider than the text the pass ends
-                                        // before the text reaches the right edge.
-                                        if (xPos > drawRect.Width)
+                                        // The pass ends once the text has moved past the right
+                                        // edge of the control.
+                                        if (xPos > this.Width)
                                         {
                                             xPos = -drawRect.Width;
                                             isCanStop = true;
@@ -207,16 +207,16 @@ namespace UI.CR
                                     else
                                     {
                                         yPos += moveSpeed;
-                                        if (yPos > drawRect.Height)
+                                        if (yPos > this.Height)
                                         {
                                             yPos = -drawRect.Height;
                                             isCanStop = true;
                                         }
                                         drawRect.Y = yPos;
                                     }
-                                    // Invoke blocks until the UI thread runs it, so
-                                    // StopRollingList, which sleeps on the UI thread waiting for
-                                    // this thread, can deadlock if called there during this call.
+                                    // Invoke blocks until the UI thread runs it; StopRollingList,
+                                    // when waiting on the UI thread for this thread, keeps
+                                    // processing messages so this call can complete.
                                     this.Invoke(new EventHandler((a, b) =>
                                     {
                                         this.Invalidate();
@@ -264,6 +264,10 @@ namespace UI.CR
             // the 2-second pause between items.
             while (thrUpdate != null && thrUpdate.IsAlive)
             {
+                if (!this.InvokeRequired)
+                {
+                    Application.DoEvents();
+                }
                 Thread.Sleep(sleepUnit);
             }
             if (!string.IsNullOrEmpty(rollingWords))
