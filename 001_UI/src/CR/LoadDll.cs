@@ -169,7 +169,7 @@ namespace UI.CR
             string Path = jpgFile;
             try
             {
-                char[] arrLPNFile = Path.ToCharArray();
+                char[] arrLPNFile = (Path + "\0").ToCharArray();
                 // Room for 10 results; RecogNum is trusted to stay at 10 or below, or the loops
                 // below go out of range.
                 LoadDll.TH_PlateResult[] pResult = new LoadDll.TH_PlateResult[10];
