@@ -83,7 +83,7 @@ namespace UI.CR
            }
            catch
            {
-               return null;
+               throw;
            }
        }
 
