@@ -48,7 +48,7 @@ namespace UI.CR.Robot
         /// <param name="lpStruct">报文内容</param>
         /// <param name="len">报文内容长度</param>
         /// <param name="lpContext">用户参数</param>
-        public delegate int MessageCallBack(int handle, int msgType, byte[] lpStruct, int len, IntPtr lpContext);
+        public delegate int MessageCallBack(int handle, int msgType, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] byte[] lpStruct, int len, IntPtr lpContext);
 
         public delegate int DeviceSendMsgToPc(int handle, IntPtr RetBuf, int RetLet, IntPtr lpContext);
 
