@@ -539,7 +539,7 @@ namespace UI.CR
             public NET_LPRC_PLATETYPE nType;                        //车牌类型(对应NET_LPRC_PLATETYPE)
             public TNetPush_Rect rcLocation;                        //车牌坐标
             public int nImageSize;                                  //车牌图片大小
-	        [MarshalAs(UnmanagedType.ByValArray, SizeConst=7, ArraySubType = UnmanagedType.I1)]
+	        [MarshalAs(UnmanagedType.ByValArray, SizeConst=7, ArraySubType = UnmanagedType.U4)]
             public uint[] time;                                     //识别时间
             /// <summary>
             /// This pointer refers to native memory owned by the SDK and is only valid during the
@@ -663,9 +663,9 @@ namespace UI.CR
             /// The element type is a struct of two uints, so marshalling lays out four 8-byte
             /// elements. Both arrays must be created with length 4.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = UnmanagedType.I1)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = UnmanagedType.Struct)]
             public TNet_LPRC_VERTEX[] struRoiVertex;        //ROI区域
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = UnmanagedType.I1)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = UnmanagedType.Struct)]
             public TNet_LPRC_VERTEX[] struVloopVertex;      // 后续可设定四个顶点 当前只支持前两个
             public NET_LPRC_DIR eCrossDir;                 // 路口类型
 	        /// <summary>
