@@ -149,7 +149,6 @@ namespace UI.ETC
             {
 
                 Console.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff") + " SendAndWaitResult SendDataWithoutLock " + cmd);
-                if (SendDataWithoutLock(data) < 0) return null;
 
                 if (dicCmd_SynEvent.ContainsKey(cmd))
                 {
@@ -171,19 +170,24 @@ namespace UI.ETC
                     queueRet = new Queue<byte[]>();
                     dicCmd_ResultQueue.Add(cmd, queueRet);
                 }
+
+                lock (queueRet)
+                {
+                    // Clearing drops replies left from earlier requests, so only a reply that arrives
+                    // after this point is returned.
+                    queueRet.Clear();   // 表示 从当前时间之后收到的结果才有效
+                    // The event is reset before sending so that a Set left over from a stale reply
+                    // does not release the wait at once.
+                    syncEvent.Reset(); //表示堵塞
+                }
+
+                if (SendDataWithoutLock(data) < 0) return null;
             }
 
             lock (queueRet)
             {
-                // Clearing drops replies left from earlier requests, so only a reply that arrives
-                // after this point is returned.
-                queueRet.Clear();   // 表示 从当前时间之后收到的结果才有效
                 if (queueRet.Count <= 0)
                 {
-                    // The event is reset before waiting so that a Set left over from a stale reply
-                    // does not release the wait at once.
-                    syncEvent.Reset(); //表示堵塞
-
                     Console.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff") + " SendAndWaitResult WaitOne " + cmd);
                     bool rslt = false;
                     // The queue lock is held during the wait. OnCmdResult enqueues without taking
