@@ -58,7 +58,10 @@ namespace UI.ETC
                         break;
                     cmdTypeCode = (byte)temp;
                     cmdData = new byte[cmdLength];
-                    temp = stream.Read(cmdData, 0, cmdData.Length);
+                    temp = 0;
+                    int n;
+                    while (temp < cmdLength && (n = stream.Read(cmdData, temp, cmdData.Length - temp)) > 0)
+                        temp += n;
                     if (temp < cmdLength)
                         break;
                     temp = stream.ReadByte();
@@ -295,7 +298,10 @@ namespace UI.ETC
 
                 errorCnt = Math.Abs(plateNo_Ack.Length - plateNO.Length);
                 if (errorCnt > 0)
+                {
+                    recData = null;
                     continue;
+                }
 
                 for (int i = 0; i < Math.Min(plateNO.Length, plateNo_Ack.Length); i++)
                 {
@@ -366,7 +372,7 @@ namespace UI.ETC
             pi = WaitForPlateNO(chargeInfo == null ? null : chargeInfo.PlateNO, msTimeOut, FaultTolerantCount);
             if (pi == null || !pi.IsSucceed)
                 return ret;
-            if (pi.IsPlateNOCorrected)
+            if (chargeInfo != null && pi.IsPlateNOCorrected)
             {
                 // 车牌纠正记录日志
                 OptLogBLL.Instance.Add("ETC扣费纠正车牌", "原车牌: " + chargeInfo.PlateNO + ", 纠正后的车牌: " + pi.PlateNO);
@@ -376,6 +382,8 @@ namespace UI.ETC
             if (cardData == null || cardData.Length < 26)
                 return ret;
             ret.OriginalCardData = pi.OriginalData;
+            if (chargeInfo == null)
+                return ret;
 
             // 开始扣费
             bufSend = new byte[2 + 1/*流水号*/ + 2/*命令包长度*/ + 1/*数据域长度*/  + 2/*命令类型码*/ +
