@@ -126,7 +126,7 @@ namespace UI.ETC
             try
             {
                 if ((client == null || client == null || !client.Connected) ||
-                    (e.Buffer != null && e.Buffer.Length != 0 && e.BytesTransferred <= 0 && client.Poll(100, SelectMode.SelectRead)))
+                    (e.BytesTransferred <= 0 && client.Available == 0 && client.Poll(100, SelectMode.SelectRead)))
                 {
                     Trace.WriteLine(string.Format("IocpClient 检测到 {0} 已断开连接", client.RemoteEndPoint));
                     OnConnectionChanged(true, false);
