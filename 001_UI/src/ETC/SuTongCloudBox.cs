@@ -50,7 +50,16 @@ namespace UI.ETC
                 }
 
                 byte[] buffer = new byte[len];
-                netStream.Read(buffer, 0, buffer.Length);
+                int got = 0;
+                while (got < buffer.Length)
+                {
+                    int n = netStream.Read(buffer, got, buffer.Length - got);
+                    if (n <= 0)
+                    {
+                        return;
+                    }
+                    got += n;
+                }
                 Trace.WriteLine(string.Format("SuTongCloudBox 接收到数据 {0} 字节", len));
 
                 OnMessageReceived(buffer);
@@ -558,7 +567,7 @@ namespace UI.ETC
                 {
                     using (var zipStream = new GZipStream(inStream, CompressionMode.Decompress))
                     {
-                        using (var outStream = File.OpenWrite(outPath))
+                        using (var outStream = File.Create(outPath))
                         {
                             //创建一个缓存区
                             byte[] bytes = new byte[1024 * 1024];
