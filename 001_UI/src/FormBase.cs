@@ -88,8 +88,10 @@ namespace UI
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             // The base call comes first so closing handlers still see the skinned form. The engine
-            // is disposed even if a handler cancelled the close.
+            // is kept if a handler cancelled the close.
             base.OnFormClosing(e);
+            if (e.Cancel)
+                return;
 
             if(this.UseSkinEngine)
             if (this.se != null)
