@@ -751,6 +751,7 @@ namespace UI
                         DataBaseFrm.ShowDialog();                        
                         Application.ExitThread();
                         autoSQL = 0;
+                        return;
                     }
                     else
                     {
