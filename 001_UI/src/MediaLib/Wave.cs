@@ -52,6 +52,7 @@ namespace MediaLib
         /// </summary>
         public WaveHdr[] wHeaderIn = null;	//低层声卡数据缓冲队列
         private GCHandle[] bufferInPin;		//锁定低层声卡数据缓冲队列的地址
+        private GCHandle headerInPin;		//锁定低层声卡数据缓冲队列头的地址
         //输出缓冲队列数据大小
         public const int OUTPUT_BUF_MAX = 3;//播放WAV的WaveOutData数据队列数目，播放过程中WaveInData缓冲队列循环使用
         /// <summary>
@@ -184,6 +185,7 @@ namespace MediaLib
             {
                 wHeaderIn = new WaveHdr[INPUT_BUF_MAX];                                     //设置声卡数据采集缓冲区
                 bufferInPin = new GCHandle[INPUT_BUF_MAX];                                  //锁定声卡数据采集缓冲区地址大小
+                headerInPin = GCHandle.Alloc(wHeaderIn, GCHandleType.Pinned);
                 for (int i = 0; i < INPUT_BUF_MAX; i++)
                 {
                     // The buffers are pinned so the GC cannot move them while the driver is
@@ -222,6 +224,10 @@ namespace MediaLib
                     }
                 }
                 waveInClose(pWaveIn);
+                if (headerInPin.IsAllocated)
+                {
+                    headerInPin.Free();
+                }
                 pWaveIn = IntPtr.Zero;
             }
         }
