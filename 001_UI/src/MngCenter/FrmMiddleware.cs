@@ -94,7 +94,7 @@ namespace UI.MngCenter
         {
             try
             { 
-                this.Cursor = Cursors.WaitCursor;
+                Invoke(new MethodInvoker(() => { this.Cursor = Cursors.WaitCursor; }));
                 String sql;
                 DataTable dt = new DataTable();
                 SQLHelper sqlHelper = new SQLHelper();
@@ -104,7 +104,7 @@ namespace UI.MngCenter
                         $"SET zh_MthCar.beginTime= CONVERT( VARCHAR ( 100), MYFAXINGSSUE.CarValidStartDate, 20 )," +
                         $" zh_MthCar.endTime= CONVERT ( VARCHAR ( 100 ), MYFAXINGSSUE.CarValidEndDate, 20 )," +
                         $" synflag = 0," +
-                        $" zh_MthCar.carType= ( CASE MYFAXINGSSUE.CarCardType WHEN 'MthA' THEN '3652' WHEN 'MthB' THEN '3653' WHEN 'MthC' THEN '3654' WHEN 'MthD' THEN '3655' WHEN 'FreA' THEN '3656' WHEN 'FreB' THEN '3656' ELSE '3651' END ) ," +
+                        $" zh_MthCar.carType= ( CASE MYFAXINGSSUE.CarCardType WHEN 'MthA' THEN '3652' WHEN 'MthB' THEN '3653' WHEN 'MthC' THEN '3654' WHEN 'MthD' THEN '3655' WHEN 'FreA' THEN '3656' WHEN 'FreB' THEN '3657' WHEN 'MthE' THEN '3661' WHEN 'MthF' THEN '3662' WHEN 'MthG' THEN '3663' WHEN 'MthH' THEN '3664' ELSE '3651' END ) ," +
                         $" zh_MthCar.iusseTime=CONVERT(VARCHAR(100),MYFAXINGSSUE.CarIssueDate,20)," +
                         $" zh_MthCar.userNo=MYFAXINGSSUE.UserNO," +
                         $" zh_MthCar.userName=MYJIBENZILIAO.UserName," +
@@ -148,6 +148,8 @@ namespace UI.MngCenter
                         DataTable dtIssue = sqlHelper.GetTable(sql);
                         if (dtIssue == null || (dtIssue != null && dtIssue.Rows.Count == 0))
                         {
+                            // The owner's ZipCode holds the space count, as elsewhere; the pass
+                            // is stored valid (stuat 1) and not yet uploaded (synflag 0).
                             sql = $"insert into zh_MthCar (carNo,carType,beginTime,endTime,iusseTime,userNo,userName,homeAddress,mobNumber,carSpalcesNum,stuat,synflag) " +
                               $"values ('{SqlEscape(carNo)}','{SqlEscape(carType)}','{beginTime.ToString("yyyy-MM-dd HH:mm:ss")}','{endTime.ToString("yyyy-MM-dd HH:mm:ss")}','{iusseTime.ToString("yyyy-MM-dd HH:mm:ss")}','{SqlEscape(userNo)}','{SqlEscape(userName)}','{SqlEscape(homeAddress)}','{SqlEscape(mobNumber)}','{SqlEscape(zipCode)}','{carSpalcesNum}','{stuat}')";
                             count += sqlHelper.ExecuteSql(sql);
@@ -168,7 +170,10 @@ namespace UI.MngCenter
             }
             finally
             {
-                this.Cursor = Cursors.Default;
+                if (IsHandleCreated && !IsDisposed)
+                {
+                    Invoke(new MethodInvoker(() => { this.Cursor = Cursors.Default; }));
+                }
             }
         }
 
@@ -188,12 +193,16 @@ namespace UI.MngCenter
         }
  
         /// <summary>
-        /// Unlike btnSyncIssue, there is no busy check or Ctrl requirement here; every click starts
-        /// its own worker.
+        /// Unlike btnSyncIssue, there is no Ctrl requirement here; a click while the previous
+        /// worker is still busy is ignored.
         /// </summary>
         private void btnNotUploadedRecord_Click(object sender, EventArgs e)
         {
             this.btnFocus.Focus();
+            if (UpdateTcpStateBW != null && UpdateTcpStateBW.IsBusy)
+            {
+                return;
+            }
             UpdateTcpStateBW = new BackgroundWorker();
             UpdateTcpStateBW.DoWork += new DoWorkEventHandler(UpdateTcpStateBW_DoWork);
             UpdateTcpStateBW.WorkerSupportsCancellation = true;
@@ -233,7 +242,8 @@ namespace UI.MngCenter
                             // Plates of 7 or more characters give the id a yyyyMMddHHmmssfff
                             // timestamp, a hyphen, then characters 1 to 6 of the plate, so
                             // "粤B12345" contributes "B12345". Shorter plates use characters 1 to 6
-                            // of the card number instead. The timestamp is the current time, not
+                            // of the card number instead, or the whole card number when it has
+                            // fewer than 7 characters. The timestamp is the current time, not
                             // InTime.
                             if ((!String.IsNullOrEmpty(cph)) && cph.Length >= 7)
                             {
@@ -243,12 +253,10 @@ namespace UI.MngCenter
                             else
                             {
                                 //1.2车牌无车牌
-                                entryId = $"{DateTime.Now.ToString("yyyyMMddHHmmssfff")}-{cardNo.Substring(1, 6)}";
+                                entryId = $"{DateTime.Now.ToString("yyyyMMddHHmmssfff")}-{(cardNo.Length >= 7 ? cardNo.Substring(1, 6) : cardNo)}";
                             }
-                            // The duplicate check matches on entry time alone, to the second and
-                            // across all plates, so a second vehicle entering in the same second
-                            // as an existing zh_EnterCar row is not copied.
-                            sql = $"select * from zh_EnterCar where enterTime='{enterTime.ToString("yyyy-MM-dd HH:mm:ss")}'";
+                            // The duplicate check matches on plate and entry time, to the second.
+                            sql = $"select * from zh_EnterCar where enterTime='{enterTime.ToString("yyyy-MM-dd HH:mm:ss")}' and carNo='{SqlEscape(cph)}'";
                             DataTable dtEnter = sqlHelper.GetTable(sql);
                             if (dtEnter == null || (dtEnter != null && dtEnter.Rows.Count <= 0))
                             {
@@ -306,7 +314,7 @@ namespace UI.MngCenter
                                 }
                                 sql = $"insert into zh_EnterCar(orderNo,carNo,carType,enterTime,gateName,operatorName,imgpath,reserveOrderNo,walletTotalMoney,lockstuat,imgflag,synflag)" +
                                    $"values" +
-                                   $" ('{SqlEscape(entryId)}','{SqlEscape(cph)}','{carType}','{enterTime.ToString()}','{SqlEscape(gateName)}','{SqlEscape(operatorName)}','{SqlEscape(imgpath)}','{reserveOrderNo}','{walletTotalMoney.ToString()}','{lockstuat.ToString()}','{payMoney.ToString()}','{imgflag.ToString()}')";
+                                   $" ('{SqlEscape(entryId)}','{SqlEscape(cph)}','{carType}','{enterTime.ToString("yyyy-MM-dd HH:mm:ss")}','{SqlEscape(gateName)}','{SqlEscape(operatorName)}','{SqlEscape(imgpath)}','{reserveOrderNo}','{walletTotalMoney.ToString()}','{lockstuat.ToString()}','{payMoney.ToString()}','{imgflag.ToString()}')";
                                 count += sqlHelper.ExecuteSql(sql);
                             }
                         }
