@@ -816,7 +816,7 @@ namespace UI.MngCenter
                         Model.SFStand sif = new Model.SFStand();
                         sif.CardType = strStanState;
                         sif.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                        sif.TopSF = Convert.ToInt32(txtMaxMoney.Text.Trim());
+                        sif.TopSF = Convert.ToDecimal(Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())));
                         for (int i = 0; i < dgvDayNight.Rows.Count; i++)
                         {
                             for (int j = 1; j < 3; j++)
@@ -968,7 +968,7 @@ namespace UI.MngCenter
                         Model.SFStand sif2 = new Model.SFStand();
                         sif2.CardType = strStanState;
                         sif2.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                        sif2.TopSF = Convert.ToInt32(txtMaxMoney.Text.Trim());
+                        sif2.TopSF = Convert.ToDecimal(txtMaxMoney.Text.Trim());
                         sif2.Hours = 1; 
                         sif2.JE = Convert.ToDecimal(t1);
                         pbll.AddStant(sif2);
