@@ -68,8 +68,8 @@ namespace UI.Parking
                     {
                         bool zuigao;
                         // The cap is compared with the amount in row 23, the 24-hour entry of the
-                        // hourly table. Cancelling either prompt leaves zuigao false. The hourly
-                        // rows are then not rewritten, but the rest of the method still runs.
+                        // hourly table. Cancelling either prompt leaves zuigao false and stops the
+                        // save before anything is stored or sent.
                         if (System.Convert.ToInt32(txtMaxMoney.Text.Trim()) > System.Convert.ToInt32(dgvStandard.Rows[23].Cells[1].Value.ToString()))
                         {
                             if (MessageBox.Show("每日最高收费限额高于24小时收费金额，整日收费金额将按24小时收费金额计算！请确认后继续！", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
@@ -98,6 +98,10 @@ namespace UI.Parking
                             {
                                 zuigao = false;
                             }
+                        }
+                        if (!zuigao)
+                        {
+                            return;
                         }
                         if (zuigao)
                         {
@@ -525,16 +529,16 @@ namespace UI.Parking
                 #endregion
 
                 #region 更改控制机
-                // Each result slot is indexed by grid row, and the handheld unit uses slot 0. A
-                // returned "0" means the device answered. A null, or any other value, is reported
-                // as not reachable.
-                String[] sRes = new String[10];
+                // Each result slot is indexed by grid row, and the handheld unit uses the slot
+                // after the last row. A returned "0" means the device answered. A null, or any
+                // other value, is reported as not reachable.
+                String[] sRes = new String[dgvChargeCheDao.Rows.Count + 1];
                 if (checkBox3.Checked)
                 {
                     SYBEVAN.SedBll sedbll = new SYBEVAN.SedBll("", 1007, 1005);
                     // The handheld unit gets the same frame with protocol 2, regardless of the
                     // lane settings.
-                    sRes[0] = sedbll.LoadCharge(System.Convert.ToInt32(cmbHandJH2.Text), type2, type, 2);
+                    sRes[dgvChargeCheDao.Rows.Count] = sedbll.LoadCharge(System.Convert.ToInt32(cmbHandJH2.Text), type2, type, 2);
                 }
                 if (Model.PubVal.bIsKZB)
                 {
@@ -585,7 +589,7 @@ namespace UI.Parking
                         string str = "";
                         if (checkBox3.Checked)
                         {
-                            if (sRes[0] != "0")
+                            if (sRes[dgvChargeCheDao.Rows.Count] != "0")
                             {
                                 str += "【" + cmbHandJH2.Text + "】";
                             }
