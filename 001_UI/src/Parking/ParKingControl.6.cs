@@ -729,11 +729,11 @@ namespace UI.Parking
                 {
                     for (int i = 0; i < dgvSurplus.Rows.Count; i++)
                     {
-                        // The file dialog opens once for each row in the grid, whether or not the
-                        // row is ticked. Cancelling a dialog skips only that row's controller.
+                        // The file dialog opens once for each ticked row in the grid. Cancelling
+                        // a dialog skips only that row's controller.
                         OpenFileDialog openFileDialog1 = new OpenFileDialog();
                         openFileDialog1.Filter = "(*.DZK)|*.DZK|All files (*.*)|*.*";
-                        if (openFileDialog1.ShowDialog().Equals(DialogResult.OK))
+                        if (dgvSurplus.Rows[i].Cells["ckb"].EditedFormattedValue.ToString() == "True" && openFileDialog1.ShowDialog().Equals(DialogResult.OK))
                         {
                             int SCtrlNumberID = Convert.ToInt32(dgvSurplus.Rows[i].Cells["SCtrlNumberID"].Value.ToString());
                             string SIP = dgvSurplus.Rows[i].Cells["SIP"].Value.ToString();
@@ -792,11 +792,10 @@ namespace UI.Parking
                                 }
                                 isum2 = isum2 % 256;
 
-                                // SNum is never reset inside the block loop. Each network send
-                                // carries the header plus every block built so far, not just the
-                                // current block. The serial path builds Sendpara fresh for each
-                                // block instead.
-                                SNum = SNum + isum2.ToString("X2") + qd + sl + "FF";
+                                // SNum holds only the header. Each network send carries the
+                                // header plus the current block, just as the serial path builds
+                                // Sendpara fresh for each block.
+                                string SBlock = SNum + isum2.ToString("X2") + qd + sl + "FF";
 
 
 
@@ -824,7 +823,7 @@ namespace UI.Parking
                                 else if (SXieYi == 1)
                                 {
                                     SedBll sed = new SedBll(SIP, 1007, 1005);
-                                    string LoadStr = sed.SurplusCtrlLedShow(Convert.ToByte(SCtrlNumberID), SNum, SXieYi, 100);
+                                    string LoadStr = sed.SurplusCtrlLedShow(Convert.ToByte(SCtrlNumberID), SBlock, SXieYi, 100);
                                     if (LoadStr == "2")
                                     {
                                         MessageBox.Show("与控制机通讯不通", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
