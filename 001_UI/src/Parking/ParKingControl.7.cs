@@ -352,12 +352,23 @@ namespace UI.Parking
 
                                     short jihao3 = Convert.ToInt16(jiHao);
                                     short _Zonghe = 170;
-                                    // The serial path sends only the first-row frame. The
-                                    // second-row frame is sent only over the network.
+                                    // The serial path sends the first-row frame, then the
+                                    // second-row frame.
                                     string _Neirong = "BB4144" + iXey.ToString("X2") + strzs1;
                                     short _SendLen = Convert.ToInt16(_Neirong.Length / 2);
                                     byte _AdSwitch = 1;
                                     string _State = axznykt_1.LoadLed2010znykt_(ref jihao3, ref _Zonghe, _SendLen, ref _Neirong, ref _AdSwitch);
+                                    System.Threading.Thread.Sleep(200);
+                                    axznykt_1.CloseCom_();
+                                    axznykt_1.CommNo = Convert.ToByte(PubVal.iParkCom);
+                                    axznykt_1.PropertyX = Convert.ToInt32(PubVal.lType);
+                                    axznykt_1.PropertyY = 40701;
+                                    jihao3 = Convert.ToInt16(jiHao);
+                                    _Zonghe = 170;
+                                    _AdSwitch = 1;
+                                    string _Neirong2 = "BB4144" + iXey1.ToString("X2") + strzs2;
+                                    short _SendLen2 = Convert.ToInt16(_Neirong2.Length / 2);
+                                    string _State2 = axznykt_1.LoadLed2010znykt_(ref jihao3, ref _Zonghe, _SendLen2, ref _Neirong2, ref _AdSwitch);
                                     axznykt_1.CloseCom_();
 
                                     axznykt_1.CommNo = Convert.ToByte(PubVal.iParkCom);
@@ -730,10 +741,11 @@ namespace UI.Parking
 
                                 short jihao3 = Convert.ToInt16(jiHao);
                                 short _Zonghe = 170;
-                                // Serial always sends a "BB4144" frame. For the colour layouts
-                                // iXey stays 0, so the "BB7174" checksum and layout are not used
-                                // on this path.
-                                string _Neirong = "BB4144" + iXey.ToString("X2") + strzs1;
+                                // Serial sends the "BB7174" frame for the colour layouts and a
+                                // "BB4144" frame otherwise.
+                                string _Neirong = (this.rdbWideColor.Checked || this.rdbWideFullColor.Checked || this.rdbStandardFullColor.Checked)
+                                    ? "BB7174" + strzs1 + Convert.ToInt32(CR.CR.YHXY(strzs1)).ToString("X2")
+                                    : "BB4144" + iXey.ToString("X2") + strzs1;
                                 short _SendLen = Convert.ToInt16(_Neirong.Length / 2);
                                 byte _AdSwitch = 1;
                                 string _State = axznykt_1.LoadLed2010znykt_(ref jihao3, ref _Zonghe, _SendLen, ref _Neirong, ref _AdSwitch);
