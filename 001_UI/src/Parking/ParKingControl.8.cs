@@ -836,10 +836,11 @@ namespace UI.Parking
                                 // The serial path does not send CJMH. It rebuilds the command from
                                 // "BB4144", the same check value and NRSX, without the leading
                                 // "AA" and screen-number prefix. For the wide and standard
-                                // full-colour types hhh1 stays 0 and NRSX holds the wide-format
-                                // fields, so this string also carries the older header in those
-                                // cases.
-                                string strcon2 = "BB4144" + hhh1.ToString("X2") + NRSX;
+                                // full-colour types it uses "BB7174", NRSX and the check value
+                                // after it, in the same order as the wide frame.
+                                string strcon2 = (rdbWideColor_1.Checked || rdbWideFullColor_1.Checked || rdbStandardFullColor_1.Checked)
+                                    ? "BB7174" + NRSX + Convert.ToInt32(CR.CR.YHXY(NRSX)).ToString("X2")
+                                    : "BB4144" + hhh1.ToString("X2") + NRSX;
                                 // The length is a count of bytes, taken as half the hex-character
                                 // count. For example, a 22-character string gives 11.
                                 short wlen2 = Convert.ToInt16(strcon2.Length / 2);
