@@ -662,11 +662,12 @@ namespace UI.Parking
 		}
 
 		/// <summary>
-		/// base.OnHandleCreated is not called, so subscribers to HandleCreated are not notified for
+		/// base.OnHandleCreated is called, so subscribers to HandleCreated are notified for
 		/// this form.
 		/// </summary>
 		protected override void OnHandleCreated(EventArgs e)
 		{
+			base.OnHandleCreated(e);
 		}
 
 		protected override void WndProc(ref Message m)
