@@ -30,12 +30,15 @@ namespace UI.Parking
             {
                 CPH = Tmodel.CPH;
             }
+            bool ownsPayment = false;
             try
             {
                 // Guards against a second scan starting while one payment is still running; the
                 // flag is reset only in the finally block on the UI thread.
                 if (!isAuthorizationCodePayment)
                 {
+                    isAuthorizationCodePayment = true;
+                    ownsPayment = true;
                     GetControlDetails.StrQR = strCode;
                     // Codes of 12 characters or fewer and zero charges are rejected before any
                     // wallet call, which also keeps Substring(0, 2) below from throwing on short
@@ -310,7 +313,7 @@ namespace UI.Parking
             }
             finally
             {
-                if (!isCloseForm)
+                if (!isCloseForm && ownsPayment)
                 {
                     // UI state is reset through the captured synchronization context because this
                     // method may run off the UI thread; skipped after the form closes so nothing
@@ -514,10 +517,9 @@ namespace UI.Parking
                                 int count = DicRobotCashPaymentCacheMoney.Count - 1;
                                 if (count >= 0)
                                 {
-                                    // Last() on a ConcurrentDictionary follows its enumeration
-                                    // order, which is not insertion order, so the removed entry is
-                                    // not guaranteed to be the note just added.
-                                    var item = DicRobotCashPaymentCacheMoney.Last();
+                                    // The entry removed is the note added by this call, looked up
+                                    // by its key.
+                                    var item = new KeyValuePair<string, decimal>(sKey, DicRobotCashPaymentCacheMoney.TryGetValue(sKey, out decimal cachedMoney) ? cachedMoney : 0);
                                     //每次要删除本次的缴费金额，因为操作是失败的（但界面缴费信息需要及时展示上次缴费金额）
                                     GetControlDetails.DecimalCacheMoney -= item.Value;
                                     GetControlDetails.DecimalSFJE = listSFJERecords.Last();
