@@ -387,7 +387,8 @@ namespace UI.Parking
             // saved Tag with the partly typed text.
             if (tb != null && tb.ReadOnly)
             {
-                bool bBigMoney = CR.PubVal.bBigMoneyModify && System.Convert.ToDouble(tb.Text.Replace("元", "")) > CR.PubVal.dblBigMoney;
+                double dMoney;
+                bool bBigMoney = CR.PubVal.bBigMoneyModify && double.TryParse(tb.Text.Replace("元", ""), out dMoney) && dMoney > CR.PubVal.dblBigMoney;
                 // The single | evaluates both sides; bBigMoney has already been computed above, so
                 // the result is the same as with ||. Editing is allowed when either the global
                 // setting permits it or the large-amount rule applies.
