@@ -76,7 +76,7 @@ namespace UI.Parking
                         {
                             // A failed parse sets MonthMultiCWSFTime to DateTime.MinValue, not
                             // back to the exit time.
-                            DateTime.TryParse(Convert.ToString(dataTableRecord.Rows[0]["SFTime"]), out MonthMultiCWSFTime);
+                            DateTime.TryParse(Convert.ToString(dtMonthInCar.Rows[0]["SFTime"]), out MonthMultiCWSFTime);
                         }
                     }
                     isMonthMultiCW = true;
@@ -381,6 +381,7 @@ namespace UI.Parking
                     {
                         btnCancelCharge.Enabled = true;
                         pnlLoading.Visible = false;
+                        isAutoCancelCharging = false;
 
                         // Failure is reported in a message box only for an operator-initiated
                         // cancel. The auto-close timer passes false and fails silently.
@@ -604,6 +605,8 @@ namespace UI.Parking
             }
         }
 
+        private bool isAutoCancelCharging;
+
         private void TimerAutoClsoeWindows_Tick(object sender, EventArgs e)
         {
             try
@@ -621,6 +624,8 @@ namespace UI.Parking
                 {
                     // The return skips the self-pay timeout, so a single tick never both cancels
                     // and releases.
+                    if (isAutoCancelCharging) return;
+                    isAutoCancelCharging = true;
                     CancelCharge(false, false);
                     return;
                 }
