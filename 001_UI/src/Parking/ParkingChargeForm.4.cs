@@ -437,7 +437,7 @@ namespace UI.Parking
 						}
 						else
 						{
-							string smUrl = CR.CR.SMUrlConvertX2(text7, GetControlDetails.ComboxPaymentTypes.SelectedIndex.ToString("X2"));
+							string smUrl = CR.CR.SMUrlConvertX2(text7, num5.ToString("X2"));
 							SendVoice.LoadLsNoX2010znyktSM(null, Model.PubVal.Channels[Tmodel.modulus].iCtrlID, Model.PubVal.Channels[Tmodel.modulus].sIP, 61, 33, text5, smUrl, m_nSerialHandle, Model.PubVal.Channels[Tmodel.modulus].iXieYi);
 						}
 						NoInRecordQRPollingResult();
