@@ -1345,7 +1345,7 @@ namespace UI.Parking
 
                     // Time discounts are handled in minutes. "小时" is multiplied by 60, so 1.5
                     // hours becomes 90 minutes. The ndiscount offer adds its own minutes on top. A
-                    // "元" offer also adds its raw OfferValue here as minutes.
+                    // "元" offer adds no minutes here and is subtracted as money below.
                     decimal iTime = discount.DiscountValue;
 
                     if (discount.DiscountType == "小时")
@@ -1368,7 +1368,7 @@ namespace UI.Parking
 
                         }
 
-                        else
+                        else if (ndiscount.strOfferType != "元")
 
                         {
 
