@@ -86,7 +86,7 @@ namespace UI.Parking
                         // Only characters 1 to 6 of the plate are matched, so the leading
                         // character is ignored. Any single quote is doubled before it goes into
                         // the filter text.
-                        DataTable dtVisitor = bll.GetAutoCPHDZ("CPH like '%" + Tmodel.CPH.Substring(1, 6).Replace("'", "''") + "%' and Enable=1").Tables[0];
+                        DataTable dtVisitor = Tmodel.CPH.Length >= 7 ? bll.GetAutoCPHDZ("CPH like '%" + Tmodel.CPH.Substring(1, 6).Replace("'", "''") + "%' and Enable=1").Tables[0] : new DataTable();
                         if (dtVisitor.Rows.Count > 0)
                         {
                             string type = Convert.ToString(dtVisitor.Rows[0]["Address"]);
