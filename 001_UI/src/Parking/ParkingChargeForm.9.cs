@@ -234,7 +234,7 @@ namespace UI.Parking
                             // The post-increment counter must pass 600 calls before the first
                             // active query. After that, the time check below limits queries to one
                             // every 20 s.
-                            if (sModel != null && iInspectionFeeCount++ > 600)
+                            if (sModel != null && !isPaySuccessful && iInspectionFeeCount++ > 600)
                             {
                                 if (DateTime.Now.Subtract(InspectionFeeTime).TotalSeconds > 20)
                                 {
@@ -266,6 +266,7 @@ namespace UI.Parking
                                             {
                                                 LoadingAnimation("建行聚合扫码支付成功,正在执行出场中...");
                                                 GetPayType = EnumPayType.CCBPay;
+                                                isPaySuccessful = true;
                                                 strPaymentOrder = sModel.PaymentOrder;
                                                 PassProcessing(7, true, true);
                                                 return;
