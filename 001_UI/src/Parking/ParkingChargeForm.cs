@@ -331,10 +331,10 @@ namespace UI.Parking
 			// TryParse leaves isNoInRecord false and the normal charge path runs.
 			if (bool.TryParse(tempList[0], out isNoInRecord) && isNoInRecord)
 			{
-				// Substring(1, 6) takes six characters after the first, so a plate shorter than 7
-				// characters throws here. For example, a 7-character plate P1234567 gives
+				// Up to six characters after the first are taken, so a shorter plate gives fewer
+				// characters. For example, a 7-character plate P1234567 gives
 				// "N20240101120000123-123456".
-				Tmodel.orderNo = "N" + DateTime.Now.ToString("yyyyMMddHHmmssfff-") + Tmodel.CPH.Substring(1, 6);
+				Tmodel.orderNo = "N" + DateTime.Now.ToString("yyyyMMddHHmmssfff-") + ((Tmodel.CPH ?? string.Empty).Length > 1 ? Tmodel.CPH.Substring(1, Math.Min(6, Tmodel.CPH.Length - 1)) : Tmodel.CPH);
 				OriginalTmodel.orderNo = Tmodel.orderNo;
 				// The gate opens without operator input only when auto-open is enabled and the
 				// no-record fee is exactly zero. Any positive fee falls through to the
