@@ -637,7 +637,7 @@ namespace UI.Parking
         {
 
             // The lock makes the check and the start of the thread atomic between callers. The
-            // flag itself is set only once the new thread runs.
+            // flag is set under the lock before the new thread starts.
             lock (objPaymentPollingResultLock)
             {
                 if (!isThreadPaymentPollingResultRunning)
@@ -650,8 +650,8 @@ namespace UI.Parking
                             bool restart = false;
                             try
                             {
-                                // There is a window between Start and this line, but any caller
-                                // inside it is still blocked by the lock.
+                                // The flag is already set before Start, and it is set again here
+                                // when the loop restarts.
                                 isThreadPaymentPollingResultRunning = true;
                                 LogManagement.WriteToFile($"[{Tmodel.CPH}]收费窗口正常出场收费结果轮训线程启动成功", LogLevel.Info);
                                 while (!isCloseForm)
@@ -689,6 +689,7 @@ namespace UI.Parking
                         Priority = ThreadPriority.Highest,
                         Name = nameof(PaymentPollingResult)
                     };
+                    isThreadPaymentPollingResultRunning = true;
                     ThreadPaymentPollingResult.Start();
                 }
                 else
