@@ -390,11 +390,18 @@ namespace UI.Parking
         /// </summary>
         private void SleepT()
         {
+            try
+            {
             IssueCardBLL bBll = new IssueCardBLL();
             DataSet dsZao = bBll.GetLoadH();
-            // Count is the number of card rows, but IPos grows once per card per matching lane, so
-            // with two lanes IPos reaches 2*Count; SetTextMessage ignores positions past Count.
-            Count = dsZao.Tables[0].Rows.Count;
+            // Count is the number of card rows times the number of matching lanes, since IPos
+            // grows once per card per matching lane.
+            int iLanes = 0;
+            for (int i = 0; i < PubVal.iChannelCount; i++)
+                for (int j = 0; j < dgvClear.Rows.Count; j++)
+                    if (dgvClear.Rows[j].Cells["ClearChange"].EditedFormattedValue.ToString() == "True" && PubVal.Channels[i].iCtrlID == Convert.ToInt32(dgvClear.Rows[j].Cells["ClearCtrlNumber"].Value.ToString()) && PubVal.Channels[i].iXieYi == Convert.ToInt32(dgvClear.Rows[j].Cells["ClearXieYi"].Value.ToString()))
+                        iLanes++;
+            Count = dsZao.Tables[0].Rows.Count * iLanes;
             int IPos = 0;
             foreach (DataRow dr in dsZao.Tables[0].Rows)
             {
@@ -481,11 +488,10 @@ namespace UI.Parking
                                         }
                                         else
                                         {
-                                            // A prefix cannot equal both "Mth" and "Fre", so this
-                                            // branch never runs and every card here goes through
-                                            // the load path below. CardType values shorter than 3
-                                            // chars throw on the worker thread, outside any catch.
-                                            if (dr["CardType"].ToString().Substring(0, 3) == "Mth" && dr["CardType"].ToString().Substring(0, 3) == "Fre")
+                                            // Monthly and free cards go through the loss download;
+                                            // the rest go through the load path below. CardType
+                                            // values shorter than 3 chars throw and end the reload.
+                                            if (dr["CardType"].ToString().Substring(0, 3) == "Mth" || dr["CardType"].ToString().Substring(0, 3) == "Fre")
                                             {
                                                 string sLoss = "";
                                                 if (PubVal.Channels[i].iXieYi == 1)
@@ -552,6 +558,12 @@ namespace UI.Parking
                     }
                 }
             }
+            }
+            catch (Exception ex)
+            {
+                log.Add("ParKingControl:SleepT", ex.Message + "\r\n" + ex.StackTrace);
+                SetTextMessage(0, ex.Message + "\r\nSleepT");
+            }
         }
 
         private void SetTextMessage(int ipos, string messge)
@@ -579,8 +591,7 @@ namespace UI.Parking
                     else
                     {
                         // With Count 200 and ipos 50 the bar shows 25. The "done" message only
-                        // fires when ipos hits Count exactly, which with several lanes happens
-                        // partway through.
+                        // fires when ipos hits Count exactly, after the last card on the last lane.
                         progressBar1.Value = Convert.ToInt32((ipos * 100) / Count);//刷新进度条
                         if (Count == ipos)
                         {
