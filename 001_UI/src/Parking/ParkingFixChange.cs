@@ -658,7 +658,7 @@ namespace UI.Parking
 					}
 					else
 					{
-						txtMoney.Text = Convert.ToInt32(Convert.ToDecimal(lblSFJE.Text) * Convert.ToDecimal(txtDiscount.Text) / 100).ToString();
+						txtMoney.Text = (Convert.ToDecimal(lblSFJE.Text) * Convert.ToDecimal(txtDiscount.Text) / 100).ToString();
 					}
 					Baojia();
 					label8.Visible = true;
@@ -875,8 +875,8 @@ namespace UI.Parking
 		private void txtMoney_TextChanged(object sender, EventArgs e)
 		{
 			string a = "";
-			// An empty box is shown as "0", so the comparison below always has a number.
-			if (txtMoney.Text == "")
+			// An empty box or a lone dot is shown as "0", so the comparison below always has a number.
+			if (txtMoney.Text == "" || txtMoney.Text == ".")
 			{
 				txtMoney.Text = "0";
 			}
@@ -886,7 +886,7 @@ namespace UI.Parking
 			{
 				txtMoney.Text = lblSFJE.Text;
 			}
-			else
+			else if (!txtMoney.Text.EndsWith("."))
 			{
 				// Rewriting the text through decimal normalizes what was typed. For example, "007"
 				// becomes "7".
