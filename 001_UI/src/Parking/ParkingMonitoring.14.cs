@@ -159,6 +159,7 @@ namespace UI.Parking
                 string right1 = Card.Substring(Convert.ToInt32(dr1["CtrlNumber"].ToString()));
                 Card = left1 + "0" + right1;
             }
+            string CardBase = Card;
 
             //遗失卡表中遗失但未恢复的卡号
             SedBll SendMach = new SedBll(PubVal.CtrIP, 1007, 1005);
@@ -168,6 +169,7 @@ namespace UI.Parking
             int count = 0;
             foreach (DataRow dr in dsLost.Tables[0].Rows)
             {
+                Card = CardBase;
                 #region 更进度条
                 count++;
                 #endregion
@@ -296,7 +298,7 @@ namespace UI.Parking
                                     }
                                     else
                                     {
-                                        if (UI.CR.CR.GetCardType(dr["CarCardType"].ToString(), 0).Substring(0, 3) == "Mth" && UI.CR.CR.GetCardType(dr["CarCardType"].ToString(), 0).Substring(0, 3) == "Fre")
+                                        if (UI.CR.CR.GetCardType(dr["CarCardType"].ToString(), 0).Substring(0, 3) == "Mth" || UI.CR.CR.GetCardType(dr["CarCardType"].ToString(), 0).Substring(0, 3) == "Fre")
                                         {
                                             string MonthCarInfotype = "";
                                             if (Model.PubVal.Channels[i].iXieYi == 1 || Model.PubVal.Channels[i].iXieYi == 3)
