@@ -178,6 +178,7 @@ namespace UI.Parking
                 cmbInUser.DisplayMember = "UserName";
                 cmbInUser.ValueMember = "UserNO";
                 cmbInUser.Text = "";
+                cmbOutUser.BindingContext = new BindingContext();
                 cmbOutUser.DataSource = Model.PubVal.sUserDT;
                 cmbOutUser.DisplayMember = "UserName";
                 cmbOutUser.ValueMember = "UserNO";
