@@ -108,7 +108,7 @@ namespace UI.Parking
                     }
                     else if (msgType == 4)
                     {
-                        CR.Robot.VZClientSDK.SzLPRClient_ConnectRobotStop(dicDeviceConnHandle[DeviceMac]);
+                        CR.Robot.VZClientSDK.SzLPRClient_ConnectRobotStop(handle);
                         iRobotHandle[i] = 0;
                     }
                     dgRobotDeviceInfo.Rows[i].Cells["RobotConnState"].Value = CR.CR.ConvertMsgType(msgType);
@@ -222,7 +222,7 @@ namespace UI.Parking
                                     if (message.data != null)
                                     {
                                         JObject jObject = JObject.Parse(message.data.ToString());
-                                        if (jObject != null && !string.IsNullOrEmpty(jObject["ticketQrcode"].ToString()))
+                                        if (jObject != null && !string.IsNullOrEmpty(Convert.ToString(jObject["ticketQrcode"])))
                                         {
                                             ModelNode modelNode = new ModelNode()
                                             {
@@ -462,7 +462,7 @@ namespace UI.Parking
                                         msg = "开闸指令应答",
                                         type = RobotType.query_opGateResult32.ToString()
                                     };
-                                    ReciveRobotData message_r_1 = CR.CR.SendMsgToRobot(m_lRealHandle[iIndex], message_s_1);
+                                    ReciveRobotData message_r_1 = CR.CR.SendMsgToRobot(handle, message_s_1);
                                     #endregion
                                     break;
                                 #endregion
@@ -644,6 +644,8 @@ namespace UI.Parking
                         break;
                     }
                 }
+                if (iIndex < 0)
+                    return;
                 Flag = Model.PubVal.Channels[iIndex].iInOut;
 
                 QRCodeRecvPackage a = new QRCodeRecvPackage();
@@ -664,7 +666,7 @@ namespace UI.Parking
                 {
                     GCHandle hForm = GCHandle.Alloc(a.qrCode);
                     IntPtr pForm = GCHandle.ToIntPtr(hForm);
-                    SendMessage(CR.PubVal.GetCacheChargeHandle[i], (int)CustomMsg.Receive_Fee, (int)pForm, 1);
+                    SendMessage(CR.PubVal.GetCacheChargeHandle[iIndex], (int)CustomMsg.Receive_Fee, (int)pForm, 1);
                 }
             }
         }
