@@ -92,12 +92,12 @@ namespace UI.Parking
 
                                 model.QrCode = Model.PubVal.WxSiteDomain + "/dwz?pro=" + sCode;     //二维码图片的URL            
                                 model.enterTime = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                                model.tolerateTime = bll.GetSetShouFei("TmpJ") + "分钟";
-                                model.Result = 1;
                                 if (bll == null)
                                 {
                                     bll = new ParkingSetBLL();
                                 }
+                                model.tolerateTime = bll.GetSetShouFei("TmpJ") + "分钟";
+                                model.Result = 1;
                                 DataTable table = bll.GetCarInTicketsInfo();
                                 if (table != null && table.Rows.Count > 0)
                                 {
@@ -500,11 +500,14 @@ namespace UI.Parking
                 cQRCode = "";
                 iCoutRead++;
 
-                ModelNode model;
+                ModelNode model = null;
 
                 try
                 {
-                    CR.PubVal.LQueue.TryDequeue(out model);
+                    if (!bPaperBill[iPaperIndex] && !bScondCard[bScondmodus] && !bDzBill[iDzIndex])
+                    {
+                        CR.PubVal.LQueue.TryDequeue(out model);
+                    }
                 }
                 catch (Exception ex1)
                 {
