@@ -477,8 +477,8 @@ namespace UI.Parking
 
 		/// <summary>
 		/// Writes the entry record for the current channel, then handles the kiosk reply, the cloud
-		/// entry, the temp-car list and multi-space cars. Exceptions in these steps are swallowed
-		/// by the inner catch.
+		/// entry, the temp-car list and multi-space cars. Exceptions in these steps are caught
+		/// and logged by the inner catch.
 		/// </summary>
 		private void JjcgetWriteStore()
 		{
@@ -623,7 +623,7 @@ namespace UI.Parking
 						{
 							// Same order-number format as on exit: a millisecond timestamp, a
 							// dash, then characters 2 to 7 of the plate. It needs a plate of at
-							// least seven characters. Otherwise the inner catch swallows the
+							// least seven characters. Otherwise the inner catch logs the
 							// exception and the cloud entry, the temp-car record and the
 							// multi-space handling that follow are all skipped.
 							zh_order = DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + admissionModel.CPH.Substring(1, 6);
@@ -676,8 +676,10 @@ namespace UI.Parking
 						winFormAsync2.OpenHeater(new Action<string, string, string>(this.LoadImageGoCome));
 					}
 				}
-				catch (Exception)
+				catch (Exception ex2)
 				{
+					this.isAllowEntry[modulus] = false;
+					this.log.Add("在线监控:JjcgetWriteStore", ex2.Message + "\r\n" + ex2.StackTrace);
 				}
 				// Reset after every attempt, including one that failed inside the inner try, so
 				// the next entry starts as plate recognition.
