@@ -572,9 +572,10 @@ namespace UI.Parking
                         // For stored-value cards, the days field carries the stay time in the same
                         // day/hour/minute layout.
                         CYkDay = (ts1.Days).ToString("X4") + ts1.Hours.ToString("X2") + ts1.Minutes.ToString("00");
-                        // The stay time is hidden whenever plate display is off, even if
-                        // bCtrlShowStayTime is set.
-                        if (!Model.PubVal.bCtrlShowPlate) CYkDay = "FFFF";
+                        // The stay time is hidden when stay-time display is off, and the plate
+                        // when plate display is off.
+                        if (!Model.PubVal.bCtrlShowStayTime) CYkDay = "FFFF";
+                        if (!Model.PubVal.bCtrlShowPlate) strPlateTalk = "FFFF";
                         SedBll sslcl = new SedBll(Model.PubVal.Channels[modulus].sIP, 1007, 1005);
                         string strSend1 = UI.CR.CR.LedSound_New(Model.PubVal.byteLSXY[Model.PubVal.iLSIndex, 5], CCzkMoney, LskMoney, CYkDay, strPlateTalk);
                         UI.CR.SendVoice.LoadLsNoX2010znykt(axznykt_1, Model.PubVal.Channels[modulus].iCtrlID, Model.PubVal.Channels[modulus].sIP, 61, Model.PubVal.byteLSXY[Model.PubVal.iLSIndex, 5], strSend1, m_nSerialHandle[modulus], Model.PubVal.Channels[modulus].iXieYi);
