@@ -32,6 +32,11 @@ namespace UI.Parking
         /// </summary>
         bool GetIsDeputyCameraMax = false;//副相机是否全屏
 
+        // Hover images read from file in skin 0, loaded once and reused.
+        private Image imgSmallMove = null;
+        private Image imgShiftMove = null;
+        private Image imgCloseMove = null;
+
         /// <summary>
         /// ParkingOnlineMonitoringByStandard 的构造函数。
         /// </summary>
@@ -450,9 +455,13 @@ namespace UI.Parking
             // built-in image is used.
             if (PubVal.iSkin == 0)
             {
-                if (System.IO.File.Exists(PubVal.sAppPath + "\\UIcar\\images\\Minimize_move.jpg"))
+                if (imgSmallMove != null || System.IO.File.Exists(PubVal.sAppPath + "\\UIcar\\images\\Minimize_move.jpg"))
                 {
-                    this.picSmall.Image = System.Drawing.Image.FromFile(PubVal.sAppPath + "\\UIcar\\images\\Minimize_move.jpg");
+                    if (imgSmallMove == null)
+                    {
+                        imgSmallMove = System.Drawing.Image.FromFile(PubVal.sAppPath + "\\UIcar\\images\\Minimize_move.jpg");
+                    }
+                    this.picSmall.Image = imgSmallMove;
                 }
                 else
                 {
@@ -497,9 +506,13 @@ namespace UI.Parking
         {
             if (PubVal.iSkin == 0)
             {
-                if (System.IO.File.Exists(PubVal.sAppPath + "\\UIcar\\images\\ReLogin_move.jpg"))
+                if (imgShiftMove != null || System.IO.File.Exists(PubVal.sAppPath + "\\UIcar\\images\\ReLogin_move.jpg"))
                 {
-                    this.PicShiftRegistration_p.Image = System.Drawing.Image.FromFile(PubVal.sAppPath + "\\UIcar\\images\\ReLogin_move.jpg");
+                    if (imgShiftMove == null)
+                    {
+                        imgShiftMove = System.Drawing.Image.FromFile(PubVal.sAppPath + "\\UIcar\\images\\ReLogin_move.jpg");
+                    }
+                    this.PicShiftRegistration_p.Image = imgShiftMove;
                 }
                 else
                 {
@@ -544,9 +557,13 @@ namespace UI.Parking
         {
             if (PubVal.iSkin == 0)
             {
-                if (System.IO.File.Exists(PubVal.sAppPath + "\\UIcar\\images\\Close_move.jpg"))
+                if (imgCloseMove != null || System.IO.File.Exists(PubVal.sAppPath + "\\UIcar\\images\\Close_move.jpg"))
                 {
-                    PicClose_p.Image = System.Drawing.Image.FromFile(PubVal.sAppPath + "\\UIcar\\images\\Close_move.jpg");
+                    if (imgCloseMove == null)
+                    {
+                        imgCloseMove = System.Drawing.Image.FromFile(PubVal.sAppPath + "\\UIcar\\images\\Close_move.jpg");
+                    }
+                    PicClose_p.Image = imgCloseMove;
                 }
                 else
                 {
