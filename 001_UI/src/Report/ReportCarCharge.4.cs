@@ -109,6 +109,7 @@ namespace UI.Report
                 drowSUM["CardNO"] = Convert.ToString(dgvPayTypeSum.Rows[1].Cells["Sum1"].Value);
                 drowSUM["CPH"] = Convert.ToString(dgvPayTypeSum.Rows[0].Cells["Sum2"].Value);
                 drowSUM["InTime"] = Convert.ToString(dgvPayTypeSum.Rows[3].Cells["Sum1"].Value);
+                drowSUM["OutTime"] = Convert.ToString(dgvPayTypeSum.Rows[3].Cells["Sum2"].Value);
                 drowSUM["SFJE"] = Convert.ToString(dgvPayTypeSum.Rows[4].Cells["Sum1"].Value);
                 drowSUM["Balance"] = "";
                 drowSUM["YSJE"] = Convert.ToString(dgvPayTypeSum.Rows[4].Cells["Sum2"].Value);
@@ -598,8 +599,8 @@ namespace UI.Report
                                 {
                                     DataTable dt = blp.SelectVideo(Convert.ToInt32(Model.PubVal.Channels[j].sCarVideo));
                                     // Only the first row returned by SelectVideo is read. An empty
-                                    // result throws here, and nothing in this handler catches it.
-                                    if (struIPDevInfo[i].struIP.sIpV4 == dt.Rows[0]["VideoIP"].ToString())
+                                    // result is skipped.
+                                    if (dt.Rows.Count > 0 && struIPDevInfo[i].struIP.sIpV4 == dt.Rows[0]["VideoIP"].ToString())
                                     {
                                         // When the recorder's IP entry matches the video IP
                                         // configured for this gate's channel, the channel becomes
@@ -746,7 +747,7 @@ namespace UI.Report
                                 if (strGateOutName.Contains(Model.PubVal.Channels[j].sInOutName))
                                 {
                                     DataTable dt = blp.SelectVideo(Convert.ToInt32(Model.PubVal.Channels[j].sCarVideo));
-                                    if (struIPDevInfo[i].struIP.sIpV4 == dt.Rows[0]["VideoIP"].ToString())
+                                    if (dt.Rows.Count > 0 && struIPDevInfo[i].struIP.sIpV4 == dt.Rows[0]["VideoIP"].ToString())
                                     {
                                         // This uses the same mapping as the entry side: 32 plus
                                         // byIPID of the matching IP entry, with the last match
