@@ -452,7 +452,7 @@ namespace UI.Report
                 Delegate_RunDataSearch rs = new Delegate_RunDataSearch(RunDataSearch);
                 // dtpStart.Text is parsed with the current culture, so the picker's display format
                 // must stay parseable by Convert.ToDateTime or the query fails before it starts.
-                IAsyncResult result = rs.BeginInvoke(strWhere, Convert.ToDateTime(dtpStart.Text.ToString().Trim()), null, null);
+                IAsyncResult result = rs.BeginInvoke(strWhere, Convert.ToDateTime(((string)dtpStart.Invoke(new Func<string>(() => dtpStart.Text))).Trim()), null, null);
                 //Busy waiting until database transaction is done or the thread has been canceled
                 //在数据库事件完成或线程取消之前检查cancel请求并阻塞线程
                 while (result.IsCompleted == false)
@@ -469,11 +469,14 @@ namespace UI.Report
             }
             catch (Exception ex)
             {
-                // This catch runs on the worker thread, yet it sets Cursor and shows a dialog
-                // owned by the form; setting e.Cancel makes RunWorkerCompleted return early, so
-                // the grid and chart keep their previous data.
-                this.Cursor = Cursors.Default;
-                MessageBox.Show(this, ex.Message + "\r\nbackgroundWorker1_DoWork", LanguageXML.GetName("CR/D6"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // This catch runs on the worker thread, so it sets Cursor and shows a dialog
+                // owned by the form through Invoke on the UI thread; setting e.Cancel makes
+                // RunWorkerCompleted return early, so the grid and chart keep their previous data.
+                this.Invoke(new Action(() =>
+                {
+                    this.Cursor = Cursors.Default;
+                    MessageBox.Show(this, ex.Message + "\r\nbackgroundWorker1_DoWork", LanguageXML.GetName("CR/D6"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }));
                 e.Cancel = true;
                 log.Add(this.Text + ":backgroundWorker1_DoWork", ex.Message + "\r\n" + ex.StackTrace);
             }
