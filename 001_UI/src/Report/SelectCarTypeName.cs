@@ -252,7 +252,7 @@ namespace UI.Report
             {
                 string strWhere = @"";
               
-                strWhere = string.Format(@"OutTime BETWEEN  '{0}' AND '{1} 23:59:59' ", dtpCarIssueDate.Value.Date, dateTimePicker1.Text);
+                strWhere = string.Format(@"OutTime BETWEEN  '{0}' AND '{1} 23:59:59' ", dtpCarIssueDate.Value.Date, dateTimePicker1.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
 
                 string sCarKeyValue = string.Empty;
                 String sTmpValue = "";
