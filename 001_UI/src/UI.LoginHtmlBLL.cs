@@ -305,7 +305,7 @@ namespace UI
                 }
                 else
                 {
-                    if (sUserNO == "888888")
+                    if (sUserNO == "888888" && PubVal.sUserCard == "888888")
                     {
                         if (txtUserPassWord.GetAttribute("value").Trim() == "123456" && iStep == 0)
                         {
