@@ -195,7 +195,7 @@ namespace UI.Video.ZNYKTY14
                             }
                             break;
                         case 6:
-                            this.checkBoxSimilar_CheckedChanged(sender, e);
+                            this.checkBoxOrdChar_CheckedChanged(sender, e);
                             this.checkBoxSimilar.Checked = false;
                             this.checkBoxOrdChar.Checked = true;
                             this.checkBoxIgnCC.Checked = true;
