@@ -244,7 +244,7 @@ namespace UI.Video.ZNYKTY14
             hBrush = CreateSolidBrush(RGB(0x00, 0x00, 0xff));
 
             nNewCamID = MyClass.Net_AddCamera(strIp);
-            if (nCamId == -1)
+            if (nNewCamID == -1)
             {
                 MessageBox.Show("添加相机失败!", "提示");
             }
