@@ -348,8 +348,14 @@ namespace UI.Video.ZNYKTY14
             // Loop settings are sent even in video-only mode, using the hidden controls' current
             // values.
             m_tLoopParamSetup.ucMode = (byte)comboBoxLoopDetectMode.SelectedIndex;
-            // UInt16.Parse throws on empty or non-numeric text and on values above 65535.
-            m_tLoopParamSetup.usLoopInterval = UInt16.Parse(textBoxLoopInterval.Text);
+            // UInt16.TryParse fails on empty or non-numeric text and on values above 65535.
+            UInt16 usLoopInterval;
+            if (!UInt16.TryParse(textBoxLoopInterval.Text, out usLoopInterval))
+            {
+                MessageBox.Show("延时时长的范围在(0~2000)ms");
+                return;
+            }
+            m_tLoopParamSetup.usLoopInterval = usLoopInterval;
             if (m_tLoopParamSetup.usLoopInterval < 0 || m_tLoopParamSetup.usLoopInterval > 2000)
             {
                 MessageBox.Show("延时时长的范围在(0~2000)ms");
