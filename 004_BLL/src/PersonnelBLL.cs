@@ -95,10 +95,11 @@ namespace BLL
                 {
                     // An operator account is created only for the jobs "操作员" and "财务" with a
                     // number from 80001 to 89999 inclusive. For example, 80001 gets an account and
-                    // 90000 does not. The job is checked first, so the Convert.ToInt32 calls run
-                    // only for those two jobs. A non-numeric or empty number then throws
-                    // FormatException, after the personnel row has already been inserted.
-                    if ((model.Job == "操作员" || model.Job == "财务") && Convert.ToInt32(model.UserNO) <= 89999 && Convert.ToInt32(model.UserNO) >= 80001 )
+                    // 90000 does not. The job is checked first, so the number is parsed
+                    // only for those two jobs. A non-numeric or empty number gets no
+                    // operator account.
+                    int userNo;
+                    if ((model.Job == "操作员" || model.Job == "财务") && int.TryParse(model.UserNO, out userNo) && userNo <= 89999 && userNo >= 80001 )
                     {
                         OperatorModel model1 = new OperatorModel();
                         LeveGroupDAL logic = new LeveGroupDAL();
@@ -158,7 +159,8 @@ namespace BLL
 
                 // This runs whatever the update result was. It uses the same job and 80001 to
                 // 89999 range rule as PersonnelAdd.
-                if ((model.Job == "操作员" || model.Job== "财务") && Convert.ToInt32(model.UserNO) <= 89999 && Convert.ToInt32(model.UserNO) >= 80001)
+                int userNo;
+                if ((model.Job == "操作员" || model.Job== "财务") && int.TryParse(model.UserNO, out userNo) && userNo <= 89999 && userNo >= 80001)
                 {
                     // An operator account is added only when none exists for this number. An
                     // existing account is not updated, so a change of name or department does not
