@@ -43,6 +43,16 @@ namespace znykt {
         }
         public void Dispose()
         {
+            if (m_ConnectionPoint != null)
+            {
+                foreach (__znykt__SinkHelper sink in m_aEventSinkHelpers)
+                {
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                }
+                m_aEventSinkHelpers.Clear();
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+            }
             GC.SuppressFinalize(this);
         }
     }
