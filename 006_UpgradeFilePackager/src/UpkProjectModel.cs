@@ -28,6 +28,10 @@ namespace UpgradeFilePackager
             }
             set
             {
+                if(ReferenceEquals(value, lstFile))
+                {
+                    return;
+                }
                 lstFile.Clear();
                 // Assigning null leaves an empty list rather than null.
                 if(value != null)
