@@ -222,7 +222,7 @@ namespace registerKey
                     strBld.Append(";Password=");
                     strBld.Append(sPubPWD.Text);
                     // Connect Timeout is in seconds.
-                    strBld.Append(";Connect Timeout=3000");
+                    strBld.Append(";Connect Timeout=5");
                     SqlConnection Con = new SqlConnection(strBld.ToString());
                     Con.Open();
                 }
@@ -234,7 +234,7 @@ namespace registerKey
                     config.UpdateConfig("dbServerIP", sPubServer.Text);
                     config.UpdateConfig("dbName", sPubDatabase.Text);
                     config.UpdateConfig("userID", sPubUID.Text);
-                    config.UpdateConfig("userPw", sPubPWD.Text);
+                    config.UpdateConfig("userPw", DES.Encode(sPubPWD.Text));
                     config.UpdateConfig("parkKey", parkKey.Text);
                     config.UpdateConfig("protocolCode", tb_protocolCode.Text);
                     config.UpdateConfig("chargeTariff", cbchargeTariff.SelectedIndex.ToString());
@@ -959,9 +959,10 @@ namespace registerKey
                         }
                         #endregion
 
-                        // A record counts as already synced when any zh_EnterCar row has the same
-                        // enter time. The plate is not compared.
+                        // A record counts as already synced when a zh_EnterCar row has the same
+                        // enter time and the same plate.
                         strSQL = "select * from zh_EnterCar where enterTime='" + InTime.ToString("yyyy-MM-dd HH:mm:ss") + "'";                        
+                        strSQL += " and carNo='" + SqlEscape(CPH) + "'";
                         DataTable InfoDT = ParkingSqlHelper.DbHelper.GetTable(strSQL);
                         if (InfoDT !=null && InfoDT.Rows.Count>0)
                         {
@@ -1331,7 +1332,7 @@ namespace registerKey
                 #region 更新 zh_MthCar 车辆表中信息
                 // Existing zh_MthCar rows matched by plate are refreshed from the issue and user
                 // tables. synflag is reset to 0 so that they are sent again.
-                strSQL = @"UPDATE zh_MthCar SET zh_MthCar.beginTime= CONVERT( VARCHAR ( 100), MYFAXINGSSUE.CarValidStartDate, 20 ), zh_MthCar.endTime= CONVERT ( VARCHAR ( 100 ), MYFAXINGSSUE.CarValidEndDate, 20 ), synflag = 0, zh_MthCar.carType= ( CASE MYFAXINGSSUE.CarCardType WHEN 'MthA' THEN '3652' WHEN 'MthB' THEN '3653' WHEN 'MthC' THEN '3654' WHEN 'MthD' THEN '3655' WHEN 'FreA' THEN '3656' WHEN 'FreB' THEN '3656' ELSE '3651' END ) , zh_MthCar.iusseTime=CONVERT(VARCHAR(100),MYFAXINGSSUE.CarIssueDate,20), zh_MthCar.userNo=MYFAXINGSSUE.UserNO, zh_MthCar.userName=MYJIBENZILIAO.UserName, zh_MthCar.homeAddress =MYJIBENZILIAO.homeAddress, zh_MthCar.mobNumber =MYJIBENZILIAO.MobNumber, zh_MthCar.stuat =(CASE MYFAXINGSSUE.CardState WHEN '5' THEN '0' ELSE '1' END ) FROM zh_MthCar, MYFAXINGSSUE, MYJIBENZILIAO WHERE zh_MthCar.carNo= MYFAXINGSSUE.CPH AND MYJIBENZILIAO.UserNO=MYFAXINGSSUE.UserNO;";
+                strSQL = @"UPDATE zh_MthCar SET zh_MthCar.beginTime= CONVERT( VARCHAR ( 100), MYFAXINGSSUE.CarValidStartDate, 20 ), zh_MthCar.endTime= CONVERT ( VARCHAR ( 100 ), MYFAXINGSSUE.CarValidEndDate, 20 ), synflag = 0, zh_MthCar.carType= ( CASE MYFAXINGSSUE.CarCardType WHEN 'MthA' THEN '3652' WHEN 'MthB' THEN '3653' WHEN 'MthC' THEN '3654' WHEN 'MthD' THEN '3655' WHEN 'FreA' THEN '3656' WHEN 'FreB' THEN '3657' ELSE '3651' END ) , zh_MthCar.iusseTime=CONVERT(VARCHAR(100),MYFAXINGSSUE.CarIssueDate,20), zh_MthCar.userNo=MYFAXINGSSUE.UserNO, zh_MthCar.userName=MYJIBENZILIAO.UserName, zh_MthCar.homeAddress =MYJIBENZILIAO.homeAddress, zh_MthCar.mobNumber =MYJIBENZILIAO.MobNumber, zh_MthCar.stuat =(CASE MYFAXINGSSUE.CardState WHEN '5' THEN '0' ELSE '1' END ) FROM zh_MthCar, MYFAXINGSSUE, MYJIBENZILIAO WHERE zh_MthCar.carNo= MYFAXINGSSUE.CPH AND MYJIBENZILIAO.UserNO=MYFAXINGSSUE.UserNO;";
                 DbHelper.ExecuteScalar(CommandType.Text, strSQL);
                 #endregion
 
