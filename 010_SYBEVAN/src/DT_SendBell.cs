@@ -1532,9 +1532,9 @@ namespace SYBEVAN
                 // Replies of 22 hex characters or fewer (11 bytes) count as no answer.
                 if (df.Length > 22)
                 {
-                    // Hex characters 8 and 9 are reply byte 4, the machine number. It is compared
-                    // with jihao as two decimal digits, and the reply is returned only on a match.
-                    if (df.Substring(8, 2) == jihao.ToString().PadLeft(2, '0'))
+                    // Hex characters 8 and 9 are reply byte 4, the machine number. Its hex value
+                    // is compared with jihao, and the reply is returned only on a match.
+                    if (System.Convert.ToInt32(df.Substring(8, 2), 16) == jihao)
                     {
                         return df;
                     }
