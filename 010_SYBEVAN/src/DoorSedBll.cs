@@ -355,11 +355,10 @@ namespace SYBEVAN
                     {
                         for (int i = 0; i <= ss.Days; i++)
                         {
-                            // This overload writes month and day as plain decimal bytes ("12"
-                            // gives 12). The DateTime[] overload writes them as BCD ("12" gives
-                            // 0x12).
-                            a[9 + 2 * i + 1] = Convert.ToByte(d1.AddDays(i).ToString("MM"));
-                            a[9 + 2 * i + 2] = Convert.ToByte(d1.AddDays(i).ToString("dd"));
+                            // Month and day are written as BCD ("12" gives 0x12), as in the
+                            // DateTime[] overload.
+                            a[9 + 2 * i + 1] = Convert.ToByte(d1.AddDays(i).ToString("MM"), 16);
+                            a[9 + 2 * i + 2] = Convert.ToByte(d1.AddDays(i).ToString("dd"), 16);
                         }
                     }
                     for (int i = 0; i < 138; i++)
@@ -532,7 +531,7 @@ namespace SYBEVAN
                 // str, which starts at index 8.
                 new byte[] { BytesHeader.HeadBytes[0], 
                     BytesHeader.HeadBytes[1], BytesHeader.HeadBytes[2], 0x00, Convert.ToByte(devcnumber.ToString()), 0x00, 
-                    Convert.ToByte((str.Length + 2).ToString()), 
+                    Convert.ToByte((str.Length / 2 + 1).ToString()), 
                     0x10 }.CopyTo(a, 0);
 
                 for (int i = 0; i < str.Length / 2; i++)
@@ -641,9 +640,9 @@ namespace SYBEVAN
             {
                 for (int i = 0; i < stringText.Length; i++)
                 {
-                    // Each character is written as unpadded lowercase hex. A character of 0x4E00
-                    // or above gives four digits, that is two bytes.
-                    text += System.Convert.ToInt32(stringText[i]).ToString("x");
+                    // Each character is written as lowercase hex padded to four digits, that is
+                    // two bytes.
+                    text += System.Convert.ToInt32(stringText[i]).ToString("x4");
                 }
             }
             return text;
@@ -663,12 +662,12 @@ namespace SYBEVAN
             try
             {
                 byte[] a = new byte[38];
-                // 0x1E = 30 = 28 payload + 2. The payload layout is: card id (5 bytes), card type,
+                // 0x1F = 31 = 29 payload + 2. The payload layout is: card id (5 bytes), card type,
                 // count, BCD expiry yy MM dd, time group, holiday, holiday group, password (3
                 // bytes), name (8 bytes), door bitmap (5 bytes).
                 new byte[] { BytesHeader.HeadBytes[0], 
                     BytesHeader.HeadBytes[1], BytesHeader.HeadBytes[2], 0x00, Convert.ToByte(jiqihao.ToString()), 0x00, 
-                    0x1E,0x20, 0x01}.CopyTo(a, 0);
+                    0x1F,0x20, 0x01}.CopyTo(a, 0);
                 // id is a hex string of up to 10 characters (5 bytes at indices 9..13). A longer
                 // id overwrites the card type, which is set next.
                 for (int i = 0; i < id.Length / 2; i++)
