@@ -201,8 +201,8 @@ namespace SYBEVAN
         {
             // The decimal card number becomes hex padded to 14 digits, which is 7 bytes. For
             // example, "255" becomes "ff", then "000000000000ff", then six 0x00 bytes followed by
-            // 0xFF. int.Parse limits the input to the int range.
-            CardNO = Convert.ToString(int.Parse(CardNO), 16);
+            // 0xFF. long.Parse limits the input to the long range.
+            CardNO = Convert.ToString(long.Parse(CardNO), 16);
             CardNO = CardNO.PadLeft(14, '0');
             string[] sValue = GetString(CardNO);
             byte[] bt = new byte[sValue.Length];
