@@ -34,12 +34,11 @@ namespace SYBEVAN
                     { 
                         Type type = item.PropertyType;
 
-                        // Convert.ChangeType cannot target Nullable<T>, so the column's own
-                        // runtime type is used instead; the value must then be assignable to the
-                        // property.
+                        // Convert.ChangeType cannot target Nullable<T>, so the underlying type of
+                        // the nullable property is used as the conversion target instead.
                         if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Nullable<>))
                         {  
-                            type = row[item.Name].GetType();
+                            type = Nullable.GetUnderlyingType(type);
                         }
                         item.SetValue(model, Convert.ChangeType(row[item.Name], type), null);
                     }
