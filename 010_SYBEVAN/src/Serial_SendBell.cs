@@ -1043,9 +1043,8 @@ namespace SYBEVAN
         #region//添加用户
 
         /// <summary>
-        /// Each character is written as its code in lowercase hex without padding. For example "张"
-        /// becomes "5f20". A code below 0x1000 yields fewer than 4 digits, which shifts every later
-        /// byte.
+        /// Each character is written as its code in lowercase hex, padded to 4 digits. For example
+        /// "张" becomes "5f20", and a code below 0x1000 such as "A" becomes "0041".
         /// </summary>
         private static string ToUnicode(string stringText)
         {
@@ -1054,7 +1053,7 @@ namespace SYBEVAN
             {
                 for (int i = 0; i < stringText.Length; i++)
                 {
-                    uName += ((int)stringText[i]).ToString("x");
+                    uName += ((int)stringText[i]).ToString("x4");
                 }
             }
 
