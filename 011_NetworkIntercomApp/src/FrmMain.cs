@@ -394,8 +394,9 @@ namespace NetworkIntercomApp
                 info.FileName = Application.ExecutablePath;
 
                 // Argument order is IP, user, password, port, video flag, then the encoded
-                // connection string. They are joined with single spaces and no quoting.
-                info.Arguments = strServiceIP + " " + strUser + " " + strPassword + " " + iServicePort.ToString() + " " + isVideo.ToString() + " " + calleniaSecurity.simple_Encode(Program.ConnectionString);
+                // connection string. They are joined with single spaces; the user name and
+                // password are quoted.
+                info.Arguments = strServiceIP + " \"" + strUser + "\" \"" + strPassword + "\" " + iServicePort.ToString() + " " + isVideo.ToString() + " " + calleniaSecurity.simple_Encode(Program.ConnectionString);
 
                 info.WindowStyle = ProcessWindowStyle.Normal;
                 Process.Start(info);
@@ -437,9 +438,9 @@ namespace NetworkIntercomApp
                     Restrart();
                     return;
                 }
-                // In any state other than completed or no call set up, the service restarts at
+                // When the call is completed or no call is set up, the service restarts at
                 // once.
-                if (call.GetState() != Call.CallState.CallCompleted && call.GetState() != Call.CallState.CallNoCallSetup)
+                if (call.GetState() == Call.CallState.CallCompleted || call.GetState() == Call.CallState.CallNoCallSetup)
                 {
                     Restrart();
                 }
@@ -477,7 +478,7 @@ namespace NetworkIntercomApp
                     EixtAll();
                     return;
                 }
-                if (call.GetState() != Call.CallState.CallCompleted && call.GetState() != Call.CallState.CallNoCallSetup)
+                if (call.GetState() == Call.CallState.CallCompleted || call.GetState() == Call.CallState.CallNoCallSetup)
                 {
                     Application.ExitThread();
                     EixtAll();
