@@ -32,9 +32,8 @@ namespace ParkingBll
                 DataTable dt = bll.GetPayParameter();
                 if (dt != null && dt.Rows.Count > 0)
                 {                    
-                    // ToString never returns null, so an empty SMPayment value reaches
-                    // Convert.ToBoolean and throws.
-                    bool SMPayment = Convert.ToBoolean(dt.Rows[0]["SMPayment"].ToString() == null ? "0" : dt.Rows[0]["SMPayment"].ToString());
+                    // An empty SMPayment value means false.
+                    bool SMPayment = Convert.ToBoolean(string.IsNullOrEmpty(dt.Rows[0]["SMPayment"].ToString()) ? "False" : dt.Rows[0]["SMPayment"].ToString());
                     // StrTemp2 holds the external-payment flag and StrTemp3 the payment channel;
                     // empty values mean false and 0.
                     bool SMisExternal = Convert.ToBoolean(dt.Rows[0]["StrTemp2"].ToString() == "" ? "False" : dt.Rows[0]["StrTemp2"].ToString());
