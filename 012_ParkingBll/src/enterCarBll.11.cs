@@ -20,8 +20,8 @@ namespace ParkingBll
         /// <returns></returns>
         public void SendUpdateImageUrl()
         {
-            // One try covers all three passes, so an exception on any row ends the whole run; the
-            // rows after it are left with their flag unchanged until the next call.
+            // A failed post or unreadable reply marks only that row as failed and the pass goes on;
+            // any other exception ends the whole run and later rows keep their flag until the next call.
             try
             {
                 //获取要修改的入场URL
@@ -46,14 +46,21 @@ namespace ParkingBll
 
                         // The payload carries the interface version and park key with each record,
                         // so the platform can tell which site the car and order belong to.
-                        string resultEmin = ParkingSqlHelper.HttpApi.HttpPost("EnterCarImg", JsonConvert.SerializeObject(t));
-                        // If the reply does not parse into relustModel, or parses to null, the
-                        // code throws here and lands in the catch below, so that row is not
-                        // flagged as sent or failed.
-                        relustModel model = JsonConvert.DeserializeObject<relustModel>(resultEmin);
+                        relustModel model = null;
+                        try
+                        {
+                            string resultEmin = ParkingSqlHelper.HttpApi.HttpPost("EnterCarImg", JsonConvert.SerializeObject(t));
+                            // If the reply does not parse into relustModel, or parses to null, the
+                            // row is flagged as failed below.
+                            model = JsonConvert.DeserializeObject<relustModel>(resultEmin);
+                        }
+                        catch (Exception ex)
+                        {
+                            LogManagement.WriteToFile("发送更改图片URL失败", LogLevel.FATAL, ex);
+                        }
                         // Only a resultcode of exactly 1 counts as success; any other code marks
                         // the row as failed with flag 2.
-                        if (model.resultcode == 1)
+                        if (model != null && model.resultcode == 1)
                         {
                             //修改链接已发送
                             imageUrldal.UpdateEnterImageUrlFlag(orderNo,1);
@@ -87,9 +94,17 @@ namespace ParkingBll
                         t.orderNo = orderNo;
                         t.imgUrl = imgUrl;
                       
-                        string resultEmin = ParkingSqlHelper.HttpApi.HttpPost("OutCarImg", JsonConvert.SerializeObject(t));
-                        relustModel model = JsonConvert.DeserializeObject<relustModel>(resultEmin);
-                        if (model.resultcode == 1)
+                        relustModel model = null;
+                        try
+                        {
+                            string resultEmin = ParkingSqlHelper.HttpApi.HttpPost("OutCarImg", JsonConvert.SerializeObject(t));
+                            model = JsonConvert.DeserializeObject<relustModel>(resultEmin);
+                        }
+                        catch (Exception ex)
+                        {
+                            LogManagement.WriteToFile("发送更改图片URL失败", LogLevel.FATAL, ex);
+                        }
+                        if (model != null && model.resultcode == 1)
                         {
                             //修改链接已发送
                             imageUrldal.UpdateOutImageUrl(orderNo, 1);
@@ -120,9 +135,17 @@ namespace ParkingBll
                         t.imgUrl = imgUrl;
 
                         // The same payload shape is sent to the abnormal-exit endpoint.
-                        string resultEmin = ParkingSqlHelper.HttpApi.HttpPost("AbnorOutCarImg", JsonConvert.SerializeObject(t));
-                        relustModel model = JsonConvert.DeserializeObject<relustModel>(resultEmin);
-                        if (model.resultcode == 1)
+                        relustModel model = null;
+                        try
+                        {
+                            string resultEmin = ParkingSqlHelper.HttpApi.HttpPost("AbnorOutCarImg", JsonConvert.SerializeObject(t));
+                            model = JsonConvert.DeserializeObject<relustModel>(resultEmin);
+                        }
+                        catch (Exception ex)
+                        {
+                            LogManagement.WriteToFile("发送更改图片URL失败", LogLevel.FATAL, ex);
+                        }
+                        if (model != null && model.resultcode == 1)
                         {
                             //修改链接已发送
                             imageUrldal.UpdateOutImageUrl(orderNo, 1);
