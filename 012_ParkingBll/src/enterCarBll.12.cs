@@ -36,7 +36,7 @@ namespace ParkingBll
                         string cph = dt.Rows[i]["carNo"].ToString();
 
                         //查询该车是否入场或出场
-                        string where = "CPH='" + cph + "' and InTime <= '"+ dt.Rows[i]["expirationTime"].ToString()+"' and InTime >='"+ dt.Rows[i]["alterTime"].ToString() + "'";
+                        string where = "CPH='" + cph.Replace("'", "''") + "' and InTime <= '"+ dt.Rows[i]["expirationTime"].ToString()+"' and InTime >='"+ dt.Rows[i]["alterTime"].ToString() + "'";
                         int num = enterCarDal.GetCarInCount(where);
                         
                         if (num <= 0)
