@@ -11,8 +11,8 @@ namespace ParkingBll
     {
        public void  PayOrder()
         {
-            // One try covers the whole batch, so an exception on any order ends the run and the
-            // orders after it stay unsent until the next call.
+            // Each order has its own try, so an exception on one order is logged, that order is
+            // marked failed, and the orders after it are still sent.
             try
             {
                 DataTable dt = dal.getPayOrder();
@@ -21,6 +21,8 @@ namespace ParkingBll
                     for (var i=0;i<dt.Rows.Count;i++)
                     {
                         var payOrderNo = dt.Rows[i]["payOrderNo"].ToString();
+                        try
+                        {
                         var orderNo = dt.Rows[i]["orderNo"].ToString();
                         var carNo = dt.Rows[i]["carNo"].ToString();
                         var carType = dt.Rows[i]["carType"].ToString();
@@ -71,6 +73,12 @@ namespace ParkingBll
                         // The pause runs after every order, the last one included, to space out
                         // requests to the platform.
                         System.Threading.Thread.Sleep(Parkpubvarable.HttpPostIntervalTime);
+                        }
+                        catch (Exception ex)
+                        {
+                            LogManagement.WriteToFile("线下支付订单上发错误", LogLevel.ALL, ex);
+                            dal.updatePayOrderFailflag(payOrderNo);
+                        }
                     }
                 }
             }
