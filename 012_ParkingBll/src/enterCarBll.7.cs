@@ -37,12 +37,12 @@ namespace ParkingBll
                         StringBuilder strSend = new StringBuilder();
                         // One GET per row, with parkKey leading the query string.
                         strSend.Append("personSend?parkKey=" + Parkpubvarable.parkKey);
-                        strSend.Append("&userNo=" + userNo);
-                        strSend.Append("&userName=" + userName);
-                        strSend.Append("&sex=" + sex);
-                        strSend.Append("&homeAddress=" + homeAddress);
-                        strSend.Append("&mobNumber=" + mobNumber);
-                        strSend.Append("&carSpalcesNum=" + carSpalcesNum);
+                        strSend.Append("&userNo=" + Uri.EscapeDataString(userNo));
+                        strSend.Append("&userName=" + Uri.EscapeDataString(userName));
+                        strSend.Append("&sex=" + Uri.EscapeDataString(sex));
+                        strSend.Append("&homeAddress=" + Uri.EscapeDataString(homeAddress));
+                        strSend.Append("&mobNumber=" + Uri.EscapeDataString(mobNumber));
+                        strSend.Append("&carSpalcesNum=" + Uri.EscapeDataString(carSpalcesNum));
                         string ResultData = HttpApi.HttpGet(strSend.ToString());   
                         // An empty response deserializes to null, so reading resultcode then
                         // throws and ends the loop through the catch below.
