@@ -89,7 +89,7 @@ namespace ParkingBll
             {
                 Ping ping = new Ping();
                 PingReply reply = ping.Send(strIP, 1000);
-                return true;
+                return reply != null && reply.Status == IPStatus.Success;
             }
             catch
             {
