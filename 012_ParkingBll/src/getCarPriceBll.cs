@@ -466,19 +466,19 @@ namespace ParkingBll
                                 }
                                 else if (cardType == "3661")
                                 {
-                                    chargeCfgName = "MTHE";
+                                    chargeCfgName = "MthE";
                                 }
                                 else if (cardType == "3662")
                                 {
-                                    chargeCfgName = "MTHF";
+                                    chargeCfgName = "MthF";
                                 }
                                 else if (cardType == "3663")
                                 {
-                                    chargeCfgName = "MTHG";
+                                    chargeCfgName = "MthG";
                                 }
                                 else if (cardType == "3664")
                                 {
-                                    chargeCfgName = "MTHH";
+                                    chargeCfgName = "MthH";
                                 }
                                 string strGateName = "";
                                 string strCardNo = "";
@@ -1051,6 +1051,10 @@ namespace ParkingBll
                                         if ((decimal)toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(strInTime), DateTime.Now) <= Minutes)
                                         {
                                             strCPHFS1 = "0";
+                                        }
+                                        else if (dtVTimes != null && dtVTimes.Rows.Count > 0)
+                                        {
+                                            strCPHFS1 = decPaingNumber == 0 ? "0" : dal.GetMONE(strChargeCfgName, dtIntime.AddMinutes(Convert.ToInt32(Minutes)), dtOutTime, -1).ToString("0.00");
                                         }
                                         else
                                         {
