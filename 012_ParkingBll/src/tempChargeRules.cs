@@ -90,9 +90,9 @@ namespace ParkingBll
                 SFStand sfStantmp1 = new SFStand();
                 sfStantmp1.CardType = cardtypestr;
                 sfStantmp1.FreeMinute = Convert.ToInt32(standardRoleModels.freeMinute);
-                // Convert.ToInt32 on a string throws on a decimal cap such as "12.5", so maxCost
-                // must be a whole number here.
-                sfStantmp1.TopSF = Convert.ToInt32(standardRoleModels.maxCost) * 10;
+                // The cap is scaled as a decimal before conversion, so a cap such as "12.5" is
+                // stored as 125.
+                sfStantmp1.TopSF = Convert.ToInt32(Convert.ToDecimal(standardRoleModels.maxCost) * 10);
                 sfStantmp1.Hours = Convert.ToInt32(1);
                 // The same SFStand object is reused for every hour; only Hours and JE change
                 // between AddStant calls.
@@ -147,21 +147,21 @@ namespace ParkingBll
                 SFStand sfStantmp = new SFStand();
                 sfStantmp.CardType = cardtypestr;
                 sfStantmp.FreeMinute = Convert.ToInt32(standardRoleModels.freeMinute);
-                sfStantmp.TopSF = Convert.ToInt32(standardRoleModels.maxCost) * 10;
+                sfStantmp.TopSF = Convert.ToInt32(Convert.ToDecimal(standardRoleModels.maxCost) * 10);
                 sfStantmp.Hours = 40;
                 sfStantmp.JE = 0;//周六24小时免费
 
                 SFStand sfStantmp3 = new SFStand();
                 sfStantmp3.CardType = cardtypestr;
                 sfStantmp3.FreeMinute = Convert.ToInt32(standardRoleModels.freeMinute);
-                sfStantmp3.TopSF = Convert.ToInt32(standardRoleModels.maxCost) * 10;
+                sfStantmp3.TopSF = Convert.ToInt32(Convert.ToDecimal(standardRoleModels.maxCost) * 10);
                 sfStantmp3.Hours = 70;
                 sfStantmp3.JE = 0;//周日24小时免费
 
                 SFStand sfStantmp2 = new SFStand();
                 sfStantmp2.CardType = cardtypestr;
                 sfStantmp2.FreeMinute = Convert.ToInt32(standardRoleModels.freeMinute);
-                sfStantmp2.TopSF = Convert.ToInt32(standardRoleModels.maxCost) * 10;
+                sfStantmp2.TopSF = Convert.ToInt32(Convert.ToDecimal(standardRoleModels.maxCost) * 10);
                 sfStantmp2.Hours = 30;
                 // Row 30 is 0 when calFree is "1" and 1 otherwise; any other calFree value,
                 // including null, gives 1.
@@ -177,14 +177,14 @@ namespace ParkingBll
                 SFStand sfStant5 = new SFStand();
                 sfStant5.CardType = cardtypestr;
                 sfStant5.FreeMinute = Convert.ToInt32(standardRoleModels.freeMinute);
-                sfStant5.TopSF = Convert.ToInt32(standardRoleModels.maxCost) * 10;
+                sfStant5.TopSF = Convert.ToInt32(Convert.ToDecimal(standardRoleModels.maxCost) * 10);
                 sfStant5.Hours = 60;
                 sfStant5.JE = 0;//工作日24小时免费
 
                 SFStand sfStant6 = new SFStand();
                 sfStant6.CardType = cardtypestr;
                 sfStant6.FreeMinute = Convert.ToInt32(standardRoleModels.freeMinute);
-                sfStant6.TopSF = Convert.ToInt32(standardRoleModels.maxCost) * 10;
+                sfStant6.TopSF = Convert.ToInt32(Convert.ToDecimal(standardRoleModels.maxCost) * 10);
                 sfStant6.Hours = 80;
                 sfStant6.JE = 0;//黑名单80
 
@@ -305,19 +305,19 @@ namespace ParkingBll
         private void saveStandardSegmentRules(string cardtypestr, string chargeRules)
         {
             int lossvale = 1;
-            // Here the old rows are deleted before parsing, so invalid JSON leaves this class with
-            // no tariff rows.
-            dal.DeleteStantall(cardtypestr);
+            // The old rows are deleted only after parsing and after every value of both periods has
+            // been converted once, so invalid JSON, a missing period or a value that is not a number
+            // leaves the old tariff in place.
             StandardSegmentModel segmentModel = JsonConvert.DeserializeObject<StandardSegmentModel>(chargeRules);
             SFStand sfStand = new SFStand();
             sfStand.CardType = cardtypestr;
             sfStand.FreeMinute = Convert.ToInt32(segmentModel.freeMinute); ;
-            sfStand.TopSF = Convert.ToInt32(segmentModel.maxCost); ;
+            sfStand.TopSF = Parkpubvarable.xsd != 0 ? Convert.ToInt32(Convert.ToDecimal(segmentModel.maxCost) * 10) : Convert.ToInt32(segmentModel.maxCost); ;
             if (Parkpubvarable.xsd != 0)//小数
             {
-                // With decimals enabled the cap is scaled by 10; Convert.ToInt32 runs before the
-                // multiply, so maxCost must be an integer string.
-                sfStand.TopSF = Convert.ToInt32(segmentModel.maxCost) * 10;
+                // With decimals enabled the cap is scaled by 10 as a decimal before conversion,
+                // so a fractional maxCost is accepted.
+                sfStand.TopSF = Convert.ToInt32(Convert.ToDecimal(segmentModel.maxCost) * 10);
             }
 
             #region 配置第1时段
@@ -337,6 +337,15 @@ namespace ParkingBll
             string work_startCost = "0";//最高封顶费时段,不用值为0
             string work_startMinute_time = segmentModel.section1.startMinute;//起步费时长
             string work_startCost_binary = segmentModel.section1.startCost;//起步费
+            foreach (sectionMode section in new sectionMode[] { segmentModel.section1, segmentModel.section2 })
+            {
+                string[] begin_arr = section.beginTime.Split(':');
+                Convert.ToInt32(begin_arr[0]); Convert.ToInt32(begin_arr[1]);
+                Convert.ToDecimal(section.minute); Convert.ToDecimal(section.charge); Convert.ToDecimal(section.maxCost);
+                Convert.ToDecimal(section.startCost); Convert.ToDecimal(section.startMinute);
+            }
+            Convert.ToInt32(work_maxCost);
+            dal.DeleteStantall(cardtypestr);
             // Rows 31 and 41 hold the start hour and minute of the period, for example "08:30"
             // gives 8 and 30.
             sfStand.Hours = 31;
