@@ -48,8 +48,8 @@ namespace ParkingBll
         }
 
         /// <summary>
-        /// Reports every exit record with SuTongUploaded=0, newest exit first. As with entries, the
-        /// first reply that fails verification or carries an error code ends the whole run.
+        /// Reports every exit record with SuTongUploaded=0, newest exit first. A reply that fails
+        /// verification or carries an error code leaves that record unflagged, and the run goes on.
         /// </summary>
         public void UploadToSuTong()//支付宝金额需要将元转化成单位为分，否则速通无法判断为支付宝支付，需要人卡或抵扣卡支付
         {
@@ -100,9 +100,9 @@ namespace ParkingBll
                     // entry time later than the exit gives a negative span, which is sent as "0秒".
                     ts = DateTime.Parse(oc.outTime) - DateTime.Parse(oc.enterTime);
                     // A card payment is recognised by an EtcType=3 transaction whose EtcTransID
-                    // starts with this orderNo. Only the first match is used. A null orderNo
-                    // becomes an empty prefix, and that matches every type-3 transaction.
-                    List<ParkingModel.EtcTransaction> lstEtc = EtcTransactionBLL.Instance.GetModel("EtcType=3 and EtcTransID like @etcTransID",
+                    // starts with this orderNo. Only the first match is used. A record without an
+                    // orderNo is not looked up.
+                    List<ParkingModel.EtcTransaction> lstEtc = string.IsNullOrEmpty(oc.orderNo) ? null : EtcTransactionBLL.Instance.GetModel("EtcType=3 and EtcTransID like @etcTransID",
                         new List<System.Data.SqlClient.SqlParameter>() { new System.Data.SqlClient.SqlParameter("@etcTransID", (oc.orderNo ?? "") + "%") });
                     ParkingModel.ETC.SuTong.SuTongDeductionAck suTongAck = null;
                     ParkingModel.ETC.SuTong.SuTongDeduction suTongCardData = null;
@@ -219,7 +219,7 @@ namespace ParkingBll
                         {
                             Console.WriteLine("返回验签报文：" + rep);
                             Console.WriteLine("错误信息：验签错误");
-                            return;
+                            continue;
                         }
 
                         // Indexing throws KeyNotFoundException if a verified reply has no
@@ -233,7 +233,7 @@ namespace ParkingBll
                             {
                                 Console.WriteLine("错误信息：[" + dicServerSign["respMsg"] + "]");
                             }
-                            return;
+                            continue;
                         }
 
                         // The record is flagged only after verification and respCode "000000". The
