@@ -77,10 +77,10 @@ namespace ParkingClient.HandleDatas
                 var sendContent = JsonConvert.DeserializeObject<onlinePayMentModel.relustmode>(sendModel.sessionMsg.ToString());
 
                 //如果是流程状态的话  判断为支付宝 手机结算 静默扣款的方式支付 判断执行 出场流程
-                if (payScene == "4")
+                if (payScene == "4" && sendContent != null && sendContent.result == 1)
                 {
                     // In scene 4 the call also opens the exit gate and records the car leaving,
-                    // after the payment call returns.
+                    // after the payment call returns a successful result.
                     openGateBll gateOpen = new openGateBll();
 
                     string uprex = gateOpen.openOutGate(key, ctlNo, orderNo);
