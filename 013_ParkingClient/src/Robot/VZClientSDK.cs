@@ -59,7 +59,7 @@ namespace ParkingClient.Robot
         /// <param name="lpContext"></param>
         /// <returns></returns>
         public delegate int RecognitionCallBack(int handle, IntPtr RetBuf, int RetLet, IntPtr lpContext);
-        public delegate int MessageCallBack(int handle, int msgType, Byte[] lpStruct, int len, IntPtr lpContext);
+        public delegate int MessageCallBack(int handle, int msgType, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] Byte[] lpStruct, int len, IntPtr lpContext);
         public delegate int FindDeviceCallback(IntPtr netCfg, IntPtr obj);
         public delegate int DeviceSendMsgToPc(int handle, IntPtr RetBuf, int RetLet, IntPtr lpContext);
         /// <summary>
