@@ -112,12 +112,11 @@ new SqlParameter("@OutLaneId", SqlDbType.SmallInt)
         public int Delete(ParkingModel.EtcTransaction model)
         {
             int result;
-            // The key column EtcTransID is bound as Int, although Add and Update bind it as
-            // VarChar(128). A non-numeric ID fails conversion when the command runs.
+            // The key column EtcTransID is bound as VarChar(128), as in Add and Update.
             string safeSql = string.Format("DELETE FROM [{0}] WHERE [{1}]=@ID", "EtcTransaction", "EtcTransID");
             List<SqlParameter> parms = new List<SqlParameter>()
              {
-                 new SqlParameter("@ID", SqlDbType.Int)
+                 new SqlParameter("@ID", SqlDbType.VarChar, 128)
               {Value = model.EtcTransID},
              };
 
@@ -129,13 +128,13 @@ new SqlParameter("@OutLaneId", SqlDbType.SmallInt)
         /// </summary>>
         public ParkingModel.EtcTransaction GetModelByID(int ID)
         {
-            // Looks up by EtcTransID through an Int parameter, so only numeric transaction IDs can
-            // be found this way.
+            // Looks up by EtcTransID through a VarChar parameter holding the numeric ID, so only
+            // numeric transaction IDs can be found this way.
             string safeSql = string.Format("SELECT * FROM [{0}] WHERE [{1}]=@ID", "EtcTransaction", "EtcTransID");
             List<SqlParameter> parms = new List<SqlParameter>()
              {
-                 new SqlParameter("@ID", SqlDbType.Int)
-              {Value = ID},
+                 new SqlParameter("@ID", SqlDbType.VarChar, 128)
+              {Value = ID.ToString()},
              };
 
             DataTable dt = ParkingSqlHelper.DbHelper.GetTable(safeSql, parms);
