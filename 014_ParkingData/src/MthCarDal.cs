@@ -84,8 +84,8 @@ namespace ParkingData
         public Int32 updateSentryBoxFailflag(string id)
         {
             StringBuilder parameter = new StringBuilder();
-            // Writes synflag 1, the same value as the success update.
-            parameter.Append("update zh_SentryBox set synflag=1 where id=@id");
+            // Writes synflag 2, which marks a failed send.
+            parameter.Append("update zh_SentryBox set synflag=2 where id=@id");
 
             SqlParameter[] parameterArr ={
 				    	new SqlParameter("@id", SqlDbType.VarChar)
