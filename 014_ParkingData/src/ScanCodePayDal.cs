@@ -50,12 +50,12 @@ namespace ParkingData
 					new SqlParameter("@StrTemp4", SqlDbType.VarChar,255),
 					new SqlParameter("@StrTemp5", SqlDbType.VarChar,255)};
                 parameters[0].Value = model.SMPayment;
-                parameters[1].Value = model.WXAppID;
-                parameters[2].Value = model.WXMCHID;
-                parameters[3].Value = model.WXKEY;
-                parameters[4].Value = model.ZFBAppID;
-                parameters[5].Value = model.ZFBPID;
-                parameters[6].Value = model.StrTemp1;
+                parameters[1].Value = (object)model.WXAppID ?? string.Empty;
+                parameters[2].Value = (object)model.WXMCHID ?? string.Empty;
+                parameters[3].Value = (object)model.WXKEY ?? string.Empty;
+                parameters[4].Value = (object)model.ZFBAppID ?? string.Empty;
+                parameters[5].Value = (object)model.ZFBPID ?? string.Empty;
+                parameters[6].Value = (object)model.StrTemp1 ?? string.Empty;
                 parameters[7].Value = "false";
                 parameters[8].Value = "0";
                 parameters[9].Value = "false";
