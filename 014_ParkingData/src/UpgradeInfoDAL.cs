@@ -32,7 +32,7 @@ namespace ParkingData
                     strSql.Append(",UpgradeFileDownUrl=@UpgradeFileDownUrl");
                     strSql.Append(",DownTime=@DownTime");
                     strSql.Append(",UpgradeCompleteTime=@UpgradeCompleteTime");
-                    strSql.Append(" where CurrentVersion = @CurrentVersion AND  CurrentSubVersion=@CurrentSubVersion");
+                    strSql.Append(" where CurrentVersion = @CurrentVersion AND  CurrentSubVersion=@CurrentSubVersion AND UpgradeStatus!=2");
                     SqlParameter[] parameters = {
 					                    new SqlParameter("@CurrentVersion", SqlDbType.VarChar ,255),
 					                    new SqlParameter("@CurrentSubVersion", SqlDbType.VarChar ,255),
