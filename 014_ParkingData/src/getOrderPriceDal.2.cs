@@ -341,13 +341,13 @@ namespace ParkingData
                                                          new SqlParameter("@AlterTime", SqlDbType.DateTime),
                                                          new SqlParameter("@FreeReason", SqlDbType.VarChar,255)
                                            };
-                sqlParams[0].Value = payOrderNo;
-                sqlParams[1].Value = orderNo;
-                sqlParams[2].Value = carNo;
-                sqlParams[3].Value = carType;
+                sqlParams[0].Value = (object)payOrderNo ?? string.Empty;
+                sqlParams[1].Value = (object)orderNo ?? string.Empty;
+                sqlParams[2].Value = (object)carNo ?? string.Empty;
+                sqlParams[3].Value = (object)carType ?? string.Empty;
                 sqlParams[4].Value = payMoney;
                 sqlParams[5].Value = DateTime.Now;
-                sqlParams[6].Value = freeReason;
+                sqlParams[6].Value = (object)freeReason ?? string.Empty;
                 int rows = DbHelper.ExecuteNonQuery(System.Data.CommandType.Text, sql, sqlParams, null);
             }
         }
