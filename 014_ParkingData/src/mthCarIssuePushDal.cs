@@ -33,16 +33,16 @@ namespace ParkingData
         {
             try
             {
-                string strSql = "select * from VMYFAXINGSSUE where CPH=@CPH";
+                string strSql = "select * from VMYFAXINGSSUE where CPH=@CPH and CardState<>5";
                 int i = 0;
                 // The view is read first so the cancellation record can copy the pass holder's
-                // details. A plate with no pass counts as success.
+                // details. A plate with no uncancelled pass counts as success.
                 DataTable tb = DbHelper.ExecuteDataset(CommandType.Text, strSql.ToString(), new SqlParameter[] { CreateParam("@CPH", carNo) }).Tables[0];
                 if (tb.Rows.Count > 0)
                 {
                     // State 5 marks the pass as cancelled. The read methods further down filter it
                     // out with CardState != 5.
-                    strSql = "update MYFAXINGSSUE set CardState=5  where CPH=@CPH";
+                    strSql = "update MYFAXINGSSUE set CardState=5  where CPH=@CPH and CardState<>5";
                     i = DbHelper.ExecuteNonQuery(CommandType.Text, strSql.ToString(), new SqlParameter[] { CreateParam("@CPH", carNo) }, null);
                     if (i > 0)
                     {
@@ -240,8 +240,7 @@ namespace ParkingData
                 {
                     strLastEndDate = tb.Rows[0]["CarValidEndDate"].ToString();
                     // Renewal applies only while CardState is 0. Otherwise the update changes no
-                    // rows, but the method still goes on to write the payment record and returns
-                    // true.
+                    // rows and the method returns false.
                     strSql = "update MYFAXINGSSUE set  CarValidStartDate=@CarValidStartDate,CarValidEndDate=@CarValidEndDate,CardState=0,IssueUserCard='000000'";
                     strSql = strSql + " where CPH=@CPH and CardState=0";
                         strCardNO = tb.Rows[0][0].ToString();
@@ -251,6 +250,10 @@ namespace ParkingData
                              CreateParam("@CarValidEndDate", endTime),
                              CreateParam("@CPH", carNo)};
                          i = DbHelper.ExecuteNonQuery(CommandType.Text, strSql.ToString(), chargeParams, null);
+                         if (i == 0)
+                         {
+                             return false;
+                         }
 
                 }
                 //不存在，直接下发，修改本地头，插入MYFAXINGSSUE
