@@ -266,7 +266,7 @@ namespace ParkingData
                                         // the time after entry plus the free hours is priced, for
                                         // example entry 8:00 with 2 free hours is charged from
                                         // 10:00.
-                                        if (toolHelper.DateDiff(toolHelper.DateInterval.Second, System.Convert.ToDateTime(strtime), System.DateTime.Now) <= favorable * 60)
+                                        if (toolHelper.DateDiff(toolHelper.DateInterval.Second, System.Convert.ToDateTime(strtime), System.DateTime.Now) <= favorable * 3600)
                                         {
                                             msg = "0";
                                         }
@@ -414,9 +414,9 @@ namespace ParkingData
             // Only one notice per payOrderNo may post charges. A marker row in TempPayOrderRecord
             // is checked first and inserted before any other write, so a repeated notice returns
             // true at the check and writes nothing.
+            bool b = false;
             try
             {
-                bool b = false;
                 DataTable dtable1 = GetTempPayOrderRecord(payOrderNo);
                 if (dtable1 != null)
                 {
@@ -751,7 +751,7 @@ namespace ParkingData
                             AddCentralCharge(model);
                             // The pay time is round-tripped through a string so that fractional
                             // seconds are dropped before InTime is written.
-                            bool b1 = UpdateCentralCharge(model.CardNO, Convert.ToDateTime(Convert.ToDateTime(payTime).ToString("yyyy-MM-dd HH:mm:ss")));
+                            bool b1 = !string.IsNullOrEmpty(model.CardNO) && UpdateCentralCharge(model.CardNO, Convert.ToDateTime(Convert.ToDateTime(payTime).ToString("yyyy-MM-dd HH:mm:ss")));
                             UpdateAutoCPHDZ(false, model.CPH);
                             orderprice.DelTemporaryPrePaymentRecord(orderNo);
                             return true;
@@ -782,6 +782,17 @@ namespace ParkingData
             catch (Exception ex)
             {
                 LogManagement.WriteToFile("缴费通知下发处理异常", LogLevel.ERROR, ex);
+                if (b)
+                {
+                    try
+                    {
+                        DbHelper.ExecuteNonQuery(CommandType.Text, "delete from TempPayOrderRecord where PayOrderNo=@PayOrderNo", new SqlParameter[] { new SqlParameter("@PayOrderNo", payOrderNo ?? "") });
+                    }
+                    catch (Exception ex1)
+                    {
+                        LogManagement.WriteToFile("订单" + payOrderNo + "的缴费记录标记删除失败！", LogLevel.ERROR, ex1);
+                    }
+                }
                 return false;
             }
 
