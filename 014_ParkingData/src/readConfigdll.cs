@@ -21,7 +21,7 @@ namespace ParkingData
                 DataTable dt = DbHelper.ExecuteDataset(CommandType.Text, strbu.ToString()).Tables[0];
                 if (dt.Rows.Count > 0)
                 {
-                    return Convert.ToInt32(dt.Rows[0][0].ToString() ?? "30");
+                    return Convert.ToInt32(dt.Rows[0][0] == DBNull.Value ? "30" : dt.Rows[0][0].ToString());
                 }
                 else
                 {
@@ -46,7 +46,7 @@ namespace ParkingData
                 DataTable dt = DbHelper.ExecuteDataset(CommandType.Text, strbu.ToString()).Tables[0];
                 if (dt.Rows.Count > 0)
                 {
-                    return Convert.ToInt32(dt.Rows[0][0].ToString() ?? "30");
+                    return Convert.ToInt32(dt.Rows[0][0] == DBNull.Value ? "30" : dt.Rows[0][0].ToString());
                 }
                 else
                 {
