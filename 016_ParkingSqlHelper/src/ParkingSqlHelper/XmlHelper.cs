@@ -71,12 +71,14 @@ namespace ParkingSqlHelper
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
             }
-            // FileMode.Create truncates any existing file. If Write throws, the stream is not
-            // closed.
-            FileStream fileWriter = new FileStream(FilePath, FileMode.Create, FileAccess.Write, FileShare.Write);
+            // FileMode.Create truncates any existing file. The stream is closed even if Write
+            // throws.
             Byte[] bytes = new UTF8Encoding(false).GetBytes(Serialize<T>(obj));//不包含UTF8的标记          
-            fileWriter.Write(bytes, 0, bytes.Length);
-            fileWriter.Close();
+            using (FileStream fileWriter = new FileStream(FilePath, FileMode.Create, FileAccess.Write, FileShare.Write))
+            {
+                fileWriter.Write(bytes, 0, bytes.Length);
+                fileWriter.Close();
+            }
         }
 
         /// <summary>
