@@ -54,6 +54,10 @@ namespace NORDEVEL.Core.SdkDLL.SDK
         /// 推送离线信息计数
         /// </summary>
         private int OfflineDogCount = 0;
+        /// <summary>
+        /// 抓拍图片是否已保存
+        /// </summary>
+        private volatile bool softSaveOk = false;
         #endregion
 
         #region 定义事件
@@ -442,13 +446,16 @@ namespace NORDEVEL.Core.SdkDLL.SDK
             try
             {
 
-                if (deviceHv != IntPtr.Zero)
+                lock (hvLock)
                 {
-                    // A failed close is retried once, and the handle is zeroed either way so that
-                    // later calls see the device as closed.
-                    if (HvDeviceSdk.HVAPI_CloseEx(deviceHv) != HRESULT.S_OK)
-                        HvDeviceSdk.HVAPI_CloseEx(deviceHv);
-                    deviceHv = IntPtr.Zero;
+                    if (deviceHv != IntPtr.Zero)
+                    {
+                        // A failed close is retried once, and the handle is zeroed either way so that
+                        // later calls see the device as closed.
+                        if (HvDeviceSdk.HVAPI_CloseEx(deviceHv) != HRESULT.S_OK)
+                            HvDeviceSdk.HVAPI_CloseEx(deviceHv);
+                        deviceHv = IntPtr.Zero;
+                    }
                 }
 
                 // Unregistering the offline callback is also retried once on failure.
@@ -461,9 +468,12 @@ namespace NORDEVEL.Core.SdkDLL.SDK
             {
                 // On an exception the main handle is closed again with the same single retry, and
                 // is treated as closed afterwards.
-                if (HvDeviceSdk.HVAPI_CloseEx(deviceHv) != HRESULT.S_OK)
-                    HvDeviceSdk.HVAPI_CloseEx(deviceHv);  //重试一次
-                deviceHv = IntPtr.Zero;
+                lock (hvLock)
+                {
+                    if (HvDeviceSdk.HVAPI_CloseEx(deviceHv) != HRESULT.S_OK)
+                        HvDeviceSdk.HVAPI_CloseEx(deviceHv);  //重试一次
+                    deviceHv = IntPtr.Zero;
+                }
             }
 
             // The second pass runs under the lock so that it does not race with callbacks or
@@ -1410,7 +1420,7 @@ namespace NORDEVEL.Core.SdkDLL.SDK
             {
                 if (softResultTemp.BigImgeSize != 0 && softResultTemp.BigImageBuff != null)
                 {
-                    DeviceBase.JpegDataToFile(szPicFile, softResultTemp.BigImageBuff, softResultTemp.BigImgeSize);
+                    softSaveOk = DeviceBase.JpegDataToFile(szPicFile, softResultTemp.BigImageBuff, softResultTemp.BigImgeSize);
                 }
             }
             catch (Exception ex)
@@ -1438,11 +1448,12 @@ namespace NORDEVEL.Core.SdkDLL.SDK
             threadParamter.IndexVideo = videoIndex;
             Thread t = new Thread(new ParameterizedThreadStart(WaitResult));
             t.Name = "Thread_WaitResult";
+            softSaveOk = false;
             t.Start(threadParamter);
-            // The caller waits up to 4 s. The return value is true even if the wait times out or
-            // no image was saved.
-            t.Join(4000);
-            return true;
+            // The caller waits up to 4 s. The return value is true only if the wait finished and
+            // an image was saved.
+            bool finished = t.Join(4000);
+            return finished && softSaveOk;
         }
         #endregion
 
