@@ -98,7 +98,7 @@ namespace SQLDAL
                     strSql = "select CardType,Identifying ,Enabled,Reamrks,ID from MYCardType where Enabled=1 and (left(Identifying,3)='Mth' or left(Identifying,3)='Fre'or left(Identifying,3)='Str')";
                 }
                 else
-                { strSql = "select CardType as Reamrks,Identifying,Enabled,Reamrks as CardType,ID from MYCardType where Enabled=1"; }
+                { strSql = "select CardType as Reamrks,Identifying,Enabled,Reamrks as CardType,ID from MYCardType where Enabled=1 and (left(Identifying,3)='Mth' or left(Identifying,3)='Fre'or left(Identifying,3)='Str')"; }
                 
                 DataSet ds = dbsql.GetDataSet(strSql);
                 return ds.Tables[0];
