@@ -91,7 +91,7 @@ namespace SQLDAL
             string sql = string.Format("DELETE FROM [{0}] WHERE [{1}]=@ID", "EtcTransaction", "EtcTransID");
             List<SqlParameter> lstSql = new List<SqlParameter>()
             {
-                new SqlParameter("@ID", SqlDbType.Int){ Value=model.EtcTransID},
+                new SqlParameter("@ID", SqlDbType.VarChar,128){ Value=model.EtcTransID},
             };
             intcount = dbsql.ExecuteSql(sql, lstSql.ToArray());
 
