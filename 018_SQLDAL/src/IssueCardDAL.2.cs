@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
+using System.Globalization;
 using SQLDAL.db;
 using Model;
 namespace SQLDAL
@@ -118,9 +119,9 @@ namespace SQLDAL
             // UpdateTempInOut and DeleteTemp, which match on CPH, act on a single row.
             DeleteTemp(strCPH);
             // A new plate starts with fifteen '0' download flags, one per workstation position, so
-            // no workstation has taken it yet. InTime is written with the current culture's
-            // DateTime.ToString format, which the server has to be able to parse.
-            string addTemp = @"insert into MYAutoTempDownLoad (CPH,InTime,DownloadSignal,InOut) values ('" + EscapeSql(strCPH) + "','" + dtInTime.ToString() 
+            // no workstation has taken it yet. InTime is written in the ISO 8601 form
+            // yyyy-MM-ddTHH:mm:ss, which the server parses the same way under any language setting.
+            string addTemp = @"insert into MYAutoTempDownLoad (CPH,InTime,DownloadSignal,InOut) values ('" + EscapeSql(strCPH) + "','" + dtInTime.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) 
                 + "','000000000000000',0)";
             return dbsql.ExecuteSql(addTemp);
         }
