@@ -160,7 +160,7 @@ namespace SQLDAL
             paras[0].Value = CarNo;
             paras[1].Value = System.DateTime.Now;
             paras[2].Value = Flag;
-            paras[3].Value = System.DateTime.Now.ToString().Replace("-", "").Substring(0, 8);
+            paras[3].Value = System.DateTime.Now.ToString("yyyyMMdd");
 
             int i = dbsql.RunProc("CardNoCancel", paras);
             return i;
@@ -202,13 +202,14 @@ namespace SQLDAL
             try
             {
                 string sLike = (sCPH ?? "").Replace("'", "''");
-                string sfaxing = "select CPH from MYFAXINGSSUE  where CPH like '%" + sLike + "%'";
+                if (sLike.Trim() == "") { return 0; }
+                string sfaxing = "select CPH from MYFAXINGSSUE  where CPH = '" + sLike + "'";
                 System.Data.DataTable dtCPH = dbsql.GetTable(sfaxing);
                 if (dtCPH.Rows.Count > 0)
                 {
                     sDeletedCPH = dtCPH.Rows[0][0].ToString();
 
-                    sfaxing = "delete MYFAXINGSSUE  where CPH like '%" + sLike + "%'";
+                    sfaxing = "delete MYFAXINGSSUE  where CPH = '" + sLike + "'";
                     int iResult = dbsql.ExecuteSql(sfaxing);
                     if (iResult == 0)
                     {
@@ -327,7 +328,7 @@ namespace SQLDAL
                         string sSql = " SELECT CardType,SFJE,OutTime,SFGate,YSJE,Temp5,RedEnvelopeChangeAmount,BanknotePaymentAmount FROM vMycargooutrecord WHERE ((YEAR(OutTime)=YEAR('" + dt + "') AND MONTH(OutTime)=MONTH('" + dt + "') AND DAY(OutTime)=DAY('" + dt + "')) AND OutOperatorCard = '" + sOperatorCardNo + "'"
                         + " AND  OutTime BETWEEN  '" + startTime + "' AND '" + endTime + "' )";
                         DataTable dt1 = dbsql.GetDataSet(sSql.ToString()).Tables[0];
-                        AddRecordByCollect(CardNo, sOperatorName, dt1, iDay);
+                        AddRecordByCollect(sOperatorCardNo, sOperatorName, dt1, iDay);
                     }
                 }
                 else
