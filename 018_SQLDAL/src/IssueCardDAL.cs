@@ -183,6 +183,7 @@ namespace SQLDAL
             }
             strSql.Append(";");
             strSql.AppendLine();
+            if (string.IsNullOrEmpty(strwhere)) strwhere = "1=1";
             switch (iType)
             {
                 case 2:
@@ -596,6 +597,7 @@ WHERE
                     return dbsql.GetDataSet(sSql1);
                 }
                 sWhere = sWhere.Replace("A.OptDate", "OptDate");
+                if (sWhere == "") sWhere = "1=1";
                 StringBuilder strSql = new StringBuilder();
                 strSql.Append("SELECT TOP	50 " + sField + " AS fieldvalue FROM(SELECT MYICMONEY.*,m.UserName AS OperatorName FROM MYICMONEY LEFT JOIN MYJIBENZILIAO M ON M.UserNO= OperatorCardNO WHERE " + sWhere + ") AS A,MYFAXINGSSUE LEFT JOIN MYCardType T ON MYFAXINGSSUE.CarCardType = T.Identifying LEFT JOIN MYJIBENZILIAO ON MYJIBENZILIAO.UserNO = MYFAXINGSSUE.UserNO WHERE A.CardNO = MYFAXINGSSUE.CardNO GROUP BY " + sField + " ORDER BY " + sField);
 
