@@ -191,12 +191,12 @@ namespace SQLDAL
             list.Add(Convert.ToDecimal(ISNULL(Sfh)));
 
             //被换班的免费长期车入场数
-            string MFCQINCOUNT = "SELECT COUNT(*) FROM vMycarcomerecord WHERE CarparkNO='" + ParkNO + "' AND BigSmall=0 AND LEFT(CardType,3)='Fre' AND OutOperatorCard='" + JiaoWorkCard + "' AND InTime>= '" + GoWorkTime + "'";
+            string MFCQINCOUNT = "SELECT COUNT(*) FROM vMycarcomerecord WHERE CarparkNO='" + ParkNO + "' AND BigSmall=0 AND LEFT(CardType,3)='Fre' AND InOperatorCard='" + JiaoWorkCard + "' AND InTime>= '" + GoWorkTime + "'";
             DataSet mfcqincount = dbsql.GetDataSet(MFCQINCOUNT);
             list.Add(Convert.ToDecimal(ISNULL(mfcqincount)));
 
             //被换班的免费长期车出场数
-            string MFCQOUTCOUNT = "SELECT COUNT(*) FROM vMycargooutrecord WHERE CarparkNO='" + ParkNO + "' AND BigSmall=0 AND LEFT(CardType,3)='Fre' AND OutOperatorCard='" + JiaoWorkCard + "' AND InTime>= '" + GoWorkTime + "'";
+            string MFCQOUTCOUNT = "SELECT COUNT(*) FROM vMycargooutrecord WHERE CarparkNO='" + ParkNO + "' AND BigSmall=0 AND LEFT(CardType,3)='Fre' AND OutOperatorCard='" + JiaoWorkCard + "' AND OutTime>= '" + GoWorkTime + "'";
             DataSet mfcqoutcount = dbsql.GetDataSet(MFCQOUTCOUNT);
             list.Add(Convert.ToDecimal(ISNULL(mfcqoutcount)));
 
