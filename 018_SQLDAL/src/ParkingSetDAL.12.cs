@@ -193,19 +193,18 @@ namespace SQLDAL
             };
 
             DateTime dt1, dt2;
-            // Parse results are ignored. An unreadable time becomes DateTime.MinValue, formatted
-            // as "0001-01-01 00:00:00". SQL Server datetime cannot hold that value, so the call
-            // fails instead of storing it.
-            DateTime.TryParse(sInTime, out dt1);
-            DateTime.TryParse(sOutTime, out dt2);
+            // An empty or unreadable time is sent as NULL, since DateTime.MinValue is outside the
+            // range SQL Server datetime can hold.
+            bool bInOk = DateTime.TryParse(sInTime, out dt1);
+            bool bOutOk = DateTime.TryParse(sOutTime, out dt2);
 
             prams[0].Value = iFlag;
             prams[1].Value = sCardNO;
             prams[2].Value = sCPH;
             // Formatting with the invariant pattern keeps the value independent of the local
             // culture. For example, 2016-07-29 15:44:01 is sent exactly in that form.
-            prams[3].Value = dt1.ToString("yyyy-MM-dd HH:mm:ss");
-            prams[4].Value = dt2.ToString("yyyy-MM-dd HH:mm:ss");
+            prams[3].Value = bInOk ? (object)dt1.ToString("yyyy-MM-dd HH:mm:ss") : DBNull.Value;
+            prams[4].Value = bOutOk ? (object)dt2.ToString("yyyy-MM-dd HH:mm:ss") : DBNull.Value;
             prams[5].Direction = ParameterDirection.Output;
 
 
@@ -477,7 +476,7 @@ namespace SQLDAL
         /// </summary>
         public int UpdateBanknotePaymenCache(int iNormalEndOrder, string strHandleID, string strOrderNo)
         {
-            string strSql = "UPDATE BanknotePaymenCache SET IsNormalEndOrder = @IsNormalEndOrder WHERE HandleID =@HandleID OR OrderNo=@OrderNo";
+            string strSql = "UPDATE BanknotePaymenCache SET IsNormalEndOrder = @IsNormalEndOrder WHERE (HandleID =@HandleID AND @HandleID<>'') OR OrderNo=@OrderNo";
             SqlParameter[] parameters = {
                     new SqlParameter("@IsNormalEndOrder", iNormalEndOrder),
                     new SqlParameter("@HandleID", strHandleID ?? ""),
