@@ -125,7 +125,7 @@ namespace SQLDAL
         /// <returns></returns>
         public int DeleteOutRecord(string CPH)
         {
-            string sql = string.Format("delete * from MYCARCOMERECORD where CPH='{0}'", EscapeSqlLiteral(CPH));
+            string sql = string.Format("delete from MYCARCOMERECORD where CPH='{0}'", EscapeSqlLiteral(CPH));
             return dbsql.ExecuteSql(sql);
 
         }
