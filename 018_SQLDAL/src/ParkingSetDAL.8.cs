@@ -28,9 +28,9 @@ namespace SQLDAL
                 "CardNO,CPH,CardType,InTime,OutTime,InGateName,OutGateName," +
                 "InOperatorCard,OutOperatorCard,InOperator,OutOperator,InPic,InUser,OutPic,OutUser,ZJPic,SFJE,Balance," +
                 "YSJE,SFTime,SFOperator,SFOperatorCard,SFGate,OvertimeSymbol,OvertimeSFTime,OvertimeSFJE,CarparkNO,BigSmall,FreeReason,StayTime" +
-                ",Temp1,Temp2,Temp3,Temp4,Temp5 FROM MYCARCOMERECORD  WHERE CPH like '%'+@CPH+'%' and " +
+                ",Temp1,Temp2,Temp3,Temp4,Temp5 FROM MYCARCOMERECORD  WHERE CPH like '%'+@CPH+'%' and len(CPH)=" + CardNo.Length.ToString() + " and " +
                    "BigSmall=" + iBigSmall.ToString() + " DELETE FROM MYCARCOMERECORD WHERE CPH like '%'+@CPH+'%'"
-                       + " and BigSmall=" + iBigSmall.ToString();
+                       + " and len(CPH)=" + CardNo.Length.ToString() + " and BigSmall=" + iBigSmall.ToString();
                 SqlParameter[] parameters = {
                     new SqlParameter("@CPH", SqlDbType.VarChar)};
                 parameters[0].Value = CardNo.Substring(1);
