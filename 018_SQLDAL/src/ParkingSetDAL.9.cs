@@ -472,7 +472,7 @@ namespace SQLDAL
 					new SqlParameter("@CPH", SqlDbType.VarChar),
 					new SqlParameter("@InTime", SqlDbType.VarChar)};
                 parameters[0].Value = model.SFJE;
-                parameters[1].Value = model.SFJE;
+                parameters[1].Value = model.YSJE;
                 parameters[2].Value = model.OutTime.ToString();
                 parameters[3].Value = model.OutGateName ?? "";
                 parameters[4].Value = model.OutOperatorCard ?? "";
