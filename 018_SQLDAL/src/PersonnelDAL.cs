@@ -329,7 +329,7 @@ namespace SQLDAL
             strSqlCZY.Append("Update MYCAOZUOYUAN set ");
             strSqlCZY.Append("DeptName=@DeptName,");
             strSqlCZY.Append("UserName=@UserName");
-            strSqlCZY.Append(" where CardNO=@CardNO");
+            strSqlCZY.Append(" where UserNO=@CardNO");
             SqlParameter[] parametersCZY = {
 					new SqlParameter("@DeptName", SqlDbType.VarChar,50),
 					new SqlParameter("@UserName", SqlDbType.VarChar,50),
