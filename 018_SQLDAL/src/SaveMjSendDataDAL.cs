@@ -44,12 +44,11 @@ namespace SQLDAL
             StringBuilder strSql = new StringBuilder();          
             strSql.Append(" select  f.SendData from (");
             strSql.Append("select s.SendData,s.InseDate,s.DevcNum from M_SendData s,(");
-            // Groups by the payload bytes, so each distinct payload keeps only its newest insert
-            // time, whichever controller it was sent to.
-            strSql.Append("select  SendData, MAX(InseDate)as idate   from  M_SendData  group by SendData  )p where ");
-            // The device filter comes after that grouping, so a payload whose newest copy went to
-            // another controller is not returned for this one. Rows are ordered oldest first.
-            strSql.Append(" s.InseDate=p.idate and s.SendData=p.SendData   )f where f.DevcNum=@DevcNum order by f.InseDate");
+            // Groups by the payload bytes and the controller, so each distinct payload keeps its
+            // newest insert time per controller.
+            strSql.Append("select  SendData, DevcNum, MAX(InseDate)as idate   from  M_SendData  group by SendData, DevcNum  )p where ");
+            // The device filter comes after that grouping. Rows are ordered oldest first.
+            strSql.Append(" s.InseDate=p.idate and s.SendData=p.SendData and s.DevcNum=p.DevcNum   )f where f.DevcNum=@DevcNum order by f.InseDate");
          
           
       SqlParameter[] parameters = {
