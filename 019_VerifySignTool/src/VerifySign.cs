@@ -67,7 +67,7 @@ namespace VerifySignTool
             String[] array = checkSeverSign.Split('&');
             for (int i = 0; i < array.Length; i++)
             {
-                String[] array2 = array[i].Split('=');
+                String[] array2 = array[i].Split(new char[] { '=' }, 2);
                 if (array2.Length == 2)
                 {
                     checkSeverSignDic.Add(array2[0], array2[1]);
