@@ -202,10 +202,9 @@ namespace SYBEVAN
                {
                    for (int i = 0; i <= tss.Days; i++)
                    {
-                       // Month and day are sent as plain decimal values converted to bytes, not as
-                       // BCD.
-                       holidaylist[9 + 2 * (i) + 1] = Convert.ToByte(dt1.AddDays(i).ToString("MM"));
-                       holidaylist[9 + 2 * (i) + 2] = Convert.ToByte(dt1.AddDays(i).ToString("dd"));
+                       // Month and day are sent as BCD ("12" gives 0x12).
+                       holidaylist[9 + 2 * (i) + 1] = Convert.ToByte(dt1.AddDays(i).ToString("MM"), 16);
+                       holidaylist[9 + 2 * (i) + 2] = Convert.ToByte(dt1.AddDays(i).ToString("dd"), 16);
                    }
                }
                //数据赋值成138位data
@@ -261,8 +260,8 @@ namespace SYBEVAN
 
            teambyte[5] = 0x00;
 
-           // Length byte uses the digit count of str plus 2, not the byte count.
-           teambyte[6] = Convert.ToByte((str.Length + 2).ToString());
+           // Length byte: the bytes from index 7 on, that is 0x10 and the bytes of str.
+           teambyte[6] = Convert.ToByte((str.Length / 2 + 1).ToString());
 
            teambyte[7] = 0x10;
 
