@@ -1356,7 +1356,6 @@ namespace SYBEVAN
                 {
                     byts[9] = 0xC0;
                     // M1 numbers are decimal, so "255" becomes the 7 bytes 00 00 00 00 00 00 FF.
-                    // int.Parse limits the number to 2,147,483,647.
                     byte[] cardbyte = GetCardNo(CardNo);
                     byts[10] = cardbyte[0];
                     byts[11] = cardbyte[1];
@@ -1730,11 +1729,11 @@ namespace SYBEVAN
         /// <returns></returns>
         public byte[] GetCardNo(string CardNO)
         {
-            // int.Parse needs a decimal string. Negative values produce a long hex form that no
+            // long.Parse needs a decimal string. Negative values produce a long hex form that no
             // longer pads to 7 bytes.
-            CardNO = System.Convert.ToString(int.Parse(CardNO), 16);
+            CardNO = System.Convert.ToString(long.Parse(CardNO), 16);
             // Padding to 14 hex characters fixes the result at 7 bytes, as long as the number
-            // fits, which it always does for int.
+            // fits in 7 bytes.
             CardNO = CardNO.PadLeft(14, '0');
             string[] hixstr = GetString(CardNO);
             byte[] returnbytes = new byte[hixstr.Length];
