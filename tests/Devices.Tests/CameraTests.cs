@@ -1,3 +1,4 @@
+using System.IO;
 using NORDEVEL.Core.SdkDLL.SDK;
 using Xunit;
 
@@ -13,6 +14,15 @@ namespace Devices.Tests
             Assert.False(device.TriggerBarrierSignal(0));
             Assert.True(device.SetOpenBarrierWay(0, EnumBarrierWay.ICPDAS, new IOParameter()));
             Assert.False(device.TriggerBarrierSignal(0));
+        }
+
+        [Fact]
+        public void SnapshotOfAnUnconnectedCameraReportsFailure()
+        {
+            IDeviceTalk device = DeviceFactory.Creator(EnumDevictType.NewDevice);
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".jpg");
+            Assert.False(device.CaptureSaveImage(0, file));
+            Assert.False(File.Exists(file));
         }
     }
 }
