@@ -46,6 +46,19 @@ public class LibrariesTests
     }
 
     [Fact]
+    public void ResponseFieldHoldingAnEqualsSignVerifies()
+    {
+        string pfx = MakePfx(out string certHex);
+        var param = new Dictionary<string, string> { { "amount", "100" }, { "notifyUrl", "http://127.0.0.1/n?id=7" } };
+        string signed = "";
+        Assert.True(VerifySignTool.VerifySign.GetCertSign(pfx, "pw", param, ref signed));
+        string sign = signed.Substring(signed.IndexOf("merchantSign=") + 13);
+        string rtn = "";
+        Assert.True(VerifySignTool.VerifySign.verifyServerSignCert("amount=100&notifyUrl=http://127.0.0.1/n?id=7&serverCert=" + certHex + "&serverSign=" + sign, ref rtn));
+        Assert.Equal("amount=100&notifyUrl=http://127.0.0.1/n?id=7", rtn);
+    }
+
+    [Fact]
     public void WrongPfxPasswordIsRejected()
     {
         string pfx = MakePfx(out _);

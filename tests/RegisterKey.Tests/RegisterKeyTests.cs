@@ -168,6 +168,19 @@ public class RegisterKeyTests : IDisposable
     }
 
     [Fact]
+    public void EntryRecordsOfTwoCarsInTheSameSecondBothGoToEnterCar()
+    {
+        string inTime = DateTime.Now.AddHours(-2).ToString("yyyy-MM-dd HH:mm:ss");
+        foreach (string cph in new[] { "粤B7E004", "粤B7E005" })
+        {
+            Sql("delete from zh_EnterCar where carNo=@p0; delete from MYCARCOMERECORD where CPH=@p0", cph);
+            Sql("insert into MYCARCOMERECORD (CPH,CardNO,CardType,InTime,InGateName,InOperator,InPic) values (@p0,'12345679','TmpA',@p1,'in1','op','')", cph, inTime);
+        }
+        Assert.True(Has(Run(f => { Fill(f); Click(f, "btnNotUploadedRecord_Click"); }, s => Has(s, "同步成功")), "同步成功"));
+        Assert.Equal(2, Convert.ToInt32(Sql("select count(*) from zh_EnterCar where carNo in ('粤B7E004','粤B7E005')")));
+    }
+
+    [Fact]
     public void ClearDatabaseAfterThreeConfirmations()
     {
         Sql("insert into zh_EnterCar (orderNo,carNo,carType,enterTime,synflag) values ('o1','粤B7E002','3651',@p0,0)", DateTime.Now);
@@ -209,5 +222,15 @@ public class RegisterKeyTests : IDisposable
         Sql("update zh_MthCar set synflag=1 where carNo=@p0", "粤B7E003");
         Run(f => { Fill(f); Click(f, "btnMthCarAgainSync_Click"); });
         Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from zh_MthCar where synflag<>0")));
+    }
+
+    [Fact]
+    public void FreeCarKeepsItsTypeWhenResynced()
+    {
+        Sql("delete from zh_MthCar where carNo=@p0; delete from MYFAXINGSSUE where CPH=@p0; delete from MYJIBENZILIAO where UserNO='U7E2'", "粤B7E006");
+        Sql("insert into MYJIBENZILIAO (UserNO,UserName,HomeAddress,MobNumber,ZipCode) values ('U7E2','Wu','Road 2','13800000001','1')");
+        Sql("insert into MYFAXINGSSUE (CPH,CarCardType,CarValidStartDate,CarValidEndDate,CarIssueDate,UserNO,CardState) values (@p0,'FreB',@p1,@p2,@p1,'U7E2',0)", "粤B7E006", DateTime.Today, DateTime.Today.AddMonths(1));
+        Run(f => { Fill(f); Click(f, "btnMthCarAgainSync_Click"); Call(f, "CarSyncWorker_DoWork", null, null); Call(f, "CarSyncWorker_DoWork", null, null); });
+        Assert.Equal("3657", Sql("select carType from zh_MthCar where carNo=@p0", "粤B7E006")?.ToString());
     }
 }
