@@ -212,7 +212,7 @@ namespace UI.MngCenter
         {
             try
             {
-                this.Cursor = Cursors.WaitCursor;
+                Invoke(new MethodInvoker(() => { this.Cursor = Cursors.WaitCursor; }));
                 SQLHelper sqlHelper = new SQLHelper();
                 // Takes every entry record with InTime up to now, so future-dated records are left
                 // out.
@@ -335,7 +335,10 @@ namespace UI.MngCenter
             }
             finally
             {
-                this.Cursor = Cursors.Default;
+                if (IsHandleCreated && !IsDisposed)
+                {
+                    Invoke(new MethodInvoker(() => { this.Cursor = Cursors.Default; }));
+                }
             }
         }
 
