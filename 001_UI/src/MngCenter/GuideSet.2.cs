@@ -1102,7 +1102,7 @@ namespace UI.MngCenter
                     pbll.AddStant(si6);
                     // There is one status entry per grid row index. Rows that are not ticked keep
                     // null.
-                    string[] strState = new string[10];
+                    string[] strState = new string[dgvChargeCheDao.Rows.Count];
                     if (dgvChargeCheDao.Rows.Count > 0)
                     {
                         for (int i = 0; i < dgvChargeCheDao.Rows.Count; i++)
