@@ -625,6 +625,17 @@ namespace UI.Parking
                                     short _SendLen = Convert.ToInt16(_Neirong.Length / 2);
                                     byte _AdSwitch = 1;
                                     string _State = axznykt_1.LoadLed2010znykt_(ref jihao3, ref _Zonghe, _SendLen, ref _Neirong, ref _AdSwitch);
+                                    System.Threading.Thread.Sleep(200);
+                                    axznykt_1.CloseCom_();
+                                    axznykt_1.CommNo = Convert.ToByte(PubVal.iParkCom);
+                                    axznykt_1.PropertyX = Convert.ToInt32(PubVal.lType);
+                                    axznykt_1.PropertyY = 40701;
+                                    jihao3 = Convert.ToInt16(jiHao);
+                                    _Zonghe = 170;
+                                    _AdSwitch = 1;
+                                    string _Neirong2 = "BB4144" + iXey1.ToString("X2") + strzs2;
+                                    short _SendLen2 = Convert.ToInt16(_Neirong2.Length / 2);
+                                    string _State2 = axznykt_1.LoadLed2010znykt_(ref jihao3, ref _Zonghe, _SendLen2, ref _Neirong2, ref _AdSwitch);
                                     axznykt_1.CloseCom_();
 
                                     axznykt_1.CommNo = Convert.ToByte(PubVal.iParkCom);
