@@ -144,6 +144,36 @@ namespace OtherScreens.Tests
         }
 
         [Fact]
+        public void Guide_DayNightCycleTariffKeepsADecimalCap()
+        {
+            Client.Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType) values (@p0,'127.0.0.2',1,'出口14',14,1,0,0,7)", UI.CR.CR.GetComputerName());
+            var kept = Tuple.Create(Model.PubVal.iChargeType, Model.PubVal.iXsdNum);
+            Model.PubVal.iChargeType = 3; Model.PubVal.iXsdNum = 2;   // 白夜周期计费, amounts to two decimals
+            try
+            {
+                var f = new UI.MngCenter.GuideSet();
+                f.Show();
+                f.F<Panel>("panel2_0").Visible = false;
+                f.F<Panel>("panel5").Visible = true;
+                f.F<Button>("btnNext").PerformClick();          // the tariff page
+                f.F<ComboBox>("cmdType").SelectedIndex = 1;      // a card type of its own
+                f.F<DataGridView>("dgvChargeCheDao").Rows.Cast<DataGridViewRow>().First(r => r.Cells["SFCtrlNumber"].Value.ToString() == "14").Cells["ChanggeName"].Value = true;
+                var bjsf = f.F<DataGridView>("dgvBJSF");
+                string[] cycle = { "8", "0", "20", "0", "1.50", "1.00", "60", "30" };
+                for (int i = 0; i < cycle.Length; i++) bjsf.Rows[i].Cells[1].Value = cycle[i];
+                f.F<TextBox>("txtFreeMin").Text = "15"; f.F<TextBox>("txtMaxMoney").Text = "20.50"; f.F<TextBox>("txtAddMoney").Text = "0";
+                Client.Boxes.Clear();
+                f.F<Button>("btnNext").PerformClick();          // 加载收费
+                Assert.Equal(new[] { "加载成功！" }, Client.Boxes);
+                f.F<TextBox>("txtMaxMoney").Text = "";
+                f.F<ComboBox>("cmdType").SelectedIndex = 0; f.F<ComboBox>("cmdType").SelectedIndex = 1;   // the saved tariff read back
+                Assert.Equal("20.50", f.F<TextBox>("txtMaxMoney").Text);
+                f.Close();
+            }
+            finally { Model.PubVal.iChargeType = kept.Item1; Model.PubVal.iXsdNum = kept.Item2; }
+        }
+
+        [Fact]
         public void Guide_ModeIsReadBackAtTheNextStart()
         {
             var kept = new[] { typeof(Model.PubVal), typeof(UI.CR.PubVal), typeof(SYBEVAN.Config) }.SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.Static))
