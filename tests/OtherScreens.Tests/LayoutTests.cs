@@ -110,5 +110,29 @@ namespace OtherScreens.Tests
             f.Close();
             Model.PubVal.bIsKZB = kzb;
         }
+
+        [Fact]
+        public void LaneControl_ChargeStandardCancelledAtTheCapPromptIsNotSent()
+        {
+            Client.Sql("insert into MYGANGWEIKOUSET(PCName,IP,InOut,InOutName,CtrlNumber,XieYi,BigSmall,OpenID,OpenType) values (@p0,'127.0.0.1',1,'西出口',16,1,0,0,7)", UI.CR.CR.GetComputerName());
+            LaneController.Ask("reset");
+            bool kzb = Model.PubVal.bIsKZB;
+            Model.PubVal.bIsKZB = true;
+            var f = new UI.Parking.ParKingControl();
+            f.Show();
+            f.F<TabControl>("tabControl1").SelectedTab = f.F<TabPage>("tabPage2");
+            f.F<DataGridView>("dgvChargeCheDao").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["SFCtrlNumber"].Value) == "16").Cells["ChanggeName"].Value = true;
+            f.F<DataGridView>("dgvStandard").Rows[23].Cells[1].Value = "24";   // 24 hours: 24
+            f.F<TextBox>("txtFreeMin").Text = "15";
+            f.F<TextBox>("txtMaxMoney").Text = "30";   // above it: the confirmation, closed without OK
+            f.F<TextBox>("txtAddMoney").Text = "0";
+            Client.Boxes.Clear();
+            f.F<Button>("btnSFLoad").PerformClick();
+            f.Close();
+            Model.PubVal.bIsKZB = kzb;
+            Assert.Contains(Client.Boxes, b => b.Contains("每日最高收费限额高于24小时收费金额"));
+            Assert.DoesNotContain("加载成功！", Client.Boxes);
+            Assert.DoesNotContain("\"charge\"", LaneController.Ask("state 127.0.0.1/16"));
+        }
     }
 }
