@@ -366,7 +366,7 @@ namespace SQLDAL
                 if (CardNo.Length > 6)
                 {
                     string sSQL = "INSERT INTO MYCARGOOUTRECORD (CardNO,CPH,CardType,InTime,OutTime,InGateName,OutGateName,InOperatorCard,OutOperatorCard,InOperator,OutOperator,InPic,InUser,OutPic,OutUser,ZJPic,SFJE,Balance,YSJE,SFTime,SFOperator,SFOperatorCard,SFGate,OvertimeSymbol,OvertimeSFTime,OvertimeSFJE,CarparkNO,BigSmall,FreeReason,StayTime,Temp1,Temp2,Temp3,Temp4,Temp5) SELECT CardNO,CPH,CardType,InTime,OutTime,InGateName,OutGateName,InOperatorCard,OutOperatorCard,InOperator,OutOperator,InPic,InUser,OutPic,OutUser,ZJPic,SFJE,Balance,YSJE,SFTime,SFOperator,SFOperatorCard,SFGate,OvertimeSymbol,OvertimeSFTime,OvertimeSFJE,CarparkNO,BigSmall,FreeReason,StayTime,Temp1,Temp2,Temp3,Temp4,Temp5 FROM MYCARCOMERECORD ";
-                    sSQL += " WHERE CPH like @CPH and BigSmall=" + iBigSmall.ToString() + " and InTime<@InTime DELETE FROM MYCARCOMERECORD WHERE CPH like @CPH and BigSmall=" + iBigSmall.ToString() + " and InTime<@InTime";
+                    sSQL += " WHERE CPH like @CPH and len(CPH)=" + CardNo.Length.ToString() + " and BigSmall=" + iBigSmall.ToString() + " and InTime<@InTime DELETE FROM MYCARCOMERECORD WHERE CPH like @CPH and len(CPH)=" + CardNo.Length.ToString() + " and BigSmall=" + iBigSmall.ToString() + " and InTime<@InTime";
                     SqlParameter[] parameters = {
 					new SqlParameter("@CPH", SqlDbType.VarChar),
 					new SqlParameter("@InTime", SqlDbType.VarChar)};
