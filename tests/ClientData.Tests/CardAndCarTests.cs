@@ -35,6 +35,35 @@ namespace ClientData.Tests
         }
 
         [Fact]
+        public void Personnel_OperatorWithLetteredNumber_SavedAndUpdated()
+        {
+            var bll = new PersonnelBLL();
+            var p = new PersonnelModel { UserNO = "P002", UserName = "李四", DeptName = "保安部", Job = "操作员", BirthDate = new DateTime(1990, 1, 1), WorkTime = DateTime.Today };
+            Assert.True(bll.PersonnelAdd(p) > 0);                              // a number outside 80001-89999 gets no operator account
+            p.ID = Convert.ToInt32(bll.GetPersonnel("UserNO='P002'").Tables[0].Rows[0]["ID"]);
+            p.UserName = "李四四";
+            Assert.True(bll.PersonnelUpdate(p) > 0);
+            Assert.Equal("李四四", bll.GetPersonnel("UserNO='P002'").Tables[0].Rows[0]["UserName"]);
+        }
+
+        [Fact]
+        public void Personnel_UpdateReachesOperatorWithOtherCardNumber()
+        {
+            var bll = new PersonnelBLL();
+            var p = new PersonnelModel { UserNO = "80002", UserName = "王五", DeptName = "保安部", Job = "操作员", BirthDate = new DateTime(1990, 1, 1), WorkTime = DateTime.Today };
+            Assert.True(bll.PersonnelAdd(p) > 0);
+            var db = new SQLDAL.db.SQLHelper();
+            Assert.Equal(1, db.ExecuteSql("update MYCAOZUOYUAN set CardNO='K80002' where UserNO='80002'"));   // the operator's card is re-issued
+            p.ID = Convert.ToInt32(bll.GetPersonnel("UserNO='80002'").Tables[0].Rows[0]["ID"]);
+            p.UserName = "王五五";
+            p.DeptName = "财务部";
+            bll.PersonnelUpdate(p);
+            DataRow op = db.GetTable("select UserName,DeptName from MYCAOZUOYUAN where UserNO='80002'").Rows[0];
+            Assert.Equal("王五五", op["UserName"]);
+            Assert.Equal("财务部", op["DeptName"]);
+        }
+
+        [Fact]
         public void Card_IssuedLostResumedCancelled()
         {
             var bll = new IssueCardBLL();
@@ -47,6 +76,19 @@ namespace ClientData.Tests
             Assert.Equal(0, Convert.ToInt32(Card("C100")["CardState"]));
             bll.UpdateIDLost("C100", 0);
             Assert.Equal(5, Convert.ToInt32(Card("C100")["CardState"]));
+        }
+
+        [Fact]
+        public void Card_DeletedByPlate_OnlyThatPlate()
+        {
+            var bll = new IssueCardBLL();
+            Assert.True(bll.ICAdd(NewCard("C500", "MthA", 0)) > 0);          // plate 粤BC500
+            Assert.True(bll.ICAdd(NewCard("C5001", "MthA", 0)) > 0);         // plate 粤BC5001 holds 粤BC500
+            string deleted = "";
+            Assert.Equal(1, new SQLDAL.IssueCardDAL().DeleteFaXingByCPH("粤BC500", ref deleted));
+            Assert.Equal("粤BC500", deleted);
+            Assert.Equal(0, bll.GetFaXing("C500").Tables[0].Rows.Count);
+            Assert.Equal("粤BC5001", Card("C5001")["CPH"]);
         }
 
         [Fact]
@@ -84,6 +126,53 @@ namespace ClientData.Tests
             Assert.Equal(fee, Convert.ToDecimal(shift[8].Value));              // MMONEY
         }
 
+        static AdmissionModel Entry(string card, string cph, DateTime tin)
+        {
+            return new AdmissionModel { CardNO = card, CPH = cph, CardType = "TmpA", InTime = tin, InGateName = "入口1", InOperatorCard = "000001", InOperator = "tester", OutTime = tin, BigSmall = 0, Balance = 0 };
+        }
+
+        [Fact]
+        public void RepeatEntryCleanup_LeavesLongerPlateAlone()
+        {
+            var ps = new ParkingSetBLL();
+            DateTime tin = DateTime.Today.AddHours(7);
+            Assert.Equal(1, ps.AddAdmission(Entry("T501", "粤B50501", tin), 0));
+            Assert.Equal(1, ps.AddAdmission(Entry("T502", "粤B505012", tin), 0));   // a longer plate holding the same characters
+            Assert.True(ps.DeleteInOutCPH("粤B50501", 0) > 0);
+            Assert.Equal(0, ps.SelectCome("T501", 1, 0).Rows.Count);
+            Assert.Equal(1, ps.SelectCome("T502", 1, 0).Rows.Count);
+            Assert.Equal(1, ps.AddAdmission(Entry("T501", "粤B50501", tin), 0));
+            Assert.True(ps.DeleteInOutCPH("粤B50501", 0, tin.AddMinutes(1)) > 0);   // entries before that time
+            Assert.Equal(0, ps.SelectCome("T501", 1, 0).Rows.Count);
+            Assert.Equal(1, ps.SelectCome("T502", 1, 0).Rows.Count);
+        }
+
+        [Fact]
+        public void OversizeCarRecord_DeletedByPlate()
+        {
+            var ps = new ParkingSetBLL();
+            Assert.Equal(1, ps.AddAdmission(Entry("T601", "粤B60601", DateTime.Today.AddHours(7)), 0));
+            Assert.Equal(1, ps.DeleteOutRecord("粤B60601"));
+            Assert.Equal(0, ps.SelectCome("T601", 1, 0).Rows.Count);
+        }
+
+        [Fact]
+        public void ExitRecordUpdate_KeepsAmountDueApartFromPaid()
+        {
+            var ps = new ParkingSetBLL();
+            DateTime tin = new DateTime(2025, 4, 4, 9, 0, 0), tout = tin.AddHours(3);
+            var m = new OutNameModel { CardNO = "T701", CPH = "粤B70701", CardType = "TmpA", InTime = tin, OutTime = tout, SFJE = 15m, YSJE = 15m, OutGateName = "出口1", OutOperatorCard = "000001", OutOperator = "tester" };
+            Assert.Equal(1, ps.AddOutName(m, 0));
+            var db = new SQLDAL.db.SQLHelper();
+            db.ExecuteSql("update MYCARGOOUTRECORD set SFGate='出口1' where CardNO='T701'");   // charged at the exit gate
+            m.SFJE = 5m;                                                        // discount: 5 paid of 15 due
+            m.OutTime = tout.AddMinutes(5);
+            Assert.Equal(1, ps.UpdateInOut(m));
+            DataRow r = db.GetTable("select SFJE,YSJE from MYCARGOOUTRECORD where CardNO='T701'").Rows[0];
+            Assert.Equal(5m, Convert.ToDecimal(r["SFJE"]));
+            Assert.Equal(15m, Convert.ToDecimal(r["YSJE"]));
+        }
+
         [Fact]
         public void ShiftReport_KeepsCashWithCents()
         {
@@ -108,6 +197,22 @@ namespace ClientData.Tests
             Assert.Equal(1, ps.MultiCW_Handle("C400", "粤BC400", t, t, 2));     // one car out: none is in
             Assert.Equal(0, ps.MultiCW_Handle("C400", "粤BC400", t, t, 3));     // one car in
             Assert.Equal(0, ps.MultiCW_Handle("C400", "粤BC400", t, t, 2));
+        }
+
+        [Fact]
+        public void MultiCarRecord_InWithoutExitTime_Recorded()
+        {
+            string t = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            Assert.Equal(0, new ParkingSetBLL().MultiCW_Handle("C402", "粤BC402", t, "", 3));   // one car in: no exit time yet
+        }
+
+        [Fact]
+        public void EtcTransaction_WithLetteredIdDeleted()
+        {
+            var db = new SQLDAL.db.SQLHelper();
+            db.ExecuteSql("insert into EtcTransaction(EtcTransID,EtcType,TransTime,TransAmount) values ('ETC-0001',1,getdate(),10)");
+            Assert.Equal(1, new SQLDAL.EtcTransactionDAL().Delete(new EtcTransaction { EtcTransID = "ETC-0001" }));
+            Assert.Null(db.GetSingle("select ID from EtcTransaction where EtcTransID='ETC-0001'"));
         }
     }
 }
