@@ -429,9 +429,8 @@ namespace SQLDAL
         public int AddBanknotePaymenCache(string strHandleID, decimal CacheMoney, decimal PayMoney, string strUpdateTime, string strRemarks, string strInTime, int iNormalEndOrder, string strCardNo, string strOrderNo, string strCacheMoneyList)
         {
             StringBuilder strSql = new StringBuilder();
-            // Because of the OR, two orders that share an empty handle ID match each other's rows.
-            // Keep both keys filled in.
-            strSql.Append(" IF NOT EXISTS(SELECT * FROM BanknotePaymenCache WHERE HandleID = @HandleID OR OrderNo=@OrderNo) ");
+            // An empty handle ID matches no row, so such an order is found by its order number only.
+            strSql.Append(" IF NOT EXISTS(SELECT * FROM BanknotePaymenCache WHERE (HandleID = @HandleID AND @HandleID<>'') OR OrderNo=@OrderNo) ");
             strSql.Append(" BEGIN ");
             strSql.Append(" INSERT INTO BanknotePaymenCache([HandleID], [CacheMoney], [PayMoney], [UpdateTime], [Remarks], [InTime], [IsNormalEndOrder], [CardNo],[OrderNo],[CacheMoneyList]) VALUES(@HandleID, @CacheMoney, @PayMoney, @UpdateTime, @Remarks, @InTime, @IsNormalEndOrder, @CardNo,@OrderNo,@CacheMoneyList) ");
             strSql.Append(" END ");
@@ -439,7 +438,7 @@ namespace SQLDAL
             strSql.Append(" BEGIN ");
             // The update does not change HandleID or OrderNo, so the key values from the first
             // insert remain.
-            strSql.Append(" UPDATE[BanknotePaymenCache] SET[CacheMoney] = @CacheMoney,[PayMoney] = @PayMoney,[UpdateTime] = @UpdateTime,[Remarks] = @Remarks,[InTime] = @InTime,[IsNormalEndOrder] = @IsNormalEndOrder,[CardNo] = @CardNo,[CacheMoneyList]=@CacheMoneyList WHERE [HandleID]=@HandleID OR OrderNo=@OrderNo");
+            strSql.Append(" UPDATE[BanknotePaymenCache] SET[CacheMoney] = @CacheMoney,[PayMoney] = @PayMoney,[UpdateTime] = @UpdateTime,[Remarks] = @Remarks,[InTime] = @InTime,[IsNormalEndOrder] = @IsNormalEndOrder,[CardNo] = @CardNo,[CacheMoneyList]=@CacheMoneyList WHERE ([HandleID]=@HandleID AND @HandleID<>'') OR OrderNo=@OrderNo");
             strSql.Append(" END ");
             SqlParameter[] parameters = {
                     new SqlParameter("@HandleID", strHandleID ?? ""),
