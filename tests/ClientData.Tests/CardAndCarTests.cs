@@ -185,6 +185,18 @@ namespace ClientData.Tests
         }
 
         [Fact]
+        public void ShiftHandover_CountsFreeCarsOfTheShift()
+        {
+            var ps = new ParkingSetBLL();
+            DateTime go = DateTime.Today.AddHours(6);                           // the shift began
+            Assert.Equal(1, ps.AddAdmission(new AdmissionModel { CardNO = "F901", CPH = "粤BF901", CardType = "FreA", InTime = go.AddHours(1), InGateName = "入口1", InOperatorCard = "000901", InOperator = "值班", OutTime = go.AddHours(1), BigSmall = 0 }, 0));
+            Assert.Equal(1, ps.AddOutName(new OutNameModel { CardNO = "F902", CPH = "粤BF902", CardType = "FreA", InTime = go.AddHours(-5), OutTime = go.AddHours(2), OutGateName = "出口1", OutOperatorCard = "000901", OutOperator = "值班" }, 0));
+            var l = ps.GetHuanBan("000901", "接班", go.ToString("yyyy-MM-dd HH:mm:ss"), "", "1");
+            Assert.Equal(1m, l[28]);                                            // entered in the shift, still parked
+            Assert.Equal(1m, l[29]);                                            // entered before the shift, left in it
+        }
+
+        [Fact]
         public void DoorCardLossAndMultiCarRecords_ReportOnlyRowsReallyChanged()
         {
             Assert.True(new IssueCardBLL().ICAdd(NewCard("C400", "MthA", 0)) > 0);
@@ -204,6 +216,19 @@ namespace ClientData.Tests
         {
             string t = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             Assert.Equal(0, new ParkingSetBLL().MultiCW_Handle("C402", "粤BC402", t, "", 3));   // one car in: no exit time yet
+        }
+
+        [Fact]
+        public void BanknoteCache_OrdersWithoutHandleKeptApart()
+        {
+            var ps = new ParkingSetBLL();
+            string t = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            ps.AddBanknotePaymenCache("", 10m, 10m, t, "", t, 0, "C801", "O801", "10");
+            ps.AddBanknotePaymenCache("", 20m, 20m, t, "", t, 0, "C802", "O802", "20");
+            Assert.Equal(1, ps.UpdateBanknotePaymenCache(2, "", "O801"));      // paid
+            Assert.Equal("2", ps.GetBanknotePaymenCache("O801", 2).Rows[0]["IsNormalEndOrder"].ToString());
+            DataRow r = ps.GetBanknotePaymenCache("O802", 0).Rows[0];
+            Assert.Equal(20m, Convert.ToDecimal(r["CacheMoney"]));
         }
 
         [Fact]
