@@ -70,6 +70,62 @@ public class MiddlewareTests
     }
 
     [Fact]
+    public void FreeMinutePriceOfAVisitorCarKeepsItsVisitPeriodAndTheFreeMinutes()
+    {
+        PushRules();
+        var bll = new enterCarBll();
+        // visit period covering the whole stay: nothing to pay
+        bll.pullEnterCar(Key, "云V30001", "ORD-VIS-1", Now(150), "TmpA", "入口1", "");
+        Rows("insert into zh_VisitorVehicle(carNo,beginTime,endTime) values(@no,'" + Now(200) + "','" + Now(-60) + "'); select 1", "云V30001");
+        Assert.Equal("0.00", (string)J(new getCarPriceBll().orderFreeMinGetprice(Key, "ORD-VIS-1", 30))["data"]["total_value"]);
+        // visit period of an earlier day: priced like any car, 30 free minutes off 2 h 30 min
+        bll.pullEnterCar(Key, "云V30002", "ORD-VIS-2", Now(150), "TmpA", "入口1", "");
+        Rows("insert into zh_VisitorVehicle(carNo,beginTime,endTime) values(@no,'" + Now(60 * 72) + "','" + Now(60 * 48) + "'); select 1", "云V30002");
+        Assert.Equal("4.00", (string)J(new getCarPriceBll().orderFreeMinGetprice(Key, "ORD-VIS-2", 30))["data"]["total_value"]);
+    }
+
+    [Fact]
+    public void MonthCarOfTypeEWithoutInParkRecordIsPricedAsMonthCar()
+    {
+        PushRules();
+        Assert.Equal(1, (int)J(new mthCarIssuePushBll().mthCarIssuePush(Key, "云M20005", "MthE", "孙八", Now(60 * 24 * 10), DateTime.Now.AddDays(20).ToString("yyyy-MM-dd"), Now(60 * 24 * 10)))["result"]);
+        new enterCarBll().pullEnterCar(Key, "云M20005", "ORD-MTH-E", Now(90), "3661", "入口1", "");
+        Rows("delete from MYCARCOMERECORD where CardNO=@no; select 1", "ORD-MTH-E");
+        JObject price = J(new getCarPriceBll().orderToGetprice(Key, "ORD-MTH-E"));
+        Assert.Equal(1, (int)price["result"]);
+        Assert.Equal(0m, (decimal)price["data"]["total_value"]);
+    }
+
+    static string Segment(string section2)
+    {
+        string s1 = "{\"beginTime\":\"08:00\",\"minute\":\"60\",\"charge\":\"2\",\"maxCost\":\"10\",\"startMinute\":\"30\",\"startCost\":\"1\"}";
+        return "{\"freeMinute\":\"15\",\"maxCost\":\"12.5\",\"calFree\":\"0\",\"split\":\"0\",\"section1\":" + s1 + (section2 == null ? "" : ",\"section2\":" + section2) + "}";
+    }
+
+    [Fact]
+    public void DecimalCapIsSavedAndABadSegmentPushKeepsTheOldRules()
+    {
+        int xsd = Parkpubvarable.xsd;
+        Parkpubvarable.xsd = 1; // amounts kept in tenths
+        try
+        {
+            string rules = "{\"freeMinute\":\"15\",\"maxCost\":\"12.5\",\"calFree\":\"0\"," +
+                string.Join(",", Enumerable.Range(1, 24).Select(h => "\"h" + h + "\":\"" + Math.Min(h * 2, 12.5) + "\"")) + "}";
+            Assert.Equal(1, (int)J(new tempChargeRules().pullTempChargeRules(Key, "3650", "5701", rules))["result"]);
+            Assert.Equal(125, Convert.ToInt32(Rows("select max(TopSF) from MYCHECHANGNORMALSHOUFEI where CardType=@no", "TmpB").Rows[0][0]));
+
+            string section2 = "{\"beginTime\":\"20:00\",\"minute\":\"60\",\"charge\":\"1\",\"maxCost\":\"5\",\"startMinute\":\"30\",\"startCost\":\"1\"}";
+            Assert.Equal(1, (int)J(new tempChargeRules().pullTempChargeRules(Key, "3649", "5702", Segment(section2)))["result"]);
+            DataTable saved = Rows("select Hours, JE, TopSF from MYCHECHANGNORMALSHOUFEI where CardType=@no order by Hours", "TmpC");
+            Assert.Equal(125, Convert.ToInt32(saved.Rows[0]["TopSF"]));
+            Assert.Equal(0, (int)J(new tempChargeRules().pullTempChargeRules(Key, "3649", "5702", Segment(null)))["result"]);
+            Assert.Equal(0, (int)J(new tempChargeRules().pullTempChargeRules(Key, "3649", "5702", Segment(section2.Replace("\"charge\":\"1\"", "\"charge\":\"一元\""))))["result"]);
+            Assert.Equal(saved.Rows.Count, Rows("select Hours from MYCHECHANGNORMALSHOUFEI where CardType=@no", "TmpC").Rows.Count);
+        }
+        finally { Parkpubvarable.xsd = xsd; }
+    }
+
+    [Fact]
     public void MonthCarPaysNothingWhileValidAndIsChargedAfterExpiry()
     {
         PushRules();
@@ -101,6 +157,17 @@ public class MiddlewareTests
         bll.pullOutCar(Key, "云A10004", "ORD-OFF-1", Now(1), "TmpA", "出口1", "李四", "0", "79004");
         JObject r = J(new onlinePaymentBll().onlinePayment(Key, "ORD-OFF-1", "4", "4", Now(0), "1", "", "PAY-OFF-1", "3", "1", "OfflinePayment"));
         Assert.Equal(1, (int)r["result"]);
+    }
+
+    [Fact]
+    public void LaneExitIsRecordedWhenScanPaymentIsNotSet()
+    {
+        // pay settings saved without the scan payment switch
+        Rows("delete from MyScanCodePay; insert into MyScanCodePay(WXAppID) values(@no); select 1", "wx01");
+        new enterCarBll().pullEnterCar(Key, "云A10005", "ORD-LANE-1", Now(60), "TmpA", "入口1", "");
+        ParkingModel.ResponseVehicleOut r = new OfflineVehicleBll().CarCharge("云A10005", "蓝", 1, "出口1", 2m, "60", "127.0.0.1", "TmpA");
+        Assert.Equal(201, r.Code);
+        Assert.Equal(2m, Convert.ToDecimal(Rows("select SFJE from MYCARGOOUTRECORD where CardNO=@no", "ORD-LANE-1").Rows[0]["SFJE"]));
     }
 
     [Fact]
