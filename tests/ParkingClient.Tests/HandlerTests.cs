@@ -35,6 +35,18 @@ namespace ParkingClient.Tests
         }
 
         [Fact]
+        public void ExitScanPaymentThatFailsLeavesTheCarInThePark()
+        {
+            // a car in the park whose order the platform does not know: the payment notice is refused
+            string o = Order();
+            Query("insert into MYCARCOMERECORD(CardNO,CPH,CardType,InTime,InGateName,BigSmall) values(@p0,@p0,'TmpA',@p1,'入口1',0); select 1", o, DateTime.Now.AddHours(-1));
+            var r = Command(new { actionName = "OnlinePayment", key = Key, orderNo = o, paidAmount = "5", receAmount = "5", payTime = Time(), payType = "79001", payOrderNo = "P" + o, payScene = "4", ctlNo = "99" });
+            Assert.Equal(0, (int)JObject.Parse((string)r["sessionMsg"])["result"]);
+            Assert.Equal(1, Query("select * from MYCARCOMERECORD where CardNO=@p0", o).Rows.Count);
+            Assert.Equal(0, Query("select * from zh_OutCar where orderNo=@p0", o).Rows.Count);
+        }
+
+        [Fact]
         public void NewEntryIsUploadedToTheCloud()
         {
             string o = Order();
