@@ -51,9 +51,8 @@ namespace ParkingBll
 
         /// <summary>
         /// Reports every entry record with SuTongUploaded=0, newest entry first, one signed request
-        /// per record. The run ends on the first record whose reply fails signature verification or
-        /// carries an error code. That record and all later ones stay unflagged and are picked up
-        /// by the next call.
+        /// per record. A record whose reply fails signature verification or carries an error code
+        /// stays unflagged and is picked up by the next call; the run goes on.
         /// </summary>
         public void UploadToSuTong()
         {
@@ -143,7 +142,7 @@ namespace ParkingBll
                         {
                             Console.WriteLine("返回验签报文：" + rep);
                             Console.WriteLine("错误信息：验签错误");
-                            return;
+                            continue;
                         }
 
                         // Indexing throws KeyNotFoundException if a verified reply has no
@@ -157,7 +156,7 @@ namespace ParkingBll
                             {
                                 Console.WriteLine("错误信息：[" + dicServerSign["respMsg"] + "]");
                             }
-                            return;
+                            continue;
                         }
 
                         // The record is flagged only after the signature check passes and respCode
