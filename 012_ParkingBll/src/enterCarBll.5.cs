@@ -99,11 +99,9 @@ namespace ParkingBll
                         string orderNo = reserve.Rows[r]["orderNo"].ToString();
                         string carNo = reserve.Rows[r]["carNo"].ToString();
                         StringBuilder s = new StringBuilder();
-                        // Values are appended without URL encoding, so a plate or order number
-                        // containing & or = changes the query.
                         s.Append("reserveSend?parkKey=" + Parkpubvarable.parkKey);
-                        s.Append("&orderNo=" + orderNo);
-                        s.Append("&carNo=" + carNo);
+                        s.Append("&orderNo=" + Uri.EscapeDataString(orderNo));
+                        s.Append("&carNo=" + Uri.EscapeDataString(carNo));
                         string json = ParkingSqlHelper.HttpApi.HttpGet(s.ToString());
                         relustModel resp = Newtonsoft.Json.JsonConvert.DeserializeObject<relustModel>(json);
                         // Rejected reservations are left unflagged and are sent again on the next
