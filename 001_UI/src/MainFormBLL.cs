@@ -778,6 +778,7 @@ namespace UI
                         DataBaseFrm.ShowDialog();
                         Application.ExitThread();
                         autoSQL = 0;
+                        return;
                     }
 
                     #region---不走新模式
