@@ -52,11 +52,13 @@ namespace ParkingModel
             {
                 System.IO.Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
             }
-            // FileMode.Create truncates any existing file before the new content is written.
-            FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.Write, FileShare.Write);
+            // FileMode.Create truncates any existing file before the new content is written; the
+            // object is serialized first, and the stream is closed even if Write throws.
             byte[] serializeContent = new UTF8Encoding(false).GetBytes(Serialize<T>(obj));
-            fs.Write(serializeContent, 0, serializeContent.Length);
-            fs.Close();
+            using (FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.Write, FileShare.Write))
+            {
+                fs.Write(serializeContent, 0, serializeContent.Length);
+            }
         }
         /// <summary>
         /// 从XMl文件中读取指定类型对象
