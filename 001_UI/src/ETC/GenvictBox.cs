@@ -50,6 +50,8 @@ namespace UI.ETC
                     reqNO = (byte)temp;
                     netData = new byte[2];
                     temp = stream.Read(netData, 0, netData.Length);
+                    if (temp == 1)
+                        temp += stream.Read(netData, 1, 1);
                     if (temp < 2)
                         break;
                     var cmdLength = (ushort)(netData[0] | (netData[1] << 8));
