@@ -160,6 +160,15 @@ public class MiddlewareTests
     }
 
     [Fact]
+    public void PaymentNoticeThatFailedIsRecordedWhenSentAgain()
+    {
+        new enterCarBll().pullEnterCar(Key, "云A10012", "ORD-PAY-2", Now(60), "TmpA", "入口1", "");
+        Assert.Equal(0, (int)J(new onlinePaymentBll().onlinePayment(Key, "ORD-PAY-2", "4", "4", "not a time", "1", "", "PAY-2", "3", "1", "OfflinePayment"))["result"]);
+        Assert.Equal(1, (int)J(new onlinePaymentBll().onlinePayment(Key, "ORD-PAY-2", "4", "4", Now(0), "1", "", "PAY-2", "3", "1", "OfflinePayment"))["result"]);
+        Assert.Single(Rows("select * from TemporaryPaymentRecord where PayOrderNo=@no", "PAY-2").Rows.Cast<DataRow>());
+    }
+
+    [Fact]
     public void LaneExitIsRecordedWhenScanPaymentIsNotSet()
     {
         // pay settings saved without the scan payment switch
@@ -178,5 +187,15 @@ public class MiddlewareTests
         JObject r = J(push.mthCarFailPush(Key, "云M20003"));
         Assert.Equal(1, (int)r["result"]);
         Assert.Equal(1, Rows("select * from MYCarCancelTable where CPH=@no", "云M20003").Rows.Count);
+    }
+
+    [Fact]
+    public void RepeatedCancelOfAMonthCarWritesOneCancelRecord()
+    {
+        var push = new mthCarIssuePushBll();
+        push.mthCarIssuePush(Key, "云M20004", "MthA", "孙八", Now(60), DateTime.Now.AddDays(20).ToString("yyyy-MM-dd"), Now(60));
+        Assert.Equal(1, (int)J(push.mthCarFailPush(Key, "云M20004"))["result"]);
+        Assert.Equal(1, (int)J(push.mthCarFailPush(Key, "云M20004"))["result"]);
+        Assert.Equal(1, Rows("select * from MYCarCancelTable where CPH=@no", "云M20004").Rows.Count);
     }
 }
