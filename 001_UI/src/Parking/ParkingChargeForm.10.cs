@@ -552,7 +552,7 @@ namespace UI.Parking
                         int count = DicRobotCashPaymentCacheMoney.Count - 1;
                         if (count >= 0)
                         {
-                            var item = DicRobotCashPaymentCacheMoney.Last();
+                            var item = new KeyValuePair<string, decimal>(sKey, DicRobotCashPaymentCacheMoney.TryGetValue(sKey, out decimal cachedMoney) ? cachedMoney : 0);
                             GetControlDetails.DecimalCacheMoney -= item.Value;
                             GetControlDetails.DecimalSFJE = listSFJERecords.Last();
                             if (!DicRobotCashPaymentCacheMoney.TryRemove(item.Key, out _))
@@ -659,7 +659,7 @@ namespace UI.Parking
                                 int count = DicRobotCashPaymentCacheMoney.Count - 1;
                                 if (count >= 0)
                                 {
-                                    var item = DicRobotCashPaymentCacheMoney.Last();
+                                    var item = new KeyValuePair<string, decimal>(sKey, DicRobotCashPaymentCacheMoney.TryGetValue(sKey, out decimal cachedMoney) ? cachedMoney : 0);
                                     //每次要删除本次的缴费金额，因为操作是失败的（但界面缴费信息需要及时展示上次缴费金额）
                                     GetControlDetails.DecimalCacheMoney -= item.Value;
                                     GetControlDetails.DecimalSFJE = listSFJERecords.Last();
@@ -679,7 +679,7 @@ namespace UI.Parking
                         int count = DicRobotCashPaymentCacheMoney.Count - 1;
                         if (count >= 0)
                         {
-                            var item = DicRobotCashPaymentCacheMoney.Last();
+                            var item = new KeyValuePair<string, decimal>(sKey, DicRobotCashPaymentCacheMoney.TryGetValue(sKey, out decimal cachedMoney) ? cachedMoney : 0);
                             GetControlDetails.DecimalCacheMoney -= item.Value;
                             GetControlDetails.DecimalSFJE = listSFJERecords.Last();
                             if (!DicRobotCashPaymentCacheMoney.TryRemove(item.Key, out _))
