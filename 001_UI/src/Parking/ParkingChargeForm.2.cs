@@ -323,9 +323,9 @@ namespace UI.Parking
                                         recvMoney = GetControlDetails.DecimalYSJE,
 
                                         stayTime = GetControlDetails.LblStayTime.Text,
-                                        inTime = Convert.ToDateTime(GetControlDetails.LblInTime.Text),
-                                        outTime = Convert.ToDateTime(GetControlDetails.LblOutTime.Text),
-                                        realInTime = Convert.ToDateTime(GetControlDetails.LblInTime.Text),
+                                        inTime = Convert.ToDateTime(string.IsNullOrEmpty(GetControlDetails.LblInTime.Text) ? Tmodel.inDateTime : GetControlDetails.LblInTime.Text),
+                                        outTime = Convert.ToDateTime(string.IsNullOrEmpty(GetControlDetails.LblOutTime.Text) ? Tmodel.outDateTime : GetControlDetails.LblOutTime.Text),
+                                        realInTime = Convert.ToDateTime(string.IsNullOrEmpty(GetControlDetails.LblInTime.Text) ? Tmodel.inDateTime : GetControlDetails.LblInTime.Text),
                                         orderNo = Tmodel.orderNo,
                                         carType = GetControlDetails.StrCardType,
                                     };
