@@ -413,19 +413,19 @@ namespace UI.Parking
                                         }
                                         else
                                         {
-                                            if (dr["CardType"].ToString().Substring(0, 3) == "Mth" && dr["CardType"].ToString().Substring(0, 3) == "Fre")
+                                            if (UI.CR.CR.GetCardType(dr["CarCardType"].ToString(), 0).Substring(0, 3) == "Mth" || UI.CR.CR.GetCardType(dr["CarCardType"].ToString(), 0).Substring(0, 3) == "Fre")
                                             {
                                                 string MonthCarInfotype = "";
                                                 if (Model.PubVal.Channels[i].iXieYi == 1 || Model.PubVal.Channels[i].iXieYi == 3)
                                                 {
                                                     SendMach.SetUsbType(ref usbHid, PubVal.Channels[i].iXieYi); //0:双屏通讯，1:M2DLL4USB通讯,3:M2DLL4SD通讯
-                                                    MonthCarInfotype = SendMach.DownLossloadCard(PubVal.Channels[i].sIP, PubVal.Channels[i].iCtrlID, CR.CR.GetDownLoad(dr), PubVal.Channels[i].iXieYi);
+                                                    MonthCarInfotype = SendMach.DownloadCard(PubVal.Channels[i].sIP, PubVal.Channels[i].iCtrlID, CR.CR.GetDownLoad(dr), PubVal.Channels[i].iXieYi);
                                                 }
                                                 else
                                                 {
                                                     short CH = Convert.ToInt16(Model.PubVal.Channels[i].iCtrlID);
                                                     string HOURS = CR.CR.GetDownLoad(dr);
-                                                    MonthCarInfotype = axznykt_1.DeleteDinnerTime2010znykt_(ref CH, ref HOURS);
+                                                    MonthCarInfotype = axznykt_1.LoadDinnerTime2010znykt_(ref CH, ref HOURS);
                                                 }
                                                 if (MonthCarInfotype == "0")
                                                 {
