@@ -71,6 +71,20 @@ namespace Monitoring.Tests
         }
 
         [Fact]
+        public void DoubleClickOnTheEmptyAmountLeavesItReadOnly()
+        {
+            UI.CR.PubVal.bBigMoneyModify = true;   // large amounts may be edited
+            try
+            {
+                var box = new ControlDetails().TextBoxSFJE;   // no charge shown yet
+                typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(box, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
+                Assert.True(box.ReadOnly);
+            }
+            finally { UI.CR.PubVal.bBigMoneyModify = false; }
+        }
+
+        [Fact]
         public void MachineDiscountLowersTheFeeInTheChargeWindow()
         {
             var screen = new ParkingJHDiscount();   // 机号打折
