@@ -1632,7 +1632,7 @@ namespace UI.Parking
                                 // The order number is a millisecond timestamp plus plate
                                 // characters 1–6. Placeholder plates and empty plates use the card
                                 // number, left-padded to six digits, instead.
-                                zhOrder[modulus] = System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + MyChepaiHao[modulus].Substring(1, 6);
+                                zhOrder[modulus] = System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + (MyChepaiHao[modulus].Length > 1 ? MyChepaiHao[modulus].Substring(1, Math.Min(6, MyChepaiHao[modulus].Length - 1)) : MyChepaiHao[modulus]);
                             }
                             else
                             {

@@ -148,9 +148,8 @@ namespace UI.Parking
 				{
 					// The order number is a millisecond timestamp, a dash and plate characters 2
 					// to 7, e.g. "20240101120000123-A12345" from a plate of seven or more
-					// characters. A shorter plate makes Substring throw, so the catch below logs
-					// it and the charge window is never shown.
-					tempModel.orderNo = DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + tempModel.CPH.Substring(1, 6);
+					// characters; a shorter plate gives fewer characters.
+					tempModel.orderNo = DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + ((tempModel.CPH ?? string.Empty).Length > 1 ? tempModel.CPH.Substring(1, Math.Min(6, tempModel.CPH.Length - 1)) : tempModel.CPH);
 				}
 				tempModel.FlowNumber = this.FlowNumber[modulus];
 				tempModel.Temp4 = this.cQRCode;

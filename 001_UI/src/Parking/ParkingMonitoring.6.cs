@@ -207,10 +207,8 @@ namespace UI.Parking
                         if (!IsExistIn[modulus])
                         {
                             freeState = 1;
-                            // Substring(1, 6) needs strValidata to be at least 7 characters long.
-                            // A short plate or card number throws here and skips the rest of the
-                            // cloud sync.
-                            zhOrder[modulus] = System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + strValidata.Substring(1, 6);
+                            // Up to six characters after the first of the plate or card number.
+                            zhOrder[modulus] = System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + (strValidata.Length > 1 ? strValidata.Substring(1, Math.Min(6, strValidata.Length - 1)) : strValidata);
                         }
 
                         // A local pay order is created only when a fee was charged and no cloud
