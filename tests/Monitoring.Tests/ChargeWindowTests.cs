@@ -56,5 +56,22 @@ namespace Monitoring.Tests
             }
             finally { UI.CR.PubVal.bAutoCPHDZ = false; if (f != null) CloseWindow(f); }
         }
+
+        [Fact]
+        public void CashOfferWithATimeDiscountIsTakenOffOnceAsMoney()
+        {
+            Lane.TempRule();
+            var m = new UI.TempModel.TempModel { CardNo = "粤A70001", CPH = "粤A70001", CardType = "临时车A", Money = "15", modulus = 1,
+                inDateTime = DateTime.Now.AddMinutes(-130).ToString("yyyy-MM-dd HH:mm:ss"), outDateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+            var f = Open(m, false);
+            try
+            {
+                var discount = new DiscountInfo { DiscountType = "分钟", DiscountValue = 0 };
+                var offer = new NDiscountInfo { strOfferType = "元", OfferValue = 12, deciMoney = 15 };
+                // 3 started hours at 5 an hour is 15; the 12 off leaves 3 (12 minutes off the stay too would leave 2 hours, 10 less 12)
+                Assert.Equal(3m, (decimal)typeof(ParkingChargeForm).GetMethod("GetDiscountMoney", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { discount, offer }));
+            }
+            finally { CloseWindow(f); }
+        }
     }
 }
