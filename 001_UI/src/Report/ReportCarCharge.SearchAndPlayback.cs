@@ -423,20 +423,20 @@ namespace UI.Report
                     bool a = blclass.CarChargeSelectSchemeName(cbScheme.Text);
                     if (a)      //如果名称存在
                     {
-                        if (MessageBox.Show(str10, str6, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
+                        if (MessageBox.Show(strOverwriteAsk, strCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
                         {
                             //点击确认
                             bool b = blclass.CarChargeInsertSchem(dtQueryChoose, dtpStart.Value.ToString(), dtpEnd.Value.ToString(), cbScheme.Text);
                             if (b)
                             {
-                                MessageBox.Show(str11, str6, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                MessageBox.Show(strSaved, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 //更新cbScheme
                                 cbScheme.DataSource = blclass.CarChargeSelectSchemeName();
                                 cbScheme.DisplayMember = "SchName";
                             }
                             else
                             {
-                                MessageBox.Show(str12, str6, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                MessageBox.Show(strSaveFailed, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
                         }
                     }
@@ -445,14 +445,14 @@ namespace UI.Report
                         bool d = blclass.CarChargeInsertSchem(dtQueryChoose, dtpStart.Value.ToString(), dtpEnd.Value.ToString(), cbScheme.Text);
                         if (d)
                         {
-                            MessageBox.Show(str11, str6, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show(strSaved, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             //更新cbScheme
                             cbScheme.DataSource = blclass.CarChargeSelectSchemeName();
                             cbScheme.DisplayMember = "SchName";
                         }
                         else
                         {
-                            MessageBox.Show(str12, str6, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show(strSaveFailed, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                     }
                 }
@@ -517,12 +517,12 @@ namespace UI.Report
         {
             try
             {
-                if (MessageBox.Show(str7, str6, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
+                if (MessageBox.Show(strDeleteAsk, strCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
                 {
                     ReportSchemeBLL blclass = new ReportSchemeBLL();
                     if (blclass.CarChargeDeleteScheme(cbScheme.Text))
                     {
-                        MessageBox.Show(str8, str6, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(strDeleted, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         cbScheme.DataSource = blclass.CarChargeSelectSchemeName();
                         cbScheme.DisplayMember = "SchName";
@@ -532,7 +532,7 @@ namespace UI.Report
                     }
                     else
                     {
-                        MessageBox.Show(str9, str6, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(strDeleteFailed, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
 

@@ -42,18 +42,18 @@ namespace UI.Report
 
         System.Data.DataTable tblSelectStrValue = new System.Data.DataTable();
         string sqlStr = "";
-        string str1 = "";
-        string str2 = "";
-        string str3 = "";
-        string str4 = "";
-        string str5 = "";
-        string str6 = "";
-        string str7 = "";
-        string str8 = "";
-        string str9 = "";
-        string str10 = "";
-        string str11 = "";
-        string str12 = "";
+        string strEqual = "";
+        string strContain = "";
+        string strNotEqual = "";
+        string strGreaterEqual = "";
+        string strLessEqual = "";
+        string strCaption = "";
+        string strDeleteAsk = "";
+        string strDeleted = "";
+        string strDeleteFailed = "";
+        string strOverwriteAsk = "";
+        string strSaved = "";
+        string strSaveFailed = "";
 
         public UI.CR.CHCNetSDK.NET_DVR_DEVICEINFO_V30 m_struDeviceInfo;
 
@@ -270,11 +270,11 @@ namespace UI.Report
             dgvQuery.Columns[4].HeaderText = UI.Language.LanguageXML.GetName("DoorReportSet/str22"); //值
 
 
-            str1 = UI.Language.LanguageXML.GetName("DoorReportSet/str23"); //等于
-            str2 = UI.Language.LanguageXML.GetName("DoorReportSet/str24"); //包含
-            str3 = UI.Language.LanguageXML.GetName("DoorReportSet/str25"); //不等于
-            str4 = UI.Language.LanguageXML.GetName("DoorReportSet/str26"); //大于等于
-            str5 = UI.Language.LanguageXML.GetName("DoorReportSet/str27"); //小于等于
+            strEqual = UI.Language.LanguageXML.GetName("DoorReportSet/str23"); //等于
+            strContain = UI.Language.LanguageXML.GetName("DoorReportSet/str24"); //包含
+            strNotEqual = UI.Language.LanguageXML.GetName("DoorReportSet/str25"); //不等于
+            strGreaterEqual = UI.Language.LanguageXML.GetName("DoorReportSet/str26"); //大于等于
+            strLessEqual = UI.Language.LanguageXML.GetName("DoorReportSet/str27"); //小于等于
 
 
             label21.Text = UI.Language.LanguageXML.GetName("DoorReportSet/str28");  //选择方案
@@ -284,16 +284,16 @@ namespace UI.Report
             btnSearch.Text = "查   询";
             btnExit.Text = "退   出";
 
-            str6 = UI.Language.LanguageXML.GetName("DoorReportSet/str33"); // 等于/不等于
-            str7 = UI.Language.LanguageXML.GetName("DoorReportSet/str37"); //大车场/小车场
+            strCaption = UI.Language.LanguageXML.GetName("DoorReportSet/str33"); // 等于/不等于
+            strDeleteAsk = UI.Language.LanguageXML.GetName("DoorReportSet/str37"); //大车场/小车场
 
-            str8 = UI.Language.LanguageXML.GetName("DoorReportSet/str38"); //内部卡/APP支付/微信支付/支付宝支付
-            str9 = UI.Language.LanguageXML.GetName("DoorReportSet/str39"); //计次卡/储值卡
+            strDeleted = UI.Language.LanguageXML.GetName("DoorReportSet/str38"); //内部卡/APP支付/微信支付/支付宝支付
+            strDeleteFailed = UI.Language.LanguageXML.GetName("DoorReportSet/str39"); //计次卡/储值卡
 
 
-            str10 = UI.Language.LanguageXML.GetName("DoorReportSet/str34"); //大于等于
-            str11 = UI.Language.LanguageXML.GetName("DoorReportSet/str35"); //小于等于
-            str12 = UI.Language.LanguageXML.GetName("DoorReportSet/str36"); //区间范围
+            strOverwriteAsk = UI.Language.LanguageXML.GetName("DoorReportSet/str34"); //大于等于
+            strSaved = UI.Language.LanguageXML.GetName("DoorReportSet/str35"); //小于等于
+            strSaveFailed = UI.Language.LanguageXML.GetName("DoorReportSet/str36"); //区间范围
 
 
             tabControl1.TabPages[0].Text = UI.Language.LanguageXML.GetName("DoorReportSet/str144"); //单车明细
@@ -327,11 +327,11 @@ namespace UI.Report
                 // The operator labels must be filled before the tblOP rows below are added,
                 // because each row takes the string as it is at Add time. LanuageSet reloads the
                 // same keys, so these lines and the ones there must stay in step.
-                str1 = UI.Language.LanguageXML.GetName("DoorReportSet/str23"); //等于
-                str2 = UI.Language.LanguageXML.GetName("DoorReportSet/str24"); //包含
-                str3 = UI.Language.LanguageXML.GetName("DoorReportSet/str25"); //不等于
-                str4 = UI.Language.LanguageXML.GetName("DoorReportSet/str26"); //大于等于
-                str5 = UI.Language.LanguageXML.GetName("DoorReportSet/str27"); //小于等于
+                strEqual = UI.Language.LanguageXML.GetName("DoorReportSet/str23"); //等于
+                strContain = UI.Language.LanguageXML.GetName("DoorReportSet/str24"); //包含
+                strNotEqual = UI.Language.LanguageXML.GetName("DoorReportSet/str25"); //不等于
+                strGreaterEqual = UI.Language.LanguageXML.GetName("DoorReportSet/str26"); //大于等于
+                strLessEqual = UI.Language.LanguageXML.GetName("DoorReportSet/str27"); //小于等于
                 LanuageSet();
 
                 comboBox1.DisplayMember = "fieldvalue";
@@ -341,11 +341,11 @@ namespace UI.Report
                 // text the user sees.
                 tblOP.Columns.Add("Keys");
                 tblOP.Columns.Add("Value");
-                tblOP.Rows.Add(new string[] { "=", str1 });
-                tblOP.Rows.Add(new string[] { "like", str2 });
-                tblOP.Rows.Add(new string[] { "!=", str3 });
-                tblOP.Rows.Add(new string[] { ">=", str4 });
-                tblOP.Rows.Add(new string[] { "<=", str5 });
+                tblOP.Rows.Add(new string[] { "=", strEqual });
+                tblOP.Rows.Add(new string[] { "like", strContain });
+                tblOP.Rows.Add(new string[] { "!=", strNotEqual });
+                tblOP.Rows.Add(new string[] { ">=", strGreaterEqual });
+                tblOP.Rows.Add(new string[] { "<=", strLessEqual });
 
                 // If the designer's "OP" column is not a DataGridViewComboBoxColumn, cb is null.
                 // The next line then throws and ends up in the catch block.

@@ -28,18 +28,18 @@ namespace UI.Report
         DataTable tblQuery = new DataTable();
         DataTable tblOP = new DataTable();
         bool cbScheSeletedCount = false;
-        string str1 = "";
-        string str2 = "";
-        string str3 = "";
-        string str4 = "";
-        string str5 = "";
-        string str6 = "";
-        string str7 = "";
-        string str8 = "";
-        string str9 = "";
-        string str10 = "";
-        string str11 = "";
-        string str12 = "";
+        string strEqual = "";
+        string strContain = "";
+        string strNotEqual = "";
+        string strGreaterEqual = "";
+        string strLessEqual = "";
+        string strCaption = "";
+        string strDeleteAsk = "";
+        string strDeleted = "";
+        string strDeleteFailed = "";
+        string strOverwriteAsk = "";
+        string strSaved = "";
+        string strSaveFailed = "";
         DataTable tblSelectValue = new DataTable();
 
    public SelectCarTypeName(SelectCarTypeNameHandler _selectPersonnelDataHandler)
@@ -63,11 +63,11 @@ namespace UI.Report
            //查询条件下拉列表
             tblOP.Columns.Add("Keys");
             tblOP.Columns.Add("Value");
-            tblOP.Rows.Add(new string[] { "=", str1 });
-            tblOP.Rows.Add(new string[] { "like", str2 });
-            tblOP.Rows.Add(new string[] { "!=", str3 });
-            tblOP.Rows.Add(new string[] { ">=", str4 });
-            tblOP.Rows.Add(new string[] { "<=", str5 });
+            tblOP.Rows.Add(new string[] { "=", strEqual });
+            tblOP.Rows.Add(new string[] { "like", strContain });
+            tblOP.Rows.Add(new string[] { "!=", strNotEqual });
+            tblOP.Rows.Add(new string[] { ">=", strGreaterEqual });
+            tblOP.Rows.Add(new string[] { "<=", strLessEqual });
 
             //查询条件绑定
             DataGridViewComboBoxColumn cbc = dgvQuery.Columns["OP"] as DataGridViewComboBoxColumn;
@@ -101,23 +101,23 @@ namespace UI.Report
         /// </summary>
         private void LanuageSet()
         {
-            str1 = UI.Language.LanguageXML.GetName("DoorReportSet/str23");
-            str2 = UI.Language.LanguageXML.GetName("DoorReportSet/str24");
-            str3 = UI.Language.LanguageXML.GetName("DoorReportSet/str25");
-            str4 = UI.Language.LanguageXML.GetName("DoorReportSet/str26");
-            str5 = UI.Language.LanguageXML.GetName("DoorReportSet/str27");
+            strEqual = UI.Language.LanguageXML.GetName("DoorReportSet/str23");
+            strContain = UI.Language.LanguageXML.GetName("DoorReportSet/str24");
+            strNotEqual = UI.Language.LanguageXML.GetName("DoorReportSet/str25");
+            strGreaterEqual = UI.Language.LanguageXML.GetName("DoorReportSet/str26");
+            strLessEqual = UI.Language.LanguageXML.GetName("DoorReportSet/str27");
             label21.Text= UI.Language.LanguageXML.GetName("DoorReportSet/str28");
             btSelect.Text= UI.Language.LanguageXML.GetName("DoorReportSet/str29");
             btDelete.Text= UI.Language.LanguageXML.GetName("DoorReportSet/str30");
             btnSelect.Text= UI.Language.LanguageXML.GetName("DoorReportSet/str31");
             button1.Text = UI.Language.LanguageXML.GetName("DoorReportSet/str32");
-            str6 = UI.Language.LanguageXML.GetName("DoorReportSet/str33");
-            str7= UI.Language.LanguageXML.GetName("DoorReportSet/str37");
-            str8 = UI.Language.LanguageXML.GetName("DoorReportSet/str38");
-            str9 = UI.Language.LanguageXML.GetName("DoorReportSet/str39");
-            str10 = UI.Language.LanguageXML.GetName("DoorReportSet/str34");
-            str11 = UI.Language.LanguageXML.GetName("DoorReportSet/str35");
-            str12 = UI.Language.LanguageXML.GetName("DoorReportSet/str36");
+            strCaption = UI.Language.LanguageXML.GetName("DoorReportSet/str33");
+            strDeleteAsk= UI.Language.LanguageXML.GetName("DoorReportSet/str37");
+            strDeleted = UI.Language.LanguageXML.GetName("DoorReportSet/str38");
+            strDeleteFailed = UI.Language.LanguageXML.GetName("DoorReportSet/str39");
+            strOverwriteAsk = UI.Language.LanguageXML.GetName("DoorReportSet/str34");
+            strSaved = UI.Language.LanguageXML.GetName("DoorReportSet/str35");
+            strSaveFailed = UI.Language.LanguageXML.GetName("DoorReportSet/str36");
         }
 
         private void btSelect_Click(object sender, EventArgs e)
@@ -153,18 +153,18 @@ namespace UI.Report
                 //判断方案名是否存在
                 if (reportSchemeBLL.CancelSelectSchemeName(cbScheme.Text))
                 {
-                    if (MessageBox.Show(str10, str6, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
+                    if (MessageBox.Show(strOverwriteAsk, strCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
                     {
                         bool flag = reportSchemeBLL.CancelInsertSchem(dtWhere, dtpCarIssueDate.Value.ToString(), dateTimePicker1.Value.ToString(), cbScheme.Text);
                         if (flag)
                         {
-                            MessageBox.Show(str11, str6, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(strSaved, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             cbScheme.DataSource = reportSchemeBLL.CancelSelectSchemeName();
                             cbScheme.DisplayMember = "SchName";
                         }
                         else
                         {
-                            MessageBox.Show(str12, str6, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(strSaveFailed, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                     }
                 }
@@ -173,14 +173,14 @@ namespace UI.Report
                     bool flag = reportSchemeBLL.CancelInsertSchem(dtWhere, dtpCarIssueDate.Value.ToString(), dateTimePicker1.Value.ToString(), cbScheme.Text);
                     if (flag)
                     {
-                        MessageBox.Show(str11, str6, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(strSaved, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         cbScheme.DataSource = reportSchemeBLL.CancelSelectSchemeName();
                         cbScheme.DisplayMember = "SchName";
                         cbScheSeletedCount = true;
                     }
                     else
                     {
-                        MessageBox.Show(str12, str6, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(strSaveFailed, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
             }
@@ -317,19 +317,19 @@ namespace UI.Report
         {
             try
             {
-                if (MessageBox.Show(str7, str6, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
+                if (MessageBox.Show(strDeleteAsk, strCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
                 {
                     BLL.ReportSchemeBLL reportSchemeBLL = new BLL.ReportSchemeBLL();
                     if (reportSchemeBLL.CancelDeleteScheme(cbScheme.Text))
                     {
-                        MessageBox.Show(str8, str6, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(strDeleted, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         cbScheme.DataSource = reportSchemeBLL.CancelSelectSchemeName();
                         cbScheme.DisplayMember = "SchName";
                         cbScheSeletedCount = true;
                     }
                     else
                     {
-                        MessageBox.Show(str9, str6, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(strDeleteFailed, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
             }
