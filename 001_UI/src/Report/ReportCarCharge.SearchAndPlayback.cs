@@ -420,14 +420,14 @@ namespace UI.Report
 
                     // An existing name needs confirmation before it is saved under the same name
                     // again. Declining leaves the stored scheme untouched.
-                    bool a = blclass.CarChargeSelectSchemeName(cbScheme.Text);
-                    if (a)      //如果名称存在
+                    bool nameExists = blclass.CarChargeSelectSchemeName(cbScheme.Text);
+                    if (nameExists)      //如果名称存在
                     {
                         if (MessageBox.Show(strOverwriteAsk, strCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
                         {
                             //点击确认
-                            bool b = blclass.CarChargeInsertSchem(dtQueryChoose, dtpStart.Value.ToString(), dtpEnd.Value.ToString(), cbScheme.Text);
-                            if (b)
+                            bool saved = blclass.CarChargeInsertSchem(dtQueryChoose, dtpStart.Value.ToString(), dtpEnd.Value.ToString(), cbScheme.Text);
+                            if (saved)
                             {
                                 MessageBox.Show(strSaved, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 //更新cbScheme
@@ -442,8 +442,8 @@ namespace UI.Report
                     }
                     else      //如果名称不存在
                     {
-                        bool d = blclass.CarChargeInsertSchem(dtQueryChoose, dtpStart.Value.ToString(), dtpEnd.Value.ToString(), cbScheme.Text);
-                        if (d)
+                        bool saved = blclass.CarChargeInsertSchem(dtQueryChoose, dtpStart.Value.ToString(), dtpEnd.Value.ToString(), cbScheme.Text);
+                        if (saved)
                         {
                             MessageBox.Show(strSaved, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             //更新cbScheme

@@ -155,8 +155,8 @@ namespace UI.Report
                 {
                     if (MessageBox.Show(strOverwriteAsk, strCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
                     {
-                        bool flag = reportSchemeBLL.CancelInsertSchem(dtWhere, dtpCarIssueDate.Value.ToString(), dateTimePicker1.Value.ToString(), cbScheme.Text);
-                        if (flag)
+                        bool saved = reportSchemeBLL.CancelInsertSchem(dtWhere, dtpCarIssueDate.Value.ToString(), dateTimePicker1.Value.ToString(), cbScheme.Text);
+                        if (saved)
                         {
                             MessageBox.Show(strSaved, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             cbScheme.DataSource = reportSchemeBLL.CancelSelectSchemeName();
@@ -170,8 +170,8 @@ namespace UI.Report
                 }
                 else
                 {
-                    bool flag = reportSchemeBLL.CancelInsertSchem(dtWhere, dtpCarIssueDate.Value.ToString(), dateTimePicker1.Value.ToString(), cbScheme.Text);
-                    if (flag)
+                    bool saved = reportSchemeBLL.CancelInsertSchem(dtWhere, dtpCarIssueDate.Value.ToString(), dateTimePicker1.Value.ToString(), cbScheme.Text);
+                    if (saved)
                     {
                         MessageBox.Show(strSaved, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         cbScheme.DataSource = reportSchemeBLL.CancelSelectSchemeName();
@@ -408,9 +408,9 @@ namespace UI.Report
                 }
                 else
                 {
-                    string dt = string.Format("{0:yyyy-MM-dd}", DateTime.Now.AddMonths(-1));
+                    string monthAgo = string.Format("{0:yyyy-MM-dd}", DateTime.Now.AddMonths(-1));
 
-                    String strSql = " OutTime >=" + "'" + dt + "'";
+                    String strSql = " OutTime >=" + "'" + monthAgo + "'";
                     tblSelectValue = bll.GetQueryValue("vMycargooutrecord", sRealField, strSql).Tables[0];
                     comboBox1.DataSource = tblSelectValue;
                     comboBox1.DisplayMember = "fieldvalue";
