@@ -265,11 +265,11 @@ namespace UI.MngCenter
                 // IDs assigned by the store rather than the rows as typed.
                 DataTable dt = dgvVideo.DataSource as DataTable;
                 pbll.VideoAdd(dt);
-                DataTable db = pbll.SelectVideoAllIP();
+                DataTable dtSaved = pbll.SelectVideoAllIP();
                 // tblVideo is emptied first so repeated visits do not duplicate rows.
                 tblVideo.Rows.Clear();
 
-                foreach (DataRow drd in db.Rows)
+                foreach (DataRow drd in dtSaved.Rows)
                 {
                     tblVideo.Rows.Add(new object[] { drd["ID"].ToString(), drd["VideoIP"].ToString() });
                 }
@@ -366,7 +366,7 @@ namespace UI.MngCenter
                     string sResb = "";
                     string sResc = "";
                     string sFail = "";
-                    SYBEVAN.SedBll sb1 = null;
+                    SYBEVAN.SedBll sed = null;
                     for (int i = 0; i < dtb.Rows.Count; i++)
                     {
                         int shCn = Convert.ToInt32(dtb.Rows[i]["CtrlNumber"].ToString());
@@ -374,8 +374,8 @@ namespace UI.MngCenter
                         int iXy = Convert.ToInt32(dtb.Rows[i]["XieYi"].ToString());
                         int type = Convert.ToInt32(dtb.Rows[i]["BigSmall"].ToString());
                         // A new connection is made for each controller, using ports 1007 and 1005.
-                        sb1 = new SYBEVAN.SedBll(strIP, 1007, 1005);
-                        sRes = sb1.LoadOffLineSet(Convert.ToByte(shCn), iXy, strIP);
+                        sed = new SYBEVAN.SedBll(strIP, 1007, 1005);
+                        sRes = sed.LoadOffLineSet(Convert.ToByte(shCn), iXy, strIP);
                         // A reply longer than one character is treated as the controller's offline
                         // settings string. A one-character reply is taken as a status code and the
                         // rewrite is skipped.
@@ -386,16 +386,16 @@ namespace UI.MngCenter
                             // For example, "F" becomes 1111; when offline is checked this changes
                             // to 1101, which is "D". Substring(0, 2) + … + Substring(3) replaces
                             // only that one bit.
-                            string text = Convert.ToInt32(Convert.ToString(Convert.ToInt32(sRes.Substring(17, 1), 16), 2)).ToString("0000");
+                            string bits = Convert.ToInt32(Convert.ToString(Convert.ToInt32(sRes.Substring(17, 1), 16), 2)).ToString("0000");
                             if (ckbOffLine.Checked)
-                                text = text.Substring(0, 2) + "0" + text.Substring(3);
+                                bits = bits.Substring(0, 2) + "0" + bits.Substring(3);
                             else
-                                text = text.Substring(0, 2) + "1" + text.Substring(3);
-                            string strCon = Convert.ToString(Convert.ToInt32(text, 2), 16).ToUpper();
+                                bits = bits.Substring(0, 2) + "1" + bits.Substring(3);
+                            string strCon = Convert.ToString(Convert.ToInt32(bits, 2), 16).ToUpper();
                             // Only character 17 is replaced. The rest of the settings string is
                             // sent back as it was read.
                             strCon = sRes.Substring(0, 17) + strCon + sRes.Substring(18);
-                            string sResd = sb1.LoadDinnerPriceSet(Convert.ToByte(shCn), strCon, iXy, strIP);
+                            string sResd = sed.LoadDinnerPriceSet(Convert.ToByte(shCn), strCon, iXy, strIP);
                         }
                         int iCard = 0;
                         if (iXy == 1)
@@ -412,7 +412,7 @@ namespace UI.MngCenter
                                 }
                             }
                             iCount++;
-                            bool flag = false;
+                            bool peerFailed = false;
                             // Peer IPs are written only to type 0 controllers when offline is
                             // checked. Other controllers only get the blank-slot loop below, which
                             // clears their 16 slots.
@@ -437,11 +437,11 @@ namespace UI.MngCenter
                                         // Command "54", then the slot number iCard, the 4-byte IP,
                                         // and FFFFFFFF as padding.
                                         string strSet = "54" + iCard.ToString("X2") + ipone + "FFFFFFFF";
-                                        sRes = sb1.SetOffLineIP(shCn, strSet, iXy);
+                                        sRes = sed.SetOffLineIP(shCn, strSet, iXy);
                                         if (sRes == "0") sResb += "1";
                                         else
                                         {
-                                            sFail += "【" + shCn + "】"; flag = true; break;
+                                            sFail += "【" + shCn + "】"; peerFailed = true; break;
                                         }
 
                                         // iCard only advances for peers that were written, so rows
@@ -455,10 +455,10 @@ namespace UI.MngCenter
                             // are blanked. A failure in the peer loop skips this.
                             for (int k = iCard; k < 16; k++)
                             {
-                                if (flag) break;
+                                if (peerFailed) break;
                                 sResc += "1";
                                 string strSet = "54" + iCard.ToString("X2") + "FFFFFFFFFFFFFFFF";
-                                sRes = sb1.SetOffLineIP(shCn, strSet, iXy);
+                                sRes = sed.SetOffLineIP(shCn, strSet, iXy);
                                 if (sRes == "0") sResb += "1";
                                 else
                                 {
@@ -689,8 +689,8 @@ namespace UI.MngCenter
                     // yet.
                     for (int i = 0; i < dgvChargeCheDao.Rows.Count; i++)
                     {
-                        string ss = dgvChargeCheDao.Rows[i].Cells["ChanggeName"].EditedFormattedValue.ToString();
-                        if (ss == "True")
+                        string strChecked = dgvChargeCheDao.Rows[i].Cells["ChanggeName"].EditedFormattedValue.ToString();
+                        if (strChecked == "True")
                         {
                             bStan = true;
                         }
@@ -719,14 +719,14 @@ namespace UI.MngCenter
                     {
                         if (!ckbDayNight.Checked && !ckbTime.Checked)
                         {
-                            bool bl = false;
+                            bool bSave = false;
                             // Row 23 is taken as the 24-hour amount. The daily cap is cut to a
                             // whole number before it is compared with that amount.
                             if (Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())) > Convert.ToInt32(dgvStandard.Rows[23].Cells[1].Value.ToString()))
                             {
                                 if (MessageBox.Show("每日最高收费限额高于24小时收费金额，整日收费金额将按24小时收费金额计算！请确认后继续！", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
-                                    bl = true;
+                                    bSave = true;
                                 }
                                 else
                                 {
@@ -735,20 +735,20 @@ namespace UI.MngCenter
                             }
                             else
                             {
-                                bl = true;
+                                bSave = true;
                             }
                             if (Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())) ==0)
                             {
                                 if (MessageBox.Show("每日最高收费限额设置为'0'！该类卡将不收费,请确认是否要继续设置？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
-                                    bl = true;
+                                    bSave = true;
                                 }
                                 else
                                 {
                                     return;
                                 }
                             }
-                            if (bl)
+                            if (bSave)
                             {
                                 // Old rows for this card type are deleted before the hourly rows
                                 // are added. Each grid row is stored with Hours set to cell 0.
@@ -1107,8 +1107,8 @@ namespace UI.MngCenter
                     {
                         for (int i = 0; i < dgvChargeCheDao.Rows.Count; i++)
                         {
-                            string str = dgvChargeCheDao.Rows[i].Cells["ChanggeName"].EditedFormattedValue.ToString();
-                            if (str == "True")
+                            string strChecked = dgvChargeCheDao.Rows[i].Cells["ChanggeName"].EditedFormattedValue.ToString();
+                            if (strChecked == "True")
                             {
                                 int ShortCtrlNumber = Convert.ToInt32(dgvChargeCheDao.Rows[i].Cells["SFCtrlNumber"].Value.ToString());
                                 string strIP = dgvChargeCheDao.Rows[i].Cells["SFIP"].Value.ToString();
@@ -1128,36 +1128,36 @@ namespace UI.MngCenter
                                 }
                             }
                         }
-                        string sb1 = "";
+                        string sFail = "";
                         if (checkBox3.Checked)  //判断手动车道是否修改
                         {
                             // The manual lane's result is read from slot 0 of the results.
                             if (strState[0] != "0")
                             {
-                                sb1 += "【" + cmbHandJH2.Text + "】";
+                                sFail += "【" + cmbHandJH2.Text + "】";
                             }
                         }
                         for (int i = 0; i < dgvChargeCheDao.Rows.Count; i++)
                         {
-                            string str = dgvChargeCheDao.Rows[i].Cells["ChanggeName"].EditedFormattedValue.ToString();
-                            if (str == "True")
+                            string strChecked = dgvChargeCheDao.Rows[i].Cells["ChanggeName"].EditedFormattedValue.ToString();
+                            if (strChecked == "True")
                             {
                                 // Any result other than "0" counts as a failure, so that
                                 // controller's number is added to the list.
                                 if (strState[i] != "0")
                                 {
-                                    sb1 += "【" + dgvChargeCheDao.Rows[i].Cells["SFCtrlNumber"].Value.ToString() + "】";
+                                    sFail += "【" + dgvChargeCheDao.Rows[i].Cells["SFCtrlNumber"].Value.ToString() + "】";
                                 }
                             }
                         }
-                        if (sb1 == "")
+                        if (sFail == "")
                         {
                             log.Add(this.Text, "成功加载收费标准");
                             MessageBox.Show("加载成功！", "提示");
                         }
                         else
                         {
-                            MessageBox.Show("与控制机" + sb1 + "通讯不通", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show("与控制机" + sFail + "通讯不通", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }
