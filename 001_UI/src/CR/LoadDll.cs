@@ -198,24 +198,24 @@ namespace UI.CR
                         strPlate[i] = license1.ToString();
                     }
 
-                    int b = 0;
-                    int c = PlateTop[0];
+                    int best = 0;
+                    int bestTop = PlateTop[0];
                     // When RecogNum is 0 these read the zeroed default slot, so the result is an
                     // empty string or null that becomes "".
-                    int k = pResult[0].nConfidence;
+                    int bestConfidence = pResult[0].nConfidence;
                     for (int i = 0; i < PlateTop.Length; i++)
                     {
                         // A plate replaces the current pick only if it is both lower in the image
                         // and of higher confidence than it; otherwise index 0 stays.
-                        if ((PlateTop[i] > c && pResult[i].nConfidence > k))
+                        if ((PlateTop[i] > bestTop && pResult[i].nConfidence > bestConfidence))
                         {
-                            k = pResult[i].nConfidence;
-                            c = PlateTop[i];
-                            b = i;
+                            bestConfidence = pResult[i].nConfidence;
+                            bestTop = PlateTop[i];
+                            best = i;
                         }
                     }
-                    PubVal.iKXD = k;
-                    lpr = strPlate[b];
+                    PubVal.iKXD = bestConfidence;
+                    lpr = strPlate[best];
 
                     for (int i = 0; i < RecogNum; i++)
                     {
@@ -225,19 +225,19 @@ namespace UI.CR
                         {
                             if ((strPlate[i].Substring(6, 1) == "澳" || strPlate[i].Substring(6, 1) == "港"))
                             {
-                                b = i;
+                                best = i;
                                 lpr = strPlate[i];
                                 break;
                             }
                         }
                     }
 
-                    PubVal.iAutoTop = pResult[b].rcLocation.top;
-                    PubVal.iAutoLeft = pResult[b].rcLocation.left;
-                    PubVal.iAutoRight = pResult[b].rcLocation.right;
-                    PubVal.iAutoBottom = pResult[b].rcLocation.bottom;
-                    PubVal.iAutoColor = pResult[b].nColor;
-                    int vt = pResult[b].nType;
+                    PubVal.iAutoTop = pResult[best].rcLocation.top;
+                    PubVal.iAutoLeft = pResult[best].rcLocation.left;
+                    PubVal.iAutoRight = pResult[best].rcLocation.right;
+                    PubVal.iAutoBottom = pResult[best].rcLocation.bottom;
+                    PubVal.iAutoColor = pResult[best].nColor;
+                    int vt = pResult[best].nType;
                     if (lpr != null)
                     {
                         if (lpr.Length == 16)
