@@ -711,13 +711,13 @@ namespace UI.CR
         {
             // An odd trailing character is dropped. An empty string yields one empty element, so
             // Convert.ToByte("", 16) throws.
-            string[] str1 = Getstring(str);
-            byte[] Byte = new byte[str1.Length];
-            for (int i = 0; i < str1.Length; i++)
+            string[] pairs = Getstring(str);
+            byte[] bytes = new byte[pairs.Length];
+            for (int i = 0; i < pairs.Length; i++)
             {
-                Byte[i] = Convert.ToByte(str1[i], 16);
+                bytes[i] = Convert.ToByte(pairs[i], 16);
             }
-            return Byte;
+            return bytes;
         }
         /// <summary>
         /// 根据字符串得到2个2个的字符串数组
@@ -726,14 +726,14 @@ namespace UI.CR
         /// <returns></returns>
         public static string[] Getstring(string str)
         {
-            List<string> user = new List<string>();
+            List<string> pairs = new List<string>();
             // Splits the string into 2-character pieces, for example "A1B2C" gives ["A1","B2"].
             for (int i = 0; i < str.Length / 2; i++)
             {
-                string strr = str.Substring(i * 2, 2);
-                user.Add(strr);
+                string pair = str.Substring(i * 2, 2);
+                pairs.Add(pair);
             }
-            string re = string.Join(",", user.ToArray()); //数组元素合并成字符串
+            string re = string.Join(",", pairs.ToArray()); //数组元素合并成字符串
             return re.Split(',');                        //字符串分割成数组
         }
         #endregion 用到的方法，不需要修改。

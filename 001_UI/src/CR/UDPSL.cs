@@ -23,13 +23,13 @@ namespace UI.CR
         /// <returns></returns>
         public static byte[] GetArray(string str)
         {
-            string[] str1 = Getstring(str);
-            byte[] Byte = new byte[str1.Length];
-            for (int i = 0; i < str1.Length; i++)
+            string[] pairs = Getstring(str);
+            byte[] bytes = new byte[pairs.Length];
+            for (int i = 0; i < pairs.Length; i++)
             {
-                Byte[i] = Convert.ToByte(str1[i], 16);
+                bytes[i] = Convert.ToByte(pairs[i], 16);
             }
-            return Byte;
+            return bytes;
         }
         /// <summary>
         /// 根据字符串得到2个2个的字符串数组
@@ -38,13 +38,13 @@ namespace UI.CR
         /// <returns></returns>
         public static string[] Getstring(string str)
         {
-            List<string> user = new List<string>();
+            List<string> pairs = new List<string>();
             for (int i = 0; i < str.Length / 2; i++)
             {
-                string strr = str.Substring(i * 2, 2);
-                user.Add(strr);
+                string pair = str.Substring(i * 2, 2);
+                pairs.Add(pair);
             }
-            string re = string.Join(",", user.ToArray()); //数组元素合并成字符串
+            string re = string.Join(",", pairs.ToArray()); //数组元素合并成字符串
             return re.Split(',');                        //字符串分割成数组
         }
         #endregion
@@ -83,13 +83,13 @@ namespace UI.CR
                 throw new Exception("UDP服务未初始化");
             }
             byte[] send = new byte[8];                  //或者你的协议有多长
-            byte[] bb = new byte[10];
+            byte[] payload = new byte[10];
             // Only Flag 2 carries a payload; for it, bytes 5 and 6 hold the payload length plus
             // one, so a payload longer than 254 bytes throws.
             if (Flag == 2)
             {
-                bb = GetArray(datas);
-                send = new byte[bb.Length + 8];
+                payload = GetArray(datas);
+                send = new byte[payload.Length + 8];
             }
             send[0] = 0xA5;
             send[1] = 0;
@@ -108,12 +108,12 @@ namespace UI.CR
             }
             else
             {
-                send[5] = Convert.ToByte(bb.Length+1);
-                send[6] = Convert.ToByte(bb.Length+1);
+                send[5] = Convert.ToByte(payload.Length+1);
+                send[6] = Convert.ToByte(payload.Length+1);
                 send[7] = 0x69;
-                for (int i = 8; i < bb.Length+8; i++)
+                for (int i = 8; i < payload.Length+8; i++)
                 {
-                    send[i] = bb[i-8];
+                    send[i] = payload[i-8];
                 }
             }
             // isDefault overrides the command byte after it is set, whatever the Flag.
@@ -138,17 +138,17 @@ namespace UI.CR
                 throw new Exception("UDP服务未初始化");
             }
             byte[] send = new byte[8];                  //或者你的协议有多长
-            byte[] bb = new byte[10];
-            bb = datas;
+            byte[] payload = new byte[10];
+            payload = datas;
             // The reply frame is B5 30 30 followed by the data; a null datas array throws here.
-            send = new byte[bb.Length + 3];
+            send = new byte[payload.Length + 3];
             send[0] = 0xB5;
             send[1] = 0x30;
             send[2] = 0x30; 
             
-            for (int i = 3; i < bb.Length + 3; i++)
+            for (int i = 3; i < payload.Length + 3; i++)
             {
-                send[i] = bb[i - 3];
+                send[i] = payload[i - 3];
             }
             IPAddress ipaddress = IPAddress.Parse(SendIP);  //如：192.168.1.104
             int port = 1005;
