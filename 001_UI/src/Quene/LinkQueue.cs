@@ -7,37 +7,37 @@ using System.Text;
 namespace UI.Quene
 {
     /// <summary>
-    /// Singly linked FIFO queue: items leave from front and join at rear, and num tracks the node
+    /// Singly linked FIFO queue: items leave from front and join at rear, and count tracks the node
     /// count so Count() is constant time.
     /// </summary>
     public class LinkQueue
     {
         private Node<ModelNode> front;
         private Node<ModelNode> rear;
-        private int num;
+        private int count;
 
         public LinkQueue()
         {
             this.front = (this.rear = null);
-            this.num = 0;
+            this.count = 0;
         }
 
         public int Count()
         {
-            return this.num;
+            return this.count;
         }
         //清空链队
         public void Clear()
         {
             this.front = (this.rear = null);
-            this.num = 0;
+            this.count = 0;
         }
         //判断链队是否为空
         public bool IsEmpty()
         {
             // Both ends are null only when empty, so comparing them alone would also match a
-            // one-node queue; num == 0 tells the two apart.
-            return this.front == this.rear && this.num == 0;
+            // one-node queue; count == 0 tells the two apart.
+            return this.front == this.rear && this.count == 0;
         }
         // 进队
         public void Enqueue(ModelNode item)
@@ -52,7 +52,7 @@ namespace UI.Quene
                 this.rear.Next = node;
                 this.rear = node;
             }
-            this.num++;
+            this.count++;
         }
         //出队
         public ModelNode Dequeue()
@@ -72,7 +72,7 @@ namespace UI.Quene
             {
                 this.rear = null;
             }
-            this.num--;
+            this.count--;
             return node.Data;
         }
 
