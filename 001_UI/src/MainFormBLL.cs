@@ -1831,8 +1831,7 @@ namespace UI
             sDt = ParkSetBll.GetParkSysSet(PubVal.sLocalPC);
             // When this PC has no auto-plate row, one is built from the current values and saved.
             // The row is then read back, so UpdateVarFromDT always sees one.
-            int num = SysSetBll.ExistsAutoCPHSet(PubVal.sLocalPC);
-            if (num == 0)
+            if (SysSetBll.ExistsAutoCPHSet(PubVal.sLocalPC) == 0)
             {
                 Model.MyAutoCPHSetModel model = new MyAutoCPHSetModel()
                 {

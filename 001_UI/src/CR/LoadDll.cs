@@ -237,7 +237,6 @@ namespace UI.CR
                     PubVal.iAutoRight = pResult[best].rcLocation.right;
                     PubVal.iAutoBottom = pResult[best].rcLocation.bottom;
                     PubVal.iAutoColor = pResult[best].nColor;
-                    int vt = pResult[best].nType;
                     if (lpr != null)
                     {
                         if (lpr.Length == 16)

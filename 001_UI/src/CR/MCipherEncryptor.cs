@@ -17,12 +17,11 @@ namespace UI.CR
         /// <returns>加密后的字符串</returns>
        public static string Md5(string str1)
        {
-           string str = str1;
            string s = "";
            if (str1 == "")
                return s;
            MD5 md5 = MD5.Create();
-           byte[] inArray = md5.ComputeHash(Encoding.UTF8.GetBytes(str));  //得到的是字节类型输出的结果
+           byte[] inArray = md5.ComputeHash(Encoding.UTF8.GetBytes(str1));  //得到的是字节类型输出的结果
            for (int i = 0; i < inArray.Length; i++)
            {
                s += inArray[i].ToString("x2");   //拿到字符串进行拼接成一个32位的数字字符串格式
@@ -41,10 +40,9 @@ namespace UI.CR
        public static string UrlEncode(string str)
        {
            StringBuilder builder = new StringBuilder();
-           string encoding = str;
-           for (int i = 0; i < encoding.Length; i++)
+           for (int i = 0; i < str.Length; i++)
            {
-               char c = encoding[i];
+               char c = str[i];
                if (HttpUtility.UrlEncode(c.ToString()).Length > 1)
                {
                    builder.Append(HttpUtility.UrlEncode(c.ToString(), Encoding.GetEncoding("ISO-8859-1")).ToUpper());

@@ -312,7 +312,7 @@ namespace UI.MngCenter
                 }
                 // Channel rows are saved before GetChannelToVar so the global variables come from
                 // the saved settings.
-                bool re = pbll.SaveChannelSet(dsChannel.Tables[0], Model.PubVal.sLocalPC);
+                pbll.SaveChannelSet(dsChannel.Tables[0], Model.PubVal.sLocalPC);
 
                 //根据车道参数，给系统变量赋值
                 pbll.GetChannelToVar(Model.PubVal.sLocalPC);
