@@ -50,14 +50,14 @@ namespace UI.Parking
 				// If the plate text ends in one of these province or special characters, that
 				// trailing character is dropped before the plate is shown and searched. A plate
 				// that ends in one of them therefore loses its last character.
-				string text = "京津冀晋蒙辽吉黑沪苏浙皖闽赣鲁豫鄂湘粤桂琼渝川贵云藏陕甘青宁新港澳台警使武领学";
-				if (text.Contains(txtCPH0.Text.Substring(txtCPH0.Text.Length - 1, 1)))
+				string provinceChars = "京津冀晋蒙辽吉黑沪苏浙皖闽赣鲁豫鄂湘粤桂琼渝川贵云藏陕甘青宁新港澳台警使武领学";
+				if (provinceChars.Contains(txtCPH0.Text.Substring(txtCPH0.Text.Length - 1, 1)))
 				{
 					txtCPH0.Text = txtCPH0.Text.Substring(0, txtCPH0.Text.Length - 1);
 				}
 				lblOutCPH.Text = txtCPH0.Text;
-				DataTable dataTable = bll.SelectComeCPHLike(txtCPH0.Text.Trim(), 4, "Tmp", "Mth", 0).Tables[0];
-				dgvCarIn.DataSource = dataTable;
+				DataTable inRecords = bll.SelectComeCPHLike(txtCPH0.Text.Trim(), 4, "Tmp", "Mth", 0).Tables[0];
+				dgvCarIn.DataSource = inRecords;
 				if (!isNoInRecordOK)
 				{
 					if (File.Exists(Tmodel.OutPic))
@@ -96,38 +96,38 @@ namespace UI.Parking
 							// example, an entry of 10:00:00 is uploaded as 09:55:00.
 							DateTime dateTime = Convert.ToDateTime(Tmodel.inDateTime);
 							dateTime = dateTime.AddMinutes(-5.0);
-							string value2 = dateTime.ToString("yyyy-MM-dd HH:mm:ss");
+							string enterTime = dateTime.ToString("yyyy-MM-dd HH:mm:ss");
 							dynamic val = new ExpandoObject();
 							val.version = Model.PubVal.CouldParkVersion;
 							val.key = Model.PubVal.ParkKey;
 							val.carNo = Tmodel.CPH;
 							val.orderNo = Tmodel.orderNo;
-							val.enterTime = value2;
+							val.enterTime = enterTime;
 							val.carType = strCardTypeNum;
 							val.gateName = "无入场记录最低收费预交补单";
 							val.operatorName = Model.PubVal.sUserName;
 							val.reserveOrderNo = "";
 							val.imgUrl = "";
-							// num ends as 1 only on a result code of 1. It is stored with the
+							// synFlag ends as 1 only on a result code of 1. It is stored with the
 							// local entry row, and the log message below explains that a 0 means
 							// the middleware uploads the row later.
-							int num = 0;
+							int synFlag = 0;
 							int retry = 3;
 							// This makes at most four posts, the first try plus three retries. It
 							// retries only when the reply has the expected fields but a failing
 							// result code. A reply without "resultcode" and "msg" breaks out at
-							// once with num left at 0.
+							// once with synFlag left at 0.
 							while (true)
 							{
 								string responseText = CR.CR.HttpPost("EnterCar", JsonConvert.SerializeObject(val));
-								num = 0;
+								synFlag = 0;
 								if (responseText.Contains("resultcode") && responseText.Contains("msg"))
 								{
 									JObject jObject = JObject.Parse(responseText);
 									if (jObject != null && jObject.HasValues && int.TryParse(Convert.ToString(jObject["resultcode"]), out int result) && result == 1)
 									{
 										isNoInParkUploadRecords = true;
-										num = 1;
+										synFlag = 1;
 									}
 									else if (retry-- > 0)
 									{
@@ -136,9 +136,9 @@ namespace UI.Parking
 								}
 								break;
 							}
-							bll.addzh_enter(Tmodel.orderNo, Tmodel.CPH, strCardTypeNum, value2, "无入场记录最低收费预交补单", Model.PubVal.sUserName, Tmodel.OutPic, "", num);
+							bll.addzh_enter(Tmodel.orderNo, Tmodel.CPH, strCardTypeNum, enterTime, "无入场记录最低收费预交补单", Model.PubVal.sUserName, Tmodel.OutPic, "", synFlag);
 							NoInRecordQRPollingResult();
-							LogManagement.WriteToFile(string.Format("{0}无入场记录最低收费预交补单记录点-{1}-[1表示直接上传成功，0表示直接上传不成功数据放在中间件上传]", Tmodel.CPH, num), LogLevel.Info, null);
+							LogManagement.WriteToFile(string.Format("{0}无入场记录最低收费预交补单记录点-{1}-[1表示直接上传成功，0表示直接上传不成功数据放在中间件上传]", Tmodel.CPH, synFlag), LogLevel.Info, null);
 							// isNoInParkMakeUp is set only at the end of the thread, so a second
 							// call before the upload finishes can start another backfill.
 							isNoInParkMakeUp = true;
@@ -151,13 +151,13 @@ namespace UI.Parking
 					// The pending-exit insert is tried up to six times, the first try plus five
 					// retries, while it returns a negative id. If it still fails, iEstoutId stays
 					// negative.
-					int num2 = 5;
+					int retries = 5;
 					iEstoutId = -1;
 					do
 					{
 						iEstoutId = bll.addzh_Estout(Tmodel.orderNo, lblOutCPH.Text, strCardTypeNum, Tmodel.outDateTime, Model.PubVal.Channels[Tmodel.modulus].iCtrlID, Model.PubVal.Channels[Tmodel.modulus].sInOutName, Tmodel.OutPic, 0, GetControlDetails.DecimalSFJE.ToString("0.00"), "", (GetControlDetails.DecimalYSJE - GetControlDetails.DecimalSFJE).ToString("0.00"), "", Tmodel.strMonthChargeMemo);
 					}
-					while (iEstoutId < 0 && num2-- > 0);
+					while (iEstoutId < 0 && retries-- > 0);
 				}
 				// Robot or paper-terminal lanes get the QR codes from a background delegate, so
 				// the UI thread is not blocked on the QR fetch and network sends.
@@ -173,8 +173,8 @@ namespace UI.Parking
 								// 1 is WeChat, 2 is CMB and 3 is the CMB code for display. The
 								// terminal model below maps 0 and 1 the other way round. Index 3
 								// decides whether a CCB pay order is written.
-								List<string> list = GetListPostPayQR(-1);
-								if (!string.IsNullOrEmpty(list[3]) && Model.PubVal.bCloudPark)
+								List<string> payQRs = GetListPostPayQR(-1);
+								if (!string.IsNullOrEmpty(payQRs[3]) && Model.PubVal.bCloudPark)
 								{
 									DateTime now = DateTime.Now;
 									string payChannel = dicQRcode["CCBPay"].Key;
@@ -185,7 +185,7 @@ namespace UI.Parking
 								}
 								if (Model.PubVal.IsEnableRobot && Tmodel.iRobotHandle > 0)
 								{
-									SendRobotData obj = new SendRobotData
+									SendRobotData robotData = new SendRobotData
 									{
 										resultCode = 2,
 										voiceType = 1,
@@ -193,10 +193,10 @@ namespace UI.Parking
 										msg = "未查询到入场记录，将按最低收费标准缴费后出场",
 										data = new
 										{
-											WchatQRCode = list[1],
-											AlipayQRCode = list[0],
-											CmbQRCode = list[2],
-											CmbQRCode_Show = list[3],
+											WchatQRCode = payQRs[1],
+											AlipayQRCode = payQRs[0],
+											CmbQRCode = payQRs[2],
+											CmbQRCode_Show = payQRs[3],
 											IsNeedCharge = true,
 											CPH = Tmodel.CPH,
 											StayTime = "0天0小时0分",
@@ -208,7 +208,7 @@ namespace UI.Parking
 											cardType = Tmodel.CardType
 										}
 									};
-									CR.CR.SendMsgToRobot(Tmodel.iRobotHandle, obj);
+									CR.CR.SendMsgToRobot(Tmodel.iRobotHandle, robotData);
 									NoInRecordQRPollingResult();
 								}
 								if (UI.CR.PubVal.ChannelMachineTcpServer != null && UI.CR.PubVal.ChannelMachineClients != null && UI.CR.PubVal.ChannelMachineClients.ContainsKey(Model.PubVal.Channels[Tmodel.modulus].AndroidIP) && UI.CR.PubVal.ChannelMachineClients[Model.PubVal.Channels[Tmodel.modulus].AndroidIP].TcpClient.Connected)
@@ -216,8 +216,8 @@ namespace UI.Parking
 									S_C_CarOutModel s_C_CarOutModel = new S_C_CarOutModel
 									{
 										StayTime = "0天0小时0分",
-										ChargeAlipayQrCode = list[1],
-										ChargeWeChatQrCode = list[0],
+										ChargeAlipayQrCode = payQRs[1],
+										ChargeWeChatQrCode = payQRs[0],
 										FlowNumber = Tmodel.FlowNumber,
 										IsExistInRecord = false,
 										IsNeedCharge = true,
@@ -229,7 +229,7 @@ namespace UI.Parking
 										PayType = (UI.CR.PubVal.bSMPaymentOrderFlag + 1),
 										bOverCharge = false,
 										ChargeInfo = "无入场记录按设置的最低标准收费！",
-										CmbQrCode = list[2],
+										CmbQrCode = payQRs[2],
 										IsExistCloudInRecord = false,
 										IsHaveCenterCharge = false
 									};
@@ -248,19 +248,19 @@ namespace UI.Parking
 										break;
 									case 4:
 										s_C_CarOutModel.PayType = 5;
-										s_C_CarOutModel.ChargeWeChatQrCode = list[3];
+										s_C_CarOutModel.ChargeWeChatQrCode = payQRs[3];
 										break;
 									}
-									string @object = JsonConvert.SerializeObject(s_C_CarOutModel);
-									byte[] bytes = Encoding.UTF8.GetBytes(@object);
+									string json = JsonConvert.SerializeObject(s_C_CarOutModel);
+									byte[] bytes = Encoding.UTF8.GetBytes(json);
 									TCPPackage packageModel = new TCPPackage(TCPCommandType.CarOutResponseVoice, DirectionType.DataReturn, bytes);
-									byte[] bytes2 = TCPPackage.GetBytes(packageModel);
-									UI.CR.PubVal.ChannelMachineTcpServer.Send(UI.CR.PubVal.ChannelMachineClients[Model.PubVal.Channels[Tmodel.modulus].AndroidIP], bytes2, delegate(IAsyncResult ar)
+									byte[] packageBytes = TCPPackage.GetBytes(packageModel);
+									UI.CR.PubVal.ChannelMachineTcpServer.Send(UI.CR.PubVal.ChannelMachineClients[Model.PubVal.Channels[Tmodel.modulus].AndroidIP], packageBytes, delegate(IAsyncResult ar)
 									{
 										((TcpClient)ar.AsyncState).GetStream().EndWrite(ar);
 										NoInRecordQRPollingResult();
 									});
-									LogManagement.WriteToFile(LoggerEnum.ChannelMachineLog, "向通道机发送无入场记录出场收费数据：" + @object, LogLevel.Info, null);
+									LogManagement.WriteToFile(LoggerEnum.ChannelMachineLog, "向通道机发送无入场记录出场收费数据：" + json, LogLevel.Info, null);
 								}
 							}
 							catch (Exception ex5)
@@ -312,14 +312,14 @@ namespace UI.Parking
 							{
 								if (GetControlDetails.DecimalSFJE > 655m)
 								{
-									string text2 = CR.CR.MoneyToChinese(GetControlDetails.DecimalSFJE.ToString());
-									string text3 = "73" + CR.CR.GetChineseMoney(text2) + "74";
+									string moneyText = CR.CR.MoneyToChinese(GetControlDetails.DecimalSFJE.ToString());
+									string voiceData = "73" + CR.CR.GetChineseMoney(moneyText) + "74";
 									// The length prefix counts hex byte pairs before the checksum
 									// byte is added.
-									int num4 = text3.Length / 2;
-									text3 += CR.CR.YHXY(text3).ToString("X2");
-									text3 = num4.ToString("X2") + text3;
-									SendVoice.LoadLsNoX2010znykt(null, Model.PubVal.Channels[Tmodel.modulus].iCtrlID, Model.PubVal.Channels[Tmodel.modulus].sIP, 61, 114, text3, m_nSerialHandle, Model.PubVal.Channels[Tmodel.modulus].iXieYi);
+									int dataLength = voiceData.Length / 2;
+									voiceData += CR.CR.YHXY(voiceData).ToString("X2");
+									voiceData = dataLength.ToString("X2") + voiceData;
+									SendVoice.LoadLsNoX2010znykt(null, Model.PubVal.Channels[Tmodel.modulus].iCtrlID, Model.PubVal.Channels[Tmodel.modulus].sIP, 61, 114, voiceData, m_nSerialHandle, Model.PubVal.Channels[Tmodel.modulus].iXieYi);
 									SurplusCPH();
 									return;
 								}
@@ -335,9 +335,9 @@ namespace UI.Parking
 					{
 						sendSFStr = Convert.ToInt32(GetControlDetails.DecimalSFJE * 10m).ToString("X4");
 					}
-					string text4 = Convert.ToDateTime(Tmodel.outDateTime).ToString("yyyy-MM-dd HH:mm:00");
-					string s2 = Convert.ToDateTime(Tmodel.inDateTime).ToString("yyyy-MM-dd HH:mm:00");
-					TimeSpan timeSpan = Convert.ToDateTime(text4).Subtract(Convert.ToDateTime(s2));
+					string outTime = Convert.ToDateTime(Tmodel.outDateTime).ToString("yyyy-MM-dd HH:mm:00");
+					string inTime = Convert.ToDateTime(Tmodel.inDateTime).ToString("yyyy-MM-dd HH:mm:00");
+					TimeSpan timeSpan = Convert.ToDateTime(outTime).Subtract(Convert.ToDateTime(inTime));
 					// The stay is packed as days in 4 hex digits, hours in 2 hex digits, and
 					// minutes in 2 decimal digits. Both times are cut to whole minutes first.
 					// "FFFF" hides the stay time or the plate.
@@ -350,95 +350,95 @@ namespace UI.Parking
 					{
 						SendSFPlateNo = "FFFF";
 					}
-					string text5 = CR.CR.LedSound_New(Model.PubVal.byteLSXY[Model.PubVal.iLSIndex, 1], sendSFStr, "FFFF", sendSFTime, SendSFPlateNo);
-					SendVoice.LoadLsNoX2010znykt(null, Model.PubVal.Channels[Tmodel.modulus].iCtrlID, Model.PubVal.Channels[Tmodel.modulus].sIP, 61, Model.PubVal.byteLSXY[Model.PubVal.iLSIndex, 1], text5, m_nSerialHandle, Model.PubVal.Channels[Tmodel.modulus].iXieYi);
-					List<string> list2 = GetListPostPayQR(-1);
-					if (!string.IsNullOrEmpty(list2[3]) && Model.PubVal.bCloudPark)
+					string ledSound = CR.CR.LedSound_New(Model.PubVal.byteLSXY[Model.PubVal.iLSIndex, 1], sendSFStr, "FFFF", sendSFTime, SendSFPlateNo);
+					SendVoice.LoadLsNoX2010znykt(null, Model.PubVal.Channels[Tmodel.modulus].iCtrlID, Model.PubVal.Channels[Tmodel.modulus].sIP, 61, Model.PubVal.byteLSXY[Model.PubVal.iLSIndex, 1], ledSound, m_nSerialHandle, Model.PubVal.Channels[Tmodel.modulus].iXieYi);
+					List<string> payQRs = GetListPostPayQR(-1);
+					if (!string.IsNullOrEmpty(payQRs[3]) && Model.PubVal.bCloudPark)
 					{
 						DateTime now2 = DateTime.Now;
 						string payChannel2 = dicQRcode["CCBPay"].Key;
 						string payCarNo2 = (!string.IsNullOrEmpty(Tmodel.CPH)) ? Tmodel.CPH : Tmodel.CardNo;
 						string payCardType2 = CR.CR.CardTypeConvert(CR.CR.GetCardType(GetControlDetails.StrCardType, 0));
 						string discountType2 = "79014";
-						string text6 = UseDiscountInfo?.DiscountID ?? "";
-						text6 = ((!(text6 == "-1")) ? text6 : "");
-						bll.addzh_PayOrder(payChannel2, Tmodel.orderNo, payCarNo2, payCardType2, now2.ToString("yyyy-MM-dd HH:mm:ss"), GetControlDetails.DecimalSFJE.ToString("0.00"), Convert.ToDateTime(GetControlDetails.LblInTime.Text).ToString("yyyy-MM-dd HH:mm:ss"), discountType2, text6, Convert.ToString(UseDiscountInfo?.DiscountValue), 2, GetControlDetails.DecimalYSJE);
+						string discountId = UseDiscountInfo?.DiscountID ?? "";
+						discountId = ((!(discountId == "-1")) ? discountId : "");
+						bll.addzh_PayOrder(payChannel2, Tmodel.orderNo, payCarNo2, payCardType2, now2.ToString("yyyy-MM-dd HH:mm:ss"), GetControlDetails.DecimalSFJE.ToString("0.00"), Convert.ToDateTime(GetControlDetails.LblInTime.Text).ToString("yyyy-MM-dd HH:mm:ss"), discountType2, discountId, Convert.ToString(UseDiscountInfo?.DiscountValue), 2, GetControlDetails.DecimalYSJE);
 					}
-					string text7 = string.Empty;
+					string qrCode = string.Empty;
 					// With no payment type selected, the configured order flag picks the QR. Case
 					// 2 falls back from index 0 to index 1, and then to no code at all.
-					int num5 = GetControlDetails.ComboxPaymentTypes.SelectedIndex;
-					if (num5 == -1)
+					int payIndex = GetControlDetails.ComboxPaymentTypes.SelectedIndex;
+					if (payIndex == -1)
 					{
-						num5 = UI.CR.PubVal.bSMPaymentOrderFlag;
+						payIndex = UI.CR.PubVal.bSMPaymentOrderFlag;
 					}
-					int num6 = 0;
-					switch (num5)
+					int qrCodeType = 0;
+					switch (payIndex)
 					{
 					case 0:
 					case 1:
-						num6 = num5;
-						text7 = list2[num5];
+						qrCodeType = payIndex;
+						qrCode = payQRs[payIndex];
 						break;
 					case 2:
-						if (!string.IsNullOrEmpty(list2[0]))
+						if (!string.IsNullOrEmpty(payQRs[0]))
 						{
-							num6 = 0;
-							text7 = list2[0];
+							qrCodeType = 0;
+							qrCode = payQRs[0];
 						}
-						else if (!string.IsNullOrEmpty(list2[1]))
+						else if (!string.IsNullOrEmpty(payQRs[1]))
 						{
-							num6 = 1;
-							text7 = list2[1];
+							qrCodeType = 1;
+							qrCode = payQRs[1];
 						}
 						else
 						{
-							text7 = "";
+							qrCode = "";
 						}
 						break;
 					case 4:
-						text7 = list2[3];
-						num6 = 3;
+						qrCode = payQRs[3];
+						qrCodeType = 3;
 						break;
 					case 3:
-						text7 = list2[2];
-						num6 = 7;
+						qrCode = payQRs[2];
+						qrCodeType = 7;
 						break;
 					}
 					// 7 marks the CMB code, which the display cannot show. The user is told, and
 					// the thread sleeps two seconds. That sleep blocks the form, since this branch
 					// runs on the calling thread.
-					if (num6 == 7)
+					if (qrCodeType == 7)
 					{
 						LoadingAnimation("显示屏暂不支持招行二维码的显示...", isWarning: true);
 						Thread.Sleep(2000);
 					}
-					if (text7 != "" && num6 != 7)
+					if (qrCode != "" && qrCodeType != 7)
 					{
 						if (!Model.PubVal.bIsShowScreen && !Model.PubVal.bIsLCD)
 						{
 							// The request key is the MD5 of the payload plus a fixed suffix. The
 							// URL's & and ? are escaped so they stay inside the UrlStr parameter.
-							string key = HttpHelper.md5_Encode(text7 + "znykt");
-							string text8 = text7.Replace("&", "%26").Replace("?", "%3F");
+							string key = HttpHelper.md5_Encode(qrCode + "znykt");
+							string escapedQrCode = qrCode.Replace("&", "%26").Replace("?", "%3F");
 							string voice = Tmodel.CPH + "请扫描二维码出场";
 							if (Model.PubVal.Channels[Tmodel.modulus].AndroidIP != "")
 							{
-								string text9 = HttpHelper.HttpGet("LicensedCarOut?UrlStr=" + text8 + "&VoiceStr=" + voice + "&Key=" + key + "&QrCodeType=" + num6, Model.PubVal.Channels[Tmodel.modulus].AndroidIP);
-								Response response = JsonConvert.DeserializeObject<Response>(text9);
+								string reply = HttpHelper.HttpGet("LicensedCarOut?UrlStr=" + escapedQrCode + "&VoiceStr=" + voice + "&Key=" + key + "&QrCodeType=" + qrCodeType, Model.PubVal.Channels[Tmodel.modulus].AndroidIP);
+								Response response = JsonConvert.DeserializeObject<Response>(reply);
 							}
 						}
 						else if (Model.PubVal.bIsLCD)
 						{
 							string lCDPath = string.Empty;
-							lCDPath = ((!string.IsNullOrEmpty(Model.PubVal.Channels[Tmodel.modulus].LcdAddress)) ? CR.CR.SMUrl_New(Model.PubVal.Channels[Tmodel.modulus].LcdAddress, UI.CR.PubVal.bSMPaymentOrderFlag.ToString("X2")) : CR.CR.SMUrl_New(text7, UI.CR.PubVal.bSMPaymentOrderFlag.ToString("X2")));
-							SendVoice.LoadLsNoX2010znyktSM(null, Model.PubVal.Channels[Tmodel.modulus].iCtrlID, Model.PubVal.Channels[Tmodel.modulus].sIP, 61, 36, text5, lCDPath, m_nSerialHandle, Model.PubVal.Channels[Tmodel.modulus].iXieYi);
+							lCDPath = ((!string.IsNullOrEmpty(Model.PubVal.Channels[Tmodel.modulus].LcdAddress)) ? CR.CR.SMUrl_New(Model.PubVal.Channels[Tmodel.modulus].LcdAddress, UI.CR.PubVal.bSMPaymentOrderFlag.ToString("X2")) : CR.CR.SMUrl_New(qrCode, UI.CR.PubVal.bSMPaymentOrderFlag.ToString("X2")));
+							SendVoice.LoadLsNoX2010znyktSM(null, Model.PubVal.Channels[Tmodel.modulus].iCtrlID, Model.PubVal.Channels[Tmodel.modulus].sIP, 61, 36, ledSound, lCDPath, m_nSerialHandle, Model.PubVal.Channels[Tmodel.modulus].iXieYi);
 							LogManagement.WriteToFile("发送智道二维码:" + Model.PubVal.Channels[Tmodel.modulus].LcdAddress, LogLevel.Info, null);
 						}
 						else
 						{
-							string smUrl = CR.CR.SMUrlConvertX2(text7, num5.ToString("X2"));
-							SendVoice.LoadLsNoX2010znyktSM(null, Model.PubVal.Channels[Tmodel.modulus].iCtrlID, Model.PubVal.Channels[Tmodel.modulus].sIP, 61, 33, text5, smUrl, m_nSerialHandle, Model.PubVal.Channels[Tmodel.modulus].iXieYi);
+							string smUrl = CR.CR.SMUrlConvertX2(qrCode, payIndex.ToString("X2"));
+							SendVoice.LoadLsNoX2010znyktSM(null, Model.PubVal.Channels[Tmodel.modulus].iCtrlID, Model.PubVal.Channels[Tmodel.modulus].sIP, 61, 33, ledSound, smUrl, m_nSerialHandle, Model.PubVal.Channels[Tmodel.modulus].iXieYi);
 						}
 						NoInRecordQRPollingResult();
 					}

@@ -494,30 +494,30 @@ namespace UI.Parking
 				{
 					isQuerying = true;
 					picInGate.Image = Resources.Car2;
-					DataTable dataTable = bll.SelectComeCPH_Like(txtCPH0.Text.Trim());
+					DataTable inRecords = bll.SelectComeCPH_Like(txtCPH0.Text.Trim());
 					// If the first match finds nothing, a second query runs with other parameters.
 					// Only if both are empty does the search fall back to issued-card records
 					// shown in dgvFX.
-					if (dataTable.Rows.Count <= 0)
+					if (inRecords.Rows.Count <= 0)
 					{
-						dataTable = bll.SelectComeCPHLike(txtCPH0.Text.Trim(), 4, "Tmp", "Mth", 0).Tables[0];
+						inRecords = bll.SelectComeCPHLike(txtCPH0.Text.Trim(), 4, "Tmp", "Mth", 0).Tables[0];
 					}
-					if (dataTable != null && dataTable.Rows.Count > 0)
+					if (inRecords != null && inRecords.Rows.Count > 0)
 					{
 						dgvFX.Visible = false;
 						dgvCarIn.Visible = true;
-						dgvCarIn.DataSource = dataTable;
+						dgvCarIn.DataSource = inRecords;
 					}
 					else
 					{
 						((DataTable)dgvCarIn.DataSource)?.Rows.Clear();
-						DataTable dataTable2 = bll.SelectFxCPH_Like(txtCPH0.Text.Trim());
-						if (dataTable2.Rows.Count > 0)
+						DataTable issuedCards = bll.SelectFxCPH_Like(txtCPH0.Text.Trim());
+						if (issuedCards.Rows.Count > 0)
 						{
 							dgvFX.Location = dgvCarIn.Location;
 							dgvCarIn.Visible = false;
 							dgvFX.Visible = true;
-							dgvFX.DataSource = dataTable2;
+							dgvFX.DataSource = issuedCards;
 						}
 						else
 						{
@@ -543,12 +543,12 @@ namespace UI.Parking
 				if (dgvCarIn.Rows.Count > 0)
 				{
 					txtCPH0.Text = dgvCarIn.CurrentRow.Cells["CPH"].Value.ToString();
-					string text = dgvCarIn.CurrentRow.Cells["InPic"].Value.ToString();
+					string inPicPath = dgvCarIn.CurrentRow.Cells["InPic"].Value.ToString();
 					lblInTime.Visible = true;
 					lblInTime.Text = "入场时间：" + dgvCarIn.CurrentRow.Cells["InTime"].Value.ToString();
-					if (File.Exists(text))
+					if (File.Exists(inPicPath))
 					{
-						Bitmap inPicture = UI.CR.CR.FileToBitmap(text);
+						Bitmap inPicture = UI.CR.CR.FileToBitmap(inPicPath);
 						picInGate.Image = inPicture ?? Resources.Car2;
 					}
 					else if (PubVal.iSkin == 0)
@@ -627,12 +627,12 @@ namespace UI.Parking
 					// LIKE text.
 					stringBuilder.Append(" and  InGateName like '%" + cmbInGateName.Text.Replace("'", "''") + "%'");
 				}
-				DataTable dataTable = bll.SelectCome_Like(stringBuilder.ToString());
-				if (dataTable.Rows.Count > 0)
+				DataTable inRecords = bll.SelectCome_Like(stringBuilder.ToString());
+				if (inRecords.Rows.Count > 0)
 				{
 					dgvFX.Visible = false;
 					dgvCarIn.Visible = true;
-					dgvCarIn.DataSource = dataTable;
+					dgvCarIn.DataSource = inRecords;
 				}
 				else
 				{
@@ -774,22 +774,22 @@ namespace UI.Parking
 			decimal balance = default(decimal);
 			isWriteBack = false;
 			string inGateName = string.Empty;
-			DataTable dataTable = bll.SelectComeGet(txtCPH0.Text, Model.PubVal.Channels[Tmodel.modulus].iBigSmall, "");
-			if (dataTable.Rows.Count > 0)
+			DataTable inRecords = bll.SelectComeGet(txtCPH0.Text, Model.PubVal.Channels[Tmodel.modulus].iBigSmall, "");
+			if (inRecords.Rows.Count > 0)
 			{
 				// Finding an entry record means the exit must write back to it. The cloud order
 				// number is looked up by entry time, and if that fails, by the real entry time.
 				isWriteBack = true;
 				if (Model.PubVal.bCloudPark)
 				{
-					DataTable lockStuat = bll.getLockStuat(txtCPH0.Text, dataTable.Rows[0]["InTime"].ToString());
+					DataTable lockStuat = bll.getLockStuat(txtCPH0.Text, inRecords.Rows[0]["InTime"].ToString());
 					if (lockStuat.Rows.Count > 0)
 					{
 						Tmodel.orderNo = lockStuat.Rows[0]["orderNo"].ToString();
 					}
 					else
 					{
-						KeyValuePair<bool, DateTime> realInTime = bll.GetRealInTime(dataTable.Rows[0]["CardNO"].ToString(), Convert.ToDateTime(dataTable.Rows[0]["InTime"].ToString()), Model.PubVal.iParkingNo);
+						KeyValuePair<bool, DateTime> realInTime = bll.GetRealInTime(inRecords.Rows[0]["CardNO"].ToString(), Convert.ToDateTime(inRecords.Rows[0]["InTime"].ToString()), Model.PubVal.iParkingNo);
 						lockStuat = bll.getLockStuat(txtCPH0.Text, realInTime.Value.ToString());
 						if (lockStuat.Rows.Count > 0)
 						{
@@ -797,20 +797,20 @@ namespace UI.Parking
 						}
 					}
 				}
-				string text = Convert.ToString(dataTable.Rows[0]["CardType"]);
-				string sfOperatorCard = dataTable.Rows[0]["SFOperatorCard"].ToString();
-				inGateName = Convert.ToString(dataTable.Rows[0]["InGateName"]);
-				Tmodel.CardNo = Convert.ToString(dataTable.Rows[0]["CardNO"]);
-				Tmodel.inDateTime = Convert.ToString(dataTable.Rows[0]["InTime"]);
-				Tmodel.CardType = UI.CR.CR.GetCardType(text, 1);
-				if (text.Contains("Mth") || text.Contains("Str"))
+				string cardType = Convert.ToString(inRecords.Rows[0]["CardType"]);
+				string sfOperatorCard = inRecords.Rows[0]["SFOperatorCard"].ToString();
+				inGateName = Convert.ToString(inRecords.Rows[0]["InGateName"]);
+				Tmodel.CardNo = Convert.ToString(inRecords.Rows[0]["CardNO"]);
+				Tmodel.inDateTime = Convert.ToString(inRecords.Rows[0]["InTime"]);
+				Tmodel.CardType = UI.CR.CR.GetCardType(cardType, 1);
+				if (cardType.Contains("Mth") || cardType.Contains("Str"))
 				{
-					DataTable dataTable2 = bll.SelectFxCPH_Like(txtCPH0.Text);
-					if (dataTable2.Rows.Count > 0)
+					DataTable issuedCards = bll.SelectFxCPH_Like(txtCPH0.Text);
+					if (issuedCards.Rows.Count > 0)
 					{
-						if (text.Contains("Str"))
+						if (cardType.Contains("Str"))
 						{
-							decimal.TryParse(Convert.ToString(dataTable2.Rows[0]["Balance"]), out balance);
+							decimal.TryParse(Convert.ToString(issuedCards.Rows[0]["Balance"]), out balance);
 							if (PubVal.bCentralCharge)
 							{
 								DataTable centralCharge = bll.GetCentralCharge(txtCPH0.Text);
@@ -827,15 +827,15 @@ namespace UI.Parking
 								}
 							}
 						}
-						else if (text.Contains("Mth"))
+						else if (cardType.Contains("Mth"))
 						{
-							MonthIfBilling(dataTable2, ref text);
+							MonthIfBilling(issuedCards, ref cardType);
 						}
 					}
 				}
 				else
 				{
-					if (text.Contains("Tmp"))
+					if (cardType.Contains("Tmp"))
 					{
 						if (PubVal.bCentralCharge)
 						{
@@ -861,21 +861,21 @@ namespace UI.Parking
 			}
 			// A manual match with no entry row, or an unrecognised card type, falls back to the
 			// issued-card table. The balance is read there only for other card types.
-			if (isOtherCardType || dataTable.Rows.Count <= 0)
+			if (isOtherCardType || inRecords.Rows.Count <= 0)
 			{
-				DataTable dataTable3 = bll.SelectFxCPH_Like(txtCPH0.Text);
-				if (dataTable3.Rows.Count > 0)
+				DataTable issuedCards = bll.SelectFxCPH_Like(txtCPH0.Text);
+				if (issuedCards.Rows.Count > 0)
 				{
-					Tmodel.CardNo = Convert.ToString(dataTable3.Rows[0]["CardNO"]);
-					string text2 = Convert.ToString(dataTable3.Rows[0]["CarCardType"]);
-					Tmodel.CardType = UI.CR.CR.GetCardType(text2, 1);
-					if (text2.Contains("Mth"))
+					Tmodel.CardNo = Convert.ToString(issuedCards.Rows[0]["CardNO"]);
+					string carCardType = Convert.ToString(issuedCards.Rows[0]["CarCardType"]);
+					Tmodel.CardType = UI.CR.CR.GetCardType(carCardType, 1);
+					if (carCardType.Contains("Mth"))
 					{
-						MonthIfBilling(dataTable3, ref text2);
+						MonthIfBilling(issuedCards, ref carCardType);
 					}
-					else if ((text2.Contains("Tmp") || text2.Contains("Str")) && isOtherCardType)
+					else if ((carCardType.Contains("Tmp") || carCardType.Contains("Str")) && isOtherCardType)
 					{
-						decimal.TryParse(Convert.ToString(dataTable3.Rows[0]["Balance"]), out balance);
+						decimal.TryParse(Convert.ToString(issuedCards.Rows[0]["Balance"]), out balance);
 						if (PubVal.bCentralCharge)
 						{
 							DataTable centralCharge3 = bll.GetCentralCharge(Tmodel.CPH);
