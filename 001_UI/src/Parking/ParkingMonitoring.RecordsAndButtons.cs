@@ -17,22 +17,22 @@ namespace UI.Parking
 		{
 			try
 			{
-				string text = "";
-				string text2 = "";
-				string[] array = new string[4];
-				string text3 = "";
-				string text4 = "";
-				string text5;
-				string text6 = "";
+				string freeReason = "";
+				string outGateName = "";
+				string[] times = new string[4];
+				string inTimeText = "";
+				string outTimeText = "";
+				string fee;
+				string cardNo = "";
 				// Records starting with "C" hold the card number as 4 hex digits at index 12,
 				// padded to 5 decimal digits. Other records hold it as 8 characters at index 8.
 				if (strTmp.Substring(0, 1) == "C")
 				{
-					text6 = ClassCardsOn(strTmp.Substring(12, 4));
+					cardNo = ClassCardsOn(strTmp.Substring(12, 4));
 				}
 				else
 				{
-					text6 = strTmp.Substring(8, 8);
+					cardNo = strTmp.Substring(8, 8);
 				}
 				if (strTmp.Substring(16, 2) == "DD")
 				{
@@ -41,32 +41,32 @@ namespace UI.Parking
 					// long, or Substring throws and the record is not logged.
 					strTmp = strTmp.Substring(0, 47) + "8888838" + strTmp.Substring(strTmp.Length - 12, 12);
 				}
-				array[0] = "2011-11-30 22:00:00";
-				array[1] = "2011-11-30 22:00:00";
-				array[2] = DateTime.Now.ToString();
-				array[3] = "REC";
-				text5 = "0";
+				times[0] = "2011-11-30 22:00:00";
+				times[1] = "2011-11-30 22:00:00";
+				times[2] = DateTime.Now.ToString();
+				times[3] = "REC";
+				fee = "0";
 				if (Model.PubVal.bDetailLog)
 				{
 					// The fee is read as 4 hex digits at index 42, so it ranges from 0 to 65535.
-					text5 = Convert.ToInt32(strTmp.Substring(42, 4), 16).ToString();
+					fee = Convert.ToInt32(strTmp.Substring(42, 4), 16).ToString();
 					if (strTmp.Substring(0, 1) == "C")
 					{
 						// The record carries only the last digit of the year. It is joined to the
 						// current decade, and if that gives a future year it steps back ten. For
 						// example, in 2024 the digit 7 first makes 2027, which becomes 2017. The
 						// month is one hex digit, so "C" gives 12.
-						string text7 = DateTime.Now.Year.ToString().Substring(0, 3) + strTmp.Substring(18, 1);
-						if (Convert.ToInt32(text7) > DateTime.Now.Year)
+						string inYear = DateTime.Now.Year.ToString().Substring(0, 3) + strTmp.Substring(18, 1);
+						if (Convert.ToInt32(inYear) > DateTime.Now.Year)
 						{
-							text7 = (Convert.ToInt32(text7) - 10).ToString();
+							inYear = (Convert.ToInt32(inYear) - 10).ToString();
 						}
-						string text8 = Convert.ToInt32(strTmp.Substring(19, 1), 16).ToString();
-						text3 = string.Concat(new string[]
+						string inMonth = Convert.ToInt32(strTmp.Substring(19, 1), 16).ToString();
+						inTimeText = string.Concat(new string[]
 						{
-							text7,
+							inYear,
 							"-",
-							text8,
+							inMonth,
 							"-",
 							strTmp.Substring(20, 2),
 							" ",
@@ -76,22 +76,22 @@ namespace UI.Parking
 							":",
 							strTmp.Substring(26, 2)
 						});
-						if (CR.CR.IsTime(text3))
+						if (CR.CR.IsTime(inTimeText))
 						{
-							array[0] = text3;
+							times[0] = inTimeText;
 						}
 
-						string text9 = DateTime.Now.Year.ToString().Substring(0, 3) + strTmp.Substring(28, 1);
-						if (Convert.ToInt32(text9) > DateTime.Now.Year)
+						string outYear = DateTime.Now.Year.ToString().Substring(0, 3) + strTmp.Substring(28, 1);
+						if (Convert.ToInt32(outYear) > DateTime.Now.Year)
 						{
-							text9 = (Convert.ToInt32(text9) - 10).ToString();
+							outYear = (Convert.ToInt32(outYear) - 10).ToString();
 						}
-						string text10 = Convert.ToInt32(strTmp.Substring(29, 1), 16).ToString();
-						text4 = string.Concat(new string[]
+						string outMonth = Convert.ToInt32(strTmp.Substring(29, 1), 16).ToString();
+						outTimeText = string.Concat(new string[]
 						{
-							text9,
+							outYear,
 							"-",
-							text10,
+							outMonth,
 							"-",
 							strTmp.Substring(30, 2),
 							" ",
@@ -101,32 +101,32 @@ namespace UI.Parking
 							":",
 							strTmp.Substring(36, 2)
 						});
-						if (CR.CR.IsTime(text4))
+						if (CR.CR.IsTime(outTimeText))
 						{
-							array[1] = text4;
+							times[1] = outTimeText;
 						}
 					}
 					else
 					{
-						array[0] = DateTime.Now.ToString();
-						array[1] = DateTime.Now.ToString();
+						times[0] = DateTime.Now.ToString();
+						times[1] = DateTime.Now.ToString();
 					}
 				}
 				else
 				{
-					array[0] = DateTime.Now.ToString();
-					array[1] = DateTime.Now.ToString();
+					times[0] = DateTime.Now.ToString();
+					times[1] = DateTime.Now.ToString();
 				}
 				// Assumes strRevision is longer than 13 characters. A shorter value throws, and
 				// the whole record is lost to the catch.
-				text = strTmp + " " + Model.PubVal.strRevision.Substring(13);
+				freeReason = strTmp + " " + Model.PubVal.strRevision.Substring(13);
 				if (ParkingMonitoring.bOutTalkTemp)
 				{
-					text2 = "计费器";
+					outGateName = "计费器";
 				}
 				else
 				{
-					text2 = "";
+					outGateName = "";
 				}
 				Model.RecordMemoryModel recordMemoryModel = new Model.RecordMemoryModel();
 				recordMemoryModel.InOperatorCard = Model.PubVal.sUserCard;
@@ -140,14 +140,14 @@ namespace UI.Parking
 				recordMemoryModel.ZJPic = "";
 				recordMemoryModel.SFTime = DateTime.Now;
 				recordMemoryModel.CardType = "REC";
-				recordMemoryModel.CardNO = text6;
-				recordMemoryModel.InTime = Convert.ToDateTime(array[0]);
-				recordMemoryModel.OutTime = Convert.ToDateTime(array[1]);
-				recordMemoryModel.OvertimeSFTime = Convert.ToDateTime(array[2]);
-				recordMemoryModel.SFJE = Convert.ToInt32(text5);
+				recordMemoryModel.CardNO = cardNo;
+				recordMemoryModel.InTime = Convert.ToDateTime(times[0]);
+				recordMemoryModel.OutTime = Convert.ToDateTime(times[1]);
+				recordMemoryModel.OvertimeSFTime = Convert.ToDateTime(times[2]);
+				recordMemoryModel.SFJE = Convert.ToInt32(fee);
 				recordMemoryModel.InGateName = Model.PubVal.Channels[ParkingMonitoring.modulus].sInOutName;
-				recordMemoryModel.OutGateName = text2;
-				recordMemoryModel.FreeReason = text;
+				recordMemoryModel.OutGateName = outGateName;
+				recordMemoryModel.FreeReason = freeReason;
 				recordMemoryModel.CPH = ((ParkingMonitoring.MyChepaiHao[ParkingMonitoring.modulus] == null) ? "" : ParkingMonitoring.MyChepaiHao[ParkingMonitoring.modulus]);
 				recordMemoryModel.Temp4 = cQRCode;
 				this.bll.AddRecordMemory(recordMemoryModel);
@@ -166,8 +166,8 @@ namespace UI.Parking
 		{
 			try
 			{
-				string text = "";
-				text = strTmp + " " + Model.PubVal.strRevision.Substring(13);
+				string freeReason = "";
+				freeReason = strTmp + " " + Model.PubVal.strRevision.Substring(13);
 				Model.RecordMemoryModel recordMemoryModel = new Model.RecordMemoryModel();
 				recordMemoryModel.InOperatorCard = Model.PubVal.sUserCard;
 				recordMemoryModel.InOperator = Model.PubVal.sUserName;
@@ -188,7 +188,7 @@ namespace UI.Parking
 				recordMemoryModel.YSJE = dYSJE;
 				recordMemoryModel.InGateName = Model.PubVal.Channels[ParkingMonitoring.modulus].sInOutName;
 				recordMemoryModel.OutGateName = "";
-				recordMemoryModel.FreeReason = text;
+				recordMemoryModel.FreeReason = freeReason;
 				recordMemoryModel.BigSmall = Model.PubVal.Channels[ParkingMonitoring.modulus].iBigSmall;
 				recordMemoryModel.CarparkNO = Model.PubVal.iParkingNo;
 				recordMemoryModel.CPH = ((ParkingMonitoring.MyChepaiHao[ParkingMonitoring.modulus] == null) ? "" : ParkingMonitoring.MyChepaiHao[ParkingMonitoring.modulus]);
@@ -220,8 +220,8 @@ namespace UI.Parking
 					// Adds the TimeSpan parts one by one, so this equals (int)TotalSeconds. For
 					// example, 1 day, 0:02:05 gives 86400 + 120 + 5 = 86525. A limit of 4 seconds
 					// or less turns the check off entirely.
-					int num = timeSpan.Seconds + timeSpan.Minutes * 60 + timeSpan.Hours * 60 * 60 + timeSpan.Days * 60 * 60 * 24;
-					if (num <= Model.PubVal.iInOutLimitSeconds && Model.PubVal.iInOutLimitSeconds > 4)
+					int seconds = timeSpan.Seconds + timeSpan.Minutes * 60 + timeSpan.Hours * 60 * 60 + timeSpan.Days * 60 * 60 * 24;
+					if (seconds <= Model.PubVal.iInOutLimitSeconds && Model.PubVal.iInOutLimitSeconds > 4)
 					{
 						result = true;
 					}
@@ -238,8 +238,8 @@ namespace UI.Parking
 			else if (carcomerecord.Tables[0].Rows.Count > 0)
 			{
 				TimeSpan timeSpan2 = DateTime.Now - Convert.ToDateTime(carcomerecord.Tables[0].Rows[0]["InTime"].ToString());
-				int num2 = timeSpan2.Seconds + timeSpan2.Minutes * 60 + timeSpan2.Hours * 60 * 60 + timeSpan2.Days * 60 * 60 * 24;
-				if (num2 <= Model.PubVal.iInOutLimitSeconds && Model.PubVal.iInOutLimitSeconds > 4)
+				int seconds = timeSpan2.Seconds + timeSpan2.Minutes * 60 + timeSpan2.Hours * 60 * 60 + timeSpan2.Days * 60 * 60 * 24;
+				if (seconds <= Model.PubVal.iInOutLimitSeconds && Model.PubVal.iInOutLimitSeconds > 4)
 				{
 					result = true;
 				}
@@ -255,8 +255,8 @@ namespace UI.Parking
 			else if (cargooutrecord.Tables[0].Rows.Count > 0)
 			{
 				TimeSpan timeSpan3 = DateTime.Now - Convert.ToDateTime(cargooutrecord.Tables[0].Rows[0]["OutTime"].ToString());
-				int num3 = timeSpan3.Seconds + timeSpan3.Minutes * 60 + timeSpan3.Hours * 60 * 60 + timeSpan3.Days * 60 * 60 * 24;
-				if (num3 <= Model.PubVal.iInOutLimitSeconds && Model.PubVal.iInOutLimitSeconds > 4)
+				int seconds = timeSpan3.Seconds + timeSpan3.Minutes * 60 + timeSpan3.Hours * 60 * 60 + timeSpan3.Days * 60 * 60 * 24;
+				if (seconds <= Model.PubVal.iInOutLimitSeconds && Model.PubVal.iInOutLimitSeconds > 4)
 				{
 					result = true;
 				}

@@ -36,7 +36,7 @@ namespace UI.Parking
 						break;
 					}
 				}
-				string text = "";
+				string realInTime = "";
 				// Under central charging the time from the existing record goes to the charge
 				// window as the real in-time. It stays empty when no row is found.
 				if (UI.CR.PubVal.bCentralCharge && UI.CR.PubVal.bOutSF)
@@ -44,8 +44,8 @@ namespace UI.Parking
 					DataSet outCardNo = this.bll.GetMyRsX(this.lblcard.Text, "", PubVal.iParkingNo, PubVal.Channels[modulus].iBigSmall, "");
 					if (outCardNo.Tables[0].Rows.Count > 0)
 					{
-						text = outCardNo.Tables[0].Rows[0]["OutTime"].ToString();
-						ParkingMonitoring.zhInTime[iIndex] = text;
+						realInTime = outCardNo.Tables[0].Rows[0]["OutTime"].ToString();
+						ParkingMonitoring.zhInTime[iIndex] = realInTime;
 					}
 				}
 				// CphCompare must run first. It sets bCphConfirm, and both the store update and
@@ -130,7 +130,7 @@ namespace UI.Parking
 				tempModel.sYHAdr = this.sYHAdr;
 				tempModel.sYHType = this.sYHType;
 				tempModel.sYHValue = this.sYHValue;
-				tempModel.inDateTimeReal = text;
+				tempModel.inDateTimeReal = realInTime;
 				tempModel.iCPHColor = this.iAutoColor[modulus];
 				this.strOutContinuityCPH[modulus] = tempModel.CPH;
 				if (PubVal.iNoOutSameCarNoInDiffStaion == 1)
@@ -203,13 +203,13 @@ namespace UI.Parking
 			}
 			else if (UI.CR.CR.GetCardType(this.lblcardModel.Text, 0).Substring(0, 3) == "Tmp" || UI.CR.CR.GetCardType(this.lblcardModel.Text, 0).Substring(0, 3) == "Mtp")
 			{
-				DataTable dataTable = this.bll.SelectCome(ParkingMonitoring.CardNoNo[modulus], PubVal.iParkingNo, PubVal.Channels[modulus].iBigSmall);
-				if (dataTable.Rows.Count > 0)
+				DataTable inRecords = this.bll.SelectCome(ParkingMonitoring.CardNoNo[modulus], PubVal.iParkingNo, PubVal.Channels[modulus].iBigSmall);
+				if (inRecords.Rows.Count > 0)
 				{
 					// Placeholder plates from the entry record never overwrite the stored plate.
-					if (dataTable.Rows[0]["CPH"].ToString() != "66666666" && dataTable.Rows[0]["CPH"].ToString() != "00000000" && dataTable.Rows[0]["CPH"].ToString() != "")
+					if (inRecords.Rows[0]["CPH"].ToString() != "66666666" && inRecords.Rows[0]["CPH"].ToString() != "00000000" && inRecords.Rows[0]["CPH"].ToString() != "")
 					{
-						ParkingMonitoring.CarNoNo[modulus] = dataTable.Rows[0]["CPH"].ToString();
+						ParkingMonitoring.CarNoNo[modulus] = inRecords.Rows[0]["CPH"].ToString();
 					}
 					// A plate that is empty or mismatched needs confirmation only while the out
 					// auto-open mode is below 2. Otherwise the stored plate is shown as the
@@ -257,16 +257,16 @@ namespace UI.Parking
 					ParkingMonitoring.Shoufeijiner[modulus] = Convert.ToDouble(monybeijing);
 					SedBll sedBll = new SedBll(PubVal.Channels[modulus].sIP, 1007, 1005);
 					string hex = UI.CR.CR.MoneyToChinese(this.lblbuckleMoney.Text.ToString());
-					string text = "73" + UI.CR.CR.GetChineseMoney(hex) + "74";
+					string voiceData = "73" + UI.CR.CR.GetChineseMoney(hex) + "74";
 					// The length byte counts the payload before the check byte is added. That byte
 					// is then appended, and the length goes in front.
-					int num = text.Length / 2;
-					text += UI.CR.CR.YHXY(text).ToString("X2");
-					text = num.ToString("X2") + text;
-					string text2;
+					int dataLength = voiceData.Length / 2;
+					voiceData += UI.CR.CR.YHXY(voiceData).ToString("X2");
+					voiceData = dataLength.ToString("X2") + voiceData;
+					string reply;
 					if (PubVal.Channels[modulus].iXieYi == 1)
 					{
-						text2 = sedBll.LoadLsNoX2010znykt(Convert.ToByte(PubVal.Channels[modulus].iCtrlID), 61, 114, text, PubVal.Channels[modulus].iXieYi, 0);
+						reply = sedBll.LoadLsNoX2010znykt(Convert.ToByte(PubVal.Channels[modulus].iCtrlID), 61, 114, voiceData, PubVal.Channels[modulus].iXieYi, 0);
 					}
 					else
 					{
@@ -274,8 +274,8 @@ namespace UI.Parking
 						short sNMsgType = 114;
 						short iCmdType = 61;
 						// The length passed to the control includes the check byte, hence the +1.
-						short iLength = Convert.ToInt16(text.Length / 2 + 1);
-						text2 = this.axznykt_1.LoadLsNoX2010znykt_(ref iCtrlID, ref iCmdType, ref sNMsgType, iLength, ref text);
+						short iLength = Convert.ToInt16(voiceData.Length / 2 + 1);
+						reply = this.axznykt_1.LoadLsNoX2010znykt_(ref iCtrlID, ref iCmdType, ref sNMsgType, iLength, ref voiceData);
 					}
 					string rEMARK = "收费类型:" + PubVal.iChargeType + " 卡片类型:" + ParkingMonitoring.CardType[modulus] + " 入场时间:" + this.lblinDateTime.Text + " 出场时间：" + this.lbloutDateTime.Text;
 					this.bll.UpdateCORDMEMORY(Convert.ToDecimal((this.lblbuckleMoney.Text == "") ? "0" : this.lblbuckleMoney.Text), ParkingMonitoring.CardNoNo[modulus], PubVal.Channels[modulus].sInOutName, 0, rEMARK, this.lbloutDateTime.Text);
@@ -295,14 +295,14 @@ namespace UI.Parking
 						break;
 					}
 				}
-				string text3 = "";
+				string realInTime = "";
 				if (UI.CR.PubVal.bCentralCharge && UI.CR.PubVal.bOutSF)
 				{
 					DataSet outCardNo = this.bll.GetMyRsX(this.lblcard.Text, "", PubVal.iParkingNo, PubVal.Channels[modulus].iBigSmall, "");
 					if (outCardNo.Tables[0].Rows.Count > 0)
 					{
-						text3 = outCardNo.Tables[0].Rows[0]["OutTime"].ToString();
-						ParkingMonitoring.zhInTime[iIndex] = text3;
+						realInTime = outCardNo.Tables[0].Rows[0]["OutTime"].ToString();
+						ParkingMonitoring.zhInTime[iIndex] = realInTime;
 					}
 				}
 				this.CphCompare();
@@ -349,7 +349,7 @@ namespace UI.Parking
 				tempModel.sYHAdr = this.sYHAdr;
 				tempModel.sYHType = this.sYHType;
 				tempModel.sYHValue = this.sYHValue;
-				tempModel.inDateTimeReal = text3;
+				tempModel.inDateTimeReal = realInTime;
 				tempModel.iCPHColor = this.iAutoColor[modulus];
 				tempModel.orderNo = ParkingMonitoring.zhOrder[modulus];
 				tempModel.Temp4 = this.cQRCode;
@@ -499,10 +499,10 @@ namespace UI.Parking
 					ParkingMonitoring.sTmp = "过期宽限";
 				}
 				admissionModel.OutTime = DateTime.Now;
-				string text;
+				string unauthorizedCph;
 				// A monthly car on a channel it is not authorised for gets a marker appended to
 				// the gate name. The match is by exact plate.
-				if (UI.CR.PubVal.DicIsUnauthorizedChannels.TryGetValue(modulus, out text) && admissionModel.CPH == text)
+				if (UI.CR.PubVal.DicIsUnauthorizedChannels.TryGetValue(modulus, out unauthorizedCph) && admissionModel.CPH == unauthorizedCph)
 				{
 					admissionModel.InGateName = ParkingMonitoring.MycomegoName[modulus] + "[月租车未授权车道通行]";
 				}
@@ -581,9 +581,9 @@ namespace UI.Parking
 						// The text after the last dash of the QR code becomes both the card number
 						// and the plate, so the admission row is keyed by the ticket rather than
 						// by a recognised plate.
-						string text2 = this.cQRCode.Substring(this.cQRCode.LastIndexOf("-") + 1, this.cQRCode.Length - this.cQRCode.LastIndexOf("-") - 1);
-						admissionModel.CardNO = text2;
-						admissionModel.CPH = text2;
+						string ticketNo = this.cQRCode.Substring(this.cQRCode.LastIndexOf("-") + 1, this.cQRCode.Length - this.cQRCode.LastIndexOf("-") - 1);
+						admissionModel.CardNO = ticketNo;
+						admissionModel.CPH = ticketNo;
 						admissionModel.SFOperatorCard = "无牌车";
 					}
 					// The admission row is written before the kiosk reply and the cloud sync. A
@@ -596,19 +596,19 @@ namespace UI.Parking
 						// response is sent and nothing is logged.
 						if (UI.CR.PubVal.ChannelMachineClients != null && UI.CR.PubVal.ChannelMachineClients.Count > 0 && PubVal.Channels[modulus].AndroidIP.Length > 0 && UI.CR.PubVal.ChannelMachineClients.ContainsKey(PubVal.Channels[modulus].AndroidIP) && UI.CR.PubVal.ChannelMachineClients[PubVal.Channels[modulus].AndroidIP] != null && UI.CR.PubVal.ChannelMachineClients[PubVal.Channels[modulus].AndroidIP].TcpClient.Connected)
 						{
-							CarInModel obj = new CarInModel
+							CarInModel carInModel = new CarInModel
 							{
 								FlowNumber = this.FlowNumber[modulus],
 								Result = 1,
 								QrCode = this.cQRCode
 							};
-							byte[] bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(obj));
+							byte[] bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(carInModel));
 							TCPPackage package = new TCPPackage(TCPCommandType.GetParkingTicket, DirectionType.Response, bytes);
-							byte[] bytes2 = TCPPackage.GetBytes(package);
-							UI.CR.PubVal.ChannelMachineTcpServer.Send(UI.CR.PubVal.ChannelMachineClients[PubVal.Channels[modulus].AndroidIP], bytes2, null);
-							string arg = UI.CR.CR.ByteArrayToString(bytes2);
+							byte[] packageBytes = TCPPackage.GetBytes(package);
+							UI.CR.PubVal.ChannelMachineTcpServer.Send(UI.CR.PubVal.ChannelMachineClients[PubVal.Channels[modulus].AndroidIP], packageBytes, null);
+							string arg = UI.CR.CR.ByteArrayToString(packageBytes);
 							UI.CR.CR.SendReviceLog("发送到【" + UI.CR.PubVal.ChannelMachineClients[PubVal.Channels[modulus].AndroidIP].TcpClient.Client.RemoteEndPoint.ToString() + "】取票成功回复 Data:" + arg, "RawData_");
-							UI.CR.CR.SendReviceLog(string.Concat("发送到【", UI.CR.PubVal.ChannelMachineClients[PubVal.Channels[modulus].AndroidIP].TcpClient.Client.RemoteEndPoint.ToString(), "】取票成功回复：流水编号:", obj.FlowNumber, "\t入场二维码URL：", obj.QrCode, "\t状态：", obj.Result), "ChannelMachine_");
+							UI.CR.CR.SendReviceLog(string.Concat("发送到【", UI.CR.PubVal.ChannelMachineClients[PubVal.Channels[modulus].AndroidIP].TcpClient.Client.RemoteEndPoint.ToString(), "】取票成功回复：流水编号:", carInModel.FlowNumber, "\t入场二维码URL：", carInModel.QrCode, "\t状态：", carInModel.Result), "ChannelMachine_");
 						}
 					}
 					// Cloud entry is sent only for channels with BigSmall 0. It is held back for
@@ -664,8 +664,8 @@ namespace UI.Parking
 					// count.
 					if ((!UI.CR.PubVal.bMtpInConfirm || (UI.CR.PubVal.bMtpInConfirm && !UI.CR.PubVal.Frmopen_breakkeyValuePairs.Contains(admissionModel.CPH))) && UI.CR.PubVal.bMorePaingCar && UI.CR.PubVal.bMorePaingType == 1 && UI.CR.PubVal.bFZDCW && admissionModel.CardType.Substring(0, 3) == "Mth" && PubVal.Channels[modulus].iBigSmall == 0 && this.bll.MultiCW_Handle(admissionModel.CardNO, admissionModel.CPH, admissionModel.InTime.ToString("yyyy-MM-dd HH:mm:ss"), admissionModel.OutTime.ToString("yyyy-MM-dd HH:mm:ss"), PubVal.Channels[modulus].iInOut) > 0)
 					{
-						string str2 = UI.CR.CR.GetChineseCPH(ParkingMonitoring.CarNoNo[modulus]) + "9EADAC";
-						base.SendVioce(str2, modulus);
+						string voiceData = UI.CR.CR.GetChineseCPH(ParkingMonitoring.CarNoNo[modulus]) + "9EADAC";
+						base.SendVioce(voiceData, modulus);
 						UI.CR.WinFormAsync winFormAsync2 = new UI.CR.WinFormAsync(new UI.CR.WinFormAsyncModel
 						{
 							iFlag = 1,
