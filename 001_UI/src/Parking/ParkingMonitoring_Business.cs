@@ -34,7 +34,7 @@ namespace UI.Parking
         /// should go on, which happens for open type 7, or for open type 8 with a stopped card.
         /// Every reject, auto-open, QR hand-off and exception returns false.
         /// </summary>
-        private bool DZChePaiShiBieQ(int idzIint, string strFile, string strFileJpg, string str1)
+        private bool DZChePaiShiBieQ(int idzIint, string strFile, string strFileJpg, string cph)
         {
             try
             {
@@ -42,11 +42,11 @@ namespace UI.Parking
                 // ckbOverhaulLiset is indexed by lane. Lanes 4 and up are never held back here.
                 if (idzIint < 4 && ckbOverhaulLiset[idzIint].Checked)
                 {
-                    log.Add("在线监控:DZChePaiShiBieQ（检修模式）", "车牌号:" + str1 + "----检修模式--" + PubVal.Channels[idzIint].sInOutName);
-                    LblDisplay.Text = "车道：" + PubVal.Channels[idzIint].sInOutName + "--检修模式:" + str1;
+                    log.Add("在线监控:DZChePaiShiBieQ（检修模式）", "车牌号:" + cph + "----检修模式--" + PubVal.Channels[idzIint].sInOutName);
+                    LblDisplay.Text = "车道：" + PubVal.Channels[idzIint].sInOutName + "--检修模式:" + cph;
                     WinFormAsyncModel winFormAsyncModel = new WinFormAsyncModel();
                     winFormAsyncModel.iFlag = 1;
-                    winFormAsyncModel.strInPic = "车道：" + PubVal.Channels[idzIint].sInOutName + "--检修模式:" + str1;
+                    winFormAsyncModel.strInPic = "车道：" + PubVal.Channels[idzIint].sInOutName + "--检修模式:" + cph;
                     winFormAsyncModel.strOutPic = "";
                     WinFormAsync winFormAsync = new WinFormAsync(winFormAsyncModel);
                     winFormAsync.OpenHeater(LoadImageGoCome);
@@ -66,7 +66,7 @@ namespace UI.Parking
                 // is never filtered.
                 if (strRemberCPH.Length == 0)
                 {
-                    strRemberCPH = str1;
+                    strRemberCPH = cph;
                     timeCPH = DateTime.Now;
                     iRemberInOut = PubVal.Channels[idzIint].iCtrlID;
                 }
@@ -74,9 +74,9 @@ namespace UI.Parking
                 {
                     // A read marked "Retry" skips the repeat filter once. The remembered plate,
                     // time and lane stay unchanged for that read.
-                    if (str1.Contains("Retry"))
+                    if (cph.Contains("Retry"))
                     {
-                        str1 = str1.Replace("Retry", "");
+                        cph = cph.Replace("Retry", "");
                     }
                     else
                     {
@@ -84,11 +84,11 @@ namespace UI.Parking
                         // characters. If either plate is shorter than 7 characters, iSame stays 0
                         // and the read counts as a different plate. For example, "粤B12345" against
                         // "粤B12346" gives 6 matching positions, so it counts as the same car.
-                        if (str1 != "" && str1.Length > 6 && strRemberCPH.Length > 6)
+                        if (cph != "" && cph.Length > 6 && strRemberCPH.Length > 6)
                         {
                             for (int i = 0; i < 7; i++)
                             {
-                                if (str1.Substring(i, 1) == strRemberCPH.Substring(i, 1))
+                                if (cph.Substring(i, 1) == strRemberCPH.Substring(i, 1))
                                 {
                                     iSame++;
                                 }
@@ -103,10 +103,10 @@ namespace UI.Parking
                             {
                                 if (DateTime.Now < timeCPH.AddSeconds(Convert.ToDouble(UI.CR.PubVal.iSameCphDelay)))
                                 {
-                                    log.Add("在线监控:DZChePaiShiBieQ", "车牌号:" + str1 + "在" + UI.CR.PubVal.iSameCphDelay.ToString() + "之内不处理4位以上相同车牌");
+                                    log.Add("在线监控:DZChePaiShiBieQ", "车牌号:" + cph + "在" + UI.CR.PubVal.iSameCphDelay.ToString() + "之内不处理4位以上相同车牌");
                                     return false;
                                 }
-                                strRemberCPH = str1;
+                                strRemberCPH = cph;
                                 timeCPH = DateTime.Now;
                                 iRemberInOut = PubVal.Channels[idzIint].iCtrlID;
                             }
@@ -116,10 +116,10 @@ namespace UI.Parking
                                 // IsNoDealSameLaneVehicle is set for that lane.
                                 if (!IsNoDealSameLaneVehicle[idzIint] && DateTime.Now < timeCPH.AddSeconds(3))
                                 {
-                                    log.Add("在线监控:DZChePaiShiBieQ", "车牌号:" + str1 + "在3秒之内不处理4位以上相同车牌(同车道)");
+                                    log.Add("在线监控:DZChePaiShiBieQ", "车牌号:" + cph + "在3秒之内不处理4位以上相同车牌(同车道)");
                                     return false;
                                 }
-                                strRemberCPH = str1;
+                                strRemberCPH = cph;
                                 timeCPH = DateTime.Now;
                                 iRemberInOut = PubVal.Channels[idzIint].iCtrlID;
                             }
@@ -133,14 +133,14 @@ namespace UI.Parking
                                 && UI.CR.PubVal.iNoSameCphDelay > 0 && iRemberInOut == PubVal.Channels[idzIint].iCtrlID
                                 && DateTime.Now < timeCPH.AddSeconds(UI.CR.PubVal.iNoSameCphDelay))
                             {
-                                log.Add("在线监控:DZChePaiShiBieQ", "车牌号:" + str1 + "在" + UI.CR.PubVal.iSameCphDelay.ToString() + "秒内,同一车道，不同车牌不处理");
+                                log.Add("在线监控:DZChePaiShiBieQ", "车牌号:" + cph + "在" + UI.CR.PubVal.iSameCphDelay.ToString() + "秒内,同一车道，不同车牌不处理");
                                 return false;
                             }
                             else
                             {
                                 // The remembered plate, time and lane change only when a read
                                 // passes the filter. A dropped read does not extend the window.
-                                strRemberCPH = str1;
+                                strRemberCPH = cph;
                                 timeCPH = DateTime.Now;
                                 iRemberInOut = PubVal.Channels[idzIint].iCtrlID;
                             }
@@ -158,11 +158,11 @@ namespace UI.Parking
                 }
                 if (PubVal.bDetailLog)
                 {
-                    CR.CR.WriteToTxtFile(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff") + "****车牌号码：" + str1 + "接收车牌---车道：" + idzIint.ToString());
+                    CR.CR.WriteToTxtFile(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff") + "****车牌号码：" + cph + "接收车牌---车道：" + idzIint.ToString());
                 }
                 // "66666666" is the marker for a ticket QR-code read, not a real plate. The lane
                 // machine reset is sent only for real plates on entry lanes.
-                if (str1.Length > 0 && str1 != "66666666")
+                if (cph.Length > 0 && cph != "66666666")
                 {
                     if (PubVal.Channels[idzIint].iInOut == (int)Model.InOut.Enter)
                     {
@@ -189,11 +189,11 @@ namespace UI.Parking
                         }
                     }
                 }
-                // Plateless keywords clear str1. Every branch below that does not return falls
+                // Plateless keywords clear cph. Every branch below that does not return falls
                 // through to the "无车牌" display at the end.
-                if (str1.Contains("_无_") || str1 == "无车牌" || str1 == "未知" || str1 == "无牌车")
+                if (cph.Contains("_无_") || cph == "无车牌" || cph == "未知" || cph == "无牌车")
                 {
-                    str1 = "";
+                    cph = "";
                     //自动抬杆
                     if (PubVal.Channels[idzIint].iInOut == 0 && CR.PubVal.bNoCPHAutoKZ)
                     {
@@ -369,15 +369,15 @@ namespace UI.Parking
                             ParkingOutNoCPH m_ParkingDisplay2 = new ParkingOutNoCPH(strReadPicFileJpg[idzIint], idzIint, RefreshInOut, CR.PubVal.ChannelMachineTcpServer, CR.PubVal.ChannelMachineClients, iRobotHandle[idzIint]);
                             m_ParkingDisplay2.Show();
                         }));
-                        str1 = "";
+                        cph = "";
                         return false;
                     }
                 }
-                if (str1 != "")
+                if (cph != "")
                 {
                     // Every letter O becomes the digit 0 before any lookup, so all the checks and
                     // queries below see the changed plate.
-                    str1 = str1.Replace("O", "0");
+                    cph = cph.Replace("O", "0");
                     DataSet ds1;
                     // A real plate arriving within 5 seconds of a plateless QR prompt puts the
                     // lane screen back to its default. After 5 seconds, only the flag is cleared.
@@ -405,21 +405,21 @@ namespace UI.Parking
 
                     // The all-letters, all-same and special-plate checks are skipped for QR marker
                     // reads. All of them depend on bSpecilCPH.
-                    if (PubVal.bSpecilCPH && str1 != "66666666")
+                    if (PubVal.bSpecilCPH && cph != "66666666")
                     {
                         // A plate made only of letters is rejected before any database lookup.
                         if (PubVal.bCphAllEn)
                         {
-                            if (CR.CR.IsCphAllEn(str1))
+                            if (CR.CR.IsCphAllEn(cph))
                             {
-                                log.Add("在线监控", "非法车牌：车牌【" + str1 + "】不处理");
+                                log.Add("在线监控", "非法车牌：车牌【" + cph + "】不处理");
 
                                 //向监控中心发送事件
                                 if (PubVal.IsMonitoringCenterEnable)
                                 {
                                     EventRecordModel record = new EventRecordModel
                                     {
-                                        eventContent = string.Format("非法车牌{0}：全字母车牌不处理", str1),
+                                        eventContent = string.Format("非法车牌{0}：全字母车牌不处理", cph),
                                         eventLaneNo = PubVal.Channels[idzIint].iCtrlID,
                                         eventLaneName = PubVal.Channels[idzIint].sInOutName,
                                         eventSource = PubVal.sLocalPC,
@@ -434,7 +434,7 @@ namespace UI.Parking
                                     {
                                         type = PubVal.Channels[idzIint].iInOut == (int)Model.InOut.Enter ? RobotType.Enter.ToString() : RobotType.ExitEnd.ToString(),
                                         voiceType = (int)VoiceType.NoRemmber,
-                                        msg = "非法车牌：车牌【" + str1 + "】不处理",
+                                        msg = "非法车牌：车牌【" + cph + "】不处理",
                                         data = new { },
                                     };
                                     var receData = CR.CR.SendMsgToRobot(iRobotHandle[idzIint], RobotData);
@@ -446,15 +446,15 @@ namespace UI.Parking
                         // depends on bCphAllEn.
                         if (PubVal.bCphAllEn)
                         {
-                            if (CR.CR.IsCphAllSame(str1))
+                            if (CR.CR.IsCphAllSame(cph))
                             {
-                                log.Add("在线监控", "非法车牌：车牌【" + str1 + "】不处理");
+                                log.Add("在线监控", "非法车牌：车牌【" + cph + "】不处理");
                                 //向监控中心发送事件
                                 if (PubVal.IsMonitoringCenterEnable)
                                 {
                                     EventRecordModel record = new EventRecordModel
                                     {
-                                        eventContent = string.Format("非法车牌{0}：字符全一样车牌不处理", str1),
+                                        eventContent = string.Format("非法车牌{0}：字符全一样车牌不处理", cph),
                                         eventLaneNo = PubVal.Channels[idzIint].iCtrlID,
                                         eventLaneName = PubVal.Channels[idzIint].sInOutName,
                                         eventSource = PubVal.sLocalPC,
@@ -469,7 +469,7 @@ namespace UI.Parking
                                     {
                                         type = PubVal.Channels[idzIint].iInOut == (int)Model.InOut.Enter ? RobotType.Enter.ToString() : RobotType.ExitEnd.ToString(),
                                         voiceType = (int)VoiceType.NoRemmber,
-                                        msg = "非法车牌：车牌【" + str1 + "】不处理",
+                                        msg = "非法车牌：车牌【" + cph + "】不处理",
                                         data = new { },
                                     };
                                     var receData = CR.CR.SendMsgToRobot(iRobotHandle[idzIint], RobotData);
@@ -478,16 +478,16 @@ namespace UI.Parking
                             }
                         }
                         //检查车牌是否是特殊车牌
-                        string strRealcph = bll.SearchSpecialCPH(str1);
+                        string strRealcph = bll.SearchSpecialCPH(cph);
                         if (strRealcph != "")
                         {
-                            log.Add("在线监控", "特殊车牌处理：" + str1 + " 处理为 " + strRealcph);
+                            log.Add("在线监控", "特殊车牌处理：" + cph + " 处理为 " + strRealcph);
                             //向监控中心发送事件
                             if (PubVal.IsMonitoringCenterEnable)
                             {
                                 EventRecordModel record = new EventRecordModel
                                 {
-                                    eventContent = string.Format("特殊车牌{0}处理为{1}", str1, strRealcph),
+                                    eventContent = string.Format("特殊车牌{0}处理为{1}", cph, strRealcph),
                                     eventLaneNo = PubVal.Channels[idzIint].iCtrlID,
                                     eventLaneName = PubVal.Channels[idzIint].sInOutName,
                                     eventSource = PubVal.sLocalPC,
@@ -495,11 +495,11 @@ namespace UI.Parking
                                 };
                                 eventBLL.AddEventRecord(record);
                             }
-                            str1 = strRealcph;
+                            cph = strRealcph;
                         }
                     }
                     //黑名单
-                    DataTable dtBlack = bll.SelectBlacklist(str1);
+                    DataTable dtBlack = bll.SelectBlacklist(cph);
                     if (dtBlack.Rows.Count > 0)
                     {
                         this.Invoke(new EventHandler(delegate
@@ -507,7 +507,7 @@ namespace UI.Parking
                             LblDisplay.Text = "黑名单车辆";
                             WinFormAsyncModel winFormAsyncModel = new WinFormAsyncModel();
                             winFormAsyncModel.iFlag = 1;
-                            winFormAsyncModel.strInPic = str1 + "：" + dtBlack.Rows[0]["Reason"].ToString();
+                            winFormAsyncModel.strInPic = cph + "：" + dtBlack.Rows[0]["Reason"].ToString();
                             winFormAsyncModel.strOutPic = "";
                             WinFormAsync winFormAsync = new WinFormAsync(winFormAsyncModel);
                             winFormAsync.OpenHeater(LoadImageGoCome);
@@ -516,11 +516,11 @@ namespace UI.Parking
                         // Entry and exit lanes use different voice codes after the spoken plate.
                         if (PubVal.Channels[idzIint].iInOut == 0)
                         {
-                            sound = CR.CR.GetChineseCPH(str1) + "D2AF";
+                            sound = CR.CR.GetChineseCPH(cph) + "D2AF";
                         }
                         else
                         {
-                            sound = CR.CR.GetChineseCPH(str1) + "D4AF";
+                            sound = CR.CR.GetChineseCPH(cph) + "D4AF";
                         }
                         SendVioce(sound, idzIint);
                         //向监控中心发送事件
@@ -528,7 +528,7 @@ namespace UI.Parking
                         {
                             EventRecordModel record = new EventRecordModel
                             {
-                                eventContent = string.Format("黑名单车辆{0}：{1}", str1, dtBlack.Rows[0]["Reason"].ToString()),
+                                eventContent = string.Format("黑名单车辆{0}：{1}", cph, dtBlack.Rows[0]["Reason"].ToString()),
                                 eventLaneNo = PubVal.Channels[idzIint].iCtrlID,
                                 eventLaneName = PubVal.Channels[idzIint].sInOutName,
                                 eventSource = PubVal.sLocalPC,
@@ -556,9 +556,9 @@ namespace UI.Parking
                     {
                         //出口检查二维码对应车辆是否弹出窗口
                         bool isFind = false;
-                        string strCph = str1;
+                        string strCph = cph;
                         //logic:如果车牌是66666666且队列缓存中存在二维码车牌，则收费员点账会触发走这里   判读队列。当在其他岗亭收费后。同二维码的车辆全部在出口队列移除
-                        if (!string.IsNullOrEmpty(cQRCode) && str1 == "66666666")
+                        if (!string.IsNullOrEmpty(cQRCode) && cph == "66666666")
                         {
                             if (cQRCode.Contains("-") && cQRCode.Length > 8)
                             {
@@ -579,9 +579,9 @@ namespace UI.Parking
                                 SendVioce("D4", idzIint);
                                 WinFormAsyncModel winFormAsyncModel = new WinFormAsyncModel();
                                 winFormAsyncModel.iFlag = 1;
-                                if (str1 != "66666666")
+                                if (cph != "66666666")
                                 {
-                                    winFormAsyncModel.strInPic = str1 + "：已在其他岗亭弹出收费窗口！";
+                                    winFormAsyncModel.strInPic = cph + "：已在其他岗亭弹出收费窗口！";
                                 }
                                 else
                                 {
@@ -590,7 +590,7 @@ namespace UI.Parking
                                 winFormAsyncModel.strOutPic = "";
                                 WinFormAsync winFormAsync = new WinFormAsync(winFormAsyncModel);
                                 winFormAsync.OpenHeater(LoadImageGoCome);
-                                log.Add("在线监控:DZChePaiShiBieQ", "车牌号:" + str1 + "：已弹出收费窗口,请确认!");
+                                log.Add("在线监控:DZChePaiShiBieQ", "车牌号:" + cph + "：已弹出收费窗口,请确认!");
                             }));
                             if (CR.PubVal.ChannelMachineClients != null && PubVal.Channels[idzIint].AndroidIP.Length > 0
                   && CR.PubVal.ChannelMachineClients.ContainsKey(PubVal.Channels[idzIint].AndroidIP)
@@ -609,7 +609,7 @@ namespace UI.Parking
                             if (PubVal.IsEnableRobot && iRobotHandle[idzIint] > 0)
                             {
                                 SendRobotData SendData = new SendRobotData();
-                                if (str1 == "66666666")
+                                if (cph == "66666666")
                                 {
                                     SendData.type = RobotType.QRCodeScan.ToString();
                                     SendData.resultCode = (int)UIMResultCode.QRCodeNotFind;
@@ -639,7 +639,7 @@ namespace UI.Parking
                                         ModelNode modelNode = new ModelNode
                                         {
                                             iDzIndex = idzIint,
-                                            strCPH = str1,
+                                            strCPH = cph,
                                             strFile = strFile,
                                             strFileJpg = strFileJpg,
                                             FlowNumber = FlowNumber[idzIint],
@@ -658,7 +658,7 @@ namespace UI.Parking
                             }
                             //查询数据库是否已经存在该车辆
                             DataTable dt = bll.SelectCarIn(strCph, 0);
-                            if (!string.IsNullOrEmpty(cQRCode) && str1 == "66666666")
+                            if (!string.IsNullOrEmpty(cQRCode) && cph == "66666666")
                             {
                                 if (dt.Rows.Count <= 0 && PubVal.IsEnableRobot && iRobotHandle[idzIint] > 0)
                                 {
@@ -672,22 +672,22 @@ namespace UI.Parking
                         }
                     }
                     //检查是否特殊车辆,白名单不做模糊查询
-                    if (PubVal.bFullWordMatch && bll.SelectSpecialCPH(5, str1).Rows.Count > 0)
+                    if (PubVal.bFullWordMatch && bll.SelectSpecialCPH(5, cph).Rows.Count > 0)
                     {
-                        ds1 = bll.SelectFaXingDS(str1);
+                        ds1 = bll.SelectFaXingDS(cph);
                     }
                     else
                     {
                         // The fuzzy match starts at 6 matching characters. iAutoPlateDBJD 0 allows
                         // it to drop to 5 and then 4, 1 allows it to drop to 5, and 2 or more
                         // stops at 6.
-                        ds1 = bll.SelectFxCPH(str1, 6, "Mth", "Fre", "Str");
+                        ds1 = bll.SelectFxCPH(cph, 6, "Mth", "Fre", "Str");
 
                         if (ds1.Tables[0].Rows.Count == 0 && CR.PubVal.iAutoPlateDBJD < 2)
                         {
-                            ds1 = bll.SelectFxCPH(str1, 5, "Mth", "Fre", "Str");
+                            ds1 = bll.SelectFxCPH(cph, 5, "Mth", "Fre", "Str");
                             if (ds1.Tables[0].Rows.Count == 0 && CR.PubVal.iAutoPlateDBJD < 1)
-                                ds1 = bll.SelectFxCPH(str1, 4, "Mth", "Fre", "Str");
+                                ds1 = bll.SelectFxCPH(cph, 4, "Mth", "Fre", "Str");
                         }
                     }
                     // A monthly or stored-value match always uses the first returned row.
@@ -695,7 +695,7 @@ namespace UI.Parking
                     {
                         if (PubVal.bDetailLog)
                         {
-                            CR.CR.WriteToTxtFile(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff") + "****车牌号码：" + str1 + "接收车牌车牌为月租车---车道：" + idzIint.ToString());
+                            CR.CR.WriteToTxtFile(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff") + "****车牌号码：" + cph + "接收车牌车牌为月租车---车道：" + idzIint.ToString());
                         }
                         bIsMoth[idzIint] = true;
                         string strCardNO = ds1.Tables[0].Rows[0]["CardNO"].ToString();
@@ -720,15 +720,15 @@ namespace UI.Parking
                     {
                         if (PubVal.bDetailLog)
                         {
-                            CR.CR.WriteToTxtFile(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff") + "****车牌号码：" + str1 + "接收车牌车牌为临时车---车道：" + idzIint.ToString());
+                            CR.CR.WriteToTxtFile(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff") + "****车牌号码：" + cph + "接收车牌车牌为临时车---车道：" + idzIint.ToString());
                         }
                         ds1.Dispose();
                         //判断是否军车/警车/武警车
-                        if (UI.CR.PubVal.iAutoColor == 3 && CR.PlateNumberHelper.IsPolicePlate(str1) && UI.CR.PubVal.iAutoColorSet == 1 || str1.Substring(1, 1) == "0" && UI.CR.PubVal.iAuto0Set == 1)
+                        if (UI.CR.PubVal.iAutoColor == 3 && CR.PlateNumberHelper.IsPolicePlate(cph) && UI.CR.PubVal.iAutoColorSet == 1 || cph.Substring(1, 1) == "0" && UI.CR.PubVal.iAuto0Set == 1)
                         {
                             SendVoice.SendOpen(axznykt_1, PubVal.Channels[idzIint].iCtrlID, PubVal.Channels[idzIint].sIP, 12, 5, m_hLPRClient[idzIint], PubVal.Channels[idzIint].iXieYi);
 
-                            strPlateTalk = str1;
+                            strPlateTalk = cph;
 
                             // Only plates of a plausible shape are spoken and shown. Anything else
                             // is blanked before it goes to the screen.
@@ -784,13 +784,13 @@ namespace UI.Parking
                             }
                             else
                             {
-                                CR.CR.AddShuiYin(strReadPicFile[idzIint], strFileJpg, PubVal.Channels[idzIint].sInOutName, CR.CR.GetAutoCPHCardNO(PubVal.Channels[idzIint].iCtrlID), str1, idzIint);
+                                CR.CR.AddShuiYin(strReadPicFile[idzIint], strFileJpg, PubVal.Channels[idzIint].sInOutName, CR.CR.GetAutoCPHCardNO(PubVal.Channels[idzIint].iCtrlID), cph, idzIint);
                                 str = strFileJpg;
                             }
 
                             // Each automatic release is written to the anomaly table along with
                             // its picture.
-                            bll.AddYiChang(GetModel(idzIint, str1, str));
+                            bll.AddYiChang(GetModel(idzIint, cph, str));
                             strReadPicFile[idzIint] = "";
                             Files = "";
                             FilesJpg = "";
@@ -799,7 +799,7 @@ namespace UI.Parking
                                 //向监控中心发送事件
                                 EventRecordModel record = new EventRecordModel
                                 {
-                                    eventContent = string.Format("军警车{0}自动放行", str1),
+                                    eventContent = string.Format("军警车{0}自动放行", cph),
                                     eventLaneNo = PubVal.Channels[idzIint].iCtrlID,
                                     eventLaneName = PubVal.Channels[idzIint].sInOutName,
                                     eventSource = PubVal.sLocalPC,
@@ -813,21 +813,21 @@ namespace UI.Parking
                         // A plate starting with "W" whose third character is in this list is kept
                         // at 8 characters.
                         string word1 = "京津冀晋蒙辽吉黑沪苏浙皖闽赣鲁豫鄂湘粤桂琼渝川贵云藏陕甘青宁新港澳台警使武领学";
-                        if (str1.Substring(0, 1) == "W" && word1.Contains(str1.Substring(2, 1)))
+                        if (cph.Substring(0, 1) == "W" && word1.Contains(cph.Substring(2, 1)))
                         {
-                            str1 = str1.Substring(0, 8);
+                            cph = cph.Substring(0, 8);
                         }
                         else
                         {
                             // The plate is cut to 8 or 7 characters here. A shorter plate makes
                             // Substring throw, and the outer catch handles it.
-                            if (CR.CR.bIsXNCPH(str1) || str1 == "66666666" || str1.LastIndexOf("应急") == 6)
+                            if (CR.CR.bIsXNCPH(cph) || cph == "66666666" || cph.LastIndexOf("应急") == 6)
                             {
-                                str1 = str1.Substring(0, 8);
+                                cph = cph.Substring(0, 8);
                             }
                             else
                             {
-                                str1 = str1.Substring(0, 7);
+                                cph = cph.Substring(0, 7);
                             }
                         }
                         // When bTmpShowHZ is off, the leading character becomes "临". For example,
@@ -835,19 +835,19 @@ namespace UI.Parking
                         // replaced.
                         if (!PubVal.bTmpShowHZ)
                         {
-                            if (str1.Length == 7 || CR.CR.bIsXNCPH(str1))
+                            if (cph.Length == 7 || CR.CR.bIsXNCPH(cph))
                             {
-                                str1 = "临" + str1.Substring(1);
+                                cph = "临" + cph.Substring(1);
                             }
-                            else if (str1.Length == 8 && str1.Substring(0, 2) == "WJ")
+                            else if (cph.Length == 8 && cph.Substring(0, 2) == "WJ")
                             {
-                                str1 = "临" + str1.Substring(2);
+                                cph = "临" + cph.Substring(2);
                             }
                         }
 
                         if (PubVal.bCloudPark)
                         {
-                            DataTable Visitor_Record = bll.GetVisitorVehicle(str1);
+                            DataTable Visitor_Record = bll.GetVisitorVehicle(cph);
                             if (Visitor_Record != null && Visitor_Record.Rows.Count > 0)
                             {
                                 DateTime beginTime = Convert.ToDateTime(Visitor_Record.Rows[0]["beginTime"].ToString());
@@ -909,7 +909,7 @@ namespace UI.Parking
                             }
                             this.Invoke(new EventHandler(delegate
                             {
-                                txtCPHList[idzIint >= 4 ? idzIint - 4 : idzIint].Text = str1;
+                                txtCPHList[idzIint >= 4 ? idzIint - 4 : idzIint].Text = cph;
                             }));
                             return false;
                         }
@@ -927,33 +927,33 @@ namespace UI.Parking
                                 sBuilding = sed.ReadRecordOffLine(PubVal.Channels[idzIint].sIP, PubVal.Channels[idzIint].iCtrlID, PubVal.Channels[idzIint].iXieYi);
                                 if (PubVal.bDetailLog)
                                 {
-                                    CR.CR.WriteToTxtFile(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff") + "****车牌号码：" + str1 + "在线提取脱机记录：" + sBuilding);
+                                    CR.CR.WriteToTxtFile(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff") + "****车牌号码：" + cph + "在线提取脱机记录：" + sBuilding);
                                 }
                                 sed = null;
                             }
                         }
                         DataTable ds2 = null;
                         // QR marker reads are looked up by the ticket code instead of by plate.
-                        if (str1 != "66666666")
+                        if (cph != "66666666")
                         {
                             //判断是否智能匹配
                             if (PubVal.bCouldWxScan && PubVal.bIsStartIntelligentMatch)
                             {
                                 //白名单不做模糊匹配
-                                if (PubVal.bFullWordMatch && bll.SelectSpecialCPH(5, str1).Rows.Count > 0)
+                                if (PubVal.bFullWordMatch && bll.SelectSpecialCPH(5, cph).Rows.Count > 0)
                                 {
-                                    ds2 = bll.SelectCarIn(str1, PubVal.Channels[idzIint].iBigSmall);
+                                    ds2 = bll.SelectCarIn(cph, PubVal.Channels[idzIint].iBigSmall);
                                 }
                                 else
                                 {
                                     if (PubVal.Channels[idzIint].iInOut == 1)
                                     {
-                                        ds2 = bll.SelectCarInCPHLike(str1, 6, PubVal.Channels[idzIint].iBigSmall);
+                                        ds2 = bll.SelectCarInCPHLike(cph, 6, PubVal.Channels[idzIint].iBigSmall);
                                         if ((ds2 == null || ds2.Rows.Count == 0) && CR.PubVal.iAutoPlateDBJD < 2)
                                         {
-                                            ds2 = bll.SelectCarInCPHLike(str1, 5, PubVal.Channels[idzIint].iBigSmall);
+                                            ds2 = bll.SelectCarInCPHLike(cph, 5, PubVal.Channels[idzIint].iBigSmall);
                                             if ((ds2 == null || ds2.Rows.Count == 0) && CR.PubVal.iAutoPlateDBJD < 1)
-                                                ds2 = bll.SelectCarInCPHLike(str1, 4, PubVal.Channels[idzIint].iBigSmall);
+                                                ds2 = bll.SelectCarInCPHLike(cph, 4, PubVal.Channels[idzIint].iBigSmall);
                                         }
 
                                         // On exits, more than one fuzzy match is treated as no
@@ -967,12 +967,12 @@ namespace UI.Parking
                                     }
                                     else
                                     {
-                                        ds2 = bll.SelectCarInCPHLike(str1, 6);
+                                        ds2 = bll.SelectCarInCPHLike(cph, 6);
                                         if ((ds2 == null || ds2.Rows.Count == 0) && CR.PubVal.iAutoPlateDBJD < 2)
                                         {
-                                            ds2 = bll.SelectCarInCPHLike(str1, 5);
+                                            ds2 = bll.SelectCarInCPHLike(cph, 5);
                                             if ((ds2 == null || ds2.Rows.Count == 0) && CR.PubVal.iAutoPlateDBJD < 1)
-                                                ds2 = bll.SelectCarInCPHLike(str1, 4);
+                                                ds2 = bll.SelectCarInCPHLike(cph, 4);
                                         }
                                     }
                                 }
@@ -980,30 +980,30 @@ namespace UI.Parking
                             else
                             {
                                 //白名单不做模糊匹配
-                                if (PubVal.bFullWordMatch && bll.SelectSpecialCPH(5, str1).Rows.Count > 0)
+                                if (PubVal.bFullWordMatch && bll.SelectSpecialCPH(5, cph).Rows.Count > 0)
                                 {
-                                    ds2 = bll.SelectCarIn(str1, PubVal.Channels[idzIint].iBigSmall);
+                                    ds2 = bll.SelectCarIn(cph, PubVal.Channels[idzIint].iBigSmall);
                                 }
                                 else
                                 {
                                     if (PubVal.Channels[idzIint].iInOut == 1)
                                     {
-                                        ds2 = bll.SelectComeCPHLike(str1, 6, "Tmp", "Tmp", PubVal.Channels[idzIint].iBigSmall).Tables[0];
+                                        ds2 = bll.SelectComeCPHLike(cph, 6, "Tmp", "Tmp", PubVal.Channels[idzIint].iBigSmall).Tables[0];
                                         if (ds2.Rows.Count == 0 && CR.PubVal.iAutoPlateDBJD < 2)
                                         {
-                                            ds2 = bll.SelectComeCPHLike(str1, 5, "Tmp", "Tmp", PubVal.Channels[idzIint].iBigSmall).Tables[0];
+                                            ds2 = bll.SelectComeCPHLike(cph, 5, "Tmp", "Tmp", PubVal.Channels[idzIint].iBigSmall).Tables[0];
                                             if (ds2.Rows.Count == 0 && CR.PubVal.iAutoPlateDBJD < 1)
-                                                ds2 = bll.SelectComeCPHLike(str1, 4, "Tmp", "Tmp", PubVal.Channels[idzIint].iBigSmall).Tables[0];
+                                                ds2 = bll.SelectComeCPHLike(cph, 4, "Tmp", "Tmp", PubVal.Channels[idzIint].iBigSmall).Tables[0];
                                         }
                                     }
                                     else
                                     {
-                                        ds2 = bll.SelectComeCPH(str1, 6, "Tmp", "Tmp").Tables[0];
+                                        ds2 = bll.SelectComeCPH(cph, 6, "Tmp", "Tmp").Tables[0];
                                         if (ds2.Rows.Count == 0 && CR.PubVal.iAutoPlateDBJD < 2)
                                         {
-                                            ds2 = bll.SelectComeCPH(str1, 5, "Tmp", "Tmp").Tables[0];
+                                            ds2 = bll.SelectComeCPH(cph, 5, "Tmp", "Tmp").Tables[0];
                                             if (ds2.Rows.Count == 0 && CR.PubVal.iAutoPlateDBJD < 1)
-                                                ds2 = bll.SelectComeCPH(str1, 4, "Tmp", "Tmp").Tables[0];
+                                                ds2 = bll.SelectComeCPH(cph, 4, "Tmp", "Tmp").Tables[0];
                                         }
                                     }
                                 }
@@ -1021,7 +1021,7 @@ namespace UI.Parking
                             // The offline record is used only when its characters 48 to 53 equal
                             // plate characters 1 to 6. This needs sBuilding to be at least 54
                             // characters long.
-                            if (sBuilding.Length > 8 && sBuilding.Substring(48, 6) == str1.Substring(1, 6))
+                            if (sBuilding.Length > 8 && sBuilding.Substring(48, 6) == cph.Substring(1, 6))
                             {
                                 // The year is rebuilt from one digit: the current decade prefix
                                 // plus that digit. If the result lies in the future, ten years are
@@ -1080,7 +1080,7 @@ namespace UI.Parking
                                             JiLuCoun = true;
                                             string strKa = ds2.Rows[0]["CardNO"].ToString();
                                             sDzScan = "D1000000" + strKa + "3F3524174100352417410000000000388888880000DFFF013F";
-                                            str1 = ds2.Rows[0]["CPH"].ToString();
+                                            cph = ds2.Rows[0]["CPH"].ToString();
                                             bOffLine[idzIint] = false;
                                         }
                                     }
@@ -1089,7 +1089,7 @@ namespace UI.Parking
                                         JiLuCoun = true;
                                         string strKa = ds2.Rows[0]["CardNO"].ToString();
                                         sDzScan = "D1000000" + strKa + "3F3524174100352417410000000000388888880000DFFF013F";
-                                        str1 = ds2.Rows[0]["CPH"].ToString();
+                                        cph = ds2.Rows[0]["CPH"].ToString();
                                         bOffLine[idzIint] = false;
                                     }
                                 }
@@ -1098,7 +1098,7 @@ namespace UI.Parking
                                     JiLuCoun = true;
                                     string strKa = ds2.Rows[0]["CardNO"].ToString();
                                     sDzScan = "D1000000" + strKa + "3F3524174100352417410000000000388888880000DFFF013F";
-                                    str1 = ds2.Rows[0]["CPH"].ToString();
+                                    cph = ds2.Rows[0]["CPH"].ToString();
                                     bOffLine[idzIint] = false;
                                 }
                             }
@@ -1107,7 +1107,7 @@ namespace UI.Parking
                                 JiLuCoun = true;
                                 string strKa = ds2.Rows[0]["CardNO"].ToString();
                                 sDzScan = "D1000000" + strKa + "3F3524174100352417410000000000388888880000DFFF013F";
-                                str1 = ds2.Rows[0]["CPH"].ToString();
+                                cph = ds2.Rows[0]["CPH"].ToString();
                                 bOffLine[idzIint] = false;
                             }
                         }
@@ -1115,7 +1115,7 @@ namespace UI.Parking
                         {
                             // No stored in-record, but a matching offline record: the plate and
                             // scan data come from the offline record.
-                            if (sBuilding.Length > 8 && sBuilding.Substring(48, 6) == str1.Substring(1, 6))
+                            if (sBuilding.Length > 8 && sBuilding.Substring(48, 6) == cph.Substring(1, 6))
                             {
                                 CR.PubVal.iAutoCZJL = true;
                                 string strCPHChange = sBuilding.Substring(46, 8);
@@ -1132,7 +1132,7 @@ namespace UI.Parking
                                 // The matching offline record marks the lane offline, so billing
                                 // uses the offline scan data instead of a stored record.
                                 bOffLine[idzIint] = true;
-                                str1 = strCPHChange;
+                                cph = strCPHChange;
                                 sDzScan = "D1" + sBuilding.Substring(2);
                             }
                             else
@@ -1148,7 +1148,7 @@ namespace UI.Parking
                         ds2.Dispose();
                         // The plate shown and passed to billing is the matched record's plate when
                         // there is one, otherwise the cut-down read.
-                        MyChepaiHao[idzIint] = str1;
+                        MyChepaiHao[idzIint] = cph;
                         AutoCPH[idzIint] = MyChepaiHao[idzIint];
                         bReadAuto = true;
                     }
@@ -1177,7 +1177,7 @@ namespace UI.Parking
                     }
                     return false;
                 }
-                // This is reached only when str1 is empty, meaning a plateless read whose branches
+                // This is reached only when cph is empty, meaning a plateless read whose branches
                 // above did not return.
                 this.Invoke(new EventHandler(delegate
                 {
