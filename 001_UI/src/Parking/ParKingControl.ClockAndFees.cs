@@ -239,7 +239,7 @@ namespace UI.Parking
                         string str = dgvOutName.Rows[i].Cells["Column1"].EditedFormattedValue.ToString();
                         if (str == "True")
                         {
-                            int num = Convert.ToInt32(dgvOutName.Rows[i].Cells["CtrlNumber"].Value.ToString());
+                            int ctrlNumber = Convert.ToInt32(dgvOutName.Rows[i].Cells["CtrlNumber"].Value.ToString());
                             string IP = dgvOutName.Rows[i].Cells["IP"].Value.ToString();
                             int XieYi = Convert.ToInt32(dgvOutName.Rows[i].Cells["XieYi"].Value.ToString());
                             DateTime t = Convert.ToDateTime(dtpDate.Text + " " + dtpTime.Text);
@@ -249,28 +249,28 @@ namespace UI.Parking
                             if (XieYi == 2)
                             {
                                 bll.SetUsbType(ref usbHid, XieYi);
-                                ss = bll.LoadTime(num, t, XieYi);
+                                ss = bll.LoadTime(ctrlNumber, t, XieYi);
 
                             }
                             else if (XieYi == 3)
                             {
                                 bll.SetUsbType(ref usbHid, XieYi);
-                                ss = bll.LoadTime(num, t, XieYi);
+                                ss = bll.LoadTime(ctrlNumber, t, XieYi);
 
                             }
                             else if (XieYi == 1)//视美泰协议
                             {
-                                ss = bll.LoadTime(num, t, XieYi);
+                                ss = bll.LoadTime(ctrlNumber, t, XieYi);
 
                             }
                             else if (XieYi == 0)//新知元协议
                             {
                                 // This protocol's control takes a 16-bit number, so controller
                                 // numbers above Int16.MaxValue throw.
-                                Int16 num2 = Convert.ToInt16(num);
+                                Int16 ctrlNumber16 = Convert.ToInt16(ctrlNumber);
                                 string ssparms = AllCommand.strDates(t);
                                 // Unknown XieYi values skip the lane and leave ss unchanged.
-                                ss = axznykt_1.LoadTime2010znykt_(ref num2, ref ssparms);
+                                ss = axznykt_1.LoadTime2010znykt_(ref ctrlNumber16, ref ssparms);
                                 
                             }
                         }
@@ -379,7 +379,7 @@ namespace UI.Parking
                         if (str == "True")
                         {
                             string inOut = dgvOutName.Rows[i].Cells["InOutName"].Value.ToString();
-                            int num = Convert.ToInt32(dgvOutName.Rows[i].Cells["CtrlNumber"].Value.ToString());
+                            int ctrlNumber = Convert.ToInt32(dgvOutName.Rows[i].Cells["CtrlNumber"].Value.ToString());
                             string IP = dgvOutName.Rows[i].Cells["IP"].Value.ToString();
                             int XieYi = Convert.ToInt32(dgvOutName.Rows[i].Cells["XieYi"].Value.ToString());
                             // The time entered on screen is built here, but read operations pass
@@ -390,25 +390,25 @@ namespace UI.Parking
                             if (XieYi == 2)
                             {
                                 bll.SetUsbType(ref usbHid, XieYi);
-                                sec = bll.ReadTime(num, XieYi);
+                                sec = bll.ReadTime(ctrlNumber, XieYi);
 
                             }
                             else if (XieYi == 3)
                             {
                                 bll.SetUsbType(ref usbHid, XieYi);
-                                sec = bll.ReadTime(num, XieYi);
+                                sec = bll.ReadTime(ctrlNumber, XieYi);
 
                             }
                             else if (XieYi == 1)//视美泰协议
                             {
-                                sec = bll.ReadTime(num, XieYi);
+                                sec = bll.ReadTime(ctrlNumber, XieYi);
 
                             }
                             else if (XieYi == 0)//新知元协议
                             {
-                                Int16 num2 = Convert.ToInt16(num);
+                                Int16 ctrlNumber16 = Convert.ToInt16(ctrlNumber);
                                
-                                sec = axznykt_1.ReadTime2010znykt_(ref num2);
+                                sec = axznykt_1.ReadTime2010znykt_(ref ctrlNumber16);
 
                             }
                             // Unlike the handheld case, no return here: each selected lane reports

@@ -43,11 +43,11 @@ namespace UI.Parking
 
                 if (type.ToLower() == "tmpj")
                 {
-                    int num;
-                    // TryParse leaves num at 0 on bad text, so empty input also warns. This is
+                    int freeMinutes;
+                    // TryParse leaves freeMinutes at 0 on bad text, so empty input also warns. This is
                     // only a warning and saving continues.
-                    int.TryParse(txtFreeMin.Text, out num);
-                    if (num <= 0)
+                    int.TryParse(txtFreeMin.Text, out freeMinutes);
+                    if (freeMinutes <= 0)
                     {
                         MessageBox.Show(this, "超时收费请勿设置免费分钟为0，否则可能会导致车主扫平台二维码支付后不开闸现象。", "超时收费免费分钟为0");
                     }
