@@ -541,17 +541,17 @@ namespace UI.Parking
                         // The frame body is made of effect, speed, pause, colour and duration
                         // settings, followed by the text in hex.
                         t = r["Move"].ToString() + r["Speed"].ToString() + r["StopTime"].ToString() + r["Color"].ToString() + r["SumTime"].ToString() + GetStrTo16(t);
-                        int num2 = 0;
-                        byte[] numArray = GetByteArray(t);
-                        foreach (byte num3 in numArray)
+                        int checkSum = 0;
+                        byte[] frameBytes = GetByteArray(t);
+                        foreach (byte b in frameBytes)
                         {
-                            num2 = num2 + num3;
+                            checkSum = checkSum + b;
                         }
                         // The checksum is the byte sum modulo 256. For example, bytes 0xF0 and
                         // 0x20 sum to 0x110, giving "10".
-                        num2 = num2 % 0x100;
-                        s = "CC" + Convert.ToInt32(r["SurplusID"].ToString()).ToString("X2") + "BB5154" + num2.ToString("X2") + t + "FF";
-                        CR.SendVoice.SurplusCtrlLedShow(null, PubVal.Channels[Tmodel.modulus].iCtrlID, Convert.ToInt16(r["SurplusID"].ToString()), PubVal.Channels[Tmodel.modulus].sIP, s, num2, t, m_nSerialHandle, PubVal.Channels[Tmodel.modulus].iXieYi);
+                        checkSum = checkSum % 0x100;
+                        s = "CC" + Convert.ToInt32(r["SurplusID"].ToString()).ToString("X2") + "BB5154" + checkSum.ToString("X2") + t + "FF";
+                        CR.SendVoice.SurplusCtrlLedShow(null, PubVal.Channels[Tmodel.modulus].iCtrlID, Convert.ToInt16(r["SurplusID"].ToString()), PubVal.Channels[Tmodel.modulus].sIP, s, checkSum, t, m_nSerialHandle, PubVal.Channels[Tmodel.modulus].iXieYi);
                     }
                 }
                 // The table reference is dropped once every row has been sent.
