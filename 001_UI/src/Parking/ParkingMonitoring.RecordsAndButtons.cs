@@ -564,7 +564,7 @@ namespace UI.Parking
 						for (int i = 0; i < array.Length; i++)
 						{
 							byte b = array[i];
-							num2 += (int)b;
+							num2 += b;
 						}
 						num2 %= 256;
 						string strCtrlAndCom = "CC" + Convert.ToInt32(dataRow["SurplusID"].ToString()).ToString("X2") + "BB5154" + num2.ToString("X2") + text7 + "FF";

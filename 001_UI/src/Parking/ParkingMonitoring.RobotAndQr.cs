@@ -162,7 +162,7 @@ namespace UI.Parking
 
                 ReciveRobotData message = JsonConvert.DeserializeObject<ReciveRobotData>(inData);
                 SendRobotData message_s = new SendRobotData();
-                if (message != null && (int)message.resultCode == 1)
+                if (message != null && message.resultCode == 1)
                 {
                     for (int iIndex = 0; iIndex < iRobotHandle.Length; iIndex++)
                     {
