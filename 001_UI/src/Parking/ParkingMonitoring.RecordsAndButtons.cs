@@ -497,80 +497,80 @@ namespace UI.Parking
 			{
 				SYBEVAN.SedBll sedBll = new SYBEVAN.SedBll(Model.PubVal.Channels[ParkingMonitoring.modulus].sIP, 1007, 1005);
 				DataTable surplusCar = this.bll.GetSurplusCar(CR.CR.GetComputerName(), Model.PubVal.Channels[ParkingMonitoring.modulus].iCtrlID);
-				string text = this.lblCarNo.Text;
-				string text2 = CR.CR.GetCardType(this.lblcardModel.Text, 0).Substring(0, 3);
-				int num = 0;
+				string cph = this.lblCarNo.Text;
+				string cardType = CR.CR.GetCardType(this.lblcardModel.Text, 0).Substring(0, 3);
+				int sentCount = 0;
 				foreach (DataRow dataRow in surplusCar.Rows)
 				{
-					string text3 = dataRow["ShowWay"].ToString();
+					string showWay = dataRow["ShowWay"].ToString();
 					string text4 = "";
-					string text5 = "";
+					string showText = "";
 					bool flag = false;
 					// Only 7-character plates that are not placeholder readings are shown.
-					if (text3.Contains("4") && text.Length == 7 && text != "0000000" && text != "6666666" && ParkingMonitoring.strPlateTalk != "京000000" && text != "8888888" && text != "")
+					if (showWay.Contains("4") && cph.Length == 7 && cph != "0000000" && cph != "6666666" && ParkingMonitoring.strPlateTalk != "京000000" && cph != "8888888" && cph != "")
 					{
-						text5 = text;
+						showText = cph;
 					}
-					if (text3.Contains("6") && (text2 == "Tmp" || text2 == "Str") && Model.PubVal.Channels[ParkingMonitoring.modulus].iInOut == 1)
+					if (showWay.Contains("6") && (cardType == "Tmp" || cardType == "Str") && Model.PubVal.Channels[ParkingMonitoring.modulus].iInOut == 1)
 					{
 						// The fee is added only at exit channels (iInOut == 1). Str cards also get
 						// their balance, and an empty lblMoney throws here, which ends every row
 						// left.
-						string text6 = "此次收费" + Convert.ToDecimal((this.lblbuckleMoney.Text == "") ? "0" : this.lblbuckleMoney.Text).ToString() + "元";
-						text5 += ((text5 != "") ? (" " + text6) : text6);
-						if (text2 == "Str")
+						string feeText = "此次收费" + Convert.ToDecimal((this.lblbuckleMoney.Text == "") ? "0" : this.lblbuckleMoney.Text).ToString() + "元";
+						showText += ((showText != "") ? (" " + feeText) : feeText);
+						if (cardType == "Str")
 						{
-							text5 = text5 + " 余额" + Convert.ToDecimal(this.lblMoney.Text).ToString() + "元";
+							showText = showText + " 余额" + Convert.ToDecimal(this.lblMoney.Text).ToString() + "元";
 						}
 					}
-					if (text3.Contains("5") && (!text3.Contains("6") || (text2 != "Tmp" && text2 != "Str")))
+					if (showWay.Contains("5") && (!showWay.Contains("6") || (cardType != "Tmp" && cardType != "Str")))
 					{
-						text5 += ((text5 != "") ? (" " + dataRow["CPHEndStr"].ToString()) : dataRow["CPHEndStr"].ToString());
+						showText += ((showText != "") ? (" " + dataRow["CPHEndStr"].ToString()) : dataRow["CPHEndStr"].ToString());
 					}
-					if (text5 != "")
+					if (showText != "")
 					{
-						string text7;
+						string frame;
 						// flag is always false here, so the Move/StopTime form is the one that is
 						// used.
 						if (flag)
 						{
-							text7 = string.Concat(new string[]
+							frame = string.Concat(new string[]
 							{
 								"01",
 								dataRow["Speed"].ToString(),
 								"00",
 								dataRow["Color"].ToString(),
 								dataRow["SumTime"].ToString(),
-								CR.CR.GetStrTo16(text5)
+								CR.CR.GetStrTo16(showText)
 							});
 						}
 						else
 						{
-							text7 = string.Concat(new string[]
+							frame = string.Concat(new string[]
 							{
 								dataRow["Move"].ToString(),
 								dataRow["Speed"].ToString(),
 								dataRow["StopTime"].ToString(),
 								dataRow["Color"].ToString(),
 								dataRow["SumTime"].ToString(),
-								CR.CR.GetStrTo16(text5)
+								CR.CR.GetStrTo16(showText)
 							});
 						}
 						// The checksum is the sum of the frame bytes mod 256. For example, bytes
 						// summing to 0x1F3 give "F3".
-						int num2 = 0;
-						byte[] byteArray = CR.CR.GetByteArray(text7);
+						int checkSum = 0;
+						byte[] byteArray = CR.CR.GetByteArray(frame);
 						byte[] array = byteArray;
 						for (int i = 0; i < array.Length; i++)
 						{
 							byte b = array[i];
-							num2 += b;
+							checkSum += b;
 						}
-						num2 %= 256;
-						string strCtrlAndCom = "CC" + Convert.ToInt32(dataRow["SurplusID"].ToString()).ToString("X2") + "BB5154" + num2.ToString("X2") + text7 + "FF";
+						checkSum %= 256;
+						string strCtrlAndCom = "CC" + Convert.ToInt32(dataRow["SurplusID"].ToString()).ToString("X2") + "BB5154" + checkSum.ToString("X2") + frame + "FF";
 						if (Model.PubVal.Channels[ParkingMonitoring.modulus].iXieYi == 1)
 						{
-							SendVoice.SurplusCtrlLedShow(this.axznykt_1, Model.PubVal.Channels[ParkingMonitoring.modulus].iCtrlID, Convert.ToInt16(dataRow["SurplusID"].ToString()), Model.PubVal.Channels[ParkingMonitoring.modulus].sIP, strCtrlAndCom, num2, text7, ParkingMonitoring.m_nSerialHandle[ParkingMonitoring.modulus], Model.PubVal.Channels[ParkingMonitoring.modulus].iXieYi);
+							SendVoice.SurplusCtrlLedShow(this.axznykt_1, Model.PubVal.Channels[ParkingMonitoring.modulus].iCtrlID, Convert.ToInt16(dataRow["SurplusID"].ToString()), Model.PubVal.Channels[ParkingMonitoring.modulus].sIP, strCtrlAndCom, checkSum, frame, ParkingMonitoring.m_nSerialHandle[ParkingMonitoring.modulus], Model.PubVal.Channels[ParkingMonitoring.modulus].iXieYi);
 						}
 						else if (Model.PubVal.Channels[ParkingMonitoring.modulus].iXieYi == 0)
 						{
@@ -581,10 +581,10 @@ namespace UI.Parking
 							this.axznykt_1.CommNo = Convert.ToByte(Model.PubVal.iParkCom);
 							this.axznykt_1.PropertyX = Convert.ToInt32(Model.PubVal.lType);
 							this.axznykt_1.PropertyY = 40701;
-							num++;
+							sentCount++;
 							if (Model.PubVal.Channels[ParkingMonitoring.modulus].iInOut == 0)
 							{
-								if (num == 1)
+								if (sentCount == 1)
 								{
 									Thread.Sleep(250);
 								}
@@ -597,7 +597,7 @@ namespace UI.Parking
 							{
 								Thread.Sleep(50);
 							}
-							SendVoice.SurplusCtrlLedShow(this.axznykt_1, Model.PubVal.Channels[ParkingMonitoring.modulus].iCtrlID, Convert.ToInt16(dataRow["SurplusID"].ToString()), Model.PubVal.Channels[ParkingMonitoring.modulus].sIP, strCtrlAndCom, num2, text7, ParkingMonitoring.m_nSerialHandle[ParkingMonitoring.modulus], Model.PubVal.Channels[ParkingMonitoring.modulus].iXieYi);
+							SendVoice.SurplusCtrlLedShow(this.axznykt_1, Model.PubVal.Channels[ParkingMonitoring.modulus].iCtrlID, Convert.ToInt16(dataRow["SurplusID"].ToString()), Model.PubVal.Channels[ParkingMonitoring.modulus].sIP, strCtrlAndCom, checkSum, frame, ParkingMonitoring.m_nSerialHandle[ParkingMonitoring.modulus], Model.PubVal.Channels[ParkingMonitoring.modulus].iXieYi);
 							this.axznykt_1.CloseCom_();
 							this.axznykt_1.CommNo = Convert.ToByte(Model.PubVal.iParkCom);
 							this.axznykt_1.PropertyX = Convert.ToInt32(Model.PubVal.lType);
