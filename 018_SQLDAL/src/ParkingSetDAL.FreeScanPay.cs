@@ -676,12 +676,12 @@ namespace SQLDAL
                 }
             }
 
-            string str1 = "select * from MYCARCOMERECORD where  CPH=@CPH and BigSmall=1 and InTime>'" + dtIn.ToString() + "' order by InTime desc";
+            string sqlStillIn = "select * from MYCARCOMERECORD where  CPH=@CPH and BigSmall=1 and InTime>'" + dtIn.ToString() + "' order by InTime desc";
             SqlParameter[] parameters1 = { new SqlParameter("@CPH", strCPH ?? "") };
-            DataTable dt1 = dbsql.Query(str1, parameters1).Tables[0];
-            if (dt1.Rows.Count > 0)
+            DataTable dtStillIn = dbsql.Query(sqlStillIn, parameters1).Tables[0];
+            if (dtStillIn.Rows.Count > 0)
             {
-                foreach (DataRow row in dt1.Rows)
+                foreach (DataRow row in dtStillIn.Rows)
                 {
                     DateTime InTime = Convert.ToDateTime(row["InTime"].ToString());
 
@@ -824,37 +824,37 @@ namespace SQLDAL
             {
                 DateTime InTime = Convert.ToDateTime(dt.Rows[0][0].ToString());
                 DateTime OutTime = Convert.ToDateTime(dt.Rows[0][1].ToString());
-                string str1= "select top 1 temp5,InTime from dbo.MYCARGOOUTRECORD where  CardNO=@CardNO and InTime>='"+InTime.ToString() +"' order by InTime desc";
-                string str2 = "select sum(SFJE) from dbo.MYCARGOOUTRECORD where  CardNO=@CardNO and InTime>='" + InTime.ToString() + "'";
+                string sqlTypeSinceIn= "select top 1 temp5,InTime from dbo.MYCARGOOUTRECORD where  CardNO=@CardNO and InTime>='"+InTime.ToString() +"' order by InTime desc";
+                string sqlSumSinceIn = "select sum(SFJE) from dbo.MYCARGOOUTRECORD where  CardNO=@CardNO and InTime>='" + InTime.ToString() + "'";
 
-                DataTable dt1 = dbsql.Query(str1, new SqlParameter[] { new SqlParameter("@CardNO", strCardNO ?? "") }).Tables[0];
-                if (dt1.Rows.Count > 0)
+                DataTable dtTypeSinceIn = dbsql.Query(sqlTypeSinceIn, new SqlParameter[] { new SqlParameter("@CardNO", strCardNO ?? "") }).Tables[0];
+                if (dtTypeSinceIn.Rows.Count > 0)
                 {
-                    strSFType = dt1.Rows[0][0].ToString();
+                    strSFType = dtTypeSinceIn.Rows[0][0].ToString();
                 }
-                DataTable dt2 = dbsql.Query(str2, new SqlParameter[] { new SqlParameter("@CardNO", strCardNO ?? "") }).Tables[0];
-                if (dt2.Rows.Count > 0)
+                DataTable dtSumSinceIn = dbsql.Query(sqlSumSinceIn, new SqlParameter[] { new SqlParameter("@CardNO", strCardNO ?? "") }).Tables[0];
+                if (dtSumSinceIn.Rows.Count > 0)
                 {
 
-                    if (dt2.Rows[0][0].ToString() == "")
+                    if (dtSumSinceIn.Rows[0][0].ToString() == "")
                     {
-                        string str3 = "select top 1 temp5,InTime from dbo.MYCARGOOUTRECORD where  CardNO=@CardNO and OutTime>='" + OutTime.ToString() + "' order by InTime desc";
-                        DataTable dt3 = dbsql.Query(str3, new SqlParameter[] { new SqlParameter("@CardNO", strCardNO ?? "") }).Tables[0];
-                        if (dt3.Rows.Count > 0)
+                        string sqlTypeSinceOut = "select top 1 temp5,InTime from dbo.MYCARGOOUTRECORD where  CardNO=@CardNO and OutTime>='" + OutTime.ToString() + "' order by InTime desc";
+                        DataTable dtTypeSinceOut = dbsql.Query(sqlTypeSinceOut, new SqlParameter[] { new SqlParameter("@CardNO", strCardNO ?? "") }).Tables[0];
+                        if (dtTypeSinceOut.Rows.Count > 0)
                         {
-                            strSFType = dt3.Rows[0][0].ToString();
+                            strSFType = dtTypeSinceOut.Rows[0][0].ToString();
                         }
-                        string str4 = "select sum(SFJE) from dbo.MYCARGOOUTRECORD where  CardNO=@CardNO and OutTime>='" + OutTime.ToString() + "'";
-                        DataTable dt4 = dbsql.Query(str4, new SqlParameter[] { new SqlParameter("@CardNO", strCardNO ?? "") }).Tables[0];
-                        if (dt4.Rows.Count > 0)
+                        string sqlSumSinceOut = "select sum(SFJE) from dbo.MYCARGOOUTRECORD where  CardNO=@CardNO and OutTime>='" + OutTime.ToString() + "'";
+                        DataTable dtSumSinceOut = dbsql.Query(sqlSumSinceOut, new SqlParameter[] { new SqlParameter("@CardNO", strCardNO ?? "") }).Tables[0];
+                        if (dtSumSinceOut.Rows.Count > 0)
                         {
-                            dSFJE = Convert.ToDouble(dt4.Rows[0][0].ToString() == "" ? "0" : dt4.Rows[0][0].ToString());
+                            dSFJE = Convert.ToDouble(dtSumSinceOut.Rows[0][0].ToString() == "" ? "0" : dtSumSinceOut.Rows[0][0].ToString());
 
                         }
                     }
                     else
                     {
-                        dSFJE = Convert.ToDouble(dt2.Rows[0][0].ToString() == "" ? "0" : dt2.Rows[0][0].ToString());
+                        dSFJE = Convert.ToDouble(dtSumSinceIn.Rows[0][0].ToString() == "" ? "0" : dtSumSinceIn.Rows[0][0].ToString());
                     }
                 }
 
