@@ -84,11 +84,11 @@ namespace SQLDAL
         }
         public void GetDeleteTemp()
         {
-            string count = @"select * from MYFAXINGSSUE where substring(CarCardType,1,3)='Mth' and CardState='0'";
-            int numMth = dbsql.GetDataSet(count).Tables[0].Rows.Count;
+            string sqlMth = @"select * from MYFAXINGSSUE where substring(CarCardType,1,3)='Mth' and CardState='0'";
+            int numMth = dbsql.GetDataSet(sqlMth).Tables[0].Rows.Count;
 
-            string countTemp = "Select * from MYAutoTempDownLoad where InOut=0 ";
-            int numTemp = dbsql.GetDataSet(countTemp).Tables[0].Rows.Count;
+            string sqlTemp = "Select * from MYAutoTempDownLoad where InOut=0 ";
+            int numTemp = dbsql.GetDataSet(sqlTemp).Tables[0].Rows.Count;
 
             // Keeps active Mth cards plus InOut=0 temp plates within 10000 entries; e.g. 9500 Mth
             // cards and 700 temp rows gives delNum = 700 - 500 = 200.

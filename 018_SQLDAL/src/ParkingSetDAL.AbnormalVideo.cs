@@ -313,28 +313,28 @@ namespace SQLDAL
         public List<int> GetPrinCount(DateTime Start)
         {
             List<int> li = new List<int>();
-            string a = " InOperatorCard='" + Model.PubVal.sUserCard + "' and InTime>='" + Start.ToString() + "'";
+            string inWhere = " InOperatorCard='" + Model.PubVal.sUserCard + "' and InTime>='" + Start.ToString() + "'";
 
-            string strSql = "select count(*) from MYCARCOMERECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Mth' and" + a;
+            string strSql = "select count(*) from MYCARCOMERECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Mth' and" + inWhere;
             DataSet ds = dbsql.GetDataSet(strSql);
             li.Add(Convert.ToInt32(ds.Tables[0].Rows[0][0].ToString()));
-            string strSql1 = "select count(*) from MYCARCOMERECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Tmp' and" + a;
+            string strSql1 = "select count(*) from MYCARCOMERECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Tmp' and" + inWhere;
             DataSet ds1 = dbsql.GetDataSet(strSql1);
             li.Add(Convert.ToInt32(ds1.Tables[0].Rows[0][0].ToString()));
-            string b = " OutOperatorCard='" + PubVal.sUserCard + "' and OutTime>='" + Start.ToString() + "'";
-            string strSql2 = "select count(*) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Mth' and" + b;
+            string outWhere = " OutOperatorCard='" + PubVal.sUserCard + "' and OutTime>='" + Start.ToString() + "'";
+            string strSql2 = "select count(*) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Mth' and" + outWhere;
             DataSet ds2 = dbsql.GetDataSet(strSql2);
             li.Add(Convert.ToInt32(ds2.Tables[0].Rows[0][0].ToString()));
-            string strSql3 = "select count(*) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and (left(CardType,3)='Tmp' or left(CardType,3)='Mtp') and" + b;
+            string strSql3 = "select count(*) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and (left(CardType,3)='Tmp' or left(CardType,3)='Mtp') and" + outWhere;
             DataSet ds3 = dbsql.GetDataSet(strSql3);
             li.Add(Convert.ToInt32(ds3.Tables[0].Rows[0][0].ToString()));
-            string strSql4 = "select count(*) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Fre' and" + b;
+            string strSql4 = "select count(*) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Fre' and" + outWhere;
             DataSet ds4 = dbsql.GetDataSet(strSql4);
             li.Add(Convert.ToInt32(ds4.Tables[0].Rows[0][0].ToString()));
-            string strSql5 = "select count(*) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Per' and" + b;
+            string strSql5 = "select count(*) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Per' and" + outWhere;
             DataSet ds5 = dbsql.GetDataSet(strSql5);
             li.Add(Convert.ToInt32(ds5.Tables[0].Rows[0][0].ToString()));
-            string strSql6 = "select sum(SFJE) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and (left(CardType,3)='Tmp' or left(CardType,3)='Mtp') and" + b;
+            string strSql6 = "select sum(SFJE) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and (left(CardType,3)='Tmp' or left(CardType,3)='Mtp') and" + outWhere;
             DataSet ds6 = dbsql.GetDataSet(strSql6);
             if (ds6.Tables[0].Rows[0][0].ToString() != "")
             {
@@ -344,10 +344,10 @@ namespace SQLDAL
             {
                 li.Add(0);
             }
-            string strSql7 = "select count(*) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Tfr' and" + b;
+            string strSql7 = "select count(*) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Tfr' and" + outWhere;
             DataSet ds7 = dbsql.GetDataSet(strSql7);
             li.Add(Convert.ToInt32(ds7.Tables[0].Rows[0][0].ToString()));
-            string strSql8 = "select sum(SFJE) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Str' and" + b;
+            string strSql8 = "select sum(SFJE) from MYCARGOOUTRECORD where BigSmall=0 and CarparkNO=" + PubVal.iParkingNo.ToString() + " and left(CardType,3)='Str' and" + outWhere;
             DataSet ds8 = dbsql.GetDataSet(strSql8);
             if (ds8.Tables[0].Rows[0][0].ToString() != "")
             {

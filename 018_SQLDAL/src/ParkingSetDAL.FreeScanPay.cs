@@ -167,8 +167,8 @@ namespace SQLDAL
                     new SqlParameter("@InTime", sInTime ?? ""),
                     new SqlParameter("@OutTime", sOutTime ?? ""),
                     new SqlParameter("@CPH", strCPH.Substring(1))};
-            DataSet dt = dbsql.Query(strSql.ToString(), parameters);
-            return dt.Tables[0];            
+            DataSet ds = dbsql.Query(strSql.ToString(), parameters);
+            return ds.Tables[0];            
         }
         /// <summary>
         /// 获得免费车的到期时间
@@ -179,8 +179,8 @@ namespace SQLDAL
             {
                 string strSql = "Select * from MyFreeCPH where CPH like '%' + @CPH + '%' and Sign = 0";
                 SqlParameter[] parameters = { new SqlParameter("@CPH", strCPH.Substring(1)) };
-                DataSet dt = dbsql.Query(strSql.ToString(), parameters);
-                return dt.Tables[0];
+                DataSet ds = dbsql.Query(strSql.ToString(), parameters);
+                return ds.Tables[0];
             }
             else
             {

@@ -671,11 +671,11 @@ namespace SQLDAL
         {
             // The two dates are embedded in the SQL as short-date text in the machine's culture,
             // so the server must be able to read that format.
-            string s = "insert into Myjibenziliao (UserNO,UserName,Sex,WorkTime,BirthDate,MaritalStatus)values"
+            string sql = "insert into Myjibenziliao (UserNO,UserName,Sex,WorkTime,BirthDate,MaritalStatus)values"
                 + "(@UserNO, '预发卡' ,'男','" + System.DateTime.Now.ToShortDateString() + "','" + System.DateTime.Now.ToShortDateString() + "','未婚' )";
             SqlParameter[] parm = { new SqlParameter("@UserNO", SqlDbType.VarChar) };
             parm[0].Value = "T" + userno.PadLeft(4, '0');
-            return dbsql.ExecuteSql(s.ToString(), parm);
+            return dbsql.ExecuteSql(sql.ToString(), parm);
 
         }
         /// <summary>

@@ -710,8 +710,8 @@ namespace SQLDAL
             int i = 3;
             while (true)
             {
-                int b = dbsql.ExecuteSql(sql, paras);
-                if (b > 0 || i-- < 0)
+                int rows = dbsql.ExecuteSql(sql, paras);
+                if (rows > 0 || i-- < 0)
                 {
                     break;
                 }
