@@ -1459,17 +1459,17 @@ namespace SYBEVAN
         /// </summary>
         public byte Asyncparityz(byte[] data)
         {
-            byte data1 = 0;
+            byte code = 0;
             // Byte 0 of the header is left out of the checksum. Starting from data[1] ^ data[2],
             // the XOR then runs over every later byte, including the payload. With arrays shorter
             // than 3 this throws.
-            data1 = (byte)(data[1] ^ data[2]);
+            code = (byte)(data[1] ^ data[2]);
             for (int i = 3; i < data.Length; i++)
             {
-                data1 = (byte)(data1 ^ data[i]);
+                code = (byte)(code ^ data[i]);
             }
-            // The conversion through a hex string and back returns the same value as data1.
-            string a = System.Convert.ToString(data1, 16);
+            // The conversion through a hex string and back returns the same value as code.
+            string a = System.Convert.ToString(code, 16);
             if (a.Length < 2)
             {
                 a = "0" + a;
@@ -1482,15 +1482,15 @@ namespace SYBEVAN
         /// </summary>
         public byte Asyncparity(byte[] data)
         {
-            byte data1 = 0;
-            data1 = (byte)(data[1] ^ data[2]);
+            byte code = 0;
+            code = (byte)(data[1] ^ data[2]);
             // The upper bound is fixed at 138, unlike Asyncparityz, so this method only fits
             // arrays of at least 138 bytes. Bytes after index 137 are ignored.
             for (int i = 3; i < 138; i++)
             {
-                data1 = (byte)(data1 ^ data[i]);
+                code = (byte)(code ^ data[i]);
             }
-            string a = System.Convert.ToString(data1, 16);
+            string a = System.Convert.ToString(code, 16);
             if (a.Length < 2)
             {
                 a = "0" + a;
