@@ -40,8 +40,7 @@ namespace SQLDAL
             parameters[1].Value = UserId;
             parameters[2].Direction = ParameterDirection.ReturnValue;
 
-            string str = dbsql.RetrunProc("CardIDProce", parameters);
-            return str;
+            return dbsql.RetrunProc("CardIDProce", parameters);
         }
 
         /// <summary>
@@ -60,8 +59,7 @@ namespace SQLDAL
             parameters[0].Value = CarNo;
             parameters[1].Value = UserId;
             parameters[2].Value = unjihao;
-            int str = dbsql.RunProc("CardIDUnProce", parameters);
-            return str;
+            return dbsql.RunProc("CardIDUnProce", parameters);
         }
 
         /// <summary>
@@ -76,8 +74,7 @@ namespace SQLDAL
             SqlParameter[] parameters = {
 					new SqlParameter("@CardNO", SqlDbType.VarChar,30)};
             parameters[0].Value = CarNo;
-            DataTable dt = dbsql.Query(strSql.ToString(), parameters).Tables[0];
-            return dt;
+            return dbsql.Query(strSql.ToString(), parameters).Tables[0];
         }
 
         /// <summary>
@@ -96,8 +93,7 @@ namespace SQLDAL
             parameters[0].Value = CarNo;
             parameters[1].Value = UserId;
             parameters[2].Direction = ParameterDirection.ReturnValue;
-            string ds = dbsql.RetrunProc("CardIDUnLossProce", parameters);
-            return ds;
+            return dbsql.RetrunProc("CardIDUnLossProce", parameters);
         }
     }
 }

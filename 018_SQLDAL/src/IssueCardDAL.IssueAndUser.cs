@@ -301,8 +301,7 @@ namespace SQLDAL
             // More than one row can come back for one user number, so callers receive a count and
             // not a yes/no.
             DataTable dts = dbsql.GetTable(str);
-            int a = dts.Rows.Count;
-            return a;
+            return dts.Rows.Count;
         }
 
         /// <summary>

@@ -184,8 +184,7 @@ namespace SQLDAL
             }
             else
             {
-                DataTable dt1 = new DataTable();
-                return dt1;
+                return new DataTable();
             }
         }
         /// <summary>
@@ -271,9 +270,7 @@ namespace SQLDAL
                 SqlParameter[] parameters = {
                     new SqlParameter("@Free", Free ?? ""),
                     new SqlParameter("@CardNO", CardNO ?? "")};
-                int a = dbsql.ExecuteSql(sql, parameters);
-
-                return a;
+                return dbsql.ExecuteSql(sql, parameters);
             }
             catch
             {
@@ -398,9 +395,7 @@ namespace SQLDAL
                 SqlParameter[] parameters = {
                     new SqlParameter("@StrTemp3", bSMPaymentOrderFlag ?? ""),
                     new SqlParameter("@StrTemp5", strTemp5 ?? "")};
-                int a = dbsql.ExecuteSql(sql, parameters);
-
-                return a;
+                return dbsql.ExecuteSql(sql, parameters);
             }
             catch (Exception er)
             {
@@ -418,9 +413,7 @@ namespace SQLDAL
             {
                 string sql = "update MyScanCodePay set StrTemp5=@StrTemp5";
                 SqlParameter[] parameters = { new SqlParameter("@StrTemp5", strTemp5 ?? "") };
-                int a = dbsql.ExecuteSql(sql, parameters);
-
-                return a;
+                return dbsql.ExecuteSql(sql, parameters);
             }
             catch (Exception er)
             {
@@ -629,8 +622,7 @@ namespace SQLDAL
                     new SqlParameter("@InTime", sInTime ?? ""),
                     new SqlParameter("@OutTime", sOutTime ?? "")};
 
-                int a = dbsql.ExecuteSql(sql, parameters);
-                return a;
+                return dbsql.ExecuteSql(sql, parameters);
             }
             catch
             {
@@ -647,8 +639,7 @@ namespace SQLDAL
                     new SqlParameter("@CardNO", strCardNO ?? ""),
                     new SqlParameter("@InTime", sInTime ?? "")};
 
-                int a = dbsql.ExecuteSql(sql, parameters);
-                return a;
+                return dbsql.ExecuteSql(sql, parameters);
             }
             catch
             {

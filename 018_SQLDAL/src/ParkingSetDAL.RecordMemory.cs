@@ -176,8 +176,7 @@ namespace SQLDAL
         public DataSet GetReadName(string sPCName)
         {
             string sql = "select * from MYGANGWEIKOUSET where pcname = '" + SafeText(sPCName.ToString()) + "' order by TempIn desc,CtrlNumber,InOut";
-            DataSet s = dbsql.GetDataSet(sql);
-            return s;
+            return dbsql.GetDataSet(sql);
         }
         #endregion
 
@@ -339,8 +338,7 @@ namespace SQLDAL
         public DataSet GetMyfaxingssue(string MyCardNO)
         {
             string sql = "Select top 1 CarValidStartDate,CarValidEndDate,CarCardType,Balance,CarValidMachine from Myfaxingssue Where CardNO='" + SafeText(MyCardNO) + "' and CardState=0";
-            DataSet s = dbsql.GetDataSet(sql);
-            return s;
+            return dbsql.GetDataSet(sql);
         }
 
         #endregion
@@ -473,8 +471,7 @@ namespace SQLDAL
         public DataSet GetReadFaxing(string CardNo)
         {
             string sql = "Select top 1 * from vMyfaxingssue Where CardNO='" + SafeText(CardNo) + "' and CardState != 5";
-            DataSet s = dbsql.GetDataSet(sql);
-            return s;
+            return dbsql.GetDataSet(sql);
         }
 
         /// <summary>
@@ -486,8 +483,7 @@ namespace SQLDAL
         public DataSet GetReadFaxing(string CarPlace,string CardNo)
         {
             string sql = "Select CardNO,CarPlace from vMyfaxingssue Where CarPlace='" + SafeText(CarPlace) + "' and CardNO !='" + SafeText(CardNo) + "'";
-            DataSet s = dbsql.GetDataSet(sql);
-            return s;
+            return dbsql.GetDataSet(sql);
         }
         #endregion
 
@@ -495,8 +491,7 @@ namespace SQLDAL
         public DataSet GetReadIn(string CarPlace, string CardNo)
         {
             string sql = " Select CardNO from MYCARCOMERECORD Where  CardNO in (Select CardNO from vMyfaxingssue Where CarPlace='" + SafeText(CarPlace) + "' and CardNO !='" + SafeText(CardNo) + "')";
-            DataSet s = dbsql.GetDataSet(sql);
-            return s;
+            return dbsql.GetDataSet(sql);
         }
         #endregion
 
@@ -509,8 +504,7 @@ namespace SQLDAL
         public DataSet Get_MonthCardEndDate(string s_Cardno)
         {
             string sql="select CarValidEndDate,CarValidStartDate from Myfaxingssue where CardNO='" + SafeText(s_Cardno) + "'";
-            DataSet s=dbsql.GetDataSet(sql);
-            return s;
+            return dbsql.GetDataSet(sql);
         }
         #endregion
 
@@ -536,8 +530,7 @@ namespace SQLDAL
         public DataSet GetEndDate(string CardNo)
         {
             string sql = "Select top 1 CarValidEndDate from Myfaxingssue Where (left(CarCardType,3)='Mth' or left(CarCardType,3)='Fre') and CardNO='" + SafeText(CardNo) + "'";
-            DataSet s = dbsql.GetDataSet(sql);
-            return s;
+            return dbsql.GetDataSet(sql);
         }
         #endregion
 
@@ -553,8 +546,7 @@ namespace SQLDAL
         public DataSet GetOutCardNo(DateTime outDate, string CardNo, int TTCBianHao, int BigSmall)
         {
             string sql = "select CardNO,InGateName,InOperator from Mycargooutrecord where InTime='" + outDate.ToString() + "' and CardNO='" + SafeText(CardNo) + "' and CarparkNO= " + TTCBianHao.ToString() + " and BigSmall=" + BigSmall.ToString() + " order by OutTime desc";
-            DataSet s = dbsql.GetDataSet(sql);
-            return s;
+            return dbsql.GetDataSet(sql);
         }
 
         /// <summary>
@@ -570,8 +562,7 @@ namespace SQLDAL
         public DataSet GetOutCardNo2(DateTime InDate, DateTime OutDate, string CardNo, int TTCBianHao, int BigSmall,string SFJE)
         {
             string sql = "select CardNO,InGateName,InOperator from Mycargooutrecord where InTime='" + InDate.ToString() + "' and OutTime = '" + OutDate.ToString() + "' and CardNO='" + SafeText(CardNo) + "' and CarparkNO= " + TTCBianHao.ToString() + " and BigSmall=" + BigSmall.ToString() + " and SFJE = " + decimal.Parse(SFJE).ToString() + " order by OutTime desc";
-            DataSet s = dbsql.GetDataSet(sql);
-            return s;
+            return dbsql.GetDataSet(sql);
         }
 
         /// <summary>
@@ -585,8 +576,7 @@ namespace SQLDAL
         public DataSet GetInCardNo(DateTime outDate, string CardNo, int TTCBianHao, int BigSmall)
         {
             string sql = "select CardNO from Mycarcomerecord where InTime='" + outDate.ToString() + "' and CardNO='" + SafeText(CardNo) + "' and CarparkNO= " + TTCBianHao.ToString() + " and BigSmall=" + BigSmall.ToString() + " order by InTime desc";
-            DataSet s = dbsql.GetDataSet(sql);
-            return s;
+            return dbsql.GetDataSet(sql);
         }
 
         #endregion
@@ -642,8 +632,7 @@ namespace SQLDAL
         public DataSet GetOUTpic(string CardNO, int CarparkNO, int BigSmall)
         {
             string sql = "select top 1 InPic,InOperator from Mycarcomerecord where CardNO='" + SafeText(CardNO) + "' and CarparkNO= " + CarparkNO.ToString() + " and BigSmall=" + BigSmall.ToString() + " order by InTime desc";
-            DataSet s = dbsql.GetDataSet(sql);
-            return s;
+            return dbsql.GetDataSet(sql);
         }
         #endregion
 

@@ -53,8 +53,7 @@ namespace SQLDAL
         public DataTable GetAutoOpt()
         {
             string sql = "select top 1  j.UserNo from MYJIBENZILIAO j ,MYCAOZUOYUAN c where c.UserNo<>'888888' and  c.UserNo=j.UserNo and c.UserNo<>'000000' order by j.UserNo desc";
-            DataTable ds = dbsql.GetTable(sql);
-            return ds;
+            return dbsql.GetTable(sql);
         }
 
         /// <summary>
@@ -395,8 +394,7 @@ namespace SQLDAL
         public DataTable GetAutoUsernoPersonnel()
         {
             string sql = "select top 1 substring(UserNO,2,5) as UserNo from MYJIBENZILIAO where len(UserNO)=6 and substring(UserNO,1,1)='A'  order by  UserNo desc";
-            DataTable ds = dbsql.GetTable(sql);
-            return ds;
+            return dbsql.GetTable(sql);
         }   
        
         /// <summary>
