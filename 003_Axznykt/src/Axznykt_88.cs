@@ -22,8 +22,7 @@ namespace Axznykt
             // This overload fills in 5 as the retry count, the value the caller would otherwise
             // pass through the tryCount overload. Changing the 5 here changes every caller that
             // relies on this shorter form.
-            object[] objArray1 = new object[] { machNo, iCType, dataStr, (byte) 5 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, iCType, dataStr, (byte) 5 };
             // Reflection cannot pass C# ref arguments directly, so the values travel in this
             // array; any change the control makes to a by-ref parameter shows up only in the array
             // slots and must be copied back, as the next lines do.
@@ -55,8 +54,7 @@ namespace Axznykt
             {
                 throw new AxHost.InvalidActiveXStateException("LoadDinnerPrice2001_", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray1 = new object[] { machNo, iCType, dataStr, (byte) 5 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, iCType, dataStr, (byte) 5 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LoadDinnerPrice2001_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             iCType = (byte) parameters[1];
@@ -79,8 +77,7 @@ namespace Axznykt
             {
                 throw new AxHost.InvalidActiveXStateException("LoadDinnerPrice2002_", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray1 = new object[] { machNo, iCType, dataStr, (byte) 5 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, iCType, dataStr, (byte) 5 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LoadDinnerPrice2002_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             iCType = (byte) parameters[1];
@@ -103,8 +100,7 @@ namespace Axznykt
             {
                 throw new AxHost.InvalidActiveXStateException("LoadDinnerPrice2002SE_", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray1 = new object[] { machNo, iCType, dataStr, (byte) 5 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, iCType, dataStr, (byte) 5 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LoadDinnerPrice2002SE_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             iCType = (byte) parameters[1];
@@ -127,8 +123,7 @@ namespace Axznykt
             {
                 throw new AxHost.InvalidActiveXStateException("LoadDinnerPrice2010znykt_", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray1 = new object[] { machNo, iCType, dataStr, (byte) 5 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, iCType, dataStr, (byte) 5 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LoadDinnerPrice2010znykt_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             iCType = (byte) parameters[1];
@@ -151,8 +146,7 @@ namespace Axznykt
             {
                 throw new AxHost.InvalidActiveXStateException("LoadDinnerPrice2002SE42001_", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray1 = new object[] { machNo, iCType, dataStr, (byte) 5 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, iCType, dataStr, (byte) 5 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LoadDinnerPrice2002SE42001_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             iCType = (byte) parameters[1];
@@ -175,8 +169,7 @@ namespace Axznykt
             {
                 throw new AxHost.InvalidActiveXStateException("LoadDinnerPrice2001_2006_", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray1 = new object[] { machNo, iCType, dataStr, (byte) 5 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, iCType, dataStr, (byte) 5 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LoadDinnerPrice2001_2006_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             iCType = (byte) parameters[1];
@@ -201,8 +194,7 @@ namespace Axznykt
             }
             // Only machNo and a retry count of 5 are sent. The menu prices come back as the
             // returned string.
-            object[] objArray1 = new object[] { machNo, (byte) 5 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, (byte) 5 };
             string str = (string) typeof(znykt._znykt_).GetMethod("ReadMenuPrice_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             return str;
@@ -225,8 +217,7 @@ namespace Axznykt
             }
             // Slot 1 carries dataStr and is copied back after the call, and the retry count of 5
             // sits last in slot 2.
-            object[] objArray1 = new object[] { machNo, dataStr, (byte) 5 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, dataStr, (byte) 5 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LoadMenuPrice_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             dataStr = (string) parameters[1];
@@ -254,8 +245,7 @@ namespace Axznykt
             }
             // The array holds machNo, a delFlag of 1 and a retry count of 5. Only machNo is copied
             // back, so whatever the control writes into the delFlag slot is discarded.
-            object[] objArray1 = new object[] { machNo, (byte) 1, (byte) 5 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, (byte) 1, (byte) 5 };
             string str = (string) typeof(znykt._znykt_).GetMethod("ReadTollRec_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             return str;
@@ -278,8 +268,7 @@ namespace Axznykt
             }
             // This follows the same layout and defaults as ReadTollRec_: delFlag 1, retry count 5,
             // and only machNo copied back.
-            object[] objArray1 = new object[] { machNo, (byte) 1, (byte) 5 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, (byte) 1, (byte) 5 };
             string str = (string) typeof(znykt._znykt_).GetMethod("ReadTollRec2000_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             return str;
@@ -301,8 +290,7 @@ namespace Axznykt
                 throw new AxHost.InvalidActiveXStateException("ReadTollRec2006_", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Same as above: delFlag 1, retry count 5, and only machNo copied back.
-            object[] objArray1 = new object[] { machNo, (byte) 1, (byte) 5 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, (byte) 1, (byte) 5 };
             string str = (string) typeof(znykt._znykt_).GetMethod("ReadTollRec2006_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             return str;
@@ -351,8 +339,7 @@ namespace Axznykt
             }
             // This overload sends 0 as the baud-rate argument. The control's answer, if any, is
             // discarded because this member returns nothing.
-            object[] objArray1 = new object[] { (byte) 0 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { (byte) 0 };
             typeof(znykt._znykt_).GetMethod("SetBaudRate_").Invoke((znykt._znykt_) this.ocx, parameters);
         }
 
@@ -387,8 +374,7 @@ namespace Axznykt
             }
             // The 2010 NoRet commands default to a retry count of 1, not the 5 used by the price
             // and record calls. A caller who wants more attempts must pass tryCount explicitly.
-            object[] objArray1 = new object[] { machNo, cmd, iLen, dataStr, (byte) 1 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, cmd, iLen, dataStr, (byte) 1 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LoadLed2010znyktNoRet_").Invoke((znykt._znykt_) this.ocx, parameters);
             // iLen in slot 2 is passed by value, so it is skipped on copy-back. dataStr is read
             // from slot 3, so inserting a parameter before it would shift every index that
@@ -414,8 +400,7 @@ namespace Axznykt
             {
                 throw new AxHost.InvalidActiveXStateException("General2010znyktNoRet_", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray1 = new object[] { machNo, cmd, iLen, dataStr, (byte) 1 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, cmd, iLen, dataStr, (byte) 1 };
             string str = (string) typeof(znykt._znykt_).GetMethod("General2010znyktNoRet_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             cmd = (short) parameters[1];
@@ -438,8 +423,7 @@ namespace Axznykt
             {
                 throw new AxHost.InvalidActiveXStateException("LoadByte2010znyktNoRet_", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray1 = new object[] { machNo, cmd, iLen, dataStr, (byte) 1 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, cmd, iLen, dataStr, (byte) 1 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LoadByte2010znyktNoRet_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             cmd = (short) parameters[1];
@@ -462,8 +446,7 @@ namespace Axznykt
             {
                 throw new AxHost.InvalidActiveXStateException("LoadByteNoX2010znyktNoRet_", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray1 = new object[] { machNo, cmd, iLen, dataStr, (byte) 1 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, cmd, iLen, dataStr, (byte) 1 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LoadByteNoX2010znyktNoRet_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             cmd = (short) parameters[1];
@@ -488,8 +471,7 @@ namespace Axznykt
             }
             // This call carries two command values. Its slots are machNo 0, cmd 1, cmd1 2, iLen 3,
             // dataStr 4 and retry count 5, and the copy-back below reads slots 0, 1, 2 and 4.
-            object[] objArray1 = new object[] { machNo, cmd, cmd1, iLen, dataStr, (byte) 1 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, cmd, cmd1, iLen, dataStr, (byte) 1 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LoadLs2010znyktNoRet_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             cmd = (short) parameters[1];
@@ -513,8 +495,7 @@ namespace Axznykt
             {
                 throw new AxHost.InvalidActiveXStateException("LoadLsNoX2010znyktNoRet_", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray1 = new object[] { machNo, cmd, cmd1, iLen, dataStr, (byte) 1 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, cmd, cmd1, iLen, dataStr, (byte) 1 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LoadLsNoX2010znyktNoRet_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             cmd = (short) parameters[1];
@@ -540,8 +521,7 @@ namespace Axznykt
             }
             // The only argument is machNo, plus a retry count of 1. The result is carried in the
             // returned string.
-            object[] objArray1 = new object[] { machNo, (byte) 1 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, (byte) 1 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LskIn2010znyktNoRet_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             return str;
@@ -564,8 +544,7 @@ namespace Axznykt
             }
             // machNo and dataStr are copied back from slots 0 and 1. The retry count of 1 in slot
             // 2 is not.
-            object[] objArray1 = new object[] { machNo, dataStr, (byte) 1 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, dataStr, (byte) 1 };
             string str = (string) typeof(znykt._znykt_).GetMethod("LskOut2010znyktNoRet_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             dataStr = (string) parameters[1];
@@ -589,8 +568,8 @@ namespace Axznykt
             }
             // Every parameter except the retry count is passed by value, so nothing is copied back
             // and the array is passed to Invoke inline.
-            object[] objArray1 = new object[] { machNo, dataStr, zhiling, (byte) 1 };
-            return (string) typeof(znykt._znykt_).GetMethod("YkIn2010znyktNoRet_").Invoke((znykt._znykt_) this.ocx, objArray1);
+            object[] parameters = new object[] { machNo, dataStr, zhiling, (byte) 1 };
+            return (string) typeof(znykt._znykt_).GetMethod("YkIn2010znyktNoRet_").Invoke((znykt._znykt_) this.ocx, parameters);
         }
 
         /// <summary>
@@ -614,8 +593,7 @@ namespace Axznykt
             }
             // dataStr sits in slot 1 and is copied back, while zhiling in slot 2 is by value and
             // is not.
-            object[] objArray1 = new object[] { machNo, dataStr, zhiling, (byte) 1 };
-            object[] parameters = objArray1;
+            object[] parameters = new object[] { machNo, dataStr, zhiling, (byte) 1 };
             string str = (string) typeof(znykt._znykt_).GetMethod("YkOut2010znyktNoRet_").Invoke((znykt._znykt_) this.ocx, parameters);
             machNo = (short) parameters[0];
             dataStr = (string) parameters[1];
