@@ -22,7 +22,7 @@ namespace Axznykt
 			// back into that array, not into the caller's variables. The last element fills the
 			// retry count with 5, so this overload behaves like the two-argument one called with
 			// tryCount = 5.
-			object[] _args = new object[] {(short )machNo,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			// GetMethod looks the member up by name only. If the interface ever held two members
 			// with this name, it would throw AmbiguousMatchException. If the name were not found,
@@ -49,7 +49,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("CarNoPass2002SE_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// This works like the default overload above: it uses a fixed retry count of 5 and
 			// copies machNo back from the argument array after the call.
-			object[] _args = new object[] {(short )machNo,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("CarNoPass2002SE_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -67,7 +67,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("HaveNo2002SE_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// This is the same default-retry pattern: 5 tries, and machNo is copied back from slot
 			// 0.
-			object[] _args = new object[] {(short )machNo,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("HaveNo2002SE_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -195,7 +195,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("ZbReadCard_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// The block number sits in slot 0 and the retry count 5 in slot 1. Only slot 0 is
 			// copied back.
-			object[] _args = new object[] {(byte )blockNo,(byte )( (byte)(5))};
+			object[] _args = new object[] {blockNo,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("ZbReadCard_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -213,7 +213,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("ZbReadCard2002_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// This is the 2002 variant of the default-retry read: block number in slot 0 and 5
 			// tries in slot 1.
-			object[] _args = new object[] {(byte )blockNo,(byte )( (byte)(5))};
+			object[] _args = new object[] {blockNo,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("ZbReadCard2002_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -233,7 +233,7 @@ namespace Axznykt
 			// retry count. Both blockNo (slot 0) and dataStr (slot 1) are copied back. A reordered
 			// array would pass the data string where the block number is expected and fail at
 			// Invoke with an argument conversion error.
-			object[] _args = new object[] {(byte )blockNo,(string )dataStr,(byte )( (byte)(5))};
+			object[] _args = new object[] {blockNo,dataStr,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("ZbWriteCard_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -251,7 +251,7 @@ namespace Axznykt
 		{
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("ReadTime_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// This applies the default retry count of 5 and copies machNo back from slot 0.
-			object[] _args = new object[] {(short )machNo,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("ReadTime_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -269,7 +269,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("ReadCtrlNo_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// The array holds only the retry count of 5. There is no caller ref argument, so
 			// nothing is copied back.
-			object[] _args = new object[] {(byte )( (byte)(5))};
+			object[] _args = new object[] {(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("ReadCtrlNo_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -285,7 +285,7 @@ namespace Axznykt
 		{
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("ReadTime2002_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// This applies the default retry count of 5 and copies machNo back from slot 0.
-			object[] _args = new object[] {(short )machNo,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("ReadTime2002_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -302,7 +302,7 @@ namespace Axznykt
 		{
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("ReadTime2002SE_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// This applies the default retry count of 5 and copies machNo back from slot 0.
-			object[] _args = new object[] {(short )machNo,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("ReadTime2002SE_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -320,7 +320,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("ReadTime2010znyktB_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// ltmp1 and ltmp2 are passed by value and are not copied back. Only machNo (slot 0)
 			// returns to the caller, and slot 3 holds the default retry count of 5.
-			object[] _args = new object[] {(short )machNo,(System.Int32 )ltmp1,(System.Int32 )ltmp2,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,ltmp1,ltmp2,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("ReadTime2010znyktB_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -337,7 +337,7 @@ namespace Axznykt
 		{
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("ReadTime2010znykt_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// This applies the default retry count of 5 and copies machNo back from slot 0.
-			object[] _args = new object[] {(short )machNo,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("ReadTime2010znykt_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -355,7 +355,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("ReadByte2010znykt_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// iLen is by value and is never copied back. Only machNo (slot 0) and cmd (slot 1)
 			// return to the caller.
-			object[] _args = new object[] {(short )machNo,(short )cmd,(short )iLen,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,cmd,iLen,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("ReadByte2010znykt_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -375,7 +375,7 @@ namespace Axznykt
 			// Slots are machNo, cmd, iLen, dataStr, then retry count 5. dataStr is read back from
 			// slot 3. Shifting any slot would make these writes-back pick up the wrong value or
 			// fail the cast.
-			object[] _args = new object[] {(short )machNo,(short )cmd,(short )iLen,(string )dataStr,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,cmd,iLen,dataStr,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("LoadByte2010znykt_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -395,7 +395,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("LoadByteNoX2010znykt_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// This has the same layout as LoadByte2010znykt_: dataStr comes back from slot 3 and
 			// the retry count of 5 sits in slot 4.
-			object[] _args = new object[] {(short )machNo,(short )cmd,(short )iLen,(string )dataStr,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,cmd,iLen,dataStr,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("LoadByteNoX2010znykt_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -415,7 +415,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("LoadLs2010znykt_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// cmd1 adds a slot, so dataStr moves to slot 4 and the retry count to slot 5. machNo,
 			// cmd and cmd1 are all copied back.
-			object[] _args = new object[] {(short )machNo,(short )cmd,(short )cmd1,(short )iLen,(string )dataStr,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,cmd,cmd1,iLen,dataStr,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("LoadLs2010znykt_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -436,7 +436,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("LoadLsNoX2010znykt_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// This has the same six-slot layout as LoadLs2010znykt_, with dataStr read back from
 			// slot 4.
-			object[] _args = new object[] {(short )machNo,(short )cmd,(short )cmd1,(short )iLen,(string )dataStr,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,cmd,cmd1,iLen,dataStr,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("LoadLsNoX2010znykt_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -457,7 +457,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("LoadLed2010znykt_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// The layout matches LoadByte2010znykt_: dataStr is in slot 3 and the default retry
 			// count of 5 is last.
-			object[] _args = new object[] {(short )machNo,(short )cmd,(short )iLen,(string )dataStr,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,cmd,iLen,dataStr,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("LoadLed2010znykt_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -477,7 +477,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("LoadReadByteNoX2010znykt_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// iLenR pushes dataStr to slot 4. Neither iLen nor iLenR is copied back because both
 			// are passed by value.
-			object[] _args = new object[] {(short )machNo,(short )cmd,(short )iLen,(short )iLenR,(string )dataStr,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,cmd,iLen,iLenR,dataStr,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("LoadReadByteNoX2010znykt_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);
@@ -497,7 +497,7 @@ namespace Axznykt
 			if( ocx == null ) throw new AxHost.InvalidActiveXStateException("General2010znykt_",AxHost.ActiveXInvokeKind.MethodInvoke);
 			// This uses the five-slot layout with dataStr in slot 3 and a retry count of 5 in slot
 			// 4.
-			object[] _args = new object[] {(short )machNo,(short )cmd,(short )iLen,(string )dataStr,(byte )( (byte)(5))};
+			object[] _args = new object[] {machNo,cmd,iLen,dataStr,(byte)5};
 			System.Type _type = typeof(znykt._znykt_);
 			System.Reflection.MethodInfo _method = _type.GetMethod("General2010znykt_");
 			System.String _retValue = (System.String)_method.Invoke(ocx, _args);

@@ -1402,12 +1402,12 @@ namespace SYBEVAN
            // the leading 0x02.
            byte resust = 0;
 
-           resust = (byte)(((byte)(data[1])) ^ ((byte)(data[2])));
+           resust = (byte)(data[1] ^ data[2]);
 
            for (int i = 3; i < 138; i++)
            {
 
-               resust = (byte)(resust ^ ((byte)(data[i])));
+               resust = (byte)(resust ^ data[i]);
 
            }
 
@@ -1436,12 +1436,12 @@ namespace SYBEVAN
            // padding has no effect.
            byte resust = 0;
 
-           resust = (byte)(((byte)(data[1])) ^ ((byte)(data[2])));
+           resust = (byte)(data[1] ^ data[2]);
 
            for (int i = 3; i < data.Length; i++)
            {
 
-               resust = (byte)(resust ^ ((byte)(data[i])));
+               resust = (byte)(resust ^ data[i]);
 
            }
 

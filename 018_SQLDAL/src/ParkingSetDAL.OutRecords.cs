@@ -274,17 +274,17 @@ namespace SQLDAL
                     // The divisor applies whenever iXsd is non-zero, and when iXsd is zero only
                     // with charge type 3; with charge type 3 an iXsdNum of 1 selects 10 and any
                     // other value selects 100, otherwise the fee is sent unchanged.
-                    if ((int)PubVal.iXsd == 0)
+                    if (PubVal.iXsd == 0)
                     {
-                        if ((int)PubVal.iChargeType == (int)3)
+                        if (PubVal.iChargeType == 3)
                         {
-                            if ((int)PubVal.iXsdNum == 1)
+                            if (PubVal.iXsdNum == 1)
                             {
-                                parm[3].Value = (decimal?)(model.SFJE / (decimal)m_zfbl);
+                                parm[3].Value = model.SFJE / (decimal)m_zfbl;
                             }
                             else
                             {
-                                parm[3].Value = (decimal?)(model.SFJE / (decimal)m_ssfbl);
+                                parm[3].Value = model.SFJE / (decimal)m_ssfbl;
                             }
 
                         }
@@ -295,22 +295,22 @@ namespace SQLDAL
                     }
                     else
                     {
-                        parm[3].Value = (decimal?)(model.SFJE / (decimal)m_zfbl);
+                        parm[3].Value = model.SFJE / (decimal)m_zfbl;
                     }
                 }
                 else
                 {
-                    if ((int)PubVal.iXsd == 0)
+                    if (PubVal.iXsd == 0)
                     {
-                        if ((int)PubVal.iChargeType == 3)
+                        if (PubVal.iChargeType == 3)
                         {
                             if (PubVal.iXsdNum == 1)
                             {
-                                parm[3].Value = (decimal?)(model.SFJE / (decimal)m_zfbl);
+                                parm[3].Value = model.SFJE / (decimal)m_zfbl;
                             }
                             else
                             {
-                                parm[3].Value = (decimal?)(model.SFJE / (decimal)m_ssfbl);
+                                parm[3].Value = model.SFJE / (decimal)m_ssfbl;
                             }
                         }
                         else
@@ -321,7 +321,7 @@ namespace SQLDAL
                     }
                     else
                     {
-                        parm[3].Value = (decimal?)(model.SFJE / (decimal)m_zfbl);
+                        parm[3].Value = model.SFJE / (decimal)m_zfbl;
                     }
                 }
             }
@@ -336,19 +336,19 @@ namespace SQLDAL
             // all other cards record a balance of 0.
             if (model.CardType.Substring(0, 3) == "Str")
             {
-                if ((int)PubVal.iXsd == 0)
+                if (PubVal.iXsd == 0)
                 {
-                    if ((int)PubVal.iChargeType == (int)3)
+                    if (PubVal.iChargeType == 3)
                     {
-                        if ((int)PubVal.iXsdNum == 1)
+                        if (PubVal.iXsdNum == 1)
                         {
                             parm[7].Value =
-                         (decimal?)(model.Balance / (decimal)m_zfbl);
+                         model.Balance / (decimal)m_zfbl;
                         }
                         else
                         {
                             parm[7].Value =
-                          (decimal?)(model.Balance / (decimal)m_ssfbl);
+                          model.Balance / (decimal)m_ssfbl;
                         }
                     }
                     else
@@ -358,7 +358,7 @@ namespace SQLDAL
                 }
                 else
                 {
-                    parm[7].Value = (decimal?)(model.Balance / (decimal)m_zfbl);
+                    parm[7].Value = model.Balance / (decimal)m_zfbl;
                 }
             }
             else
