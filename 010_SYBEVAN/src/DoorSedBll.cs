@@ -441,8 +441,6 @@ namespace SYBEVAN
                 // fit, and more run past the 138-byte buffer and end in the catch returning false.
                 for (int i = 0; i < dt.Length; i++)
                 {
-                    string s = dt[i].ToString("dd");
-                    byte b = Convert.ToByte(dt[i].ToString("dd"),10);
                     a[9 + 2 * i + 1] = Convert.ToByte(dt[i].ToString("MM"), 16);
                     a[9 + 2 * i + 2] = Convert.ToByte(dt[i].ToString("dd"), 16);
 

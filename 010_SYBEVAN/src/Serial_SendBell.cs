@@ -414,9 +414,6 @@ namespace SYBEVAN
                 // index 137 and throw, which returns false.
                 for (int i = 0; i < dt.Length; i++)
                 {
-                    string a = dt[i].ToString("dd");
-                    byte yi = (Convert.ToByte(dt[i].ToString("dd"), 10));
-
                     // "MM" and "dd" are parsed as hex, which gives BCD. For example December 25
                     // becomes 0x12 0x25.
                     rebyte[9 + (2 * i + 1)] = Convert.ToByte(dt[i].ToString("MM"), 16); ;//月

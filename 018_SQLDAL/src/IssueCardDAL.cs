@@ -41,7 +41,7 @@ namespace SQLDAL
             parameters[7].Direction = ParameterDirection.Output;
             parameters[8].Direction = ParameterDirection.Output;
             parameters[9].Direction = ParameterDirection.Output;
-            string s = dbsql.OutPutProc("JJCCarCharge", parameters, false);
+            dbsql.OutPutProc("JJCCarCharge", parameters, false);
             return parameters;
         }
         /// <summary>
@@ -66,7 +66,7 @@ namespace SQLDAL
             parameters[3].Direction = ParameterDirection.Output;
             parameters[4].Direction = ParameterDirection.Output;
             parameters[5].Direction = ParameterDirection.Output;
-            string s = dbsql.OutPutProc("JJCInCarCharge", parameters, false);
+            dbsql.OutPutProc("JJCInCarCharge", parameters, false);
             return parameters;
         }
         #endregion

@@ -240,7 +240,7 @@ namespace SQLDAL
                 parameters[5].Value = 1;
                 parameters[6].Value = 0;
                 parameters[7].Direction = ParameterDirection.ReturnValue;
-                string i = dbsql.RetrunProc("CarCardState", parameters);
+                dbsql.RetrunProc("CarCardState", parameters);
                 return 1;
             }
             catch

@@ -25,7 +25,7 @@ namespace SQLDAL
             param[0].Value = dDate;
             param[1].Direction = ParameterDirection.Output;
 
-            string S = dbsql.OutPutProc("JJCIsHoliday", param, false);
+            dbsql.OutPutProc("JJCIsHoliday", param, false);
 
             return Convert.ToInt32(param[1].Value == System.DBNull.Value ? "0" : param[1].Value);
         }

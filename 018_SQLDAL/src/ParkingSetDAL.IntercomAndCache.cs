@@ -257,7 +257,7 @@ namespace SQLDAL
 
             // The helper's string result is discarded; only the output parameters carry the
             // results.
-            string s = dbsql.OutPutProc("JJCCOMERECORD_CW", prams, false);
+            dbsql.OutPutProc("JJCCOMERECORD_CW", prams, false);
 
             return prams;
         }

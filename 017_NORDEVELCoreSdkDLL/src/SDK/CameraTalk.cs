@@ -351,8 +351,6 @@ namespace NORDEVEL.Core.SdkDLL.SDK
         /// <returns>true 连接成功 | false 失败</returns>
         public override bool ConnectDevice()
         {
-            // Only assigned and never read.
-            string ss = "";
             // Any previous session, including its handles and video objects, is closed before a
             // new handle is opened, so calling ConnectDevice twice does not leak a handle.
             this.CloseDevice();
@@ -390,9 +388,6 @@ namespace NORDEVEL.Core.SdkDLL.SDK
                         else if (sbRetCmpnt.ToString() == "PCC200")
                         {
                             this.deviceType = DeviceType.DEV_TYPE_HVCAM_200W;
-
-                            ss = sbRetCmpnt.ToString();
-
                         }
                         else if (sbRetCmpnt.ToString() == "DM6467_S")
                         {
