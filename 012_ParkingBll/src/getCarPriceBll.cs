@@ -1779,9 +1779,9 @@ namespace ParkingBll
                 ifChaoShi = true;
                 foreach (DataRow dr in dt.Rows)
                 {
-                    DateTime OutTime1 = Convert.ToDateTime(dr["InTime"].ToString());
-                    DateTime InTime1 = Convert.ToDateTime(dr["OutTime"].ToString());
-                    long A = toolHelper.DateDiff(toolHelper.DateInterval.Minute, OutTime1, InTime1);
+                    DateTime dtRecordIn = Convert.ToDateTime(dr["InTime"].ToString());
+                    DateTime dtRecordOut = Convert.ToDateTime(dr["OutTime"].ToString());
+                    long A = toolHelper.DateDiff(toolHelper.DateInterval.Minute, dtRecordIn, dtRecordOut);
                     int B = Convert.ToInt32(A);
                     iStopMinutes = iStopMinutes + B;
                 }

@@ -27,13 +27,13 @@ namespace ParkingBll
                 // returns result 0 without touching the database.
                 if (parkKey == Parkpubvarable.parkKey)
                 {
-                    int total_spaces = 0;
+                    int used_spaces = 0;
                     DataTable dt_parkSpace = dal.ParkSpace();
                     // An empty result leaves the occupied count at 0, so every configured space is
                     // reported free.
                     if (dt_parkSpace.Rows.Count > 0)
                     {
-                        total_spaces = Convert.ToInt32(dt_parkSpace.Rows[0][0].ToString());
+                        used_spaces = Convert.ToInt32(dt_parkSpace.Rows[0][0].ToString());
                     }
 
                     readConfigBll rconfB = new readConfigBll();
@@ -52,7 +52,7 @@ namespace ParkingBll
                     config_Space += systemSpace;
                     // Example: configured 100, adjustment -5, occupied 30 gives total_spaces 100
                     // and remai_spaces 65; the remainder can go negative.
-                    jsonData.remai_spaces = config_Space - total_spaces;
+                    jsonData.remai_spaces = config_Space - used_spaces;
                     jsonModel.data = jsonData;
 
                     jsonModel.result = 1;

@@ -54,13 +54,13 @@ namespace VerifySignTool
         }
 
         /// 用支付平台提供的验签证书验证签名
-        public bool verifyUsePaygateCert(String cerPath, byte[] plain, String signatureData)
+        public bool verifyUsePaygateCert(String certHex, byte[] plain, String signatureData)
         {
-            Console.Write("\r\n bbbbbcerPath:["+cerPath+"]\r\n\r\n\r\n");
+            Console.Write("\r\n bbbbbcerPath:["+certHex+"]\r\n\r\n\r\n");
             Console.Write("\r\n signatureData:[" + signatureData + "]\r\n\r\n\r\n");
             Console.Write("\r\n plain:[" + plain + "]\r\n\r\n\r\n");
 
-            RSACryptoServiceProvider publicKey = getPaygatePublicKey(cerPath);
+            RSACryptoServiceProvider publicKey = getPaygatePublicKey(certHex);
             byte[] dataHex = hexToByte(signatureData);
             return publicKey.VerifyData(plain, "SHA256", dataHex);
         }
@@ -70,11 +70,11 @@ namespace VerifySignTool
         /// <summary>
         /// 读取支付平台提供的验签证书
         /// </summary>
-        /// <param name="cerPath"></param>
+        /// <param name="certHex"></param>
         /// <returns></returns>
-        private RSACryptoServiceProvider getPaygatePublicKey(String cerPath)
+        private RSACryptoServiceProvider getPaygatePublicKey(String certHex)
         {
-            X509Certificate2 certificate = getCertFromCerFile1(cerPath);
+            X509Certificate2 certificate = getCertFromHex(certHex);
 
             RSACryptoServiceProvider publicKey = new RSACryptoServiceProvider();
             publicKey.FromXmlString(certificate.PublicKey.Key.ToXmlString(false));
@@ -121,20 +121,20 @@ namespace VerifySignTool
         }
 
         //十六进制字符串转cert
-        private static X509Certificate2 getCertFromCerFile1(String cerPath)
+        private static X509Certificate2 getCertFromHex(String certHex)
         {
             try
             {
-                cerPath = cerPath.Replace(" ", "");
-                if (cerPath.Length % 2 != 0)
+                certHex = certHex.Replace(" ", "");
+                if (certHex.Length % 2 != 0)
                 {
-                    cerPath = cerPath + " ";
+                    certHex = certHex + " ";
                 }
-                byte[] returnBytes = new byte[cerPath.Length / 2];
+                byte[] returnBytes = new byte[certHex.Length / 2];
 
                 for (int i = 0; i < returnBytes.Length; i++)
                 {
-                    returnBytes[i] = Convert.ToByte(cerPath.Substring(i * 2, 2), 16);
+                    returnBytes[i] = Convert.ToByte(certHex.Substring(i * 2, 2), 16);
                 }
 
                 X509Certificate2 cert = new X509Certificate2(returnBytes);

@@ -98,14 +98,14 @@ namespace VerifySignTool
             {
                 checkSignRtn = checkSignRtn.Substring(0, checkSignRtn.Length - 1);
                 LogCreate("log", "待验证字段排序后报文", checkSignRtn);
-                String cerPath ="";
-                checkSeverSignDic.TryGetValue(bypassCheckSeverKey[0],out cerPath);
+                String serverCert ="";
+                checkSeverSignDic.TryGetValue(bypassCheckSeverKey[0],out serverCert);
                 String sign ="";
                 checkSeverSignDic.TryGetValue(bypassCheckSeverKey[1], out sign);
                 bool vrifyResult = false;
                 try
                 {
-                    vrifyResult = forSign.verifyUsePaygateCert(cerPath, Encoding.GetEncoding("GBK").GetBytes(checkSignRtn), sign);
+                    vrifyResult = forSign.verifyUsePaygateCert(serverCert, Encoding.GetEncoding("GBK").GetBytes(checkSignRtn), sign);
                 }
                 catch(Exception e)
                 {

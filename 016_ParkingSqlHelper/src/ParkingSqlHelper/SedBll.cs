@@ -17,8 +17,8 @@ namespace ParkingSqlHelper
 
         public bool LoadLEDAdvert(string ip, int openID, string content)
         {
-            byte[] text = GB.GetBytes(content ?? "");
-            return LoadShow(ip, openID, (byte)text.Length, text, "", 1) != "2";
+            byte[] bytes = GB.GetBytes(content ?? "");
+            return LoadShow(ip, openID, (byte)bytes.Length, bytes, "", 1) != "2";
         }
 
         /// <summary>
