@@ -54,7 +54,7 @@ namespace ParkingBll
                         // waits the interval below.
                         if (stuat == "1")
                         {
-                            var obj = new
+                            var postData = new
                             {
                                 version = Parkpubvarable.InterfaceVersion,
                                 key = Parkpubvarable.parkKey,
@@ -71,7 +71,7 @@ namespace ParkingBll
                                 machineNo = MachineNo,
                                 parkNo = ParkNo
                             };
-                            string httpData = HttpApi.HttpPost("MthCarIssueSend", JsonConvert.SerializeObject(obj));
+                            string httpData = HttpApi.HttpPost("MthCarIssueSend", JsonConvert.SerializeObject(postData));
                             // If the response does not parse into a relustModel, the exception
                             // ends the whole batch and no flag is written for this row.
                             relustModel model = JsonConvert.DeserializeObject<relustModel>(httpData);
@@ -102,7 +102,7 @@ namespace ParkingBll
                                 cancelTime = Convert.ToDateTime(mthDatatable.Rows[0]["CancelTime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss");
                                 cancelUser = mthDatatable.Rows[0]["CancelUserName"].ToString();
                             }
-                            var obj = new
+                            var postData = new
                             {
                                 version = Parkpubvarable.InterfaceVersion,
                                 key = Parkpubvarable.parkKey,
@@ -110,7 +110,7 @@ namespace ParkingBll
                                 cancelUser=cancelUser,
                                 cancelTime=cancelTime
                             };
-                            string httpData = HttpApi.HttpPost("MthCarFailSend", JsonConvert.SerializeObject(obj));
+                            string httpData = HttpApi.HttpPost("MthCarFailSend", JsonConvert.SerializeObject(postData));
                             relustModel model = JsonConvert.DeserializeObject<relustModel>(httpData);
                             if (model.resultcode == 1)
                             {

@@ -37,12 +37,12 @@ namespace ParkingBll
 
                         //查询该车是否入场或出场
                         string where = "CPH='" + cph.Replace("'", "''") + "' and InTime <= '"+ dt.Rows[i]["expirationTime"].ToString()+"' and InTime >='"+ dt.Rows[i]["alterTime"].ToString() + "'";
-                        int num = enterCarDal.GetCarInCount(where);
+                        int recordCount = enterCarDal.GetCarInCount(where);
                         
-                        if (num <= 0)
+                        if (recordCount <= 0)
                         {
-                            num = enterCarDal.GetCarOutCount(where);
-                            if (num <= 0)
+                            recordCount = enterCarDal.GetCarOutCount(where);
+                            if (recordCount <= 0)
                             {
                                 dynamic inParams = new System.Dynamic.ExpandoObject();
                                 inParams.version = Parkpubvarable.InterfaceVersion;

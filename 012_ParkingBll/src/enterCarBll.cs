@@ -132,9 +132,9 @@ namespace ParkingBll
                             // ping网关或网关路由有反应的IP地址为本机局域网IP
                             if (!string.IsNullOrEmpty(ip.ToString()))
                             {
-                                string[] ips1 = ip.ToString().Split('.');
-                                string[] ips2 = gateway.Split('.');
-                                if (ips1.Length >= 3 && ips2.Length >= 3 && ips1[2] == ips2[2])
+                                string[] localIpParts = ip.ToString().Split('.');
+                                string[] gatewayParts = gateway.Split('.');
+                                if (localIpParts.Length >= 3 && gatewayParts.Length >= 3 && localIpParts[2] == gatewayParts[2])
                                 {
                                     localAddress = ip.ToString();
                                     break;

@@ -130,11 +130,11 @@ namespace ParkingBll
                                                 }
                                                 else {
                                                     dtIntime = Convert.ToDateTime(strInTime);
-                                                    TimeSpan timeSpan2 = (begin - Convert.ToDateTime(strInTime));
-                                                    long count1 = (long)timeSpan2.TotalMinutes;
-                                                    timeSpan2 = (DateTime.Now - end);
-                                                    count1 += (long)timeSpan2.TotalMinutes;
-                                                    dtOutTime = dtIntime.AddMinutes(count1);
+                                                    TimeSpan span = (begin - Convert.ToDateTime(strInTime));
+                                                    long chargeMinutes = (long)span.TotalMinutes;
+                                                    span = (DateTime.Now - end);
+                                                    chargeMinutes += (long)span.TotalMinutes;
+                                                    dtOutTime = dtIntime.AddMinutes(chargeMinutes);
                                                 }
                                             }
                                             else if (toolHelper.DateDiff(toolHelper.DateInterval.Minute, begin, dtIntime) >= 0 && toolHelper.DateDiff(toolHelper.DateInterval.Minute, end, dtOutTime) <= 0)
@@ -203,15 +203,15 @@ namespace ParkingBll
                                     }
 
                                     SystemParameterBll systemParameterBll = new SystemParameterBll();
-                                    Dictionary<string, string> systemParameter1 = systemParameterBll.GetSystemParameter();
-                                    int iZGXE1 = Convert.ToInt32(systemParameter1 != null ? systemParameter1.ContainsKey("iZGXE") ? systemParameter1["iZGXE"] : "0" : "0");
-                                    int iZGType1 = Convert.ToInt32(systemParameter1 != null ? systemParameter1.ContainsKey("iZGType") ? systemParameter1["iZGType"] : "0" : "0");
-                                    int iZGXEType1 = Convert.ToInt32(systemParameter1 != null ? systemParameter1.ContainsKey("iZGXEType") ? systemParameter1["iZGXEType"] : "0" : "0");
-                                if (IsEnableMaxChargeLimit(iZGXE1, strValideCfgName, iZGType1))
+                                    Dictionary<string, string> systemParameter = systemParameterBll.GetSystemParameter();
+                                    int iZGXE = Convert.ToInt32(systemParameter != null ? systemParameter.ContainsKey("iZGXE") ? systemParameter["iZGXE"] : "0" : "0");
+                                    int iZGType = Convert.ToInt32(systemParameter != null ? systemParameter.ContainsKey("iZGType") ? systemParameter["iZGType"] : "0" : "0");
+                                    int iZGXEType = Convert.ToInt32(systemParameter != null ? systemParameter.ContainsKey("iZGXEType") ? systemParameter["iZGXEType"] : "0" : "0");
+                                if (IsEnableMaxChargeLimit(iZGXE, strValideCfgName, iZGType))
                                 {
                                     decPaingNumber = dal.GetDayMoneyLimit(strCardNo, strValideCfgName, carNo,
                                         Convert.ToDateTime(enterTime),
-                                        DateTime.Now, Parkpubvarable.xsd, decPaingNumber, iZGXEType1);
+                                        DateTime.Now, Parkpubvarable.xsd, decPaingNumber, iZGXEType);
                                     relustmode.msg = "最高收费限额";
                                 }
                                 }
@@ -974,11 +974,11 @@ namespace ParkingBll
                                                 }
                                                 else {
                                                     dtIntime = Convert.ToDateTime(strInTime);
-                                                    TimeSpan timeSpan2 = (begin - Convert.ToDateTime(strInTime));
-                                                    long count1 = (long)timeSpan2.TotalMinutes;
-                                                    timeSpan2 = (DateTime.Now - end);
-                                                    count1 += (long)timeSpan2.TotalMinutes;
-                                                    dtOutTime = dtIntime.AddMinutes(count1);
+                                                    TimeSpan span = (begin - Convert.ToDateTime(strInTime));
+                                                    long chargeMinutes = (long)span.TotalMinutes;
+                                                    span = (DateTime.Now - end);
+                                                    chargeMinutes += (long)span.TotalMinutes;
+                                                    dtOutTime = dtIntime.AddMinutes(chargeMinutes);
                                                 }
                                             }
                                             else if (toolHelper.DateDiff(toolHelper.DateInterval.Minute, begin, dtIntime) >= 0 && toolHelper.DateDiff(toolHelper.DateInterval.Minute, end, dtOutTime) <= 0)
@@ -1066,15 +1066,15 @@ namespace ParkingBll
 
                                     decPaingNumber = Convert.ToDecimal(strCPHFS1);
                                     SystemParameterBll systemParameterBll = new SystemParameterBll();
-                                    Dictionary<string, string> systemParameter1 = systemParameterBll.GetSystemParameter();
-                                    int iZGXE1 = Convert.ToInt32(systemParameter1 != null ? systemParameter1.ContainsKey("iZGXE") ? systemParameter1["iZGXE"] : "0" : "0");
-                                    int iZGType1 = Convert.ToInt32(systemParameter1 != null ? systemParameter1.ContainsKey("iZGType") ? systemParameter1["iZGType"] : "0" : "0");
-                                    int iZGXEType1 = Convert.ToInt32(systemParameter1 != null ? systemParameter1.ContainsKey("iZGXEType") ? systemParameter1["iZGXEType"] : "0" : "0");
-                                    if (!string.IsNullOrEmpty(strCardNo) && IsEnableMaxChargeLimit(iZGXE1, strValideCfgName, iZGType1))
+                                    Dictionary<string, string> systemParameter = systemParameterBll.GetSystemParameter();
+                                    int iZGXE = Convert.ToInt32(systemParameter != null ? systemParameter.ContainsKey("iZGXE") ? systemParameter["iZGXE"] : "0" : "0");
+                                    int iZGType = Convert.ToInt32(systemParameter != null ? systemParameter.ContainsKey("iZGType") ? systemParameter["iZGType"] : "0" : "0");
+                                    int iZGXEType = Convert.ToInt32(systemParameter != null ? systemParameter.ContainsKey("iZGXEType") ? systemParameter["iZGXEType"] : "0" : "0");
+                                    if (!string.IsNullOrEmpty(strCardNo) && IsEnableMaxChargeLimit(iZGXE, strValideCfgName, iZGType))
                                     {
                                         decPaingNumber = dal.GetDayMoneyLimit(strCardNo, strValideCfgName, carNo,
                                             Convert.ToDateTime(enterTime),
-                                            DateTime.Now, Parkpubvarable.xsd, decPaingNumber, iZGXEType1);
+                                            DateTime.Now, Parkpubvarable.xsd, decPaingNumber, iZGXEType);
                                         relustmode.msg = "最高收费限额";
                                     }
                                 }
@@ -1748,11 +1748,11 @@ namespace ParkingBll
                 else
                 {
                     dtIntime = Convert.ToDateTime(dtIn);
-                    TimeSpan timeSpan2 = (fxBegin - Convert.ToDateTime(dtIn));
-                    long count1 = (long)timeSpan2.TotalMinutes;
-                    timeSpan2 = (dtOut - fxEnd);
-                    count1 += (long)timeSpan2.TotalMinutes;
-                    dtOutTime = dtIntime.AddMinutes(count1);
+                    TimeSpan span = (fxBegin - Convert.ToDateTime(dtIn));
+                    long chargeMinutes = (long)span.TotalMinutes;
+                    span = (dtOut - fxEnd);
+                    chargeMinutes += (long)span.TotalMinutes;
+                    dtOutTime = dtIntime.AddMinutes(chargeMinutes);
                 }
             }
             else if (toolHelper.DateDiff(toolHelper.DateInterval.Minute, fxBegin, Convert.ToDateTime(dtIn)) >= 0 && toolHelper.DateDiff(toolHelper.DateInterval.Minute, fxEnd, Convert.ToDateTime(dtIn)) <= 0) //进场时间大于包月起始时间
@@ -1781,12 +1781,12 @@ namespace ParkingBll
                 {
                     DateTime dtRecordIn = Convert.ToDateTime(dr["InTime"].ToString());
                     DateTime dtRecordOut = Convert.ToDateTime(dr["OutTime"].ToString());
-                    long A = toolHelper.DateDiff(toolHelper.DateInterval.Minute, dtRecordIn, dtRecordOut);
-                    int B = Convert.ToInt32(A);
-                    iStopMinutes = iStopMinutes + B;
+                    long stayMinutes = toolHelper.DateDiff(toolHelper.DateInterval.Minute, dtRecordIn, dtRecordOut);
+                    int iStayMinutes = Convert.ToInt32(stayMinutes);
+                    iStopMinutes = iStopMinutes + iStayMinutes;
                 }
-                long I = toolHelper.DateDiff(toolHelper.DateInterval.Minute, dtIn, DateTime.Now);
-                int iInTime = Convert.ToInt32(I);
+                long sinceInMinutes = toolHelper.DateDiff(toolHelper.DateInterval.Minute, dtIn, DateTime.Now);
+                int iInTime = Convert.ToInt32(sinceInMinutes);
                 iStopMinutes = iInTime - iStopMinutes;
                 if (iFreeMinute >= iStopMinutes)
                 {
@@ -1808,11 +1808,11 @@ namespace ParkingBll
                         ifChaoShi = true;
                         foreach (DataRow dr in dt2.Rows)
                         {
-                            DateTime InTime2 = Convert.ToDateTime(dr["InTime"].ToString());
+                            DateTime dtLaterIn = Convert.ToDateTime(dr["InTime"].ToString());
 
-                            long A = toolHelper.DateDiff(toolHelper.DateInterval.Minute, dtIn, InTime2);
-                            int B = Convert.ToInt32(A);
-                            iStopMinutes = iStopMinutes + B;
+                            long stayMinutes = toolHelper.DateDiff(toolHelper.DateInterval.Minute, dtIn, dtLaterIn);
+                            int iStayMinutes = Convert.ToInt32(stayMinutes);
+                            iStopMinutes = iStopMinutes + iStayMinutes;
                         }
                         ///循环计算该车的停留时间，分别计算停留时间后再全部加起来
                         if (iFreeMinute >= iStopMinutes)
@@ -1823,8 +1823,8 @@ namespace ParkingBll
                     else
                     {
                         DateTime dtNow = DateTime.Now;
-                        long I = toolHelper.DateDiff(toolHelper.DateInterval.Minute, dtIn, dtNow);
-                        iStopMinutes = Convert.ToInt32(I);
+                        long sinceInMinutes = toolHelper.DateDiff(toolHelper.DateInterval.Minute, dtIn, dtNow);
+                        iStopMinutes = Convert.ToInt32(sinceInMinutes);
                         if (iFreeMinute >= iStopMinutes)
                         {
                             ifChaoShi = false;
@@ -1844,12 +1844,12 @@ namespace ParkingBll
         {
             string sql = "select * from MYCHECHANGNORMALSHOUFEI where CardType=@CardType";
             DataTable dt = DbHelper.GetTable(sql, new List<SqlParameter> { new SqlParameter("@CardType", strCardType ?? "") });
-            int ifff = 0;
+            int iFreeMinute = 0;
             if (dt.Rows.Count > 0)
             {
-                ifff = Convert.ToInt32(dt.Rows[0]["FreeMinute"].ToString());
+                iFreeMinute = Convert.ToInt32(dt.Rows[0]["FreeMinute"].ToString());
             }
-            return ifff;
+            return iFreeMinute;
         }
 
 

@@ -399,32 +399,32 @@ namespace ParkingBll
                         string tmpcarType = "TmpA";
                         if (IsForbidden(openID.ToString(), tmpcarType, DateTime.Now))
                         {
-                            string o = "";
+                            string voiceCode = "";
                             // The two hex digits are 15 plus the letter's offset from 'A'. For
                             // "TmpA" this is 15 → "0F", and the "tmp" prefix gives "AD0F".
-                            o = (15 + (tmpcarType.ToUpper()[3] - 65)).ToString("X2");
+                            voiceCode = (15 + (tmpcarType.ToUpper()[3] - 65)).ToString("X2");
                             switch (tmpcarType.Substring(0, 3).ToLower())
                             {
                                 case "mth":
                                     {
-                                        o = "AB" + o;
+                                        voiceCode = "AB" + voiceCode;
                                         break;
                                     }
                                 case "tmp":
                                     {
-                                        o = "AD" + o;
+                                        voiceCode = "AD" + voiceCode;
                                         break;
                                     }
                                 case "str":
                                     {
-                                        o = "BB" + o;
+                                        voiceCode = "BB" + voiceCode;
                                         break;
                                     }
                                 default:
-                                    o = "";
+                                    voiceCode = "";
                                     break;
                             }
-                            bll.PlayVoice(ip, openID, o + "D2FF", false);
+                            bll.PlayVoice(ip, openID, voiceCode + "D2FF", false);
                             rm.result = -1;
                             rm.msg = "临时车A禁止入场（通行控制）";
                             rm.actionName = "openGate";
@@ -633,16 +633,16 @@ namespace ParkingBll
                 foreach (string ctrlNumber in ctrlNumbers)
                 {
                     // Keys are lower-cased here and in IsForbidden, so matching ignores case.
-                    string str = ctrlNumber.ToLower();
+                    string ctrlKey = ctrlNumber.ToLower();
                     Dictionary<string, Dictionary<int, List<ParkingModel.InOutPermition>>> dicCardType_WeekDay_lstPermit;
-                    if (dicCtrlNumber_CardType_WeekDay_lstPermitTMP.ContainsKey(str))
+                    if (dicCtrlNumber_CardType_WeekDay_lstPermitTMP.ContainsKey(ctrlKey))
                     {
-                        dicCardType_WeekDay_lstPermit = dicCtrlNumber_CardType_WeekDay_lstPermitTMP[str];
+                        dicCardType_WeekDay_lstPermit = dicCtrlNumber_CardType_WeekDay_lstPermitTMP[ctrlKey];
                     }
                     else
                     {
                         dicCardType_WeekDay_lstPermit = new Dictionary<string, Dictionary<int, List<ParkingModel.InOutPermition>>>();
-                        dicCtrlNumber_CardType_WeekDay_lstPermitTMP.Add(str, dicCardType_WeekDay_lstPermit);
+                        dicCtrlNumber_CardType_WeekDay_lstPermitTMP.Add(ctrlKey, dicCardType_WeekDay_lstPermit);
                     }
                     // Only hour and minute are kept, moved onto a fixed date so times can be
                     // compared without their dates. Running this again on the same permit gives
@@ -658,16 +658,16 @@ namespace ParkingBll
                     }
                     foreach (string strCardType in CardTypes)
                     {
-                        string str1 = strCardType.ToLower();
+                        string cardTypeKey = strCardType.ToLower();
                         Dictionary<int, List<ParkingModel.InOutPermition>> dicWeekDay_lstPermit;
-                        if (dicCardType_WeekDay_lstPermit.ContainsKey(str1))
+                        if (dicCardType_WeekDay_lstPermit.ContainsKey(cardTypeKey))
                         {
-                            dicWeekDay_lstPermit = dicCardType_WeekDay_lstPermit[str1];
+                            dicWeekDay_lstPermit = dicCardType_WeekDay_lstPermit[cardTypeKey];
                         }
                         else
                         {
                             dicWeekDay_lstPermit = new Dictionary<int, List<ParkingModel.InOutPermition>>();
-                            dicCardType_WeekDay_lstPermit.Add(str1, dicWeekDay_lstPermit);
+                            dicCardType_WeekDay_lstPermit.Add(cardTypeKey, dicWeekDay_lstPermit);
                         }
                         foreach (string strWeekDay in strWeekDays)
                         {
@@ -1306,12 +1306,12 @@ namespace ParkingBll
                         {
                             StringBuilder sb = new StringBuilder();
                             string status = "";
-                            string status1 = "";
+                            string groundStatus = "";
                             foreach (var c in read)
                             {
                                 sb.Append(toolHelper.ConvertToBin(c));
                             }
-                            status1 = sb.ToString().Substring(0, 1);//0有车 1无车
+                            groundStatus = sb.ToString().Substring(0, 1);//0有车 1无车
                             // Bits 1–2 are taken, and the second of them (bit 2 overall) gives the
                             // barrier state.
                             status = sb.ToString().Substring(1, 2);
@@ -1324,7 +1324,7 @@ namespace ParkingBll
                                 model.gateState = 0;
                             }
                             // Ground-sensor bit "1" means no vehicle, so it maps to groundState 0.
-                            if (status1 == "1")
+                            if (groundStatus == "1")
                             {
                                 model.groundState = 0;
                             }
@@ -1761,9 +1761,9 @@ namespace ParkingBll
                         //无需处理，直接发给控制器
                         string strOutLEDresult = "";
                         string[] CtrlNumberStr = CtrlNumber.Split(',');
-                        for (int i2 = 0; i2 < CtrlNumberStr.Length; i2++)
+                        for (int i = 0; i < CtrlNumberStr.Length; i++)
                         {
-                            DataTable dt = dal.getOpenID(CtrlNumberStr[i2]);
+                            DataTable dt = dal.getOpenID(CtrlNumberStr[i]);
                             if (dt.Rows.Count > 0)
                             {
                                 string ip = dt.Rows[0]["IP"].ToString();

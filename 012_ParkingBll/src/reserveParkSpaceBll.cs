@@ -43,8 +43,8 @@ namespace ParkingBll
                     lockCarDal lockd = new lockCarDal();
                     // Reservations are only accepted when the offline booking switch is on;
                     // otherwise the request is refused without touching the count.
-                    bool flag = lockd.GetMYCHECHANGXITONGSETParameter();//是否开启预约功能
-                    if (flag)
+                    bool reserveEnabled = lockd.GetMYCHECHANGXITONGSETParameter();//是否开启预约功能
+                    if (reserveEnabled)
                     {
                         reserveParkSpaceDal rpsd = new reserveParkSpaceDal();
                         reserveCarCount = rpsd.GetReserveCarCount();//获取已预约车辆数
