@@ -10,9 +10,9 @@ namespace ParkingClient
     public class ImageHepler
     {
         /// <summary>
-        /// 按比例缩放到 dHeight x dWidth 以内，以 flag 质量(1-100)保存为 jpg
+        /// 按比例缩放到 dHeight x dWidth 以内，以 quality 质量(1-100)保存为 jpg
         /// </summary>
-        public bool GetPicThumbnail(string sFile, string outPath, int dHeight, int dWidth, int flag)
+        public bool GetPicThumbnail(string sFile, string outPath, int dHeight, int dWidth, int quality)
         {
             using (Image src = Image.FromFile(sFile))
             {
@@ -23,7 +23,7 @@ namespace ParkingClient
                     using (Graphics g = Graphics.FromImage(bmp)) g.DrawImage(src, 0, 0, w, h);
                     ImageCodecInfo jpg = ImageCodecInfo.GetImageEncoders().FirstOrDefault(c => c.FormatID == ImageFormat.Jpeg.Guid);
                     EncoderParameters ep = new EncoderParameters(1);
-                    ep.Param[0] = new EncoderParameter(Encoder.Quality, (long)flag);
+                    ep.Param[0] = new EncoderParameter(Encoder.Quality, (long)quality);
                     if (jpg != null) bmp.Save(outPath, jpg, ep); else bmp.Save(outPath, ImageFormat.Jpeg);
                 }
             }

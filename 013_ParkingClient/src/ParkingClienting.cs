@@ -541,7 +541,7 @@ namespace ParkingClient
 
                         List<ImageUploadModel> imgupllist = postbll.GetUploadImageList(ParkingSqlHelper.Parkpubvarable.MaxCount);
 
-                        List<PicInfo> list = new List<PicInfo>();
+                        List<PicInfo> picInfoList = new List<PicInfo>();
                         if (imgupllist != null && imgupllist.Count > 0)
                         {
                             CurrentMaxCount = imgupllist.Count;
@@ -581,12 +581,12 @@ namespace ParkingClient
                                         {
                                             FileServerHelper.AliyunCreateBucket(aliClient, ParkingSqlHelper.Parkpubvarable.bucketName);
                                         }
-                                        bool flag = false;
+                                        bool isUploaded = false;
 
                                         try
                                         {
-                                            flag = FileServerHelper.AliyunUpload(aliClient, ParkingSqlHelper.Parkpubvarable.bucketName, aliKeyName, ThumbnailPath);
-                                            if (flag)
+                                            isUploaded = FileServerHelper.AliyunUpload(aliClient, ParkingSqlHelper.Parkpubvarable.bucketName, aliKeyName, ThumbnailPath);
+                                            if (isUploaded)
                                             {
                                                 string imageAliUrl = FileServerHelper.AliyunFileUrl(aliClient, ParkingSqlHelper.Parkpubvarable.bucketName, aliKeyName, DateTime.Now.AddYears(30));
                                                 imgupllist[j].ImageUrl = imageAliUrl;
@@ -621,9 +621,9 @@ namespace ParkingClient
                                     tmpPicInfo.imgUrl = "";
                                     tmpPicInfo.Msg = "图片不存在";
                                 }
-                                list.Add(tmpPicInfo);
+                                picInfoList.Add(tmpPicInfo);
                             }
-                            UploadImageResult(list);
+                            UploadImageResult(picInfoList);
 
                             isorderimgpost = true;
 
@@ -1135,7 +1135,7 @@ namespace ParkingClient
             }
 
             SystemParameterBll pm = new SystemParameterBll();
-            int flag = pm.SetSystemParameter(dic);
+            int rows = pm.SetSystemParameter(dic);
 
             MyScanCodePay model = new MyScanCodePay();
             model.WXAppID = (jo["wxAppID"] ?? "").ToString();
@@ -1174,7 +1174,7 @@ namespace ParkingClient
 
 
 
-            return flag;
+            return rows;
         }
 
         private void HeartbeatCheck()
@@ -1326,8 +1326,8 @@ namespace ParkingClient
 
                     Dictionary<string, string> kv = new Dictionary<string, string>();
                     kv["TcpConn"] = "正常";
-                    SystemParameterBll pm1 = new SystemParameterBll();
-                    pm1.SetSystemParameter(kv);
+                    SystemParameterBll pm = new SystemParameterBll();
+                    pm.SetSystemParameter(kv);
                     readtime = DateTime.Now;//心跳检测时间
                     if (timerMQ != null)
                     {
@@ -1787,21 +1787,21 @@ namespace ParkingClient
         {
 
             byte[] len = new byte[2];
-            byte[] By = System.Text.Encoding.UTF8.GetBytes(strmsg);
-            int length = 1 + By.Length;
+            byte[] body = System.Text.Encoding.UTF8.GetBytes(strmsg);
+            int length = 1 + body.Length;
             len = ParkingSqlHelper.toolHelper.intTo2Bytes(length);
 
-            byte[] tem_len = new byte[3 + By.Length];
-            tem_len[0] = len[0];
-            tem_len[1] = len[1];
-            tem_len[2] = type;//[2-n]用于表示命令类型.
+            byte[] frame = new byte[3 + body.Length];
+            frame[0] = len[0];
+            frame[1] = len[1];
+            frame[2] = type;//[2-n]用于表示命令类型.
 
-            for (int i = 0; i < By.Length; ++i)
+            for (int i = 0; i < body.Length; ++i)
             {
-                tem_len[3 + i] = By[i]; //[3-...].用于表示具体的命令内容,json格式
+                frame[3 + i] = body[i]; //[3-...].用于表示具体的命令内容,json格式
             }
 
-            sk.Send(tem_len);
+            sk.Send(frame);
 
         }
 

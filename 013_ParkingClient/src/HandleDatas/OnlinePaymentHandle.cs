@@ -33,7 +33,7 @@ namespace ParkingClient.HandleDatas
             // Convert.ToString turns a missing field into an empty string instead of throwing.
             string ctlNo = System.Convert.ToString(reValues["ctlNo"]);
             string actionName = System.Convert.ToString(reValues["actionName"]);
-            bool flag = false;
+            bool handled = false;
 
             if (actionName == "OfflinePayment")
             {
@@ -53,7 +53,7 @@ namespace ParkingClient.HandleDatas
                             returnModelTemp.msg = "判断为招行无感回调，不处理缴费信息!";
                             returnModelTemp.actionName = actionName;
                             sendModel.sessionMsg = JsonConvert.SerializeObject(returnModelTemp);
-                            flag = true;
+                            handled = true;
                             return;
                         }
                     }
@@ -68,7 +68,7 @@ namespace ParkingClient.HandleDatas
                 }
             }
 
-            if (!flag)
+            if (!handled)
             {
                 onlinePaymentBll pay = new onlinePaymentBll();
                 sendModel.sessionMsg = pay.onlinePayment(key, orderNo, paidAmount, receAmount, payTime, payType, couponKey, payOrderNo, payScene, ctlNo, actionName);

@@ -58,29 +58,29 @@ namespace ParkingClient.HandleDatas
                 // machineNo arrives as hex. Example: "F" becomes binary "1111", left-padded to 32
                 // bits. Convert.ToInt32 throws on non-hex text or values beyond 32 bits.
                 machineNo = Convert.ToString(Convert.ToInt32(machineNo, 16), 2).ToString().PadLeft(32, '0');
-                string machineNo2 = "";
+                string invertedBits = "";
                 char[] charP = machineNo.ToCharArray();
                 //取反
                 for (int i = 0; i < 128; i++)
                 {
                     if (i < charP.Length && charP[i] == '1')
                     {
-                        machineNo2 = machineNo2 + "0";
+                        invertedBits = invertedBits + "0";
                     }
                     else
                     {
-                        machineNo2 = machineNo2 + "1";
+                        invertedBits = invertedBits + "1";
                     }
                 }
 
-                string machineNo3 = "";
+                string invertedHex = "";
                 // Packs the 128 inverted bits back into 32 hex digits, four bits per digit.
                 // Example: input "F" gives "FFFFFFF0" followed by 24 more "F".
-                for (int i = 0; i < machineNo2.Length / 4; i++)
+                for (int i = 0; i < invertedBits.Length / 4; i++)
                 {
-                    machineNo3 = machineNo3 + string.Format("{0:X}", Convert.ToInt32(machineNo2.Substring(i * 4, 4), 2));
+                    invertedHex = invertedHex + string.Format("{0:X}", Convert.ToInt32(invertedBits.Substring(i * 4, 4), 2));
                 }
-                machineNo = machineNo3;
+                machineNo = invertedHex;
             }
 
             string parkNo = string.Empty;
