@@ -290,8 +290,8 @@ namespace ParkingData
 
         public int AddCarInRecord(string plateNo, string plateColor, string sIP)
         {
-            string a = "", b = "", c = "";
-            return AddCarInRecord(plateNo, plateColor, sIP, ref a, ref b, ref c);
+            string newPlateNo = "", newCardType = "", inTime = "";
+            return AddCarInRecord(plateNo, plateColor, sIP, ref newPlateNo, ref newCardType, ref inTime);
         }
 
         /// <summary>

@@ -277,13 +277,13 @@ namespace ParkingData
                         {
                             //自动生成同步的人员
                             string userm = "互联网用户";
-                            DataTable _tb = GetAutoUsernoPersonnel();
-                            if (_tb.Rows.Count > 0)
+                            DataTable dtMaxUserNo = GetAutoUsernoPersonnel();
+                            if (dtMaxUserNo.Rows.Count > 0)
                             {
                                 // Example: a maximum of "00041" gives "A00042". When no such user
                                 // exists, numbering starts at A00001.
-                                int _userno = Convert.ToInt32(_tb.Rows[0][0].ToString());
-                                userNo = "A" + (_userno + 1).ToString().PadLeft(5, '0');
+                                int iMaxUserNo = Convert.ToInt32(dtMaxUserNo.Rows[0][0].ToString());
+                                userNo = "A" + (iMaxUserNo + 1).ToString().PadLeft(5, '0');
                             }
                             else
                             {
@@ -298,11 +298,11 @@ namespace ParkingData
                     {
                         //自动生成同步的人员
                         string userm = "互联网用户";
-                        DataTable _tb = GetAutoUsernoPersonnel();
-                        if (_tb.Rows.Count > 0)
+                        DataTable dtMaxUserNo = GetAutoUsernoPersonnel();
+                        if (dtMaxUserNo.Rows.Count > 0)
                         {
-                            int _userno = Convert.ToInt32(_tb.Rows[0][0].ToString());
-                            userNo = "A" + (_userno + 1).ToString().PadLeft(5, '0');
+                            int iMaxUserNo = Convert.ToInt32(dtMaxUserNo.Rows[0][0].ToString());
+                            userNo = "A" + (iMaxUserNo + 1).ToString().PadLeft(5, '0');
                         }
                         else
                         {
@@ -311,14 +311,14 @@ namespace ParkingData
                         strSql = " insert into MYJIBENZILIAO (UserNO,UserName,DeptName,CPH)values(@UserNO,@UserName,'互联网',@CPH)";
                         DbHelper.ExecuteNonQuery(CommandType.Text, strSql.ToString(), new SqlParameter[] { CreateParam("@UserNO", userNo), CreateParam("@UserName", userm), CreateParam("@CPH", carNo) }, null);
                     }
-                   DataTable tb1 = GetAutoCardNo();
+                   DataTable dtMaxCardNo = GetAutoCardNo();
                    //自动创建卡号
-                   if (tb1.Rows.Count > 0)
+                   if (dtMaxCardNo.Rows.Count > 0)
                    {
                        // Example: a maximum of "000041" gives "88000042". Past 999999 the padded
                        // part grows to 7 digits, and the new number no longer has the 8-character
                        // form this query reads.
-                       int iNum = Convert.ToInt32(tb1.Rows[0][0].ToString());
+                       int iNum = Convert.ToInt32(dtMaxCardNo.Rows[0][0].ToString());
                        strCardNO = "88" + (iNum + 1).ToString().PadLeft(6, '0');
 
                    }
@@ -458,10 +458,10 @@ namespace ParkingData
                 else//不存在车卡信息 ：：则进入下发车卡信息，修改车卡类型
                 {
                     //自动生成卡NO
-                    DataTable tb1 = GetAutoCardNo();
-                    if (tb1.Rows.Count > 0)
+                    DataTable dtMaxCardNo = GetAutoCardNo();
+                    if (dtMaxCardNo.Rows.Count > 0)
                     {
-                        int iNum = Convert.ToInt32(tb1.Rows[0][0].ToString());
+                        int iNum = Convert.ToInt32(dtMaxCardNo.Rows[0][0].ToString());
                         strCardNO = "88" + (iNum + 1).ToString().PadLeft(6, '0');
 
                     }
@@ -470,18 +470,18 @@ namespace ParkingData
                         strCardNO = "88000001";
                     }
                     //自动生成userno
-                    DataTable _tb = GetAutoUsernoPersonnel();
-                    DataTable tb2 = GetPersontb(userNo);
+                    DataTable dtMaxUserNo = GetAutoUsernoPersonnel();
+                    DataTable dtPerson = GetPersontb(userNo);
                     // A missing person is created. If no user number was given, the next A-series
                     // number is used. The person's name is set to the user number.
-                    if (tb2.Rows.Count <1)
+                    if (dtPerson.Rows.Count <1)
                     {
                         if (string.IsNullOrEmpty(userNo))
                         {
-                            if (_tb.Rows.Count > 0)
+                            if (dtMaxUserNo.Rows.Count > 0)
                             {
-                                int _userno = Convert.ToInt32(_tb.Rows[0][0].ToString());
-                                userNo = "A" + (_userno + 1).ToString().PadLeft(5, '0');
+                                int iMaxUserNo = Convert.ToInt32(dtMaxUserNo.Rows[0][0].ToString());
+                                userNo = "A" + (iMaxUserNo + 1).ToString().PadLeft(5, '0');
                             }
                             else
                             {

@@ -206,11 +206,11 @@ namespace ParkingData
                                         // period 9:00 to 17:00 and now 18:30 gives 60 + 90 = 150
                                         // minutes, charged from 8:00 to 10:30.
                                         dInTime = Convert.ToDateTime(strtime);
-                                        TimeSpan a = dtBeginTime - Convert.ToDateTime( strtime);
-                                        long ht = (long)a.TotalMinutes;
-                                        a = System.DateTime.Now - dtEndTime;
-                                        ht += (long)a.TotalMinutes;
-                                        dOutTime = dInTime.AddMinutes(ht);
+                                        TimeSpan span = dtBeginTime - Convert.ToDateTime( strtime);
+                                        long chargeMinutes = (long)span.TotalMinutes;
+                                        span = System.DateTime.Now - dtEndTime;
+                                        chargeMinutes += (long)span.TotalMinutes;
+                                        dOutTime = dInTime.AddMinutes(chargeMinutes);
                                     }
                                 }
                                 else if (toolHelper.DateDiff(toolHelper.DateInterval.Second, dtBeginTime, dInTime) >= 0 && toolHelper.DateDiff(toolHelper.DateInterval.Second, dtEndTime, dInTime) <= 0)
@@ -414,13 +414,13 @@ namespace ParkingData
             // Only one notice per payOrderNo may post charges. A marker row in TempPayOrderRecord
             // is checked first and inserted before any other write, so a repeated notice returns
             // true at the check and writes nothing.
-            bool b = false;
+            bool isMarked = false;
             try
             {
-                DataTable dtable1 = GetTempPayOrderRecord(payOrderNo);
-                if (dtable1 != null)
+                DataTable dtMarked = GetTempPayOrderRecord(payOrderNo);
+                if (dtMarked != null)
                 {
-                    if (dtable1.Rows.Count > 0)
+                    if (dtMarked.Rows.Count > 0)
                     {
                         LogManagement.WriteToFile("订单" + payOrderNo + "的缴费记录已经处理！", LogLevel.WARN);
                         return true;
@@ -429,10 +429,10 @@ namespace ParkingData
                 try
                 {
                     // The marker goes in before the charge rows are written. If this insert
-                    // throws, b stays false and the notice is acknowledged with true further down,
+                    // throws, isMarked stays false and the notice is acknowledged with true further down,
                     // without posting anything.
                     AddTempPayOrderRecord(payOrderNo);
-                    b = true;
+                    isMarked = true;
                 }
                 catch (Exception ex)
                 {
@@ -440,7 +440,7 @@ namespace ParkingData
                 }
 
 
-                if (b == true)
+                if (isMarked == true)
                 {
                     getOrderPriceDal orderprice = new getOrderPriceDal();
                     // The platform order number is looked up in zh_EnterCar to get the plate. No
@@ -616,13 +616,13 @@ namespace ParkingData
                             // with the same order number could be applied. The newest row by ID
                             // wins.
                             string sQueryCoupon = "select Top 1 * from zh_EstCarOut WITH(NOLOCK) where outTime > '" + InTime + "' and orderNo=@orderNo order by ID desc";
-                            DataTable dt1 = DbHelper.GetTable(sQueryCoupon, new List<SqlParameter> { new SqlParameter("@orderNo", orderNo) });
-                            if (dt1 != null && dt1.Rows.Count > 0)
+                            DataTable dtEstOut = DbHelper.GetTable(sQueryCoupon, new List<SqlParameter> { new SqlParameter("@orderNo", orderNo) });
+                            if (dtEstOut != null && dtEstOut.Rows.Count > 0)
                             {
-                                certainAmountOfHour = Convert.ToDecimal(string.IsNullOrEmpty(dt1.Rows[0]["couponMoney"].ToString()) ? "0" : dt1.Rows[0]["couponMoney"].ToString());
-                                strDiscountKey = dt1.Rows[0]["couponKey"].ToString();
-                                model.FreeReason = dt1.Rows[0]["freeReason"].ToString();
-                                model.strDZ = dt1.Rows[0]["couponDetails"].ToString();
+                                certainAmountOfHour = Convert.ToDecimal(string.IsNullOrEmpty(dtEstOut.Rows[0]["couponMoney"].ToString()) ? "0" : dtEstOut.Rows[0]["couponMoney"].ToString());
+                                strDiscountKey = dtEstOut.Rows[0]["couponKey"].ToString();
+                                model.FreeReason = dtEstOut.Rows[0]["freeReason"].ToString();
+                                model.strDZ = dtEstOut.Rows[0]["couponDetails"].ToString();
                                 // The coupon value is added to the receivable only when the notice
                                 // itself carries no coupon key. This avoids counting the same
                                 // discount twice.
@@ -636,8 +636,8 @@ namespace ParkingData
                                     // repeated pass therefore neither re-marks it nor writes a
                                     // second coupon payment row.
                                     string sSql = "select top 1 * from zh_Coupon where couponId=@couponId and couponStatus=1";
-                                    DataTable dt2 = DbHelper.GetTable(sSql, new List<SqlParameter> { new SqlParameter("@couponId", strDiscountKey) });
-                                    if (dt2 != null && dt2.Rows.Count > 0)
+                                    DataTable dtCoupon = DbHelper.GetTable(sSql, new List<SqlParameter> { new SqlParameter("@couponId", strDiscountKey) });
+                                    if (dtCoupon != null && dtCoupon.Rows.Count > 0)
                                     {
                                         sSql = "update zh_Coupon set couponStatus='0' where couponId=@couponId";
                                         DbHelper.ExecuteNonQuery(CommandType.Text, sSql, new SqlParameter[] { new SqlParameter("@couponId", strDiscountKey) });
@@ -690,15 +690,15 @@ namespace ParkingData
                                         return true;
                                     }
 
-                                    DataTable dt3 = orderprice.GetTemporaryPrePaymentRecord(orderNo);
+                                    DataTable dtPrePay = orderprice.GetTemporaryPrePaymentRecord(orderNo);
                                     // A paid monthly card is booked as an Mtp type. The fourth
                                     // character of the pre-payment car type is kept, for example
                                     // MthB becomes MtpB. MtpA is the default when the pre-payment
                                     // row is missing or its car type is too short.
-                                    if (dt3 != null && dt3.Rows.Count > 0 && !string.IsNullOrEmpty(dt3.Rows[0]["carType"].ToString()) && dt3.Rows[0]["carType"].ToString().Length > 3)
+                                    if (dtPrePay != null && dtPrePay.Rows.Count > 0 && !string.IsNullOrEmpty(dtPrePay.Rows[0]["carType"].ToString()) && dtPrePay.Rows[0]["carType"].ToString().Length > 3)
                                     {
-                                        model.CardType = "Mtp"+ dt3.Rows[0]["carType"].ToString().Substring(3, 1);
-                                        model.FreeReason = dt3.Rows[0]["FreeReason"].ToString();
+                                        model.CardType = "Mtp"+ dtPrePay.Rows[0]["carType"].ToString().Substring(3, 1);
+                                        model.FreeReason = dtPrePay.Rows[0]["FreeReason"].ToString();
                                     }
                                     else
                                     {
@@ -751,7 +751,7 @@ namespace ParkingData
                             AddCentralCharge(model);
                             // The pay time is round-tripped through a string so that fractional
                             // seconds are dropped before InTime is written.
-                            bool b1 = !string.IsNullOrEmpty(model.CardNO) && UpdateCentralCharge(model.CardNO, Convert.ToDateTime(Convert.ToDateTime(payTime).ToString("yyyy-MM-dd HH:mm:ss")));
+                            bool isCentralUpdated = !string.IsNullOrEmpty(model.CardNO) && UpdateCentralCharge(model.CardNO, Convert.ToDateTime(Convert.ToDateTime(payTime).ToString("yyyy-MM-dd HH:mm:ss")));
                             UpdateAutoCPHDZ(false, model.CPH);
                             orderprice.DelTemporaryPrePaymentRecord(orderNo);
                             return true;
@@ -782,7 +782,7 @@ namespace ParkingData
             catch (Exception ex)
             {
                 LogManagement.WriteToFile("缴费通知下发处理异常", LogLevel.ERROR, ex);
-                if (b)
+                if (isMarked)
                 {
                     try
                     {
