@@ -828,11 +828,11 @@ namespace registerKey
         /// <param name="filepath"></param>
         public static void UnInstallmyService(string filepath)
         {
-            AssemblyInstaller a = new AssemblyInstaller();
-            a.UseNewContext = true;
-            a.Path = filepath;
-            a.Uninstall(null);
-            a.Dispose();
+            AssemblyInstaller installer = new AssemblyInstaller();
+            installer.UseNewContext = true;
+            installer.Path = filepath;
+            installer.Uninstall(null);
+            installer.Dispose();
         }
 
 
@@ -1128,8 +1128,8 @@ namespace registerKey
                 // the user is asked to set up the cloud parameters.
                 if (!String.IsNullOrEmpty(jsonmessage) && DateTime.TryParse(serverTimeStr, out DateTime result))
                 {
-                    bool bl = ParkingSqlHelper.SetSystemDateTime.SetLocalTimeByStr(serverTimeStr);
-                    if (bl)
+                    bool isSet = ParkingSqlHelper.SetSystemDateTime.SetLocalTimeByStr(serverTimeStr);
+                    if (isSet)
                     {
                         MessageBox.Show("同步服务器时间成功!");
                     }

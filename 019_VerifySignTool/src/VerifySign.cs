@@ -64,13 +64,13 @@ namespace VerifySignTool
         {
             Sign_Helper forSign = new Sign_Helper();
             Dictionary<String, String> checkSeverSignDic = new Dictionary<String, String>();
-            String[] array = checkSeverSign.Split('&');
-            for (int i = 0; i < array.Length; i++)
+            String[] pairs = checkSeverSign.Split('&');
+            for (int i = 0; i < pairs.Length; i++)
             {
-                String[] array2 = array[i].Split(new char[] { '=' }, 2);
-                if (array2.Length == 2)
+                String[] pair = pairs[i].Split(new char[] { '=' }, 2);
+                if (pair.Length == 2)
                 {
-                    checkSeverSignDic.Add(array2[0], array2[1]);
+                    checkSeverSignDic.Add(pair[0], pair[1]);
                 }                 
             }
 

@@ -15,7 +15,7 @@ namespace ParkingSqlHelper
 		/// Holds the last reply as hex text, or "2" when there is no valid reply; Send returns this
 		/// shared value, including from the catch path.
 		/// </summary>
-		private static string str="2";
+		private static string lastReply="2";
 		private static bool IsSend = false;
         /// <summary>   
         /// 发送消息   
@@ -47,20 +47,20 @@ namespace ParkingSqlHelper
 					if (bRet.Length != 0)
 					{
 						ICount = 0;
-						str = ByteToHexString(bRet);
-						return str;
+						lastReply = ByteToHexString(bRet);
+						return lastReply;
 					}
 					else
 					{
 						ICount = 0;
-						str = "2";
-						return str;
+						lastReply = "2";
+						return lastReply;
 					}
 				}
 				else
 				{
 					ICount = 0;
-					return str = "2";
+					return lastReply = "2";
 				}
 			}
 			catch
@@ -68,10 +68,10 @@ namespace ParkingSqlHelper
 				if (Udp != null)
 					Udp.Close();
 				// Each failure calls Send again, up to 5 tries per run; after that the else branch
-				// resets ICount and sets str to "2".
+				// resets ICount and sets lastReply to "2".
 				Send(data, IP, LocalPort, ServerPort);
-				// Returns the shared str, which the nested call may already have set.
-				return str;
+				// Returns the shared lastReply, which the nested call may already have set.
+				return lastReply;
 			}
 		}
 
