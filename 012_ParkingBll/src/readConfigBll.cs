@@ -20,8 +20,7 @@ namespace ParkingBll
         {
             // Returned unchanged, so any zero or negative value from storage reaches callers as
             // is.
-            int freeMinTime = dal.getFreeMinTime();
-            return freeMinTime;
+            return dal.getFreeMinTime();
         }
 
         /// <summary>
@@ -30,8 +29,7 @@ namespace ParkingBll
         /// <returns></returns>
         public int getFreeMinJTime()
         {
-            int freeMinTime = dal.getFreeMinJTime();
-            return freeMinTime;
+            return dal.getFreeMinJTime();
         }
 
         /// <summary>
@@ -42,8 +40,7 @@ namespace ParkingBll
         {
             // This is the configured base count; reservations add the
             // ParkingSpaceIncreaseOrDecrease parameter on top of it.
-            int totalCarSpace = dal.getTotalCarSpace();
-            return totalCarSpace;
+            return dal.getTotalCarSpace();
         }
 
         /// <summary>

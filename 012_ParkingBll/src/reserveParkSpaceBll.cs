@@ -61,8 +61,7 @@ namespace ParkingBll
                                 relust.result = 1;
                                 relust.msg = "车位预定成功!";
                                 relust.actionName = "reserveParkSpace";
-                                string jsonRelust = Newtonsoft.Json.JsonConvert.SerializeObject(relust);
-                                return jsonRelust;
+                                return Newtonsoft.Json.JsonConvert.SerializeObject(relust);
                             }
                             else
                             {
@@ -72,8 +71,7 @@ namespace ParkingBll
                                 // Every failure branch attaches a c<int>(0) payload; the success
                                 // branch leaves data unset.
                                 relust.data = new c<int>(0);
-                                string jsonRelust = Newtonsoft.Json.JsonConvert.SerializeObject(relust);
-                                return jsonRelust;
+                                return Newtonsoft.Json.JsonConvert.SerializeObject(relust);
                             }
                         }
                         else
@@ -83,8 +81,7 @@ namespace ParkingBll
                             relust.msg = "车位已满！";
                             relust.actionName = "reserveParkSpace";
                             relust.data = new c<int>(0);
-                            string jsonRelust = Newtonsoft.Json.JsonConvert.SerializeObject(relust);
-                            return jsonRelust;
+                            return Newtonsoft.Json.JsonConvert.SerializeObject(relust);
                         }
                     }
                     else
@@ -93,8 +90,7 @@ namespace ParkingBll
                         relust.msg = "线下未启用预约功能，预定失败！";
                         relust.actionName = "reserveParkSpace";
                         relust.data = new c<int>(0);
-                        string jsonRelust = Newtonsoft.Json.JsonConvert.SerializeObject(relust);
-                        return jsonRelust;
+                        return Newtonsoft.Json.JsonConvert.SerializeObject(relust);
                     }
                 }
                 else
@@ -103,8 +99,7 @@ namespace ParkingBll
                     relust.msg = "车场parkKey错误！";
                     relust.actionName = "reserveParkSpace";
                     relust.data = new c<int>(0);
-                    string jsonRelust = Newtonsoft.Json.JsonConvert.SerializeObject(relust);
-                    return jsonRelust;
+                    return Newtonsoft.Json.JsonConvert.SerializeObject(relust);
                 }
             }
             catch (Exception er)
@@ -116,8 +111,7 @@ namespace ParkingBll
                 relust.msg = er.Message;
                 relust.actionName = "reserveParkSpace";
                 relust.data = new c<int>(0);
-                string jsonRelust = Newtonsoft.Json.JsonConvert.SerializeObject(relust);
-                return jsonRelust;
+                return Newtonsoft.Json.JsonConvert.SerializeObject(relust);
             }
         }
 
@@ -137,8 +131,7 @@ namespace ParkingBll
                         relust.result = 1;
                         relust.msg = "取消预定成功!";
                         relust.actionName = "cancelReseParkSpace";
-                        string jsonRelust = Newtonsoft.Json.JsonConvert.SerializeObject(relust);
-                        return jsonRelust;
+                        return Newtonsoft.Json.JsonConvert.SerializeObject(relust);
                     }
                     else
                     {
@@ -146,8 +139,7 @@ namespace ParkingBll
                         relust.result = 0;
                         relust.msg = "取消车位预定失败";
                         relust.actionName = "cancelReseParkSpace";
-                        string jsonRelust = Newtonsoft.Json.JsonConvert.SerializeObject(relust);
-                        return jsonRelust;
+                        return Newtonsoft.Json.JsonConvert.SerializeObject(relust);
                     }
                 }
                 else
@@ -156,8 +148,7 @@ namespace ParkingBll
                     relust.result = 0;
                     relust.msg = "车场parkKey错误！";
                     relust.actionName = "cancelReseParkSpace";
-                    string jsonRelust = Newtonsoft.Json.JsonConvert.SerializeObject(relust);
-                    return jsonRelust;
+                    return Newtonsoft.Json.JsonConvert.SerializeObject(relust);
                 }
             }
             catch (Exception er)
@@ -166,8 +157,7 @@ namespace ParkingBll
                 relust.result = 0;
                 relust.msg = er.Message;
                 relust.actionName = "cancelReseParkSpace";
-                string jsonRelust = Newtonsoft.Json.JsonConvert.SerializeObject(relust);
-                return jsonRelust;
+                return Newtonsoft.Json.JsonConvert.SerializeObject(relust);
             }
         }
     }

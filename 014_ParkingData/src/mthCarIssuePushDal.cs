@@ -573,8 +573,7 @@ namespace ParkingData
                     CreateParam("@BusinessName", BusinessName),
                     CreateParam("@modifyTime", modifyTime),
                     CreateParam("@carNo", carNo)};
-                int x = DbHelper.ExecuteNonQuery(CommandType.Text, strSql, updateParams, null);
-                return x;
+                return DbHelper.ExecuteNonQuery(CommandType.Text, strSql, updateParams, null);
             }
             else
             {
@@ -613,8 +612,7 @@ namespace ParkingData
         {
 
             string strSql = "delete from zh_VisitorVehicle where carNo=@carNo";
-            int x = DbHelper.ExecuteNonQuery(CommandType.Text, strSql, new SqlParameter[] { CreateParam("@carNo", carNo) }, null);
-            return x;
+            return DbHelper.ExecuteNonQuery(CommandType.Text, strSql, new SqlParameter[] { CreateParam("@carNo", carNo) }, null);
         }
         /// <summary>
         /// 获取自动新建月卡最大卡号

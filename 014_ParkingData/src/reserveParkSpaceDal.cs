@@ -96,22 +96,19 @@ namespace ParkingData
         public DataTable GetDelReserveCar()
         {
             string sqlst = "select * from zh_ReserveCar where stuat=3";
-            DataTable model = DbHelper.ExecuteDataset(CommandType.Text, sqlst.ToString()).Tables[0];
-            return model;
+            return DbHelper.ExecuteDataset(CommandType.Text, sqlst.ToString()).Tables[0];
         }
 
         public int UpdateReserveCar(int ID)
         {
             string sqlst = "update zh_ReserveCar set stuat=0 where ID =" + ID.ToString();
-            int model = DbHelper.ExecuteNonQuery(CommandType.Text, sqlst.ToString());
-            return model;
+            return DbHelper.ExecuteNonQuery(CommandType.Text, sqlst.ToString());
         }
 
         public int UpdateReserveCarFail(int ID)
         {
             string sqlst = "update zh_ReserveCar set stuat=5 where ID =" + ID.ToString();
-            int model = DbHelper.ExecuteNonQuery(CommandType.Text, sqlst.ToString());
-            return model;
+            return DbHelper.ExecuteNonQuery(CommandType.Text, sqlst.ToString());
         }
 
         /// <summary>

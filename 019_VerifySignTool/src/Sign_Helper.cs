@@ -33,8 +33,7 @@ namespace VerifySignTool
             //证书mac/sha配方
             try
             {
-                X509Certificate2 cert = new X509Certificate2(pfxFileName, password, X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.Exportable | X509KeyStorageFlags.PersistKeySet);
-                return cert;
+                return new X509Certificate2(pfxFileName, password, X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.Exportable | X509KeyStorageFlags.PersistKeySet);
             }
             catch (Exception ex)
             {
@@ -137,9 +136,7 @@ namespace VerifySignTool
                     returnBytes[i] = Convert.ToByte(certHex.Substring(i * 2, 2), 16);
                 }
 
-                X509Certificate2 cert = new X509Certificate2(returnBytes);
-
-                return cert;
+                return new X509Certificate2(returnBytes);
             }
             catch (Exception ex)
             {

@@ -145,8 +145,7 @@ namespace ParkingClient.HandleDatas
             mthCarIssuePushBll mcip = new mthCarIssuePushBll();
             // The staff record is saved straight away, whether or not the lane permission update
             // has finished.
-            var modle = mcip.personPush(key, userNo, userName, sex, homeAddress, mobNumber, carSpalcesNum);
-            sendModel.sessionMsg = modle;
+            sendModel.sessionMsg = mcip.personPush(key, userNo, userName, sex, homeAddress, mobNumber, carSpalcesNum);
         }
     }
 }
