@@ -101,7 +101,7 @@ namespace ParkingBll
 
                 lockCarModel.relustmode relust = new lockCarModel.relustmode();
                 relust.actionName = "pullUpdateCarNo";
-                relust.msg = "线上修改车牌推送到线下推送错误：" + ex.Message.ToString();
+                relust.msg = "线上修改车牌推送到线下推送错误：" + ex.Message;
                 relust.result = 0;
 
                 return JsonConvert.SerializeObject(relust);
@@ -146,7 +146,7 @@ namespace ParkingBll
 
                 lockCarModel.relustmode relust = new lockCarModel.relustmode();
                 relust.actionName = "pullUpdateCarNo";
-                relust.msg = "线上删除车牌推送到线下推送错误：" + ex.Message.ToString();
+                relust.msg = "线上删除车牌推送到线下推送错误：" + ex.Message;
                 relust.result = 0;
 
                 return JsonConvert.SerializeObject(relust);

@@ -286,7 +286,7 @@ namespace ParkingBll
                 LogManagement.WriteToFile("车辆入场记录推送错误", LogLevel.Error, ex);
                 // Failures go back to the pusher as a JSON result with result 0 and the exception
                 // message, never as a thrown error.
-                return Newtonsoft.Json.JsonConvert.SerializeObject(new lockCarModel.relustmode { actionName = "pullEnterCar", msg = "车辆入场记录推送错误:" + ex.Message.ToString(), result = 0 });
+                return Newtonsoft.Json.JsonConvert.SerializeObject(new lockCarModel.relustmode { actionName = "pullEnterCar", msg = "车辆入场记录推送错误:" + ex.Message, result = 0 });
             }
         }
         //接收sql server推送的入场记录并写入库(app带账户)
@@ -318,7 +318,7 @@ namespace ParkingBll
             catch (Exception ex)
             {
                 LogManagement.WriteToFile("车辆入场记录推送错误", LogLevel.Error, ex);
-                return Newtonsoft.Json.JsonConvert.SerializeObject(new lockCarModel.relustmode { actionName = "pullAppEnterCar", msg = "车辆入场记录推送错误:" + ex.Message.ToString(), result = 0 });
+                return Newtonsoft.Json.JsonConvert.SerializeObject(new lockCarModel.relustmode { actionName = "pullAppEnterCar", msg = "车辆入场记录推送错误:" + ex.Message, result = 0 });
             }
         }
 
@@ -355,7 +355,7 @@ namespace ParkingBll
             catch (Exception ex)
             {
                 LogManagement.WriteToFile("车辆出场记录推送错误", LogLevel.Error, ex);
-                return Newtonsoft.Json.JsonConvert.SerializeObject(new lockCarModel.relustmode { actionName = "pullAppOutCar", msg = "车辆出场记录推送错误:" + ex.Message.ToString(), result = 0 });
+                return Newtonsoft.Json.JsonConvert.SerializeObject(new lockCarModel.relustmode { actionName = "pullAppOutCar", msg = "车辆出场记录推送错误:" + ex.Message, result = 0 });
             }
         }
         //接收sql server推送的出场记录并写入库
@@ -388,7 +388,7 @@ namespace ParkingBll
             catch (Exception ex)
             {
                 LogManagement.WriteToFile("车辆出场记录推送错误", LogLevel.Error, ex);
-                return Newtonsoft.Json.JsonConvert.SerializeObject(new lockCarModel.relustmode { actionName = "pullOutCar", msg = "车辆出场记录推送错误:" + ex.Message.ToString(), result = 0 });
+                return Newtonsoft.Json.JsonConvert.SerializeObject(new lockCarModel.relustmode { actionName = "pullOutCar", msg = "车辆出场记录推送错误:" + ex.Message, result = 0 });
             }
         }
     }

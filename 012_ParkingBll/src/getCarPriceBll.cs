@@ -175,7 +175,7 @@ namespace ParkingBll
                                                 }
                                                 else
                                                 {
-                                                    if ((decimal)toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(strInTime), DateTime.Now) <= (decFreeMoney * 60))
+                                                    if (toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(strInTime), DateTime.Now) <= (decFreeMoney * 60))
                                                     {
                                                         strCPHFS1 = "0";
                                                     }
@@ -598,7 +598,7 @@ namespace ParkingBll
                                                     }
                                                     else
                                                     {
-                                                        if ((decimal)toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(enterTime), DateTime.Now) <= (decFreeMoney * 60))
+                                                        if (toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(enterTime), DateTime.Now) <= (decFreeMoney * 60))
                                                         {
                                                             strCPHFS1 = "0";
                                                         }
@@ -1020,7 +1020,7 @@ namespace ParkingBll
                                                 }
                                                 else
                                                 {
-                                                    if ((decimal)toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(strInTime), DateTime.Now) <= (decFreeMoney * 60 + Minutes))
+                                                    if (toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(strInTime), DateTime.Now) <= (decFreeMoney * 60 + Minutes))
                                                     {
                                                         strCPHFS1 = "0";
                                                     }
@@ -1048,7 +1048,7 @@ namespace ParkingBll
                                     }
                                     else
                                     {
-                                        if ((decimal)toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(strInTime), DateTime.Now) <= Minutes)
+                                        if (toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(strInTime), DateTime.Now) <= Minutes)
                                         {
                                             strCPHFS1 = "0";
                                         }
@@ -1453,7 +1453,7 @@ namespace ParkingBll
                                                 }
                                                 else
                                                 {
-                                                    if ((decimal)toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(enterTime), DateTime.Now) <= ((decFreeMoney * 60) + Minutes))
+                                                    if (toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(enterTime), DateTime.Now) <= ((decFreeMoney * 60) + Minutes))
                                                     {
                                                         strCPHFS1 = "0";
                                                     }
@@ -1480,7 +1480,7 @@ namespace ParkingBll
                                     }
                                     else
                                     {
-                                        if ((decimal)toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(enterTime), DateTime.Now) <= Minutes)
+                                        if (toolHelper.DateDiff(toolHelper.DateInterval.Minute, Convert.ToDateTime(enterTime), DateTime.Now) <= Minutes)
                                         {
                                             strCPHFS1 = "0";
                                         }

@@ -613,17 +613,17 @@ namespace ParkingBll
             {
                 // Controller numbers, card types and weekdays are comma lists. A permit with any
                 // list empty is skipped.
-                string[] ctrlNumbers = (p.CtrlNumbers ?? "").ToString().Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                string[] ctrlNumbers = (p.CtrlNumbers ?? "").Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 if (ctrlNumbers == null || ctrlNumbers.Length == 0)
                 {
                     continue;
                 }
-                string[] CardTypes = (p.CardTypes ?? "").ToString().Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                string[] CardTypes = (p.CardTypes ?? "").Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 if (CardTypes == null || CardTypes.Length == 0)
                 {
                     continue;
                 }
-                string[] strWeekDays = (p.WeekDays ?? "").ToString().Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                string[] strWeekDays = (p.WeekDays ?? "").Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 if (strWeekDays == null || strWeekDays.Length == 0)
                 {
                     continue;
@@ -1735,11 +1735,11 @@ namespace ParkingBll
                                 bool LEDResult = bll.LoadLEDAdvert(ip, openID, LEDContent);
                                 if (LEDResult)
                                 {
-                                    msg = msg + "控制机" + ip.ToString() + "广告加载成功! ";
+                                    msg = msg + "控制机" + ip + "广告加载成功! ";
                                 }
                                 else
                                 {
-                                    msg = msg + "控制机" + ip.ToString() + "广告加载失败! ";
+                                    msg = msg + "控制机" + ip + "广告加载失败! ";
                                 }
                             }
                             // result is 1 even when some controllers failed; per-controller
@@ -1773,11 +1773,11 @@ namespace ParkingBll
 
                                 if (LEDresult)
                                 {
-                                    strOutLEDresult = strOutLEDresult + "控制机" + ip.ToString() + "广告加载成功! ";
+                                    strOutLEDresult = strOutLEDresult + "控制机" + ip + "广告加载成功! ";
                                 }
                                 else
                                 {
-                                    strOutLEDresult = strOutLEDresult + "控制机" + ip.ToString() + "广告加载失败! ";
+                                    strOutLEDresult = strOutLEDresult + "控制机" + ip + "广告加载失败! ";
                                 }
                             }
                             else

@@ -96,19 +96,19 @@ namespace ParkingData
         public DataTable GetDelReserveCar()
         {
             string sqlst = "select * from zh_ReserveCar where stuat=3";
-            return DbHelper.ExecuteDataset(CommandType.Text, sqlst.ToString()).Tables[0];
+            return DbHelper.ExecuteDataset(CommandType.Text, sqlst).Tables[0];
         }
 
         public int UpdateReserveCar(int ID)
         {
             string sqlst = "update zh_ReserveCar set stuat=0 where ID =" + ID.ToString();
-            return DbHelper.ExecuteNonQuery(CommandType.Text, sqlst.ToString());
+            return DbHelper.ExecuteNonQuery(CommandType.Text, sqlst);
         }
 
         public int UpdateReserveCarFail(int ID)
         {
             string sqlst = "update zh_ReserveCar set stuat=5 where ID =" + ID.ToString();
-            return DbHelper.ExecuteNonQuery(CommandType.Text, sqlst.ToString());
+            return DbHelper.ExecuteNonQuery(CommandType.Text, sqlst);
         }
 
         /// <summary>

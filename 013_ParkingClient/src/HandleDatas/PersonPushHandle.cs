@@ -57,7 +57,7 @@ namespace ParkingClient.HandleDatas
                 machineNo = objRtn["machineNo"].ToString();
                 // machineNo arrives as hex. Example: "F" becomes binary "1111", left-padded to 32
                 // bits. Convert.ToInt32 throws on non-hex text or values beyond 32 bits.
-                machineNo = Convert.ToString(Convert.ToInt32(machineNo, 16), 2).ToString().PadLeft(32, '0');
+                machineNo = Convert.ToString(Convert.ToInt32(machineNo, 16), 2).PadLeft(32, '0');
                 string invertedBits = "";
                 char[] charP = machineNo.ToCharArray();
                 //取反
