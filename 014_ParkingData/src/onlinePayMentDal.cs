@@ -571,7 +571,7 @@ namespace ParkingData
                             // For this pay type the zh_PayOrder row decides the outcome. synflag 0
                             // or 1 means the payment was already settled through the offline
                             // query, so the notice is acknowledged without writing anything more.
-                            if ((int)enumPayType == 79014)
+                            if (enumPayType == EnumPayType.CCBPay)
                             {
                                 model.Temp5 = "建行支付";
                                 DataTable dtPayOrder = DbHelper.GetTable("select * from zh_PayOrder where payOrderNo=@payOrderNo", new List<SqlParameter> { new SqlParameter("@payOrderNo", payOrderNo) });
