@@ -756,7 +756,7 @@ namespace UI.MngCenter
                                 Model.SFStand sib = new Model.SFStand();
                                 sib.CardType = strStanState;
                                 sib.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                                sib.TopSF = Convert.ToDecimal(Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())));
+                                sib.TopSF = Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim()));
                                 for (int i = 0; i < dgvStandard.Rows.Count; i++)
                                 {
                                     sib.Hours = Convert.ToInt32(dgvStandard.Rows[i].Cells[0].Value.ToString());
@@ -771,7 +771,7 @@ namespace UI.MngCenter
                     }
                     si.CardType = strStanState;
                     si.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                    si.TopSF = Convert.ToDecimal(Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())));
+                    si.TopSF = Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim()));
                     // Hours 40 marks the row that says whether day/night mode is on. Hours 70
                     // marks timed mode, 30 the free-time option, 60 the ordered mode and 80 the
                     // additional amount.
@@ -816,7 +816,7 @@ namespace UI.MngCenter
                         Model.SFStand sif = new Model.SFStand();
                         sif.CardType = strStanState;
                         sif.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                        sif.TopSF = Convert.ToDecimal(Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())));
+                        sif.TopSF = Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim()));
                         for (int i = 0; i < dgvDayNight.Rows.Count; i++)
                         {
                             for (int j = 1; j < 3; j++)
@@ -848,7 +848,7 @@ namespace UI.MngCenter
                     Model.SFStand si2 = new Model.SFStand();
                     si2.CardType = strStanState;
                     si2.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                    si2.TopSF = Convert.ToDecimal(Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())));
+                    si2.TopSF = Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim()));
                     si2.Hours = 70;
                     if (ckbTime.Checked)
                     {
@@ -867,7 +867,7 @@ namespace UI.MngCenter
                         Model.SFStand si3 = new Model.SFStand();
                         si3.CardType = strStanState;
                         si3.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                        si3.TopSF = Convert.ToDecimal(Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())));
+                        si3.TopSF = Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim()));
                         // Hours 61, 71, 121 and 101 store the unit minutes, unit amount,
                         // first-unit minutes and first-unit amount. The same si3 object is reused
                         // for each.
@@ -876,19 +876,19 @@ namespace UI.MngCenter
 
                         si3.CardType = strStanState;
                         si3.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                        si3.TopSF = Convert.ToDecimal(Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())));
+                        si3.TopSF = Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim()));
                         si3.Hours = 71; si3.JE = Convert.ToInt32(cmbDWMoney.Text.Trim());//计时金额
                         pbll.AddStant(si3);
 
                         si3.CardType = strStanState;
                         si3.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                        si3.TopSF = Convert.ToDecimal(Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())));
+                        si3.TopSF = Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim()));
                         si3.Hours = 121; si3.JE = Convert.ToInt32(cmbDWFirst.Text.Trim());//首计时(分钟)
                         pbll.AddStant(si3);
 
                         si3.CardType = strStanState;
                         si3.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                        si3.TopSF = Convert.ToDecimal(Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())));
+                        si3.TopSF = Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim()));
                         si3.Hours = 101; si3.JE = Convert.ToInt32(cmbMoneyFirst.Text.Trim());//首计时金额
                         pbll.AddStant(si3);
                     }
@@ -899,7 +899,7 @@ namespace UI.MngCenter
                     Model.SFStand si4 = new Model.SFStand();
                     si4.CardType = strStanState;
                     si4.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                    si4.TopSF = Convert.ToDecimal(Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())));
+                    si4.TopSF = Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim()));
                     si4.Hours = 30;
                     if (chkFreeTimeNoFee.Checked)
                         si4.JE = brd;
@@ -908,7 +908,7 @@ namespace UI.MngCenter
                     Model.SFStand si5 = new Model.SFStand();
                     si5.CardType = strStanState;
                     si5.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                    si5.TopSF = Convert.ToDecimal(Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())));
+                    si5.TopSF = Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim()));
                     si5.Hours = 60;
                     if (ckbOrder.Checked)
                         si5.JE = brd;
@@ -917,7 +917,7 @@ namespace UI.MngCenter
                     Model.SFStand si6 = new Model.SFStand();
                     si6.CardType = strStanState;
                     si6.FreeMinute = Convert.ToInt32(txtFreeMin.Text.Trim());
-                    si6.TopSF = Convert.ToDecimal(Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim())));
+                    si6.TopSF = Convert.ToInt32(Convert.ToDecimal(txtMaxMoney.Text.Trim()));
                     si6.Hours = 80;
                     si6.JE = Convert.ToInt32(txtAddMoney.Text.Trim());
 
