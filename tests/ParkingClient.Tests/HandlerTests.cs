@@ -96,7 +96,8 @@ namespace ParkingClient.Tests
             string name = "车场" + DateTime.Now.Ticks;
             Publish(new { actionName = "PushOfflineMiddlwareSystemConfig", key = Key, ParkingName = name, wxAppID = "wx01", picUpload = "0", mqIp = "127.0.0.1", mqPort = "5672", parkUser = "guest", parkPassword = "guest", tcpIp = "127.0.0.1", tcpPort = "18081" });
             Assert.True(Until(() => Query("select SetValue from zh_SystemParameter where SetName='sParkName'").Rows[0][0].ToString() == name));
-            Assert.Equal("wx01", Query("select WXAppID from MyScanCodePay").Rows[0][0].ToString());
+            // the scan-pay row is written after the parameters, so it is awaited as well
+            Assert.True(Until(() => Query("select WXAppID from MyScanCodePay").Rows[0][0].ToString() == "wx01"));
         }
 
         [Fact]
