@@ -311,7 +311,7 @@ namespace UI
                         {
                             iStep = 1;
                         }
-                        else if (txtUserPassWord.GetAttribute("value").Trim() == "654321" && iStep == 1)
+                        else if (userPass == PubVal.sUserPwd && iStep == 1)
                         {
                             iStep = 2;
                         }
@@ -339,7 +339,7 @@ namespace UI
                         {
                             iStep = 1;
                         }
-                        else if (txtUserPassWord.GetAttribute("value").Trim() == "4321" && iStep == 1)
+                        else if (userPass == PubVal.sUserPwd && iStep == 1)
                         {
                             iStep = 2;
                         }
