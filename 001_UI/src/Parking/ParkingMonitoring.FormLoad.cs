@@ -743,7 +743,7 @@ namespace UI.Parking
                             // A handle greater than 0 means the connection worked. Zero or a
                             // negative value is a result code, which ConvertHandle turns into text
                             // for the ConnState column.
-                            connResult = UI.CR.Robot.VZClientSDK.SzLPRClient_ConnectRobot(Encoding.UTF8.GetBytes(Model.PubVal.Channels[i].RobotIP), 8557, "admin", "admin");
+                            connResult = UI.CR.Robot.VZClientSDK.SzLPRClient_ConnectRobot(Encoding.UTF8.GetBytes(Model.PubVal.Channels[i].RobotIP), 8557, UI.CR.CR.GetAppConfig("RobotUserName") ?? "admin", UI.CR.CR.GetAppConfig("RobotUserPassWord") ?? "admin");
                             LogManagement.WriteToFile(string.Format("开始连接机器人设备,句柄：[{0}],IP地址：[{1}]", connResult, Model.PubVal.Channels[i].RobotIP), LogLevel.Debug, null);
                             row["handle"] = connResult;
                             // The row is already in the table when ConnState is updated below.
