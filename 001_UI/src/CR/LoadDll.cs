@@ -258,7 +258,7 @@ namespace UI.CR
                 {
                     lpr = "";
                 }
-                return lpr;
+                return lpr.TrimEnd('\0');
             }
             catch
             {
