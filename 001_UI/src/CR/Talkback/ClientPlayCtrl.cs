@@ -19,11 +19,11 @@ namespace UI.CR.Talkback
         [DllImport(dllname, CallingConvention = CallingConvention.Cdecl)]
         public static extern bool DDPlay_InitPlayCtrl();
         /// <summary>
-        /// The buffer is marshalled as an ANSI string, so the native side reads bytes only up to
-        /// the first zero; binary data containing zeros is cut short.
+        /// The buffer is passed as a pointer to its bytes, so the native side reads the binary
+        /// data as given, zeros included.
         /// </summary>
         [DllImport(dllname, CallingConvention = CallingConvention.Cdecl)]
-        public static extern bool DDPlay_InputData(uint ulPort, uint ulAppendDataLen,[MarshalAs(UnmanagedType.LPStr)] string pBuf, uint ulSize);
+        public static extern bool DDPlay_InputData(uint ulPort, uint ulAppendDataLen, byte[] pBuf, uint ulSize);
         [DllImport(dllname, CallingConvention = CallingConvention.Cdecl)]
         public static extern bool DDPlay_Play(uint ulPort, IntPtr hWnd);
         [DllImport(dllname, CallingConvention = CallingConvention.Cdecl)]
