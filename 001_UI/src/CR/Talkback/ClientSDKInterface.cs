@@ -195,7 +195,7 @@ namespace UI.CR.Talkback
         /// <param name="ulLen">数据长度</param>
         /// <returns></returns>
         [DllImport(dllname, CallingConvention = CallingConvention.Cdecl)]
-        public static extern bool DDPlat_SendUserAudioData(uint ulPlayHandle, uint ulUserHandle, [MarshalAs(UnmanagedType.LPStr)] string pData, uint ulLen);
+        public static extern bool DDPlat_SendUserAudioData(uint ulPlayHandle, uint ulUserHandle, byte[] pData, uint ulLen);
 
         /// <summary>
         /// 停止回放
