@@ -127,17 +127,17 @@ namespace MediaLib
         {
             /// <summary>
             /// The field order and sizes must match the native WAVEHDR, because instances are
-            /// passed by ref and the size comes from Marshal.SizeOf. The 32-bit dwUser and reserved
-            /// fields give the right layout only in a 32-bit process.
+            /// passed by ref and the size comes from Marshal.SizeOf. dwUser and reserved are
+            /// pointer-sized, as in the native header, in a 32-bit and in a 64-bit process.
             /// </summary>
             public IntPtr lpData;		//PCM数据缓冲区地址
             public int dwBufferLength;	//缓冲区的大小
             public int dwBytesRecorded;	//录制多少字节，也就是说写满了的
-            public UInt32 dwUser;		//用户数据
+            public IntPtr dwUser;		//用户数据
             public int dwFlags;			//波形缓冲区标志，用于指示波形缓冲区的当前状态或者缓冲区队列
             public int dwLoops;			//多少个循环
             public IntPtr lpNext;		//保留：不用
-            public int reserved;		//也是保留：不用
+            public IntPtr reserved;		//也是保留：不用
         }
         /// <summary>
         /// Passed by ref to waveInOpen and waveOutOpen, so the field order must match the native
@@ -256,9 +256,9 @@ namespace MediaLib
                 wHeaderIn[i].dwBufferLength = WAVE_BUF_SIZE;							//设置数据缓冲区大小
                 wHeaderIn[i].dwBytesRecorded = 0;
                 wHeaderIn[i].dwFlags = 0;												//波形采集缓存区相关属性标志设置为0
-                wHeaderIn[i].dwUser = 0;
+                wHeaderIn[i].dwUser = IntPtr.Zero;
                 wHeaderIn[i].dwLoops = 0;
-                wHeaderIn[i].reserved = 0;
+                wHeaderIn[i].reserved = IntPtr.Zero;
                 wHeaderIn[i].lpNext = IntPtr.Zero;                                     //用队列形式，区分下一个数据缓冲情况
                 // A header must be prepared before it can be queued. A failure here stops the loop
                 // and returns -1.
@@ -332,9 +332,9 @@ namespace MediaLib
                             header.dwFlags = 0;
                             break;
                     }
-                    header.dwUser = 0;
+                    header.dwUser = IntPtr.Zero;
                     header.dwLoops = 0;
-                    header.reserved = 0;
+                    header.reserved = IntPtr.Zero;
                     header.lpNext = IntPtr.Zero;
                     wHeaderOut[i] = header;
                     // The return value of the prepare call is ignored, so a header can fail to
