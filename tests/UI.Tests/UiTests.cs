@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Model;
@@ -90,6 +91,37 @@ namespace UI.Tests
             Assert.Equal("", PubVal.sUserName);
             Assert.Contains(boxes, b => b.Contains("用户名或者密码不正确"));
             f.Close();
+        }
+
+        [Fact]
+        public void OnlyTheAdministratorsPasswordClearsAnOperatorsPassword()
+        {
+            // The administrator (card 888888) logged in last; the login window is shown again for a handover.
+            PubVal.sUserCard = "888888";
+            PubVal.sUserPwd = SYBEVAN.CR.UserMd5("888888");
+            var bll = new BLL.LeveGroupBLL();
+            var f = OpenLogin();
+            Action<string[]> type = pwds => { foreach (string pwd in pwds) { boxes.Clear(); Login(f, "收费员", pwd); Pump(() => boxes.Count > 0); } };
+            try
+            {
+                type(new[] { "1234", "4321", "0002" });
+                Assert.Equal(1, bll.GetLogin("0002", SYBEVAN.CR.UserMd5("123456")).Rows.Count);
+                type(new[] { "1234", "888888", "0002" });
+                Assert.Equal(1, bll.GetLogin("0002", "").Rows.Count);
+            }
+            finally
+            {
+                bll.UpdatePassWord(SYBEVAN.CR.UserMd5("123456"), "0002");
+                PubVal.sUserCard = PubVal.sUserPwd = "";
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void WaveHeaderHasTheNativeLayout()
+        {
+            // WAVEHDR: lpData, dwBufferLength, dwBytesRecorded, dwUser (pointer-sized), dwFlags, ...
+            Assert.Equal(2 * IntPtr.Size + 8, (int)Marshal.OffsetOf(typeof(MediaLib.Wave.WaveHdr), "dwFlags"));
         }
     }
 }
