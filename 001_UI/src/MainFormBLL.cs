@@ -976,6 +976,7 @@ namespace UI
                     {
                         //操作员权限编号
                         PubVal.iOperatorRightId = Convert.ToInt32(dtU.Rows[0]["UserLevel"].ToString());
+                        PubVal.sUserPwd = dtU.Rows[0]["Pwd"].ToString();
                     }
                     log.Add("高清车牌管理系统", "开始优化内存");
                 }
