@@ -67,9 +67,7 @@ namespace SYBEVAN
            bytelist[1] = 0x53;
            bytelist[2] = 0x4D;
            bytelist[3] = 0;
-           // This frame writes the constant 0x73 as the device number instead of devinumber, so
-           // the parameter is not used.
-           bytelist[4] = 0x73;
+           bytelist[4] = Convert.ToByte(devinumber.ToString());
            bytelist[5] = 0;
            // Length byte counts the two command bytes plus the data, so 7 data bytes give 9.
            bytelist[6] = Convert.ToByte(childbyte.Length + 2);
@@ -80,10 +78,10 @@ namespace SYBEVAN
                bytelist[i] = childbyte[i - 9];
            }
 
-           // Checksum is taken over a fixed hex string whose device number and length match the
-           // bytes above, and excludes the leading 0x02; changing the header bytes without this
-           // string breaks the check.
-           byte testtem = Asyncparity("534D007300091002" + tstr);
+           // Checksum is taken over a hex string whose device number and length match the bytes
+           // above, and excludes the leading 0x02; changing the header bytes without this string
+           // breaks the check.
+           byte testtem = Asyncparity("534D00" + devinumber.ToString("X2") + "00091002" + tstr);
            bytelist[9 + childbyte.Length] = testtem;
            bytelist[10 + childbyte.Length] = 0x3;
            string testr = newUdpSend.UdpSendr(bytelist);
@@ -129,19 +127,19 @@ namespace SYBEVAN
            bytelist[6] = 0x2;
            bytelist[7] = 0x10;
            bytelist[8] = 0x03;
-           // Fixed checksum string carries device 0x73, so it matches the frame only when
-           // devnumber is that value.
-           byte tempr = Asyncparity("534D007300021003");
+           // Checksum string carries the same device number as byte 4 of the frame.
+           byte tempr = Asyncparity("534D00" + devnumber.ToString("X2") + "00021003");
            bytelist[9] = tempr;
            bytelist[10] = 0x3;
            string testr = newUdpSend.UdpSendr(bytelist);
 
            string str = "";
-           if (testr.Length > 2)
+           if (testr.Length > 29)
            {
-               // Reads the first six reply bytes as yy, MM, dd, HH, mm, ss and formats a date with
-               // a 20 century prefix; an empty string is returned when the send failed.
-               str = "20" + testr.Substring(0, 2) + "年" + testr.Substring(2, 2) + "月" + testr.Substring(4, 2) + "日" + testr.Substring(6, 2) + "时" + testr.Substring(8, 2) + "分" + testr.Substring(10, 2) + "秒";
+               // The reply repeats the 9 header bytes (18 hex characters), then carries yy, MM,
+               // dd, HH, mm, ss, formatted as a date with a 20 century prefix; an empty string is
+               // returned when the send failed or the reply is too short to hold the time.
+               str = "20" + testr.Substring(18, 2) + "年" + testr.Substring(20, 2) + "月" + testr.Substring(22, 2) + "日" + testr.Substring(24, 2) + "时" + testr.Substring(26, 2) + "分" + testr.Substring(28, 2) + "秒";
            }
 
            return str;
@@ -1213,8 +1211,8 @@ namespace SYBEVAN
        public void Setportinterface(int jihao, string serverport, string clientport, string ipadrr, string netmask, string gw)
        {
 
-           // Ports are sent as two bytes with the high byte always 0, so only ports 0 to 255 can
-           // be expressed; addresses must be IPv4 so GetAddressBytes yields four bytes.
+           // Ports are sent as two bytes, high byte first; addresses must be IPv4 so
+           // GetAddressBytes yields four bytes.
            byte[] temparr = new byte[25];
            temparr[0] = 0x02;
            temparr[1] = 0x53;
@@ -1320,9 +1318,9 @@ namespace SYBEVAN
        public byte[] Getporttobyte(string port)
        {
            byte[] portbyte = new byte[2];
-           portbyte[0] = 0x00;
-           // Only the low byte is used, so a port above 255 makes Convert.ToByte throw.
-           portbyte[1] = Convert.ToByte(port.ToString());
+           // High byte first, so 10012 = 0x271C becomes 0x27, 0x1C.
+           portbyte[0] = Convert.ToByte(Convert.ToInt32(port) / 256);
+           portbyte[1] = Convert.ToByte(Convert.ToInt32(port) % 256);
            return portbyte;
        }
        //反转字符床
@@ -1503,8 +1501,8 @@ namespace SYBEVAN
        public static UdpClient Client = new UdpClient(newSendBell.localport);
 
        /// <summary>
-       /// Counts sends since the last reply; after five sends without a reply every later call
-       /// returns "1" without sending, since only a reply resets it.
+       /// Counts sends since the last reply; after five sends without a reply the next call
+       /// returns "1" without sending and starts the count again.
        /// </summary>
        private static int Sendcount = 0;
        public static string UdpSendr(byte[] Data)
@@ -1536,6 +1534,7 @@ namespace SYBEVAN
                }
                else
                {
+                   Sendcount = 0;
                    return "1";
                }
            }
