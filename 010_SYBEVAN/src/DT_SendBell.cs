@@ -11,15 +11,15 @@ namespace SYBEVAN
     public class Dt_SendBell
     {
         /// <summary>
-        /// These endpoint fields are static, so every constructor that sets them changes the target
-        /// for all instances, including ones already created.
+        /// Each instance keeps its own endpoint, so instances built for different devices do not
+        /// change each other's target.
         /// </summary>
-        public static string sIPAddress = "192.168.2.116";
-        public static int iLocalPort = 10013;
-        public static int iRemotePort = 10012;
+        public string sIPAddress = "192.168.2.116";
+        public int iLocalPort = 10013;
+        public int iRemotePort = 10012;
 
         /// <summary>
-        /// Comport is static as well, so the last serial constructor called decides the port for
+        /// Comport is static, so the last serial constructor called decides the port for
         /// every instance.
         /// </summary>
         public static int Comport = 1;
@@ -241,8 +241,8 @@ namespace SYBEVAN
                 setbysa[9] = Asyncparityz(byts);
                 setbysa[10] = 3;
                 df = "";
-                // flag selects the transport: 0 sends over UDP to the static endpoint, 1 uses the
-                // serial port. Any other value leaves the reply empty, so the method returns
+                // flag selects the transport: 0 sends over UDP to this instance's endpoint, 1 uses
+                // the serial port. Any other value leaves the reply empty, so the method returns
                 // failure.
                 if (flag == 0)
                 {
