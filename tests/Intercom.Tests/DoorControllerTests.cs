@@ -10,7 +10,7 @@ using Xunit;
 // Frames sent to the door controllers, caught by a controller on 127.0.0.1 that answers with status 0x30.
 public class DoorControllerTests
 {
-    static byte[] Sent(Action<string, int, int> send)
+    static byte[] Sent(Action<string, int, int> send, byte[] reply = null)
     {
         using (var dev = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
         {
@@ -21,7 +21,7 @@ public class DoorControllerTests
             var t = new Thread(() =>
             {
                 IPEndPoint from = null;
-                try { got = dev.Receive(ref from); dev.Send(new byte[] { 0x02, 0x52, 0x42, 0x30, 0x00, 0x03 }, 6, from); }
+                try { got = dev.Receive(ref from); reply = reply ?? new byte[] { 0x02, 0x52, 0x42, 0x30, 0x00, 0x03 }; dev.Send(reply, reply.Length, from); }
                 catch (SocketException) { }
             });
             t.Start();
@@ -60,6 +60,57 @@ public class DoorControllerTests
     {
         byte[] f = Sent((ip, l, r) => Assert.True(new Dt_SendBell(ip, l, r).DeleteUser(1, "3000000000", "0", 0)));
         Assert.Equal(new byte[] { 0, 0, 0, 0xB2, 0xD0, 0x5E, 0 }, f.Skip(10).Take(7).ToArray());
+    }
+
+    [Fact]
+    public void DtSendBell_TwoDevices_EachInstanceSendsToItsOwn()
+    {
+        byte[] f = Sent((ip, l, r) =>
+        {
+            var first = new Dt_SendBell(ip, l, r);
+            new Dt_SendBell("192.0.2.1", l + 1, r + 1);
+            Assert.True(first.DeleteUser(1, "3000000000", "0", 0));
+        });
+        Assert.Equal(0x02, f[8]);
+    }
+
+    static byte Check(byte[] f, int end) { return f.Skip(1).Take(end - 1).Aggregate((a, b) => (byte)(a ^ b)); }
+
+    [Fact]
+    public void NewSendBell_ReadTimeAndLoadTime_FrameAndChecksumCarryDeviceNumber()
+    {
+        byte[] f = Sent((ip, l, r) => new newSendBell(ip, l, r).ReadTime(1));
+        Assert.Equal(1, f[4]);
+        Assert.Equal(Check(f, 9), f[9]);
+        f = Sent((ip, l, r) => Assert.True(new newSendBell(ip, l, r).LoadTime(1, new DateTime(2025, 6, 15, 14, 30, 5))));
+        Assert.Equal(1, f[4]);
+        Assert.Equal(Check(f, 16), f[16]);
+    }
+
+    [Fact]
+    public void NewSendBell_ReadTime_TakesClockAfterReplyHeader()
+    {
+        string t = null;
+        Sent((ip, l, r) => t = new newSendBell(ip, l, r).ReadTime(1), new byte[] { 0x02, 0x53, 0x4D, 0x00, 0x01, 0x00, 0x09, 0x10, 0x03, 0x25, 0x06, 0x15, 0x14, 0x30, 0x05, 0x07, 0x15, 0x03 });
+        Assert.Equal("2025年06月15日14时30分05秒", t);
+    }
+
+    [Fact]
+    public void NewSendBell_Setportinterface_SendsPortsHighByteFirst()
+    {
+        byte[] f = Sent((ip, l, r) => new newSendBell(ip, l, r).Setportinterface(1, "10012", "10013", "192.168.1.190", "255.255.255.0", "192.168.1.1"));
+        Assert.Equal(new byte[] { 0x27, 0x1C, 0x27, 0x1D }, f.Skip(9).Take(4).ToArray());
+    }
+
+    [Fact]
+    public void NewSendBell_AfterFiveUnansweredRequests_SendsAgain()
+    {
+        using (var silent = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+        {
+            var bell = new newSendBell("127.0.0.1", 0, ((IPEndPoint)silent.Client.LocalEndPoint).Port);
+            for (int i = 0; i < 6; i++) Assert.Equal("", bell.ReadTime(1));
+        }
+        Sent((ip, l, r) => new newSendBell(ip, l, r).ReadTime(1));
     }
 
     [Fact]
