@@ -13,16 +13,15 @@ namespace SYBEVAN
     {
 
         /// <summary>
-        /// These three fields are static, so every constructor call retargets every DoorSedBll
-        /// instance in the process. Concurrent use against two controllers must be serialised.
+        /// Each instance keeps its own endpoint, so instances built for different controllers do
+        /// not change each other's target.
         /// </summary>
-        public static string sIPAddress = "192.168.1.190";  //远程IP 
-        public static int iLocalPort = 10010;//本地端口 
-        public static int iRemotePort = 10011;//服务端口
+        public string sIPAddress = "192.168.1.190";  //远程IP 
+        public int iLocalPort = 10010;//本地端口 
+        public int iRemotePort = 10011;//服务端口
 
         /// <summary>
-        /// Overwrites the shared static IP and both ports. The last constructed instance decides
-        /// where every later frame goes.
+        /// Sets this instance's IP and both ports.
         /// </summary>
         public DoorSedBll(string ip,int lport,int sport)
         {
@@ -32,8 +31,7 @@ namespace SYBEVAN
         }
 
         /// <summary>
-        /// Changes only the shared IP. The ports keep whatever value the last constructor or
-        /// assignment left.
+        /// Sets only this instance's IP. The ports keep their default values.
         /// </summary>
         public DoorSedBll(string ip)
         {
