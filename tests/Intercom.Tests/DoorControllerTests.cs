@@ -68,10 +68,16 @@ public class DoorControllerTests
         byte[] f = Sent((ip, l, r) =>
         {
             var first = new Dt_SendBell(ip, l, r);
-            new Dt_SendBell("192.0.2.1", l + 1, r + 1);
+            new Dt_SendBell("127.0.0.2", l + 1, r + 1);
             Assert.True(first.DeleteUser(1, "3000000000", "0", 0));
         });
         Assert.Equal(0x02, f[8]);
+        Sent((ip, l, r) =>
+        {
+            var first = new DoorSedBll(ip, l, r);
+            new DoorSedBll("127.0.0.2", l + 1, r + 1);
+            Assert.True(first.HolidaySet("2024-12-25", "2024-12-26", 1));
+        });
     }
 
     static byte Check(byte[] f, int end) { return f.Skip(1).Take(end - 1).Aggregate((a, b) => (byte)(a ^ b)); }
