@@ -92,9 +92,9 @@ namespace ParkingBll
                             // lookup returns no rows.
                             string cancelTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                             string cancelUser = "";
-                            // The lookup takes no plate number, so the first returned row supplies
+                            // The cancel record of this plate with the latest issue date supplies
                             // the cancel time and user for this car.
-                            DataTable mthDatatable = mthDal.GetWhereCancel();
+                            DataTable mthDatatable = mthDal.GetWhereCancel(carNo);
                             if (mthDatatable != null && mthDatatable.Rows.Count > 0)
                             {
                                 // Parsing and reformatting keeps the posted time as "yyyy-MM-dd

@@ -213,12 +213,12 @@ namespace ParkingData
             return DbHelper.ExecuteNonQuery(CommandType.Text, parameter.ToString(), parameterArr);
         }
 
-        public DataTable GetWhereCancel()
+        public DataTable GetWhereCancel(string carNo)
         {
-            // Returns all cancel records, newest issue date first, with no batch limit.
-            string sql = "select *   from  dbo.MYCarCancelTable  order by CarIssueDate desc";
+            // Returns the cancel records of this plate, newest issue date first.
+            string sql = "select *   from  dbo.MYCarCancelTable where CPH=@CPH order by CarIssueDate desc";
             
-            DataTable dt = DbHelper.GetTable(sql, null);
+            DataTable dt = DbHelper.GetTable(sql, new SqlParameter[] { new SqlParameter("@CPH", carNo) });
             return dt;
         }
 
