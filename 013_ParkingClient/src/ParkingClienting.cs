@@ -321,12 +321,12 @@ namespace ParkingClient
                             OrderPostCount = 5;
                             ctsOrderPost = new CancellationTokenSource();
                             thrOrderPost = new Thread(OrderPost);
-                            thrOrderPost.Start();       
+                            thrOrderPost.Start(ctsOrderPost.Token);       
 
                             OrderParkStatePostCount = 5;
                             ctsOrderParkStatePost = new CancellationTokenSource();
                             thrOrderParkStatePost = new Thread(OrderParkStatePost);
-                            thrOrderParkStatePost.Start();
+                            thrOrderParkStatePost.Start(ctsOrderParkStatePost.Token);
                             if (ParkingSqlHelper.Parkpubvarable.picUpload)
                             {
                                 isorderimgpost = true;
@@ -340,7 +340,7 @@ namespace ParkingClient
                                 ctsOrderImagePost = new CancellationTokenSource();
 
                                 thrOrderImagePost = new Thread(OrderImagePost);
-                                thrOrderImagePost.Start();
+                                thrOrderImagePost.Start(ctsOrderImagePost.Token);
                             }
 
                             if (ParkingSqlHelper.Parkpubvarable.CMBPayNoPwd == 1)
@@ -394,7 +394,7 @@ namespace ParkingClient
         /// <summary>
         /// 进出场订单上传入口
         /// </summary>
-        private void OrderPost()
+        private void OrderPost(object token)
         {
             try
             {
@@ -405,7 +405,7 @@ namespace ParkingClient
                 tmLastLoadSysParam = DateTime.Now;
                 if (dic.ContainsKey("ETCPayMode")) { int.TryParse(dic["ETCPayMode"], out controlCode); }
 
-                while (!ctsOrderPost.Token.IsCancellationRequested)
+                while (!((CancellationToken)token).IsCancellationRequested)
                 {
                     OrderPostCount--;
                     if (OrderPostCount > 0)
@@ -514,12 +514,12 @@ namespace ParkingClient
         /// <summary>
         /// 图片上传
         /// </summary>
-        private void OrderImagePost()
+        private void OrderImagePost(object token)
         {
             try
             {
 
-                while (ParkingSqlHelper.Parkpubvarable.picUpload && !ctsOrderImagePost.Token.IsCancellationRequested)
+                while (ParkingSqlHelper.Parkpubvarable.picUpload && !((CancellationToken)token).IsCancellationRequested)
                 {
                     OrderImagePostCount--;
                     if (OrderImagePostCount > 0)
@@ -858,7 +858,7 @@ namespace ParkingClient
         {
             try
             {
-                while (!IsExitCMBOrder && ParkingSqlHelper.Parkpubvarable.CMBPayNoPwd == 1)
+                while (!IsExitCMBOrder && thrCMBPost == Thread.CurrentThread && ParkingSqlHelper.Parkpubvarable.CMBPayNoPwd == 1)
                 {
                     try
                     {
@@ -887,11 +887,11 @@ namespace ParkingClient
                 LogManagement.WriteToFile("发送订单到招行错误", LogLevel.ERROR, ex);
             }
         }
-        private void OrderParkStatePost()
+        private void OrderParkStatePost(object token)
         {
             try
             {
-                while (!ctsOrderParkStatePost.Token.IsCancellationRequested)
+                while (!((CancellationToken)token).IsCancellationRequested)
                 {
                     OrderParkStatePostCount--;
                     if (OrderParkStatePostCount > 0)
@@ -1059,7 +1059,7 @@ namespace ParkingClient
                 ctsOrderImagePost = new CancellationTokenSource();
 
                 thrOrderImagePost = new Thread(OrderImagePost);
-                thrOrderImagePost.Start();
+                thrOrderImagePost.Start(ctsOrderImagePost.Token);
             }
 
             int.TryParse(Convert.ToString(jo["CMBPayNoPwd"]), out ParkingSqlHelper.Parkpubvarable.CMBPayNoPwd);
