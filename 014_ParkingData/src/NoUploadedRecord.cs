@@ -28,38 +28,38 @@ namespace ParkingData
                 int iCnt = 0;
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    #region 按车牌前缀转换为对应编号（3字打头）
+                    #region 按卡类前缀转换为对应编号（3字打头）
                     string carno = dt.Rows[i]["CPH"].ToString();
                     string cartype = dt.Rows[i]["CarCardType"].ToString();
-                    // Plate values shorter than 4 characters, and any unlisted prefix, fall back
+                    // Card types shorter than 4 characters, and any unlisted prefix, fall back
                     // to 3651. The prefix test ignores case, so "mtha..." gives 3652.
-                    if (carno.Length >= 4)
+                    if (cartype.Length >= 4)
                     {
-                        if (carno.Substring(0, 4).ToUpper() == "MTHA")
-                        { carno = "3652"; }
-                        else if (carno.Substring(0, 4).ToUpper() == "MTHB")
-                        { carno = "3653"; }
-                        else if (carno.Substring(0, 4).ToUpper() == "MTHC")
-                        { carno = "3654"; }
-                        else if (carno.Substring(0, 4).ToUpper() == "MTHD")
-                        { carno = "3655"; }
-                        else if (carno.Substring(0, 4).ToUpper() == "FREA")
-                        { carno = "3656"; }
-                        else if (carno.Substring(0, 4).ToUpper() == "FREB")
-                        { carno = "3657"; }
-                        else if (carno.Substring(0, 4).ToUpper() == "MTHE")
-                        { carno = "3661"; }
-                        else if (carno.Substring(0, 4).ToUpper() == "MTHF")
-                        { carno = "3662"; }
-                        else if (carno.Substring(0, 4).ToUpper() == "MTHG")
-                        { carno = "3663"; }
-                        else if (carno.Substring(0, 4).ToUpper() == "MTHH")
-                        { carno = "3664"; }
+                        if (cartype.Substring(0, 4).ToUpper() == "MTHA")
+                        { cartype = "3652"; }
+                        else if (cartype.Substring(0, 4).ToUpper() == "MTHB")
+                        { cartype = "3653"; }
+                        else if (cartype.Substring(0, 4).ToUpper() == "MTHC")
+                        { cartype = "3654"; }
+                        else if (cartype.Substring(0, 4).ToUpper() == "MTHD")
+                        { cartype = "3655"; }
+                        else if (cartype.Substring(0, 4).ToUpper() == "FREA")
+                        { cartype = "3656"; }
+                        else if (cartype.Substring(0, 4).ToUpper() == "FREB")
+                        { cartype = "3657"; }
+                        else if (cartype.Substring(0, 4).ToUpper() == "MTHE")
+                        { cartype = "3661"; }
+                        else if (cartype.Substring(0, 4).ToUpper() == "MTHF")
+                        { cartype = "3662"; }
+                        else if (cartype.Substring(0, 4).ToUpper() == "MTHG")
+                        { cartype = "3663"; }
+                        else if (cartype.Substring(0, 4).ToUpper() == "MTHH")
+                        { cartype = "3664"; }
                         else
-                        { carno = "3651"; }
+                        { cartype = "3651"; }
                     }
                     else
-                    { carno = "3651"; }
+                    { cartype = "3651"; }
                     #endregion
 
                     // Convert.ToDateTime parses the cell's text, so an empty date cell throws and
