@@ -79,8 +79,8 @@ namespace ParkingBll
                             };
                         }
                         responseVehicleOut.Code = 201;
-                        // No exit record is written here; it is written only by the watcher once
-                        // the payment succeeds.
+                        // With a QR code no exit record is written here; it is written only by the
+                        // watcher once the payment succeeds.
                         if (responseVehicleOut.Data.PayQRcode != null && responseVehicleOut.Data.PayQRcode.Length>0)
                         {
                             // Only one watcher is kept globally. A new QR code cancels the
@@ -107,6 +107,17 @@ namespace ParkingBll
                             Parkpubvarable.bwCheckPayOrder.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(bwCheckPayOrder_RunWorkerCompleted);
                             Parkpubvarable.bwCheckPayOrder.WorkerSupportsCancellation = true;
                             Parkpubvarable.bwCheckPayOrder.RunWorkerAsync(orderCheck);
+                        }
+                        else
+                        {
+                            // Without a QR code the exit is recorded right away as unpaid, as when
+                            // scan payment is not set.
+                            int rows = bll.AddOutRecord(plateNo, plateColor, chargeMoney, gateName, Convert.ToInt32(ctrlNumber),0,0,CardType);
+                            if (rows <= 0)
+                            {
+                                responseVehicleOut.Code = rows;
+                                responseVehicleOut.Msg = "新增数据失败！";
+                            }
                         }
                     }
                     else
