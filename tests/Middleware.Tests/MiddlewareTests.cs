@@ -198,4 +198,40 @@ public class MiddlewareTests
         Assert.Equal(1, (int)J(push.mthCarFailPush(Key, "云M20004"))["result"]);
         Assert.Equal(1, Rows("select * from MYCarCancelTable where CPH=@no", "云M20004").Rows.Count);
     }
+
+    [Fact]
+    public void EachCancelledMonthCarIsSentWithItsOwnCancelRecord()
+    {
+        Process.Start(new ProcessStartInfo("bash", "stubs/Cloud/run.sh") { WorkingDirectory = (string)started, UseShellExecute = false }).WaitForExit();
+        string url = Parkpubvarable.urlApi, run = DateTime.Now.ToString("HHmmss");
+        int pause = Parkpubvarable.HttpPostIntervalTime;
+        Parkpubvarable.urlApi = "http://127.0.0.1:18080/";
+        Parkpubvarable.HttpPostIntervalTime = 0;
+        try
+        {
+            // two cancelled cars, each with its own cancel record
+            foreach (var c in new[] { new[] { "云C1" + run, "2024-03-01", "2024-03-05 09:00:00", "甲" }, new[] { "云C2" + run, "2024-02-01", "2024-02-10 08:00:00", "乙" } })
+                DbHelper.GetTable("insert into zh_MthCar(carNo,stuat,synflag) values(@no,0,0); insert into MYCarCancelTable(CPH,CarIssueDate,CancelTime,CancelUserName) values(@no,@issue,@time,@user); select 1",
+                    new[] { new SqlParameter("@no", c[0]), new SqlParameter("@issue", c[1]), new SqlParameter("@time", c[2]), new SqlParameter("@user", c[3]) });
+            new enterCarBll().MonthCarSend();
+            JArray sent;
+            using (var wc = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 }) sent = JArray.Parse(wc.DownloadString("http://127.0.0.1:18080/_cloud/MthCarFailSend"));
+            JToken second = sent.Last(r => (string)r["carNo"] == "云C2" + run);
+            Assert.Equal("乙", (string)second["cancelUser"]);
+            Assert.Equal("2024-02-10 08:00:00", (string)second["cancelTime"]);
+            Assert.Equal("甲", (string)sent.Last(r => (string)r["carNo"] == "云C1" + run)["cancelUser"]);
+        }
+        finally { Parkpubvarable.urlApi = url; Parkpubvarable.HttpPostIntervalTime = pause; }
+    }
+
+    [Fact]
+    public void SyncedMonthPassKeepsItsPlateAndGetsItsCardTypeCode()
+    {
+        string car = "云S" + DateTime.Now.ToString("HHmmss");
+        // every pass is copied with its owner's space count, which SQL Server takes as 0 when empty and the stand-in refuses
+        Rows("update MYJIBENZILIAO set ZipCode='1' where coalesce(ZipCode,'')=''; insert into MYJIBENZILIAO(UserNO,ZipCode) values(@no,'1'); " +
+            "insert into MYFAXINGSSUE(CPH,CarCardType,CardState,CarValidStartDate,CarValidEndDate,CarIssueDate,UserNO) values(@no,'MthA',0,'" + Now(60) + "','" + Now(-60 * 24) + "','" + Now(60) + "',@no); select 1", car);
+        new NoUploadedRecordBll().SyncMonthRecord();
+        Assert.Equal("3652", Rows("select carType from zh_MthCar where carNo=@no", car).Rows[0]["carType"]);
+    }
 }

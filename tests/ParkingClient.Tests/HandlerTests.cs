@@ -182,6 +182,23 @@ namespace ParkingClient.Tests
         }
 
         [Fact]
+        public void ReconnectEndsTheUploadThreadThatWasBusy()
+        {
+            var field = typeof(ParkingClienting).GetField("thrOrderPost", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.True(Until(() => field.GetValue(ParkingClienting.Instance) != null, 60));
+            var old = (System.Threading.Thread)field.GetValue(ParkingClienting.Instance);
+            // monthly cars and their payments to upload, one each HttpPostIntervalTime: the upload thread stays busy for seconds
+            string run = "粤Q" + DateTime.Now.ToString("mmss");
+            for (int i = 0; i < 50; i++)
+                Query("insert into zh_MthCar(carNo,carType,stuat,synflag) values(@p0,'3652',1,0); insert into zh_MthCarCharge(carNo,chargeMoney,carType,synflag) values(@p0,100,'3652',0); select 1", run + i.ToString("D2"));
+            Assert.True(Until(() => Query("select * from zh_MthCar where carNo like @p0 and synflag=1", run + "%").Rows.Count > 0, 30));
+            // a reconnect, as the heartbeat check starts one
+            ParkingClienting.Instance.StartService();
+            Assert.True(Until(() => field.GetValue(ParkingClienting.Instance) != old, 30));
+            Assert.True(Until(() => !old.IsAlive, 30));
+        }
+
+        [Fact]
         public void UnknownCommandIsAnsweredAsUnknown()
         {
             var r = Command(new { actionName = "NoSuchCommand", key = Key });
