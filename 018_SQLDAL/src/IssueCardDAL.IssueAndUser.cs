@@ -239,15 +239,15 @@ namespace SQLDAL
             //是否启用车牌全文精确匹配
             if (PubVal.bFullWordMatch && parkingSetDal.SelectSpecialCPH(5, strCPH).Rows.Count > 0)
             {
-                // Despite the method name, the filter keeps only rows whose current CardType
-                // starts with "Mth", so records of any other type are left unchanged.
-                strSql = "Update MYCARCOMERECORD set CardType=@CardType,CPH = @CPH,CardNO=@CardNO where CPH =@CPH and substring(CardType,1,3)='Mth'";
+                // Only rows whose current CardType starts with "Tmp" are changed, so records of
+                // any other type are left unchanged.
+                strSql = "Update MYCARCOMERECORD set CardType=@CardType,CPH = @CPH,CardNO=@CardNO where CPH =@CPH and substring(CardType,1,3)='Tmp'";
             }
             else
             {
                 // Suffix match on the plate without its first character, limited to records whose
-                // type starts with "Mth".
-                strSql = "Update MYCARCOMERECORD set CardType=@CardType,CPH = @CPH,CardNO=@CardNO where CPH like '%' + substring(@CPH,2,9) and substring(CardType,1,3)='Mth'";
+                // type starts with "Tmp".
+                strSql = "Update MYCARCOMERECORD set CardType=@CardType,CPH = @CPH,CardNO=@CardNO where CPH like '%' + substring(@CPH,2,9) and substring(CardType,1,3)='Tmp'";
             }
             SqlParameter[] arr = {
 									 new SqlParameter("@CardType",SqlDbType.VarChar,20),
