@@ -36,7 +36,7 @@ namespace SQLDAL
       }
 
 //选择门禁记录表
-      public  DataTable  SelectRecTable(string str)
+      public  DataTable  SelectRecTable(string str, params SqlParameter[] parms)
       {
           StringBuilder sb = new StringBuilder();
           if (Model.PubVal.Language == "Chinese")
@@ -48,7 +48,7 @@ namespace SQLDAL
               sb.Append("select *  from MJRecordViewEnglish   " + str);
           }
           sb.Append(" order by OpenTime desc");
-          DataTable DT = dbsql.GetTable(sb.ToString());
+          DataTable DT = dbsql.GetTableParms(sb.ToString(), parms);
           if (DT.Rows.Count > 0)
           {
               return DT;
