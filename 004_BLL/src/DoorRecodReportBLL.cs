@@ -2,6 +2,7 @@ using SQLDAL;
 using System.Data.OleDb;
 using System.Windows;
 using System.Data;
+using System.Data.SqlClient;
 
 namespace BLL
 {
@@ -26,10 +27,11 @@ namespace BLL
         /// 根据key值得到对应的数据，可根据方案中要求的进出的门来得到对应的我数据（此方案在门打开界面用的，当点击查看方案中的门时调用此方法）
         /// </summary>
         /// <param name="str"></param>
+        /// <param name="parms">条件中的值</param>
         /// <returns></returns>
-        public DataTable SelectRecTable(string str)
+        public DataTable SelectRecTable(string str, params SqlParameter[] parms)
         {
-            return dal.SelectRecTable(str);
+            return dal.SelectRecTable(str, parms);
         }
         /// <summary>
         /// 保存方案
