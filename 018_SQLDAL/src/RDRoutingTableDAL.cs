@@ -22,7 +22,7 @@ namespace SQLDAL
             System.Collections.ArrayList sqlarraylist = new System.Collections.ArrayList();
             //更新本机服务器信息
             sqlarraylist.Add("DELETE FROM RemoteDesktopRoutingTable WHERE  IsServer =1;");
-            sqlarraylist.Add("INSERT INTO RemoteDesktopRoutingTable([UserName], [PassWord], [UpdateTime], [HostIp], [Port], [IsServer]) VALUES ('" + (sUserName ?? "").Replace("'", "''") + "', '123456', '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', '" + (sHostIp ?? "").Replace("'", "''") + "', '52100', '1');");
+            sqlarraylist.Add("INSERT INTO RemoteDesktopRoutingTable([UserName], [PassWord], [UpdateTime], [HostIp], [Port], [IsServer]) VALUES ('" + (sUserName ?? "").Replace("'", "''") + "', '" + (System.Configuration.ConfigurationManager.AppSettings["RemoteDesktopPassWord"] ?? "123456").Replace("'", "''") + "', '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', '" + (sHostIp ?? "").Replace("'", "''") + "', '52100', '1');");
             return dbsql.ExecuteMultiSqlWithTrans(sqlarraylist);
         }       
         #endregion
