@@ -135,6 +135,11 @@ namespace UpgradeFilePackager
                     //日期选中后关闭弹出日历框
                     calend.SelectedDatesChanged += (s, er) =>
                     {
+                        // A date set by the code below while the popup is closed is no pick.
+                        if (!pop.IsOpen)
+                        {
+                            return;
+                        }
                         // The handler is attached once, so it must re-read the selected row; the
                         // model captured at creation would point at the first edited row forever.
                         pop.IsOpen = false;
@@ -155,8 +160,8 @@ namespace UpgradeFilePackager
                     };
                     pop.Child = calend;
                 }
-                // Setting SelectedDate fires SelectedDatesChanged when the date differs, which
-                // closes the popup and rewrites the date before it opens.
+                // Setting SelectedDate fires SelectedDatesChanged when the date differs; the
+                // popup is still closed then, so the handler leaves the date as it is.
                 calend.SelectedDate = model.ReleaseDate;
                 calend.DisplayDate = model.ReleaseDate;
                 // StaysOpen is false, so any click outside the calendar also closes it.
