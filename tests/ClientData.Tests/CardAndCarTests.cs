@@ -157,6 +157,15 @@ namespace ClientData.Tests
         }
 
         [Fact]
+        public void CardIssuedToCarParkedOnTemporaryRecord_UpdatesThatRecord()
+        {
+            var ps = new ParkingSetBLL();
+            Assert.Equal(1, ps.AddAdmission(Entry("T802", "粤B80802", DateTime.Today.AddHours(7)), 0));   // in on a temporary record
+            Assert.Equal(1, new IssueCardBLL().UpdateInCPHCardTypeTmp("粤B80802", "MthA", "M802"));
+            Assert.Equal("MthA", new SQLDAL.db.SQLHelper().GetSingle("select CardType from MYCARCOMERECORD where CardNO='M802'"));
+        }
+
+        [Fact]
         public void ExitRecordUpdate_KeepsAmountDueApartFromPaid()
         {
             var ps = new ParkingSetBLL();
