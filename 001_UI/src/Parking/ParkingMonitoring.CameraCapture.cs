@@ -253,6 +253,7 @@ namespace UI.Parking
                         //添加出场成功后清空
                         if (!string.IsNullOrEmpty(zhOrder[modulus]))
                         {
+                            on.OrderNO = zhOrder[modulus];
                             zhOrder[modulus] = "";
                             zhInTime[iIndex] = "";
                             zhReserve[modulus] = "";
@@ -273,7 +274,7 @@ namespace UI.Parking
                 strCPHColor[modulus] = "";//车牌颜色清空
 
                 //保存场内码
-                on.OrderNO = zhOrder[modulus];
+                on.OrderNO = string.IsNullOrEmpty(on.OrderNO) ? zhOrder[modulus] : on.OrderNO;
                 bll.AddTemporaryCarOutRecord(on);
             }
             catch (Exception er1)
