@@ -385,13 +385,13 @@ namespace UI.Parking
                 btnFree.Enabled = false;
                 btnPapers.Enabled = false;
                 GetControlDetails.TextBoxSFJE.Enabled = false;
-                // Payment type and voice are locked only after the machine has finished
-                // collecting.
-                if (iType == (int)CashPaymentType.机器收费完成等待出抽)
-                {
-                    GetControlDetails.ComboxPaymentTypes.Enabled = false;
-                    btnVoice.Enabled = false;
-                }
+            }
+            // Payment type and voice are locked only after the machine has finished
+            // collecting.
+            if (iType == (int)CashPaymentType.机器收费完成等待出抽)
+            {
+                GetControlDetails.ComboxPaymentTypes.Enabled = false;
+                btnVoice.Enabled = false;
             }
         }
 
