@@ -575,6 +575,10 @@ namespace UI.Parking
                                     string info = Sed.CtrlLedShow(Convert.ToByte(m_iCtrlID), 0x3d, 0x9f, CtrlString, m_iXieYi);
                                     Context.Send((o) => PassProcessing((int)EnumPassType.ParkingAutomaticDeduction, true, false), null);
                                 }
+                                else
+                                {
+                                    Context.Send((o) => PassProcessing((int)EnumPassType.ParkingAutomaticDeduction, true, true), null);
+                                }
                             }
                             else
                             {
