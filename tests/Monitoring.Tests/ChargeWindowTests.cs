@@ -12,10 +12,10 @@ namespace Monitoring.Tests
     public class ChargeWindowTests
     {
         /// <summary>The charge window the exit opens for a car, shown as the monitoring window shows it.</summary>
-        static ParkingChargeForm Open(UI.TempModel.TempModel m, bool noEntryRecord)
+        static ParkingChargeForm Open(UI.TempModel.TempModel m, bool noEntryRecord, Action<List<string>> exitWritten = null)
         {
             _ = Lane.Window;
-            var f = new ParkingChargeForm(m, new List<string> { noEntryRecord.ToString(), m.CPH, m.CardNo }, d => { }, () => { }, i => { });
+            var f = new ParkingChargeForm(m, new List<string> { noEntryRecord.ToString(), m.CPH, m.CardNo }, d => exitWritten?.Invoke(d), () => { }, i => { });
             f.Show();
             Lane.Pump(() => false, 1000);
             return f;
@@ -55,6 +55,77 @@ namespace Monitoring.Tests
                 Assert.Equal(15m, Lane.Get<ControlDetails>(f, "GetControlDetails").DecimalSFJE);   // the fee shown, no plate discount applies
             }
             finally { UI.CR.PubVal.bAutoCPHDZ = false; if (f != null) CloseWindow(f); }
+        }
+
+        [Fact]
+        public void MachineCashFinishedLocksPaymentTypeAndVoice()
+        {
+            var m = new UI.TempModel.TempModel { CardNo = "粤A70002", CPH = "粤A70002", CardType = "临时车A", Money = "15", modulus = 1,
+                inDateTime = DateTime.Now.AddMinutes(-130).ToString("yyyy-MM-dd HH:mm:ss"), outDateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+            UI.CR.PubVal.bSMPayment = true;   // the cashier may choose the payment type
+            ParkingChargeForm f = null;
+            try
+            {
+                f = Open(m, false);
+                var status = typeof(ParkingChargeForm).GetMethod("SetRobotControlStatus", BindingFlags.NonPublic | BindingFlags.Instance);
+                status.Invoke(f, new object[] { 0 });   // the window loads with cash the machine took so far
+                var d = Lane.Get<ControlDetails>(f, "GetControlDetails");
+                Assert.True(d.ComboxPaymentTypes.Enabled);
+                status.Invoke(f, new object[] { 1 });   // the machine finished collecting
+                Assert.False(d.ComboxPaymentTypes.Enabled);
+                Assert.False(Lane.Get<Button>(f, "btnVoice").Enabled);
+            }
+            finally { UI.CR.PubVal.bSMPayment = false; if (f != null) CloseWindow(f); }
+        }
+
+        [Fact]
+        public void WithholdingPaidAtALaneOfAnotherProtocolLetsTheCarOut()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            var site = new System.Net.HttpListener();   // the pay site, answering the Alipay withholding as paid
+            site.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            site.Start();
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var c = site.GetContext();
+                        byte[] b = System.Text.Encoding.UTF8.GetBytes(c.Request.Url.AbsolutePath.EndsWith("AliOrderPay") ? "{\"code\":\"1\"}" : "{}");
+                        c.Response.OutputStream.Write(b, 0, b.Length);
+                        c.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            _ = Lane.Window;
+            string domain = Model.PubVal.SiteDomain_Weixin;
+            int xieYi = Model.PubVal.Channels[1].iXieYi;
+            Model.PubVal.SiteDomain_Weixin = "http://127.0.0.1:" + port + "/";
+            Model.PubVal.bCloudPark = Model.PubVal.IsEnableAlipayWithhold = true;   // a cloud park with Alipay withholding
+            Model.PubVal.Channels[1].iXieYi = 2;   // an exit lane whose controller is not on the network
+            ParkingChargeForm f = null;
+            var exits = new List<string>();
+            try
+            {
+                var m = new UI.TempModel.TempModel { CardNo = "粤A70003", CPH = "粤A70003", CardType = "临时车A", Money = "15", modulus = 1,
+                    inDateTime = DateTime.Now.AddMinutes(-130).ToString("yyyy-MM-dd HH:mm:ss"), outDateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+                f = Open(m, false, d => exits.Add(d[1]));
+                Lane.Pump(() => exits.Count > 0);
+                Assert.Equal(new[] { "粤A70003" }, exits);   // the paid car is let out: its exit is written and handed to the monitoring window
+            }
+            finally
+            {
+                Model.PubVal.bCloudPark = Model.PubVal.IsEnableAlipayWithhold = false;
+                Model.PubVal.SiteDomain_Weixin = domain;
+                Model.PubVal.Channels[1].iXieYi = xieYi;
+                site.Stop();
+                if (f != null && !f.IsDisposed) CloseWindow(f);
+            }
         }
 
         [Fact]

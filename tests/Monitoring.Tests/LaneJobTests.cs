@@ -30,6 +30,21 @@ namespace Monitoring.Tests
         }
 
         [Fact]
+        public void CloudParkExitKeepsItsOrderNumberOnTheExitRecord()
+        {
+            Lane.Pump(() => false, 3500);
+            UI.Card.CarChePIssue.Issue("", "粤E35791", "", "", "MthA", DateTime.Today, DateTime.Today.AddMonths(1), 0, false);   // 车牌发卡
+            LaneController.Ask("reset");
+            Lane.Plate(0, "粤E35791");
+            Lane.Pump(() => false, 3500);
+            Model.PubVal.bCloudPark = true;   // a cloud park: the exit is reported with its order number
+            try { Lane.Plate(1, "粤E35791"); }
+            finally { Model.PubVal.bCloudPark = false; }
+            Assert.Equal("open", Lane.Gate(2));
+            Assert.NotEqual("", Lane.Scalar("select OrderNo from TemporaryCarOutRecord where CPH='粤E35791'").ToString());   // the record the middleware joins with the order
+        }
+
+        [Fact]
         public void TemporaryCardCarGoesInAndPaysOut()
         {
             Lane.TempRule();
