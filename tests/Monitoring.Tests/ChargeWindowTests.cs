@@ -117,6 +117,9 @@ namespace Monitoring.Tests
                 f = Open(m, false, d => exits.Add(d[1]));
                 Lane.Pump(() => exits.Count > 0);
                 Assert.Equal(new[] { "粤A70003" }, exits);   // the paid car is let out: its exit is written and handed to the monitoring window
+                string paid = "select count(*) from zh_PayOrder where carNo='粤A70003'";
+                Lane.Pump(() => Convert.ToInt32(Lane.Scalar(paid)) > 0);
+                Assert.Equal(1, Convert.ToInt32(Lane.Scalar(paid)));   // and its payment, with no coupon, is kept for the cloud
             }
             finally
             {
