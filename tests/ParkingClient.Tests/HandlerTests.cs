@@ -191,11 +191,19 @@ namespace ParkingClient.Tests
             string run = "粤Q" + DateTime.Now.ToString("mmss");
             for (int i = 0; i < 50; i++)
                 Query("insert into zh_MthCar(carNo,carType,stuat,synflag) values(@p0,'3652',1,0); insert into zh_MthCarCharge(carNo,chargeMoney,carType,synflag) values(@p0,100,'3652',0); select 1", run + i.ToString("D2"));
-            Assert.True(Until(() => Query("select * from zh_MthCar where carNo like @p0 and synflag=1", run + "%").Rows.Count > 0, 30));
-            // a reconnect, as the heartbeat check starts one
-            ParkingClienting.Instance.StartService();
-            Assert.True(Until(() => field.GetValue(ParkingClienting.Instance) != old, 30));
-            Assert.True(Until(() => !old.IsAlive, 30));
+            try
+            {
+                Assert.True(Until(() => Query("select * from zh_MthCar where carNo like @p0 and synflag=1", run + "%").Rows.Count > 0, 30));
+                // a reconnect, as the heartbeat check starts one
+                ParkingClienting.Instance.StartService();
+                Assert.True(Until(() => field.GetValue(ParkingClienting.Instance) != old, 30));
+                Assert.True(Until(() => !old.IsAlive, 30));
+            }
+            finally
+            {
+                // what is left to upload is marked sent, so that no later service finds a backlog
+                Query("update zh_MthCar set synflag=1 where carNo like @p0; update zh_MthCarCharge set synflag=1 where carNo like @p0; select 1", run + "%");
+            }
         }
 
         [Fact]
