@@ -756,7 +756,7 @@ WHERE
         public DataSet GetLoadH()
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("Select vMyfaxingssue.CardNO,vMyfaxingssue.CarCardType,vMyfaxingssue.CPH,vMyfaxingssue.CarValidStartDate,vMyfaxingssue.CarValidEndDate,vMyfaxingssue.CarValidMachine from myIclost ,vMyfaxingssue where " +
+            strSql.Append("Select vMyfaxingssue.CardNO,vMyfaxingssue.CarCardType,vMyfaxingssue.CPH,vMyfaxingssue.CarValidStartDate,vMyfaxingssue.CarValidEndDate,vMyfaxingssue.CarValidMachine from myIclost ,vMyfaxingssue where myIclost.CardNO=vMyfaxingssue.CardNO and " +
                            " left(vMyfaxingssue.SubSystem,1)='1'  and (vMyfaxingssue.CardState=2 or vMyfaxingssue.CardState=1)");
             DataSet ds = dbsql.GetDataSet(strSql.ToString());
             return ds;

@@ -79,6 +79,18 @@ namespace ClientData.Tests
         }
 
         [Fact]
+        public void LostCardBlacklist_ListsEachLostCardOnce()
+        {
+            var bll = new IssueCardBLL();
+            foreach (string no in new[] { "C600", "C601" })
+            {
+                Assert.True(bll.ICAdd(NewCard(no, "MthA", 0)) > 0);
+                bll.UpdateICLost(no, 0);                                        // 挂失下载: lost, with its loss row
+            }
+            Assert.Single(bll.GetLoadH().Tables[0].Select("CardNO='C600'"));
+        }
+
+        [Fact]
         public void Card_DeletedByPlate_OnlyThatPlate()
         {
             var bll = new IssueCardBLL();
