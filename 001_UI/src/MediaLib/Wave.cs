@@ -110,7 +110,7 @@ namespace MediaLib
         [DllImport(mmdll)]
         public static extern int waveOutRestart(IntPtr hWaveOut);
         [DllImport(mmdll)]
-        public static extern int waveOutGetPosition(IntPtr hWaveOut, out int lpInfo, int uSize);
+        public static extern int waveOutGetPosition(IntPtr hWaveOut, [In, Out] byte[] lpInfo, int uSize);
 
         //下面这些可以看作是用来设置和获取输出设备音量的函数 
         [DllImport(mmdll)]
