@@ -1,5 +1,6 @@
 // Stand-in of an ETC road-side unit (Genvict box protocol over TCP): one car with an ETC card at the
-// antenna; it answers read-card (C6 -> E6), pushes the card's plate info (F1), answers a deduction
+// antenna; it answers read-card (C6 -> E6), pushes the card's plate info (F1: plate number and plate
+// colour, 0 blue unless a test sets another national colour code), answers a deduction
 // the card's balance covers (E1 -> F2) with the same transaction number and the amount asked, and
 // sends heartbeats (F0). The card's balance is 0 until a test gives it one: a deduction beyond it
 // is refused, no F2 answer comes.
@@ -17,6 +18,8 @@ namespace EtcRsu
         readonly TcpListener listener;
         public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
         public string PlateNO = "粤B12345";
+        /// <summary>Colour code of the plate (0 blue, 1 yellow, 2 black, 3 white, 4 green-white, 5 green-yellow, 6 green).</summary>
+        public byte PlateColor;
         public ulong PosId = 0x0102030405060708;
         /// <summary>Balance of the card at the antenna, in cents.</summary>
         public uint Balance;
@@ -80,6 +83,7 @@ namespace EtcRsu
                     BitConverter.GetBytes(PosId).CopyTo(card, 6);
                     var plate = Encoding.GetEncoding("GB2312").GetBytes(PlateNO);
                     Array.Copy(plate, 0, card, 14, Math.Min(12, plate.Length));
+                    card[47] = PlateColor;
                     Later(s, 0xF1, card);
                     break;
                 case 0xE1: // deduction: same transaction number, the amount to deduct, now

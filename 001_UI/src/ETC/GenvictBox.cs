@@ -340,6 +340,15 @@ namespace UI.ETC
                 case 3:
                     ret.PlateColor = PlateInfoAck.PlateColorEnum.White;
                     break;
+                case 4:
+                    ret.PlateColor = PlateInfoAck.PlateColorEnum.GreenWhite;
+                    break;
+                case 5:
+                    ret.PlateColor = PlateInfoAck.PlateColorEnum.GreenYellow;
+                    break;
+                case 6:
+                    ret.PlateColor = PlateInfoAck.PlateColorEnum.Green;
+                    break;
             }
             return ret;
         }
