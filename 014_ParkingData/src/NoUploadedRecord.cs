@@ -17,8 +17,8 @@ namespace ParkingData
         /// </summary>
         public int SyncMonthRecord()
         {
-            // No check for earlier copies is made here, so each call inserts every active pass
-            // again.
+            // A pass already copied (same plate, valid, same issue time) is skipped, so each call
+            // inserts only the active passes not yet in zh_MthCar.
             string sql = "select F.CPH,F.CarCardType,F.CarValidStartDate,F.CarValidEndDate,F.CarIssueDate,F.UserNO,J.UserName,J.HomeAddress,J.MobNumber,J.ZipCode from MYFAXINGSSUE F " +
                          " left join MYJIBENZILIAO J on F.UserNO=J.UserNO where F.CardState=0";
 
@@ -74,6 +74,14 @@ namespace ParkingData
                     string carSpaceName = dt.Rows[i]["ZipCode"].ToString();                                       //车位名称
                     string carSpalcesNum = "1";                                                                   //车位个数
                     string stuat = "0";
+
+                    //判断数据是否已同步，防止重复上传
+                    sql = "select * from zh_MthCar where carNo=@carNo and stuat=1 and iusseTime=@iusseTime";
+                    DataTable dtSyn = DbHelper.GetTable(sql, new List<SqlParameter>() { new SqlParameter("@carNo", carno), new SqlParameter("@iusseTime", issueTime.ToString("yyyy-MM-dd HH:mm:ss")) });
+                    if (dtSyn != null && dtSyn.Rows.Count > 0)
+                    {
+                        continue;
+                    }
 
                     sql = "insert into zh_MthCar (carNo,carType,beginTime,endTime,iusseTime,userNo,userName,homeAddress,"
                         + "mobNumber,carSpalcesNum,stuat,synflag) values (@carNo,@carType,@beginTime,"
@@ -140,9 +148,8 @@ namespace ParkingData
                     string OrderNo = "";
                     if (!string.IsNullOrEmpty(carno))
                     {
-                        // Skips the first plate character and takes the next six, so plates need
-                        // at least 7 characters.
-                        OrderNo = System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + carno.Substring(1, 6);
+                        // Skips the first plate character and takes at most the next six.
+                        OrderNo = System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + carno.Substring(1, Math.Min(6, carno.Length - 1));
                     }
                     else
                     {
@@ -152,10 +159,12 @@ namespace ParkingData
                     #endregion
 
                     //判断数据是否已同步，防止重复上传
-                    sql = "select top 1 * from zh_EnterCar where orderNo=@orderNo and enterTime=@enterTime";
+                    // The time part of the order number differs on each run, so an earlier copy is
+                    // found by the identifier after the dash and the entry time.
+                    sql = "select top 1 * from zh_EnterCar where orderNo like @orderNo and enterTime=@enterTime";
                     List<SqlParameter> lstCheck = new List<SqlParameter>()
                     {
-                        new SqlParameter("@orderNo", OrderNo),
+                        new SqlParameter("@orderNo", "%" + OrderNo.Substring(OrderNo.IndexOf('-'))),
                         new SqlParameter("@enterTime", inTime.ToString("yyyy-MM-dd HH:mm:ss")),
                     };
                     DataTable dtSyn = DbHelper.GetTable(sql, lstCheck);

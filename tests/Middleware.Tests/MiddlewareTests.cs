@@ -225,13 +225,26 @@ public class MiddlewareTests
     }
 
     [Fact]
-    public void SyncedMonthPassKeepsItsPlateAndGetsItsCardTypeCode()
+    public void SyncedMonthPassKeepsItsPlateGetsItsCardTypeCodeAndIsCopiedOnce()
     {
         string car = "云S" + DateTime.Now.ToString("HHmmss");
         // every pass is copied with its owner's space count, which SQL Server takes as 0 when empty and the stand-in refuses
         Rows("update MYJIBENZILIAO set ZipCode='1' where coalesce(ZipCode,'')=''; insert into MYJIBENZILIAO(UserNO,ZipCode) values(@no,'1'); " +
             "insert into MYFAXINGSSUE(CPH,CarCardType,CardState,CarValidStartDate,CarValidEndDate,CarIssueDate,UserNO) values(@no,'MthA',0,'" + Now(60) + "','" + Now(-60 * 24) + "','" + Now(60) + "',@no); select 1", car);
         new NoUploadedRecordBll().SyncMonthRecord();
-        Assert.Equal("3652", Rows("select carType from zh_MthCar where carNo=@no", car).Rows[0]["carType"]);
+        new NoUploadedRecordBll().SyncMonthRecord();
+        Assert.Equal("3652", Assert.Single(Rows("select carType from zh_MthCar where carNo=@no", car).Rows.Cast<DataRow>())["carType"]);
+    }
+
+    [Fact]
+    public void EntrySyncRunTwiceCopiesEachEntryOnceShortPlatesIncluded()
+    {
+        string car = "粤L" + DateTime.Now.ToString("HHmmss"), shortCar = "粤" + DateTime.Now.ToString("mmss");
+        foreach (string c in new[] { car, shortCar })
+            Rows("insert into MYCARCOMERECORD(CPH,CardNO,CardType,InTime,InGateName) values(@no,@no,'TmpA','" + Now(30) + "','入口1'); select 1", c);
+        new NoUploadedRecordBll().SyncCarInRecord();
+        new NoUploadedRecordBll().SyncCarInRecord();
+        Assert.Single(Rows("select * from zh_EnterCar where carNo=@no", car).Rows.Cast<DataRow>());
+        Assert.Single(Rows("select * from zh_EnterCar where carNo=@no", shortCar).Rows.Cast<DataRow>());
     }
 }
