@@ -345,7 +345,7 @@ namespace ParkingData
                 sqlParams[1].Value = orderNo;
                 sqlParams[2].Value = carNo;
                 sqlParams[3].Value = carType;
-                sqlParams[4].Value = payMoney;
+                sqlParams[4].Value = string.IsNullOrEmpty(payMoney) ? (object)DBNull.Value : payMoney;
                 sqlParams[5].Value = DateTime.Now;
                 sqlParams[6].Value = freeReason;
                 int rows = DbHelper.ExecuteNonQuery(System.Data.CommandType.Text, sql, sqlParams, null);

@@ -247,4 +247,11 @@ public class MiddlewareTests
         Assert.Single(Rows("select * from zh_EnterCar where carNo=@no", car).Rows.Cast<DataRow>());
         Assert.Single(Rows("select * from zh_EnterCar where carNo=@no", shortCar).Rows.Cast<DataRow>());
     }
+
+    [Fact]
+    public void PrepaymentWithoutAnAmountIsRecorded()
+    {
+        new ParkingData.getOrderPriceDal().AddTemporaryPrePaymentRecord("PAY-PRE-1", "ORD-PRE-1", "云A10013", "TmpA", "", "");
+        Assert.Single(Rows("select * from TemporaryPrePaymentRecord where OrderNo=@no", "ORD-PRE-1").Rows.Cast<DataRow>());
+    }
 }
