@@ -345,7 +345,7 @@ namespace ParkingData
                 sqlParams[1].Value = (object)orderNo ?? string.Empty;
                 sqlParams[2].Value = (object)carNo ?? string.Empty;
                 sqlParams[3].Value = (object)carType ?? string.Empty;
-                sqlParams[4].Value = payMoney;
+                sqlParams[4].Value = string.IsNullOrEmpty(payMoney) ? (object)DBNull.Value : payMoney;
                 sqlParams[5].Value = DateTime.Now;
                 sqlParams[6].Value = (object)freeReason ?? string.Empty;
                 int rows = DbHelper.ExecuteNonQuery(System.Data.CommandType.Text, sql, sqlParams, null);
