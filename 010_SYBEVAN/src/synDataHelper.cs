@@ -162,9 +162,9 @@ namespace SYBEVAN
            TimeSpan ts1 = new TimeSpan(dt1.Ticks);
            TimeSpan ts2 = new TimeSpan(dt2.Ticks);
            TimeSpan tss = ts1.Subtract(ts2).Duration();
-           // At most 65 days fit: the payload holds 64 data pairs after the flag byte, so longer
-           // spans are rejected before anything is sent.
-           if (tss.Days > 64)
+           // At most 64 days fit: the payload holds 64 data pairs after the flag byte, so a span
+           // of more than 63 days is rejected before anything is sent.
+           if (tss.Days > 63)
            {
                return false;
            }
@@ -215,9 +215,8 @@ namespace SYBEVAN
                bytelist[138] = Asyncparity(holidaylist);
                bytelist[139] = 0x3;
                string a = newUdpSend.UdpSendr(bytelist);
-               // No length guard here: a failed send returns "1" and Substring throws
-               // ArgumentOutOfRangeException.
-               if (a.Substring(a.Length - 6, 2) == "30")
+               // A failed send returns "1", which is too short to hold a status and gives false.
+               if (a.Length > 2 && a.Substring(a.Length - 6, 2) == "30")
                {
                    return true;
 
@@ -284,8 +283,8 @@ namespace SYBEVAN
 
 
            string data = newUdpSend.UdpSendr(bytelist);
-           // No length guard; a failed send makes Substring throw.
-           if (data.Substring(data.Length - 6, 2) == "30")
+           // A failed send ("1") gives false.
+           if (data.Length > 2 && data.Substring(data.Length - 6, 2) == "30")
            {
                return true;
 
@@ -474,8 +473,8 @@ namespace SYBEVAN
 
 
            string relist = newUdpSend.UdpSendr(templisr);
-           // No length guard; a failed send makes Substring throw.
-           if (relist.Substring(relist.Length - 6, 2) == "30")
+           // A failed send ("1") gives false.
+           if (relist.Length > 2 && relist.Substring(relist.Length - 6, 2) == "30")
            {
                return true;
 
@@ -527,7 +526,7 @@ namespace SYBEVAN
            templisr[15] = 0x3;
 
            string relist = newUdpSend.UdpSendr(templisr);
-           if (relist.Substring(relist.Length - 6, 2) == "30")
+           if (relist.Length > 2 && relist.Substring(relist.Length - 6, 2) == "30")
            {
                return true;
 
@@ -569,8 +568,8 @@ namespace SYBEVAN
            bytelist[10] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
            // Count is the two bytes before the checksum and 0x03, returned as four hex characters;
-           // a failed send ("1") throws here.
-           return resust.Substring(resust.Length - 8, 4);
+           // a failed send returns "1" itself.
+           return resust != "1" ? resust.Substring(resust.Length - 8, 4) : resust;
        }
 
        public string SelectUserInfo(int jihao)
@@ -621,7 +620,7 @@ namespace SYBEVAN
            bytelist[10] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
            // Same layout as SelectUserNum: two count bytes before the checksum.
-           return resust.Substring(resust.Length - 8, 4);
+           return resust != "1" ? resust.Substring(resust.Length - 8, 4) : resust;
        }
 
 
@@ -650,7 +649,7 @@ namespace SYBEVAN
            bytelist[12] = 0x3;
 
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }
@@ -705,7 +704,7 @@ namespace SYBEVAN
            bytelist[19] = 0x3;
 
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }
@@ -746,7 +745,7 @@ namespace SYBEVAN
            bytelist[11] = 0x3;
 
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }
@@ -784,7 +783,7 @@ namespace SYBEVAN
            bytelist[10] = Asyncparityz(temparr);
            bytelist[11] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }
@@ -815,8 +814,9 @@ namespace SYBEVAN
            bytelist[10] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
 
-           // Status is the five bytes starting at reply byte 9; a short or failed reply throws.
-           return resust.Substring(18, 10);
+           // Status is the five bytes starting at reply byte 9; a failed send returns "1" itself,
+           // a short reply throws.
+           return resust != "1" ? resust.Substring(18, 10) : resust;
        }
        //远程开门
        public bool Pcocmdpen(int jihao, string doornumber)
@@ -840,7 +840,7 @@ namespace SYBEVAN
            bytelist[10] = Asyncparityz(temparr);
            bytelist[11] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }
@@ -878,7 +878,7 @@ namespace SYBEVAN
            bytelist[10] = Asyncparityz(temparr);
            bytelist[11] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }
@@ -922,7 +922,7 @@ namespace SYBEVAN
            bytelist[10] = 0x3;
 
            string resust = newUdpSend.UdpSendr(bytelist);
-           return resust.Substring(resust.Length - 6, 2);
+           return resust != "1" ? resust.Substring(resust.Length - 6, 2) : resust;
        }
 
        /// <summary>
@@ -956,7 +956,7 @@ namespace SYBEVAN
            bytelist[10] = Asyncparityz(temparr);
            bytelist[11] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }
@@ -997,7 +997,7 @@ namespace SYBEVAN
            bytelist[10] = Asyncparityz(temparr);
            bytelist[11] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }
@@ -1032,7 +1032,7 @@ namespace SYBEVAN
            bytelist[9] = Asyncparityz(temparr);
            bytelist[10] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }
@@ -1074,7 +1074,7 @@ namespace SYBEVAN
            bytelist[13] = Asyncparityz(temparr);
            bytelist[14] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }
@@ -1107,7 +1107,7 @@ namespace SYBEVAN
            bytelist[12] = Asyncparityz(temparr);
            bytelist[13] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }
@@ -1148,7 +1148,7 @@ namespace SYBEVAN
            bytelist[11] = Asyncparityz(temparr);
            bytelist[12] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }
@@ -1189,7 +1189,7 @@ namespace SYBEVAN
            bytelist[11] = Asyncparityz(temparr);
            bytelist[12] = 0x3;
            string resust = newUdpSend.UdpSendr(bytelist);
-           if (resust.Substring(resust.Length - 6, 2) == "30")
+           if (resust.Length > 2 && resust.Substring(resust.Length - 6, 2) == "30")
            {
                return true;
            }

@@ -120,6 +120,26 @@ public class DoorControllerTests
     }
 
     [Fact]
+    public void NewSendBell_SilentController_GivesFalseOrFailureValue()
+    {
+        using (var silent = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+        {
+            var bell = new newSendBell("127.0.0.1", 0, ((IPEndPoint)silent.Client.LocalEndPoint).Port);
+            Assert.False(bell.Holidayset("2024-12-25", "2024-12-26", 1));
+            Assert.False(bell.AddUser(1, "0000000001", "1", 0, new DateTime(2030, 12, 31), "1", "000000", "", ""));
+            Assert.Equal("1", bell.SelectUserNum(1));
+            Assert.Equal("1", bell.Doorstuats(1));
+        }
+        Sent((ip, l, r) => new newSendBell(ip, l, r).ReadTime(1));
+    }
+
+    [Fact]
+    public void NewSendBell_HolidaySpanOf64Days_IsRefused()
+    {
+        Assert.False(new newSendBell().Holidayset("2024-01-01", "2024-03-05", 1));
+    }
+
+    [Fact]
     public void GetCardNo_TenDigitCard()
     {
         Assert.Equal(new byte[] { 0, 0, 0, 0xB2, 0xD0, 0x5E, 0 }, new DoorSerl_SendBell().GetCardNo("3000000000"));
