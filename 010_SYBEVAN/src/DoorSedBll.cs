@@ -334,9 +334,9 @@ namespace SYBEVAN
 
                 //根据两个定义好的时间变量来求出两个时间之间的时间
                 TimeSpan ss = end.Subtract(begin).Duration();
-                // The holiday payload holds 64 month/day pairs, so a span longer than 64 days is
+                // The holiday payload holds 64 month/day pairs, so a span longer than 63 days is
                 // refused before sending.
-                if (ss.Days > 64)
+                if (ss.Days > 63)
                 {
                     return false;
                 }
