@@ -140,11 +140,12 @@ namespace ParkingData
         }
 
         /// <summary>
-        /// 回写图片上传标识；typeFlag 同 ImageUploadModel.SyncState（0 预入场 1 预出场 3 入场 4 出场），where 以 and 开头
+        /// 回写图片上传标识；typeFlag 同 ImageUploadModel.SyncState（0 预入场 1 预出场 3 入场 4 出场），where 可以 and 开头（OSSUploadActionResult），也可以不带（ParkingClienting）
         /// </summary>
         public int UpdateImageFlag(int typeFlag, string where, int Flag = 1, string imgUrl = "")
         {
             string table = typeFlag >= 0 && typeFlag < ImageTables.Length ? ImageTables[typeFlag] : "zh_EnterCar";
+            if (!where.TrimStart().StartsWith("and ", StringComparison.OrdinalIgnoreCase)) where = " and " + where;
             return Exec("update " + table + " set imgflag=@imgflag,imgUrl=@imgUrl where 1=1 " + where, P("@imgflag", Flag), P("@imgUrl", imgUrl ?? ""));
         }
         #endregion
