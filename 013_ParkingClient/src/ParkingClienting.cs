@@ -357,6 +357,7 @@ namespace ParkingClient
                             if (!isStop)
                             {
                                 LogManagement.WriteToFile("连接服务器异常,请检查网络配置..", LogLevel.ERROR, null);
+                                isStartParking = false;
                                 ThreadPool.QueueUserWorkItem(o => StartPark()); //启动自身
 
                                 Dictionary<string, string> kv = new Dictionary<string, string>();
@@ -375,7 +376,8 @@ namespace ParkingClient
                     catch (Exception ex)
                     {
                         //重启服务
-                        StartPark();
+                        isStartParking = false;
+                        ThreadPool.QueueUserWorkItem(o => StartPark());
                         LogManagement.WriteToFile("启动服务过程异常", LogLevel.ERROR, ex);
                     }
                     finally
@@ -690,7 +692,7 @@ namespace ParkingClient
                     if (picInfoList[i].Flag > 0)
                     {
                         enterCarBll postbll = new enterCarBll();
-                        postbll.UpdateImageFlag(picInfoList[i].InOut, " orderNo='" + SqlText(picInfoList[i].OrderNo) + "'", 1, picInfoList[i].imgUrl);
+                        postbll.UpdateImageFlag(picInfoList[i].InOut, " orderNo='" + SqlText(picInfoList[i].OrderNo) + "'", picInfoList[i].Flag, picInfoList[i].imgUrl);
                     }
                 }
             }
@@ -1402,6 +1404,10 @@ namespace ParkingClient
 
                 System.Int32 intLendata = ParkingSqlHelper.toolHelper.bytesToInt(len);
                 System.Int32 bytesLength = rc.workSocket.EndReceive(ar);
+                if (bytesLength == 0)
+                {
+                    rc.workSocket.Close();//服务器已断开连接：关闭本端，不再接收，由心跳检测重连
+                }
                 if (bytesLength == 3 && len[0] == 0x00 && len[1] == 0x01 && rc.recveData[2] == 0x02)
                 {
                     readtime = DateTime.Now;//心跳检测时间

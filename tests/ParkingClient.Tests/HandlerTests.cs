@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
 using Newtonsoft.Json.Linq;
+using ParkingSqlHelper;
 using Xunit;
 using static ParkingClient.Tests.Service;
 
@@ -203,6 +207,60 @@ namespace ParkingClient.Tests
             {
                 // what is left to upload is marked sent, so that no later service finds a backlog
                 Query("update zh_MthCar set synflag=1 where carNo like @p0; update zh_MthCarCharge set synflag=1 where carNo like @p0; select 1", run + "%");
+            }
+        }
+
+        [Fact]
+        public void FailedImageUploadMarksTheEntryFailed()
+        {
+            string o = Order();
+            Query("insert into zh_EnterCar(orderNo,carNo,carType,enterTime,gateName,operatorName,synflag,imgflag) values(@p0,'粤U2','3651',@p1,'入口1','值班',1,0); select 1", o, DateTime.Now);
+            // what OrderImagePost hands over when the picture is missing
+            ParkingClienting.Instance.UploadImageResult(new List<PicInfo> { new PicInfo { OrderNo = o, InOut = 3, Flag = 2, imgUrl = "", Msg = "图片不存在" } });
+            Assert.Equal("2", Query("select imgflag from zh_EnterCar where orderNo=@p0", o).Rows[0][0].ToString());
+        }
+
+        [Fact]
+        public void StartThatFailsIsRetriedUntilItConnects()
+        {
+            var field = typeof(ParkingClienting).GetField("thrOrderPost", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.True(Until(() => field.GetValue(ParkingClienting.Instance) != null, 60));
+            // a park size that is no number makes the start throw; a cloud address nobody answers makes it fail to connect
+            foreach (var fault in new[] { new[] { "iParkTotalSpaces", "x" }, new[] { "UrlAPI", "http://127.0.0.1:1/api/" } })
+            {
+                var old = field.GetValue(ParkingClienting.Instance);
+                var was = Query("select SetValue from zh_SystemParameter where SetName=@p0", fault[0]);
+                string set = was.Rows.Count > 0 ? "update zh_SystemParameter set SetValue=@p1 where SetName=@p0; select 1" : "insert into zh_SystemParameter(SetName,SetValue) values(@p0,@p1); select 1";
+                Query(set, fault[0], fault[1]);
+                Parkpubvarable.FreeMinTime = -1;
+                try
+                {
+                    ParkingClienting.Instance.StartService();
+                    // FreeMinTime is read after UrlAPI and just before the park size: this start meets the fault
+                    Assert.True(Until(() => Parkpubvarable.FreeMinTime != -1));
+                }
+                finally
+                {
+                    if (was.Rows.Count > 0) Query(set, fault[0], was.Rows[0][0]);
+                    else Query("delete from zh_SystemParameter where SetName=@p0; select 1", fault[0]);
+                }
+                Assert.True(Until(() => field.GetValue(ParkingClienting.Instance) != old, 30));
+            }
+        }
+
+        [Fact]
+        public void LinkClosedByTheCloudIsClosed()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            using (var client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+            {
+                client.Connect((IPEndPoint)l.LocalEndpoint);
+                // the cloud closes the link: the receive ends with no bytes and is not re-armed on it
+                l.AcceptSocket().Close();
+                l.Stop();
+                ParkingClienting.Instance.SetupRecieveCallback(client);
+                Assert.True(Until(() => !client.Connected, 5));
             }
         }
 
